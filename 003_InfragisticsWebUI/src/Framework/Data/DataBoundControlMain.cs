@@ -1,0 +1,191 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Infragistics.Web.UI.Framework.Data
+{
+	/// <summary>
+	/// A control whose objects bind to a data source, given as an object or by the id of a data
+	/// source control; its data binding manager makes the objects.
+	/// </summary>
+	public abstract class DataBoundControlMain : ControlMain
+	{
+		private object _dataSource;
+		private DataBindingManager _dataBindingManager;
+		private DataBindingCollection _dataBindings;
+		private bool _requiresDataBinding;
+
+		/// <summary>
+		/// Raised once the control's objects are bound.
+		/// </summary>
+		public event EventHandler DataBound;
+
+		[Bindable(true)]
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual object DataSource
+		{
+			get { return _dataSource; }
+			set
+			{
+				_dataSource = value;
+				_requiresDataBinding = true;
+			}
+		}
+
+		[DefaultValue("")]
+		[IDReferenceProperty(typeof(DataSourceControl))]
+		public virtual string DataSourceID
+		{
+			get { return this.RunBot.GetValue("DataSourceID", string.Empty) as string; }
+			set
+			{
+				this.RunBot.SetValue("DataSourceID", value);
+				_requiresDataBinding = true;
+			}
+		}
+
+		[DefaultValue("")]
+		public virtual string DataMember
+		{
+			get { return this.RunBot.GetValue("DataMember", string.Empty) as string; }
+			set { this.RunBot.SetValue("DataMember", value); }
+		}
+
+		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public virtual DataBindingCollection DataBindings
+		{
+			get
+			{
+				if (_dataBindings == null)
+					_dataBindings = new DataBindingCollection();
+				return _dataBindings;
+			}
+		}
+
+		[Browsable(false)]
+		public DataBindingManager DataBindingManager
+		{
+			get
+			{
+				if (_dataBindingManager == null)
+					_dataBindingManager = this.CreateDataBindingManager(this);
+				return _dataBindingManager;
+			}
+		}
+
+		protected abstract DataBindingManager CreateDataBindingManager(WebControl control);
+
+		protected bool RequiresDataBinding
+		{
+			get { return _requiresDataBinding; }
+			set { _requiresDataBinding = value; }
+		}
+
+		protected virtual DataSourceSelectArguments CreateDataSourceSelectArguments()
+		{
+			return DataSourceSelectArguments.Empty;
+		}
+
+		/// <summary>
+		/// The data to bind: the data source, or what the data source control of the id selects.
+		/// </summary>
+		protected object GetDataSource()
+		{
+			string id = this.DataSourceID;
+			if (id.Length == 0)
+				return this.DataSource;
+			Control owner = this.NamingContainer ?? this.Page;
+			Control control = owner == null ? null : owner.FindControl(id);
+			if (control == null && this.Page != null)
+				control = this.Page.FindControl(id);
+			if (control == null)
+				throw new System.Web.HttpException("No data source control has the id " + id);
+			IHierarchicalDataSource hierarchical = control as IHierarchicalDataSource;
+			if (hierarchical != null)
+				return hierarchical.GetHierarchicalView(string.Empty).Select();
+			IDataSource source = control as IDataSource;
+			if (source == null)
+				return null;
+			IEnumerable data = null;
+			source.GetView(this.DataMember).Select(this.CreateDataSourceSelectArguments(), delegate(IEnumerable result) { data = result; });
+			return data;
+		}
+
+		public override void DataBind()
+		{
+			this.OnDataBinding(EventArgs.Empty);
+			this.ClearDataItems();
+			this.EnsureTemplates();
+			object data = this.GetDataSource();
+			if (data != null)
+				this.DataBindingManager.DataBind(data);
+			this.MarkAsDataBound();
+			this.OnDataBound(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Binds the control if its data changed and it was not bound since.
+		/// </summary>
+		protected virtual void EnsureDataBound()
+		{
+			if (_requiresDataBinding && (this.DataSourceID.Length > 0 || _dataSource != null))
+				this.DataBind();
+		}
+
+		protected void MarkAsDataBound()
+		{
+			_requiresDataBinding = false;
+		}
+
+		protected virtual void OnDataBound(EventArgs e)
+		{
+			if (this.DataBound != null)
+				this.DataBound(this, e);
+		}
+
+		/// <summary>
+		/// Clears the objects that a former binding made.
+		/// </summary>
+		protected virtual void ClearDataItems()
+		{
+		}
+
+		public virtual void EnsureTemplates()
+		{
+		}
+
+		public virtual void ClearTemplates()
+		{
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			this.EnsureDataBound();
+			base.OnPreRender(e);
+		}
+	}
+
+	/// <summary>
+	/// A control whose objects bind to the records of a flat data source.
+	/// </summary>
+	public abstract class FlatDataBoundControl : DataBoundControlMain
+	{
+	}
+
+	/// <summary>
+	/// A control whose objects bind to hierarchical data, from its root data member down.
+	/// </summary>
+	public abstract class HierarchicalDataBoundControlMain : DataBoundControlMain
+	{
+		[DefaultValue("")]
+		public virtual string RootDataMember
+		{
+			get { return this.RunBot.GetValue("RootDataMember", string.Empty) as string; }
+			set { this.RunBot.SetValue("RootDataMember", value); }
+		}
+	}
+}

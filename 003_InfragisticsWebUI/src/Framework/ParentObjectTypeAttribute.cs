@@ -1,0 +1,23 @@
+using System;
+
+namespace Infragistics.Web.UI.Framework
+{
+	/// <summary>
+	/// Names the type of the object that a behavior belongs to.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ParentObjectTypeAttribute : Attribute
+	{
+		private Type _parentType;
+
+		public ParentObjectTypeAttribute(Type parentType)
+		{
+			_parentType = parentType;
+		}
+
+		public Type ParentType
+		{
+			get { return _parentType; }
+		}
+	}
+}
