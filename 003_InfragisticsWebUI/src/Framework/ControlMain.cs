@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework.AppStyling;
@@ -24,11 +25,13 @@ namespace Infragistics.Web.UI.Framework
 	/// </summary>
 	[ParseChildren(true)]
 	[PersistChildren(false)]
-	public abstract class ControlMain : WebControl, IControlMain, IScriptControl, IPostBackDataHandler, INamingContainer
+	public abstract class ControlMain : WebControl, IControlMain, IScriptControl, IPostBackDataHandler, ICallbackEventHandler, INamingContainer
 	{
 		private RunBot _runBot;
 		private RendererBase _renderer;
 		private ClientEventsBase _clientEvents;
+		private CallbackObject _callbackObject;
+		private CustomAJAXResponse _customAJAXResponse;
 
 		protected ControlMain()
 			: base(HtmlTextWriterTag.Div)
@@ -192,6 +195,42 @@ namespace Infragistics.Web.UI.Framework
 		#endregion Life cycle
 
 		#region Callbacks
+
+		/// <summary>
+		/// A message, a tag and values that go back to the client with the control's response to a callback.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public CustomAJAXResponse CustomAJAXResponse
+		{
+			get
+			{
+				if (_customAJAXResponse == null)
+					_customAJAXResponse = new CustomAJAXResponse();
+				return _customAJAXResponse;
+			}
+		}
+
+		void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
+		{
+			object context = string.IsNullOrEmpty(eventArgument) ? null : new JavaScriptSerializer().DeserializeObject(eventArgument);
+			_callbackObject = new CallbackObject(context as Dictionary<string, object>);
+			this.CallbackCreated(_callbackObject);
+		}
+
+		/// <summary>
+		/// The response to a callback: what the control returns, then its custom response, if any.
+		/// </summary>
+		string ICallbackEventHandler.GetCallbackResult()
+		{
+			if (_callbackObject == null)
+				_callbackObject = new CallbackObject(null);
+			this.CallbackRender(_callbackObject);
+			object custom = null;
+			if (_customAJAXResponse != null && !_customAJAXResponse.IsEmpty())
+				custom = new object[] { _customAJAXResponse.Message, _customAJAXResponse.Tag, _customAJAXResponse.AdditionalProperties };
+			return new JavaScriptSerializer().Serialize(new object[] { _callbackObject.ReturnList, custom });
+		}
 
 		/// <summary>
 		/// Reads what the client sent in a callback.

@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Web.UI;
 
+[assembly: WebResource(Infragistics.Web.UI.Framework.ScriptManagerHelper.ControlMainScript, "text/javascript")]
+
 namespace Infragistics.Web.UI.Framework
 {
 	/// <summary>
@@ -14,11 +16,10 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		public static readonly string[] ReferencesList = new string[]
 		{
-			FrameworkAssemblyRef.CoreScriptFolder + "." + FrameworkAssemblyRef.ControlMain,
-			FrameworkAssemblyRef.CoreScriptFolder + "." + FrameworkAssemblyRef.Collections,
-			FrameworkAssemblyRef.CoreScriptFolder + "." + FrameworkAssemblyRef.Objects,
-			FrameworkAssemblyRef.CoreScriptFolder + "." + FrameworkAssemblyRef.ClientStateManager
+			ControlMainScript
 		};
+
+		internal const string ControlMainScript = FrameworkAssemblyRef.CoreScriptFolder + "." + FrameworkAssemblyRef.ControlMain;
 
 		/// <summary>
 		/// Tells whether the control is on a designer's surface.
