@@ -11,7 +11,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Text;
-using Infragistics.WebUI.Util.Text;
 using System.Data;
 using System.Web;
 using System.Web.UI;

@@ -7,7 +7,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls; 
 using Infragistics.WebUI.Shared; 
-using Infragistics.WebUI.UIObjects; 
+using Style = Infragistics.WebUI.Shared.Style;
 
 
 namespace Infragistics.WebUI.WebControls.Buttons

@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls; 
 using Infragistics.WebUI.Shared; 
 using Infragistics.WebUI.Util.Serialization; 
-using Infragistics.WebUI.UIObjects; 
 using Infragistics.WebUI.Design; 
 
 namespace Infragistics.WebUI.WebControls.Buttons

@@ -5,16 +5,14 @@ using System.Text;
 using System.Web.UI; 
 using System.Web.UI.HtmlControls; 
 using System.Web.UI.WebControls; 
+using Style = Infragistics.WebUI.Shared.Style;
 
 
-using UHC = Infragistics.WebUI.Shared.HttpContextServices;
 using USR = Infragistics.WebUI.Shared.SR;
 
 
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.UIObjects;
 using Infragistics.WebUI.Util.Serialization;
-using Infragistics.WebUI.Util.Collections;
 
 
 namespace Infragistics.WebUI.WebControls.Buttons
