@@ -230,9 +230,12 @@ namespace Infragistics.WebUI.WebControls.Buttons
 			return Enabled0 ? Appearance : DisabledAppearance;
 		}
 
+		/// <summary>
+		/// The text as HTML.
+		/// </summary>
 		internal string GetText()
 		{
-			return Text;
+			return ToHtmlString(Text);
 		}
 
 		internal string GetImageUrl()
