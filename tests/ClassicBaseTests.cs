@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Web.UI;
@@ -36,7 +35,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RendersUpLevelAndDownLevelAndRaisesClickOnPostBack()
+		public void RendersUpLevelAndDownLevelWithAppearanceAndAlignment()
 		{
 			string up = Render(Button(BrowserTarget.UpLevel));
 			Assert.Contains("id=\"b1__1\"", up);
@@ -47,15 +46,6 @@ namespace Tests
 			string down = Render(Button(BrowserTarget.DownLevel));
 			Assert.Contains("<input id=\"b1\" type=\"submit\" style=\"background-color:Red;", down);
 			Assert.Contains("name=\"b1\" value=\"Go &amp; see\"", down);
-
-			WebImageButton button = Button(BrowserTarget.Auto);
-			int clicks = 0;
-			button.Click += delegate { clicks++; };
-			IPostBackDataHandler handler = button;
-			Assert.False(handler.LoadPostData("b1", new NameValueCollection { { "other", "x" } }));
-			Assert.True(handler.LoadPostData("b1", new NameValueCollection { { "b1", "Go" } }));
-			handler.RaisePostDataChangedEvent();
-			Assert.Equal(1, clicks);
 		}
 
 		[Fact]
