@@ -1,13 +1,14 @@
 namespace Infragistics.WebUI.Shared
 {
 	/// <summary>
-	/// A boolean setting that can also defer to a setting further up (NotSet).
+	/// A boolean setting that can also defer to a setting further up (NotSet, also named Default).
 	/// </summary>
 	public enum DefaultableBoolean
 	{
 		NotSet = -1,
 		False = 0,
-		True = 1
+		True = 1,
+		Default = NotSet
 	}
 
 	/// <summary>
