@@ -6,6 +6,7 @@ using System.IO.Packaging;
 using System.Security;
 using Infragistics.Documents.Core.Packaging;
 using Infragistics.Documents.Excel.Serialization.Excel2007.XLSX;
+using Infragistics.Documents.OfficeOpenXml.Core;
 
 namespace Infragistics.Documents.Excel
 {
@@ -18,6 +19,7 @@ namespace Infragistics.Documents.Excel
 		internal readonly List<Tuple<Uri, string, object>> RoundTripParts = new List<Tuple<Uri, string, object>>();
 		internal string OpenPassword;
 		internal SecureString OpenPasswordSecure;
+		internal ST_ConformanceClass Conformance;
 
 		public Workbook()
 		{

@@ -51,10 +51,12 @@ namespace Infragistics.Documents.Excel.Serialization.Excel2007.XLSX
 				if (context != null)
 					this.workbook.RoundTripParts.Add(Tuple.Create(part.Uri, part.ContentType, context));
 			}
+			this.workbook.Conformance = this.Conformance;
 		}
 
 		public void Save()
 		{
+			this.Conformance = this.workbook.Conformance;
 			this.SaveManager = new WorkbookSaveManagerExcel2007(this.workbook);
 			for (int i = 0; i < this.workbook.Worksheets.Count; i++)
 				this.SavePart(new Uri("/xl/worksheets/sheet" + (i + 1) + ".xml", UriKind.Relative), ObjectModelWorksheetPartManager.Instance, this.workbook.Worksheets[i]);
