@@ -8,7 +8,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// The base of the data point collections: each change redraws the chart unless updates are
 	/// held off.
 	/// </summary>
-	public abstract class DataPointCollection : IProvideDataPoints, IProvideChartComponent
+	public abstract class DataPointCollection : IProvideDataPoints, IProvideChartComponent, ICloneable
 	{
 		private readonly ArrayList list = new ArrayList();
 		private IChartComponent chartComponent;
@@ -56,6 +56,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			this.noUpdate = noUpdate;
 			this.Invalidate();
+		}
+
+		object ICloneable.Clone()
+		{
+			return this.OnClone();
 		}
 
 		protected abstract DataPointCollection OnClone();
