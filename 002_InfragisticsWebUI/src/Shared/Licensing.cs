@@ -105,19 +105,15 @@ namespace Infragistics.WebUI.Shared
 	}
 
 	/// <summary>
-	/// The licence provider of the controls. No licence key is installed here, so it finds none:
-	/// at run time it gives no licence (LicenseManager.Validate then refuses the control); in the
-	/// designer it gives the unlicensed design-time licence that UnlicensedProductInfo describes.
+	/// The licence provider of the controls. No licence key is installed here, so it finds none
+	/// and gives no licence, at run time and in the designer alike: LicenseManager.Validate then
+	/// refuses the control.
 	/// </summary>
 	public class UltraLicenseProvider : LicenseProvider
 	{
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
 		{
-			if (context == null || context.UsageMode != LicenseUsageMode.Designtime)
-				return null;
-			UltraLicenseAttribute attribute = Attribute.GetCustomAttribute(type, typeof(UltraLicenseAttribute)) as UltraLicenseAttribute;
-			string name = attribute == null ? type.Name : attribute.ComponentName;
-			return new UltraLicense(name, new UnlicensedProductInfo(name));
+			return null;
 		}
 	}
 }
