@@ -6,3 +6,47 @@ namespace Infragistics.Web.UI.Framework.Util
 namespace Infragistics.Web.UI.Framework.Resources
 {
 }
+
+namespace Infragistics.Web.UI.Framework.Filtering
+{
+}
+
+namespace Infragistics.Web.UI.Framework.LayoutEngine
+{
+}
+
+namespace Infragistics.Web.UI.Framework.JScript
+{
+}
+
+namespace Infragistics.Web.UI.Framework.DataSource
+{
+}
+
+namespace Infragistics.Web.Framework
+{
+}
+
+namespace Infragistics.Web.Resources
+{
+}
+
+namespace Infragistics.Web.UI.UltraWebGrid
+{
+}
+
+namespace Infragistics.Web.UI.LayoutControls
+{
+}
+
+namespace Infragistics.Web.UI.GridControls.DBUtilities
+{
+}
+
+namespace Infragistics.Text
+{
+}
+
+namespace Infragistics.Shared
+{
+}

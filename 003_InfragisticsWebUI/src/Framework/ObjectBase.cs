@@ -64,6 +64,12 @@ namespace Infragistics.Web.UI.Framework
 			return value == null ? defaultValue : (T)ConvertValue(value, typeof(T));
 		}
 
+		public T GetValue<T>(string id, T defaultValue)
+		{
+			object value = this.GetValue(id, null);
+			return value == null ? defaultValue : (T)ConvertValue(value, typeof(T));
+		}
+
 		public object GetValue(string id, object defaultValue)
 		{
 			object value = _state[id];

@@ -353,7 +353,7 @@ namespace Infragistics.Web.UI.Framework
 		/// The reference to an embedded script: the release copy when the site does not debug and
 		/// this assembly holds it, else the debug copy.
 		/// </summary>
-		protected ScriptReference ResolveScriptReference(string folder, string folderRelease, string scriptName)
+		protected internal ScriptReference ResolveScriptReference(string folder, string folderRelease, string scriptName)
 		{
 			System.Reflection.Assembly assembly = typeof(RunBot).Assembly;
 			string name = folderRelease + "." + scriptName;

@@ -42,6 +42,11 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		{
 		}
 
+		public RoleInfo(string name, int index, string baseRole, int flags)
+			: this(name, index, baseRole, (ApplyFlags)flags)
+		{
+		}
+
 		public RoleInfo(string name, int index, string baseRole, ApplyFlags flags)
 		{
 			_name = name;
