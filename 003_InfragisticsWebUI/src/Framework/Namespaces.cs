@@ -50,3 +50,7 @@ namespace Infragistics.Text
 namespace Infragistics.Shared
 {
 }
+
+namespace Infragistics.Web.UI.Framework.Licensing
+{
+}

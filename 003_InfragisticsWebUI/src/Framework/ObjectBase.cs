@@ -58,6 +58,11 @@ namespace Infragistics.Web.UI.Framework
 			return this.GetValue(Key(id), defaultValue);
 		}
 
+		public T GetValue<T>(int id)
+		{
+			return this.GetValue<T>(id, default(T));
+		}
+
 		public T GetValue<T>(int id, T defaultValue)
 		{
 			object value = this.GetValue(Key(id), null);

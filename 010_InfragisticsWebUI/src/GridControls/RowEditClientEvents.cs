@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Web.UI;
 using Infragistics.Web.UI;
+using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.GridControls;
 
 namespace Infragistics.Web.UI.GridControls
