@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
@@ -157,18 +158,15 @@ namespace Infragistics.Web.UI.ListControls
 		protected internal override void RenderContents(HtmlTextWriter writer)
 		{
 			WebDropDown dropDown = (WebDropDown)this.Control;
-			writer.AddAttribute(HtmlTextWriterAttribute.Name, dropDown.UniqueID + "_value");
-			writer.RenderBeginTag(HtmlTextWriterTag.Select);
+			writer.Write("<select id=\"{0}\" name=\"{1}_value\">", dropDown.ClientID, dropDown.UniqueID);
 			foreach (Pair item in dropDown.Items)
 			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Value, (string)item.Second);
-				if ((string)item.Second == dropDown.CurrentValue)
-					writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
-				writer.RenderBeginTag(HtmlTextWriterTag.Option);
+				string value = HttpUtility.HtmlAttributeEncode((string)item.Second);
+				writer.Write(value == HttpUtility.HtmlAttributeEncode(dropDown.CurrentValue) ? "<option value=\"{0}\" selected=\"selected\">" : "<option value=\"{0}\">", value);
 				writer.WriteEncodedText((string)item.First);
-				writer.RenderEndTag();
+				writer.Write("</option>");
 			}
-			writer.RenderEndTag();
+			writer.Write("</select>");
 		}
 	}
 }
