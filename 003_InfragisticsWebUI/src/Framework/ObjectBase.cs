@@ -58,9 +58,20 @@ namespace Infragistics.Web.UI.Framework
 			return this.GetValue(Key(id), defaultValue);
 		}
 
+		public T GetValue<T>(int id)
+		{
+			return this.GetValue<T>(id, default(T));
+		}
+
 		public T GetValue<T>(int id, T defaultValue)
 		{
 			object value = this.GetValue(Key(id), null);
+			return value == null ? defaultValue : (T)ConvertValue(value, typeof(T));
+		}
+
+		public T GetValue<T>(string id, T defaultValue)
+		{
+			object value = this.GetValue(id, null);
 			return value == null ? defaultValue : (T)ConvertValue(value, typeof(T));
 		}
 

@@ -1,0 +1,96 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Web.UI;
+using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.Framework.AppStyling;
+
+namespace Infragistics.Web.UI.GridControls
+{
+	/// <summary>
+	/// The base of the grid's behaviors: its properties go to the client and come back with the
+	/// postback under the behavior's name.
+	/// </summary>
+	public abstract class GridBehavior : ObjectBase
+	{
+		private WebDataGrid _grid;
+		private ClientEventsBase _clientEvents;
+
+		protected GridBehavior()
+		{
+		}
+
+		/// <summary>
+		/// The name under which the client knows the behavior.
+		/// </summary>
+		public abstract string Name { get; }
+
+		/// <summary>
+		/// The grid that holds the behavior.
+		/// </summary>
+		public WebDataGrid Grid
+		{
+			get { return _grid; }
+		}
+
+		internal void SetGrid(WebDataGrid grid)
+		{
+			_grid = grid;
+		}
+
+		public RunBot ControlRunBot
+		{
+			get { return _grid == null ? null : _grid.RunBot; }
+		}
+
+		public ClientEventsBase ClientEvents
+		{
+			get
+			{
+				if (_clientEvents == null)
+					_clientEvents = this.CreateClientEvents();
+				return _clientEvents;
+			}
+		}
+
+		protected virtual ClientEventsBase CreateClientEvents()
+		{
+			return null;
+		}
+
+		protected virtual int GetRoleCount()
+		{
+			return 0;
+		}
+
+		protected virtual RoleInfo GetRoleInfo(int index)
+		{
+			return null;
+		}
+
+		protected virtual void RegisterScripts(List<ScriptReference> scriptReferences)
+		{
+		}
+
+		protected virtual void OnLoad()
+		{
+		}
+
+		protected virtual void OnUnload()
+		{
+		}
+
+		/// <summary>
+		/// Loads the collections that the client posts with the behavior's state.
+		/// </summary>
+		protected virtual void LoadClientCollections(object[] data)
+		{
+		}
+
+		protected override void SaveClientObjects(ArrayList propertyObjectList)
+		{
+			if (this.ClientEvents != null)
+				propertyObjectList.Add(this.ClientEvents);
+		}
+	}
+}
