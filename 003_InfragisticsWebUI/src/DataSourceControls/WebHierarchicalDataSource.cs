@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.Framework.Data;
 
 namespace Infragistics.Web.UI.DataSourceControls
 {
@@ -17,7 +18,7 @@ namespace Infragistics.Web.UI.DataSourceControls
 	[ParseChildren(true)]
 	[PersistChildren(false)]
 	[ToolboxData("<{0}:WebHierarchicalDataSource runat=\"server\"></{0}:WebHierarchicalDataSource>")]
-	public class WebHierarchicalDataSource : HierarchicalDataSourceControl, IControlMain
+	public class WebHierarchicalDataSource : HierarchicalDataSourceControl, IControlMain, IDataSource
 	{
 		private DataViewCollection _dataViews = new DataViewCollection();
 		private DataRelationCollection _dataRelations = new DataRelationCollection();
@@ -75,6 +76,54 @@ namespace Infragistics.Web.UI.DataSourceControls
 		protected override HierarchicalDataSourceView GetHierarchicalView(string viewPath)
 		{
 			return new WebHierarchicalDataSourceView(this, viewPath);
+		}
+
+		#region IDataSource
+
+		event EventHandler IDataSource.DataSourceChanged
+		{
+			add { ((IHierarchicalDataSource)this).DataSourceChanged += value; }
+			remove { ((IHierarchicalDataSource)this).DataSourceChanged -= value; }
+		}
+
+		/// <summary>
+		/// The flat view of the data view of the id, or null.
+		/// </summary>
+		DataSourceView IDataSource.GetView(string viewName)
+		{
+			DataView view = _dataViews.FindByID(viewName);
+			return view == null ? null : new WebHierarchicalFlatDataSourceView(this, view);
+		}
+
+		ICollection IDataSource.GetViewNames()
+		{
+			List<string> names = new List<string>();
+			foreach (DataView view in _dataViews)
+				names.Add(view.ID);
+			return names;
+		}
+
+		#endregion IDataSource
+
+		/// <summary>
+		/// The schema of the hierarchy: a view for each root data view, with its child views under
+		/// it down to the most depth (no limit below one); the fields of each come from getFields.
+		/// </summary>
+		public List<IHierarchicalSchemaView> GetHierarchicalSchema(int maxDepth, Func<DataView, DataFieldCollection> getFields)
+		{
+			List<IHierarchicalSchemaView> views = new List<IHierarchicalSchemaView>();
+			foreach (string id in this.GetRootDataViewIDs())
+				views.Add(this.CreateSchemaView(id, maxDepth, 1, getFields));
+			return views;
+		}
+
+		private HierarchicalSchemaView CreateSchemaView(string id, int maxDepth, int depth, Func<DataView, DataFieldCollection> getFields)
+		{
+			HierarchicalSchemaView view = new HierarchicalSchemaView(id, getFields(_dataViews.FindByID(id)), new DataField[0], _dataRelations.Find(id, id) != null);
+			if (maxDepth < 1 || depth < maxDepth)
+				foreach (string child in this.GetChildDataViewIDs(id))
+					view.ChildViews.Add(this.CreateSchemaView(child, maxDepth, depth + 1, getFields));
+			return view;
 		}
 
 		/// <summary>
@@ -198,6 +247,32 @@ namespace Infragistics.Web.UI.DataSourceControls
 						result.Add(new WebHierarchyData(record, id, _owner, null));
 			}
 			return result;
+		}
+	}
+
+	/// <summary>
+	/// A flat view of a <see cref="WebHierarchicalDataSource"/>: the records of one data view.
+	/// </summary>
+	public class WebHierarchicalFlatDataSourceView : System.Web.UI.DataSourceView
+	{
+		private WebHierarchicalDataSource _owner;
+		private DataView _view;
+
+		public WebHierarchicalFlatDataSourceView(WebHierarchicalDataSource owner, DataView view)
+			: base(owner, view.ID)
+		{
+			_owner = owner;
+			_view = view;
+		}
+
+		public IEnumerable Select(DataSourceSelectArguments arguments)
+		{
+			return this.ExecuteSelect(arguments);
+		}
+
+		protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
+		{
+			return _owner.SelectView(_view);
 		}
 	}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Web.UI;
+using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 
 namespace Infragistics.Web.UI.Framework
@@ -95,7 +97,10 @@ namespace Infragistics.Web.UI.Framework
 	public class HierarchicalObjectCollection : ObjectCollection
 	{
 	}
+}
 
+namespace Infragistics.Web.UI
+{
 	/// <summary>
 	/// A control of navigation items that data can bind to; the control makes its items and their
 	/// collections, and finds an item by its address.
@@ -103,6 +108,35 @@ namespace Infragistics.Web.UI.Framework
 	public abstract class NavControl : HierarchicalDataBoundControlMain
 	{
 		private ArrayList _allItems = new ArrayList();
+		private ItemTemplateCollection _templates;
+		private ITemplate _itemTemplate;
+
+		/// <summary>
+		/// The named templates that items refer to by their template id.
+		/// </summary>
+		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public ItemTemplateCollection Templates
+		{
+			get
+			{
+				if (_templates == null)
+					_templates = new ItemTemplateCollection(this);
+				return _templates;
+			}
+		}
+
+		/// <summary>
+		/// The template of the items that name no template of their own.
+		/// </summary>
+		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[TemplateContainer(typeof(TemplateContainer))]
+		public virtual ITemplate ItemTemplate
+		{
+			get { return _itemTemplate; }
+			set { _itemTemplate = value; }
+		}
 
 		/// <summary>
 		/// Every item of the control.
