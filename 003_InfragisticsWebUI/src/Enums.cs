@@ -7,7 +7,10 @@ namespace Infragistics.Web.UI
 	{
 		NotSet = 0,
 		True = 1,
-		False = 2
+		False = 2,
+		/// <summary>The same as NotSet, as the grid and the CSS builder name it.</summary>
+		Default = NotSet,
+		None = NotSet
 	}
 
 	/// <summary>

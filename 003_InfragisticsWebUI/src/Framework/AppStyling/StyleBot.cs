@@ -209,16 +209,34 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		{
 		}
 
+		/// <summary>
+		/// The CSS builder of the control's page, which writes the page's style links and the
+		/// rules of its CSS registry; null without a page.
+		/// </summary>
+		private CssBuilder CssBuilder
+		{
+			get { return CssBuilder.GetCssBuilder(_control, _control.Site != null && _control.Site.DesignMode); }
+		}
+
 		public virtual void HandleOnInit(WebControl control)
 		{
+			CssBuilder builder = this.CssBuilder;
+			if (builder != null)
+				builder.OnInit(control);
 		}
 
 		public virtual void HandlePreRender()
 		{
+			CssBuilder builder = this.CssBuilder;
+			if (builder != null)
+				builder.OnPreRender(_control);
 		}
 
 		public virtual void HandleRender(HtmlTextWriter htmlWriter)
 		{
+			CssBuilder builder = this.CssBuilder;
+			if (builder != null)
+				builder.OnRender(_control, htmlWriter);
 		}
 	}
 }
