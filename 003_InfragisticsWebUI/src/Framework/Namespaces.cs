@@ -6,3 +6,39 @@ namespace Infragistics.Web.UI.Framework.Util
 namespace Infragistics.Web.UI.Framework.Resources
 {
 }
+
+namespace Infragistics.Web.UI.Framework.SmMap
+{
+}
+
+namespace Infragistics.Web.UI.Framework.Design
+{
+}
+
+namespace Infragistics.Web.UI.Framework.UtilityClasses
+{
+}
+
+namespace Infragistics.Web.UI.Shared
+{
+}
+
+namespace Infragistics.Web.Shared
+{
+}
+
+namespace Infragistics.Shared
+{
+}
+
+namespace Infragistics.Collections
+{
+}
+
+namespace Infragistics.Services.Document
+{
+}
+
+namespace Infragistics.Web.UI.NavigationControls.Design
+{
+}

@@ -93,7 +93,7 @@ namespace Infragistics.Web.UI.Framework
 			return _list.GetEnumerator();
 		}
 
-		internal object[] GetClientState()
+		internal virtual object[] GetClientState()
 		{
 			object[] items = new object[_list.Count];
 			for (int i = 0; i < items.Length; i++)

@@ -201,7 +201,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
 				if (addedContent)
 				{
-					writer.AddAttribute(Design.DesignerRegion.DesignerRegionAttributeName, minMaxButtons.ToString());
+					writer.AddAttribute(System.Web.UI.Design.DesignerRegion.DesignerRegionAttributeName, minMaxButtons.ToString());
 				}
 				else
 					this.RenderDesignUrl(writer);

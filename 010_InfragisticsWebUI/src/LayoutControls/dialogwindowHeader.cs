@@ -264,7 +264,7 @@ namespace Infragistics.Web.UI.LayoutControls
 				// located to the immediate left of the maximize/restore button
 				if ( this.DesignMode )
 				{
-					writer.AddAttribute( Design.DesignerRegion.DesignerRegionAttributeName, designerRegion.ToString() );
+					writer.AddAttribute( System.Web.UI.Design.DesignerRegion.DesignerRegionAttributeName, designerRegion.ToString() );
 					designerRegion++;
 				}
 
@@ -281,7 +281,7 @@ namespace Infragistics.Web.UI.LayoutControls
 				// 2/26/08 Designer Support
 				if ( this.DesignMode )
 				{
-					writer.AddAttribute( Design.DesignerRegion.DesignerRegionAttributeName, designerRegion.ToString() );
+					writer.AddAttribute( System.Web.UI.Design.DesignerRegion.DesignerRegionAttributeName, designerRegion.ToString() );
 				}
 
 				CloseBox.Render( writer );
