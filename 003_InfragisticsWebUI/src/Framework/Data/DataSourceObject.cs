@@ -231,11 +231,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			System.Data.DataView view = items as System.Data.DataView;
 			DataTable table = view != null ? view.Table : items as DataTable;
 			if (table != null)
-			{
-				foreach (DataColumn column in table.Columns)
-					schema.Add(new DataField(column.ColumnName, column.DataType, null, column.AllowDBNull));
-				return schema;
-			}
+				return DataSetHierarchicalSchemaProvider.GetFields(table);
 			if (items == null)
 				return schema;
 			IEnumerator enumerator = items.GetEnumerator();

@@ -133,7 +133,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			return view;
 		}
 
-		private static DataFieldCollection GetFields(DataTable table)
+		internal static DataFieldCollection GetFields(DataTable table)
 		{
 			DataFieldCollection fields = new DataFieldCollection();
 			foreach (DataColumn column in table.Columns)
