@@ -7,6 +7,7 @@ namespace Infragistics.Web.UI.Framework.Resources
 {
 }
 
+<<<<<<< HEAD
 namespace Infragistics.Web.UI.Framework.Filtering
 {
 }
@@ -44,6 +45,25 @@ namespace Infragistics.Web.UI.GridControls.DBUtilities
 }
 
 namespace Infragistics.Text
+=======
+namespace Infragistics.Web.UI.Framework.SmMap
+{
+}
+
+namespace Infragistics.Web.UI.Framework.Design
+{
+}
+
+namespace Infragistics.Web.UI.Framework.UtilityClasses
+{
+}
+
+namespace Infragistics.Web.UI.Shared
+{
+}
+
+namespace Infragistics.Web.Shared
+>>>>>>> issue4b
 {
 }
 
@@ -51,6 +71,18 @@ namespace Infragistics.Shared
 {
 }
 
+<<<<<<< HEAD
 namespace Infragistics.Web.UI.Framework.Licensing
+=======
+namespace Infragistics.Collections
+{
+}
+
+namespace Infragistics.Services.Document
+{
+}
+
+namespace Infragistics.Web.UI.NavigationControls.Design
+>>>>>>> issue4b
 {
 }
