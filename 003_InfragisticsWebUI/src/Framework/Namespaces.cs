@@ -7,7 +7,6 @@ namespace Infragistics.Web.UI.Framework.Resources
 {
 }
 
-<<<<<<< HEAD
 namespace Infragistics.Web.UI.Framework.Filtering
 {
 }
@@ -45,7 +44,9 @@ namespace Infragistics.Web.UI.GridControls.DBUtilities
 }
 
 namespace Infragistics.Text
-=======
+{
+}
+
 namespace Infragistics.Web.UI.Framework.SmMap
 {
 }
@@ -63,7 +64,6 @@ namespace Infragistics.Web.UI.Shared
 }
 
 namespace Infragistics.Web.Shared
->>>>>>> issue4b
 {
 }
 
@@ -71,9 +71,10 @@ namespace Infragistics.Shared
 {
 }
 
-<<<<<<< HEAD
 namespace Infragistics.Web.UI.Framework.Licensing
-=======
+{
+}
+
 namespace Infragistics.Collections
 {
 }
@@ -83,6 +84,5 @@ namespace Infragistics.Services.Document
 }
 
 namespace Infragistics.Web.UI.NavigationControls.Design
->>>>>>> issue4b
 {
 }
