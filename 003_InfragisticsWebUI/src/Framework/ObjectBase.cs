@@ -113,6 +113,14 @@ namespace Infragistics.Web.UI.Framework
 		/// <summary>
 		/// The address of this object among the client objects of its control.
 		/// </summary>
+		/// <summary>
+		/// Whether the object holds any value at all.
+		/// </summary>
+		protected bool IsDataPossible
+		{
+			get { return _state.Count > 0; }
+		}
+
 		protected internal virtual string FullAddress
 		{
 			get { return string.Empty; }

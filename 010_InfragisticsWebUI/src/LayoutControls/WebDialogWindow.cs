@@ -135,6 +135,9 @@ namespace Infragistics.Web.UI.LayoutControls
 				if (window.WindowState == DialogWindowState.Hidden)
 					writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
 				writer.RenderBeginTag(HtmlTextWriterTag.Div);
+				// No style set gives the rounded corners classes of their own.
+				window.Header.RoundedCorners(string.Empty, string.Empty, string.Empty);
+				window.ContentPane.RoundedCorners(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
 				window.Header.RenderControl(writer);
 				if (window.WindowState != DialogWindowState.Minimized)
 					window.ContentPane.RenderControl(writer);

@@ -289,6 +289,16 @@ namespace Infragistics.Web.UI.LayoutControls
 			get { return 5; }
 		}
 
+		/// <summary>
+		/// Builds the content again from the template or the user control.
+		/// </summary>
+		internal void InstantiateContent()
+		{
+			this.Controls.Clear();
+			this.CreateChildControls();
+			this.ChildControlsCreated = true;
+		}
+
 		protected override void CreateChildControls()
 		{
 			if (_template != null)
