@@ -1,0 +1,61 @@
+using System;
+using System.Data;
+using System.Web.UI.HtmlControls;
+using Infragistics.Web.UI.ListControls;
+using Xunit;
+
+namespace Tests
+{
+	public class ListControlsTests
+	{
+		private const string UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) Gecko/20100101 Firefox/115.0";
+
+		private static WebImageViewer AddViewer(TestPage page)
+		{
+			HtmlForm form = new HtmlForm();
+			form.ID = "f";
+			page.Controls.Add(form);
+			WebImageViewer viewer = new WebImageViewer();
+			viewer.ID = "v1";
+			viewer.ImageItemBinding.ImageUrlField = "Url";
+			viewer.ImageItemBinding.AltTextField = "Name";
+			form.Controls.Add(viewer);
+			return viewer;
+		}
+
+		[Fact]
+		public void ImageViewerBindsItsImagesAndRaisesThePostedSelection()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Url");
+			table.Columns.Add("Name");
+			table.Rows.Add("/img/a.png", "first");
+			table.Rows.Add("/img/b.png", "second");
+			int bound = 0;
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				WebImageViewer viewer = AddViewer(p);
+				viewer.ItemBound += delegate { bound++; };
+				viewer.DataSource = table;
+			};
+			string html = page.Run(UserAgent, null);
+			Assert.Equal(2, bound);
+			Assert.Contains("<img src=\"/img/b.png\" alt=\"second\" />", html);
+
+			// The items come back from the view state; the browser selects the second image.
+			WebImageViewer posted = null;
+			int selections = 0;
+			page = new TestPage();
+			page.Build = p =>
+			{
+				posted = AddViewer(p);
+				posted.SelectedIndexChanged += delegate { selections++; };
+			};
+			html = page.Run(UserAgent, LayoutControlsTests.Post(html, "v1", "[[[1],null,[]],[],null]"));
+			Assert.Equal(1, selections);
+			Assert.Equal(1, posted.SelectedIndex);
+			Assert.Contains("<img class=\"selected\" src=\"/img/b.png\" alt=\"second\" />", html);
+		}
+	}
+}
