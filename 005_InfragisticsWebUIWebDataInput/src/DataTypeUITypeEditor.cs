@@ -8,6 +8,7 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
+using Infragistics.WebUI.Shared;
 using Microsoft.Win32;
 using System.Text;
 using System.Runtime.InteropServices;

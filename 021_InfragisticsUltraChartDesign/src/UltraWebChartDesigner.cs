@@ -610,7 +610,7 @@ namespace Infragistics.UltraChart.Design
 				if (helper == null)
 				{
 					WebFormsReferenceManager refMgr = this.RootDesigner.ReferenceManager;
-					helper = Infragistics.WebUI.Design.DesignerHelper.GetIntegrationHelper(this, refMgr);
+					helper = Infragistics.Web.UI.jQuery.Design.DesignerHelper.GetIntegrationHelper(this, refMgr);
 				}
 
 				verbs.Add(new DesignerVerb(StringResources.GetString("Verb_ImageCreate"),

@@ -59,6 +59,11 @@ namespace Infragistics.WebUI.Shared
         /// </summary>
         internal static Hashtable designCssFiles;
 
+        internal static Hashtable GetDesignCssFiles()
+        {
+            return designCssFiles;
+        }
+
         /// <summary>
         /// Creates a new instance of WebAgent and associates it with the specified 
         /// <see cref="System.Web.UI.Control"/>.

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Infragistics.WebUI.WebControls.Buttons;
 using System.ComponentModel.Design;
+using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
 using Infragistics.WebUI.Shared;
@@ -15,7 +16,6 @@ using Infragistics.WebUI.Design;
 
 
 using Infragistics.WebUI.WebDataInput.Design;
-using Infragistics.WebUI.Design.UrlEditor;
 
 
 

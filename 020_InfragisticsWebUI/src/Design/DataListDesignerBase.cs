@@ -1,4 +1,5 @@
 using System;
+using DesignerHelper = Infragistics.Web.UI.jQuery.Design.DesignerHelper;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Text;
@@ -10,7 +11,6 @@ using System.ComponentModel.Design;
 
 using Infragistics.WebUI.Util;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.UltraWebNavigator;
 
 using Infragistics.Shared;
 

@@ -1,4 +1,5 @@
 using System;
+using DesignerHelper = Infragistics.Web.UI.jQuery.Design.DesignerHelper;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
@@ -19,8 +20,6 @@ using Infragistics.WebUI.Util;
 
 using Infragistics.Shared;
 
-using AttributeCollection = Infragistics.WebUI.Util.AttributeCollection;
-using StringArrayEditor = System.Web.UI.Design.StringArrayEditor;
 
 using Path = System.IO.Path;
 using System.Text.RegularExpressions;

@@ -1,5 +1,6 @@
 #define TRACE
 using System;
+using DesignerHelper = Infragistics.Web.UI.jQuery.Design.DesignerHelper;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;

@@ -1,4 +1,5 @@
 using System;
+using DesignerHelper = Infragistics.Web.UI.jQuery.Design.DesignerHelper;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing.Design;
@@ -15,7 +16,6 @@ using Infragistics.WebUI.Util;
 
 using Infragistics.Shared;
 
-using AttributeCollection = Infragistics.WebUI.Util.AttributeCollection;
 
 using Path = System.IO.Path;
 

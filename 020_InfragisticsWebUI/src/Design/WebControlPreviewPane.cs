@@ -1,6 +1,7 @@
 #region Using directives
 
 using System;
+using DesignerHelper = Infragistics.Web.UI.jQuery.Design.DesignerHelper;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;

@@ -212,7 +212,7 @@ namespace Infragistics.UltraGauge.Design
 		private void AddImagePipePage (UltraGauge gauge) 
 		{
 			// find out if they have an image pip page already or not.
-			string designTimePath =  Infragistics.WebUI.Design.DesignerHelper.GetActiveDocumentPath(((System.Web.UI.Control)gauge).Site);
+			string designTimePath =  Infragistics.Web.UI.jQuery.Design.DesignerHelper.GetActiveDocumentPath(((System.Web.UI.Control)gauge).Site);
 
 			// Without a document path there is no folder to resolve the image pipe URL against.
 			if ( (designTimePath == null) || (designTimePath.Length == 0) )

@@ -12,7 +12,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
 using Infragistics.WebUI.Design;
-using Infragistics.WebUI.Shared.DesignerProxy;
+using static Infragistics.WebUI.Shared.DesignerProxy;
 
 namespace Infragistics.WebUI.Shared.AppStyling
 {
