@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Xml;
 
 using System.ComponentModel.Design;
+using Infragistics.WebUI.Shared.AppStyling;
 
  
 
@@ -70,7 +71,7 @@ namespace Infragistics.Web.UI.Design
 
                 _appStylingManager = new AppStylingManagerDesign(Control);
 
-                _appStylingManager.Initialize(Control, false);
+                AppStylingManagerDesign.Initialize(_appStylingManager, Control, false);
 
             }
 

@@ -180,7 +180,7 @@ namespace Infragistics.Web.UI.Design
             IUltraLicensedComponent component = this.Component as IUltraLicensedComponent;
             if (component != null)
             {
-                AboutDialog dlg = new AboutDialog(component);
+                Infragistics.WebUI.Shared.AboutDialog dlg = new Infragistics.WebUI.Shared.AboutDialog(component);
                 dlg.ShowDialog();
                 // Dispose is not in a finally block, so an exception from ShowDialog skips it.
                 dlg.Dispose();

@@ -67,7 +67,7 @@ namespace Infragistics.Web.UI.Design
                         pit = p.ProjectItems;
                         if (pit != null)
                         {
-                            foreach (ProjectItem i in pit)
+                            foreach (EnvDTE.ProjectItem i in pit)
                             {
                                 s = i.Name;
                                 if (s.EndsWith(".cs"))
@@ -105,7 +105,7 @@ namespace Infragistics.Web.UI.Design
 
                     if (pit != null)
                     {
-                        foreach (ProjectItem i in pit)
+                        foreach (EnvDTE.ProjectItem i in pit)
                         {
                             sProjectItemName = i.Name;
                             if (sProjectItemName.Equals("web.config", StringComparison.InvariantCultureIgnoreCase))

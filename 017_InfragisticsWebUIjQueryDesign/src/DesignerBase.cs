@@ -165,8 +165,8 @@ namespace Infragistics.Web.UI.jQuery.Design
 
             if (component != null)
             {
-                AboutDialog ad =
-                    new AboutDialog(component);
+                Infragistics.WebUI.Shared.AboutDialog ad =
+                    new Infragistics.WebUI.Shared.AboutDialog(component);
 
                 ad.ShowDialog();
                 // Dispose is called explicitly because ShowDialog does not dispose a modal form

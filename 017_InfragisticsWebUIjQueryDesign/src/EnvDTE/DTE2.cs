@@ -84,6 +84,8 @@ namespace EnvDTE
             [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
             set;
         }
+
+        string get_FileNames(short index);
     }
 
     /// <summary>
@@ -135,5 +137,30 @@ namespace EnvDTE
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Cust" +
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+    }
+
+    /// <summary>
+    /// The environment's automation object, its solution and active document: only the members
+    /// the designers call.
+    /// </summary>
+    public interface _DTE
+    {
+        Document ActiveDocument { get; }
+
+        Solution Solution { get; }
+    }
+
+    public interface DTE : _DTE
+    {
+    }
+
+    public interface Solution
+    {
+        Projects Projects { get; }
+    }
+
+    public interface Document
+    {
+        string FullName { get; }
     }
 }

@@ -9,12 +9,21 @@ namespace Infragistics.WebUI.Shared
 	public class AboutDialog : Form
 	{
 		public AboutDialog(IUltraLicensedComponent component)
+			: this(component, component.License == null ? null : component.License.ProductInfo.ToString())
 		{
-			UltraLicense license = component.License;
+		}
+
+		public AboutDialog(Infragistics.Web.UI.Framework.IUltraLicensedComponent component)
+			: this(component, component.License == null ? null : component.License.ComponentName)
+		{
+		}
+
+		private AboutDialog(object component, string license)
+		{
 			Text = "About";
 			Infragistics.Design.CssLinkDialog.Layout(this, new Control[] {
 				new Label { Text = component.GetType().Name + " " + component.GetType().Assembly.GetName().Version, AutoSize = true },
-				new Label { Text = license == null ? "Not licensed" : license.ProductInfo.ToString(), AutoSize = true } }, DialogResult.OK);
+				new Label { Text = license ?? "Not licensed", AutoSize = true } }, DialogResult.OK);
 		}
 	}
 }
