@@ -395,7 +395,7 @@ namespace Infragistics.Web.UI.Design
                 return; // No columns pairs defined
             }
 
-            if (_mode == RelationshipEditorMode.Create)
+            if (_mode == RelationshipEditorMode.AddNew)
             {
                 // When the parent and child are the same source and view, no new data view is
                 // added and the relation targets the parent itself.

@@ -89,7 +89,7 @@ namespace Infragistics.Web.UI.Design
 				this.ContentPanel.Controls.Add(userControl);
                 _userControl = userControl;
 			}
-			else if (command == ComponentEditorCommand.EditCollection)
+			else if (command == ComponentEditorCommand.EditItemCollection)
 			{
 				IProvideCollectionInfo localInfo = _collectionInfo;
 

@@ -33,7 +33,7 @@ namespace Infragistics.Web.UI.Design
         /// <param name="ownerDataSource">WebHierarchicalDataSource that owns this hierarchy</param>
         /// <param name="ownerDesigner">HierarchicalDataSourceDesigner of the owning ds control</param>
 		public DesignerHierarchyData (DataRecord dataRecord, string viewId, WebHierarchicalDataSource ownerDataSource, HierarchicalDataSourceDesigner ownerDesigner)
-			:base (dataRecord, viewId, ownerDataSource)
+			:base (dataRecord, viewId, ownerDataSource, null)
 		{			
 			this._ownerDesigner = ownerDesigner;
 		}

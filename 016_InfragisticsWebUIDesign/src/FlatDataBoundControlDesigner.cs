@@ -230,7 +230,7 @@ namespace Infragistics.Web.UI.Design {
             IUltraLicensedComponent component = Component as IUltraLicensedComponent;
 			if (component != null)
 			{
-				AboutDialog dialog = new AboutDialog(component);
+				Infragistics.WebUI.Shared.AboutDialog dialog = new Infragistics.WebUI.Shared.AboutDialog(component);
 				dialog.ShowDialog();
 				dialog.Dispose();
 			}
@@ -351,7 +351,7 @@ namespace Infragistics.Web.UI.Design {
 		{
 			if (dsView.DataAdapter != null)
 			{
-				dsView.DataAdapter.Select(((IDataBoundControl)Component).CreateDataSourceSelectArguments());
+				dsView.DataAdapter.Select(((Infragistics.Web.UI.Framework.Data.IDataBoundControl)Component).CreateDataSourceSelectArguments());
 			}
 		}
 

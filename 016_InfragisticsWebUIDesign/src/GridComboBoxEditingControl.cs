@@ -20,6 +20,28 @@ namespace Infragistics.Web.UI.Design
 	}
 
 	/// <summary>
+	/// A combo cell of the column above, edited by the icon-drawing editing control.
+	/// </summary>
+	internal class CustomGridComboBoxCell : DataGridViewComboBoxCell
+	{
+		public override Type EditType
+		{
+			get { return typeof(CustomGridComboBoxEditingControl); }
+		}
+
+		/// <summary>
+		/// Whether an item of the cell shows the text.
+		/// </summary>
+		public bool ContainsItem(string text)
+		{
+			foreach (object item in Items)
+				if (item.ToString() == text)
+					return true;
+			return false;
+		}
+	}
+
+	/// <summary>
 	/// Represents the editing controls for a combo cell in an associated data grid view.
 	/// </summary>
 	internal class CustomGridComboBoxEditingControl : DataGridViewComboBoxEditingControl

@@ -333,7 +333,7 @@ namespace Infragistics.Web.UI.Design
             
             if (component != null)
             {
-                AboutDialog d = new AboutDialog(component);
+                Infragistics.WebUI.Shared.AboutDialog d = new Infragistics.WebUI.Shared.AboutDialog(component);
                 
                 d.ShowDialog();
                 d.Dispose();

@@ -300,7 +300,7 @@ namespace Infragistics.Web.UI.Design
 			if (dataView != null && index >= 0)
 			{
 				collDataView.Remove(dataView);
-				collDataView.DataViewInsert(index, dataView);
+				collDataView.Insert(index, dataView);
 
 			
 				((IDesignerBase)this).ApplyChanges();
@@ -319,7 +319,7 @@ namespace Infragistics.Web.UI.Design
 			if (dataRelation != null && index >= 0)
 			{
 				collDataRelation.Remove(dataRelation);
-				collDataRelation.DataRelationInsert(index, dataRelation);
+				collDataRelation.Insert(index, dataRelation);
 
 
 				((IDesignerBase)this).ApplyChanges();

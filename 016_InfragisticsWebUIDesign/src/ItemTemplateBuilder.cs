@@ -19,7 +19,7 @@ namespace Infragistics.Web.UI.Design
 		void ITemplate.InstantiateIn( Control container )
 		{
 			Label label = new Label( ) ;
-			if( EnvDTEReference.ProjectLanguage == ProjectLanguage.CSharp )
+			if( EnvDTEReference.ProjectLanguage == Language.CSharp )
 			{
                 label.Text = @"<%# DataBinder.Eval(CType(Container, Infragistics.Web.UI.TemplateContainer).DataItem, """ + _fieldName + @""") %>";
 			}

@@ -10,6 +10,7 @@ using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Design;
+using Infragistics.Web.UI.Design.Resources;
 using Infragistics.Web.UI.LayoutControls;
 
 namespace Infragistics.Web.UI.Design

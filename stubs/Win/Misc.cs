@@ -15,6 +15,7 @@ namespace Infragistics.Win.Misc
 		public UIElementButtonStyle ButtonStyle { get; set; }
 		public bool ShowFocusRect { get; set; }
 		public bool ShowOutline { get; set; }
+		public string StyleSetName { get; set; }
 	}
 
 	public class UltraDropDownButton : UltraButton

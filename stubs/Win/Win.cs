@@ -121,3 +121,13 @@ namespace Infragistics.Win
 		}
 	}
 }
+
+namespace Infragistics.Win.AppStyling
+{
+	/// <summary>Loads the style library that styles the controls by their style set names; the
+	/// stock controls draw themselves, so a library changes nothing here.</summary>
+	public static class StyleManager
+	{
+		public static void Load(System.IO.Stream stream) { }
+	}
+}

@@ -39,6 +39,13 @@ namespace Infragistics.Web.UI.DataSourceControls
 			get { return _dataRelations; }
 		}
 
+		/// <summary>
+		/// The id of a data source control that the designer's data source wizard made last.
+		/// </summary>
+		[Browsable(false)]
+		[DefaultValue("")]
+		public string DataSourceID { get; set; } = string.Empty;
+
 		#region IControlMain
 
 		[Browsable(false)]
@@ -142,6 +149,17 @@ namespace Infragistics.Web.UI.DataSourceControls
 					ids.Add(view.ID);
 			}
 			return ids;
+		}
+
+		/// <summary>
+		/// The views that no relation has as a child of another view.
+		/// </summary>
+		public List<DataView> GetRootDataViews()
+		{
+			List<DataView> views = new List<DataView>();
+			foreach (string id in this.GetRootDataViewIDs())
+				views.Add(_dataViews.FindByID(id));
+			return views;
 		}
 
 		/// <summary>

@@ -46,7 +46,7 @@ namespace Infragistics.Web.UI.DataSourceControls
 		/// <summary>
 		/// The relations whose parent is this record's view.
 		/// </summary>
-		public IList<DataRelation> Relations
+		public List<DataRelation> Relations
 		{
 			get
 			{
@@ -79,12 +79,12 @@ namespace Infragistics.Web.UI.DataSourceControls
 			get { return _dataViewID; }
 		}
 
-		public bool HasChildren
+		public virtual bool HasChildren
 		{
 			get { return this.GetChildren().GetEnumerator().MoveNext(); }
 		}
 
-		public IHierarchicalEnumerable GetChildren()
+		public virtual IHierarchicalEnumerable GetChildren()
 		{
 			WebHierarchicalEnumerable result = new WebHierarchicalEnumerable();
 			foreach (DataRelation relation in this.Relations)

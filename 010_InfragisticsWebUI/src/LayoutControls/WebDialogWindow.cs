@@ -18,6 +18,37 @@ namespace Infragistics.Web.UI.LayoutControls
 	}
 
 	/// <summary>
+	/// Where a dialog window first stands: where its style puts it, or in the middle of the
+	/// browser window.
+	/// </summary>
+	public enum DialogWindowPosition
+	{
+		Manual,
+		Centered
+	}
+
+	/// <summary>
+	/// Whether the user may resize a dialog window by its edges.
+	/// </summary>
+	public class DialogWindowResizer
+	{
+		private readonly WebDialogWindow _owner;
+
+		internal DialogWindowResizer(WebDialogWindow owner)
+		{
+			_owner = owner;
+		}
+
+		[DefaultValue(false)]
+		[NotifyParentProperty(true)]
+		public bool Enabled
+		{
+			get { return (bool)_owner.RunBot.GetValue("Resizable", false); }
+			set { _owner.RunBot.SetValue("Resizable", value); }
+		}
+	}
+
+	/// <summary>
 	/// A window on the page with a header and a content pane; the browser moves, resizes,
 	/// minimizes and closes it and posts its state back.
 	/// </summary>
@@ -31,6 +62,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		private DialogWindowHeader _header;
 		private DialogWindowContentPane _contentPane;
 		private DialogWindowAutoPostBackFlags _autoPostBackFlags;
+		private DialogWindowResizer _resizer;
 
 		public WebDialogWindow()
 		{
@@ -68,6 +100,36 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get { return (bool)this.RunBot.GetValue("Modal", false); }
 			set { this.RunBot.SetValue("Modal", value); }
+		}
+
+		[DefaultValue(true)]
+		public bool Moveable
+		{
+			get { return (bool)this.RunBot.GetValue("Moveable", true); }
+			set { this.RunBot.SetValue("Moveable", value); }
+		}
+
+		[DefaultValue(DialogWindowPosition.Manual)]
+		public DialogWindowPosition InitialLocation
+		{
+			get { return (DialogWindowPosition)this.RunBot.GetValue("InitialLocation", (int)DialogWindowPosition.Manual); }
+			set { this.RunBot.SetValue("InitialLocation", (int)value); }
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public DialogWindowResizer Resizer
+		{
+			get { return _resizer ?? (_resizer = new DialogWindowResizer(this)); }
+		}
+
+		/// <summary>
+		/// Shows the window minimized in the designer, so that the page under it can be edited.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool DesignTimeMinimize
+		{
+			get { object value = this.ViewState["DesignTimeMinimize"]; return value != null && (bool)value; }
+			set { this.ViewState["DesignTimeMinimize"] = value; }
 		}
 
 		[DefaultValue("")]

@@ -310,7 +310,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		/// <summary>
 		/// True when the pane shows a url, NotSet when it has controls of its own, else False.
 		/// </summary>
-		protected DefaultableBoolean HasContentOrUserUrl()
+		protected internal DefaultableBoolean HasContentOrUserUrl()
 		{
 			if (this.ContentUrl.Length > 0)
 				return DefaultableBoolean.True;

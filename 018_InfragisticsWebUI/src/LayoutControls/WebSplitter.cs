@@ -34,6 +34,27 @@ namespace Infragistics.Web.UI.LayoutControls
 			}
 		}
 
+		/// <summary>
+		/// Vertical lays the panes side by side, with vertical bars between them; Horizontal
+		/// stacks them.
+		/// </summary>
+		[DefaultValue(Orientation.Vertical)]
+		public Orientation Orientation
+		{
+			get { object value = this.ViewState["Orientation"]; return value == null ? Orientation.Vertical : (Orientation)value; }
+			set { this.ViewState["Orientation"] = value; }
+		}
+
+		/// <summary>
+		/// Whether the panes resize while a bar is dragged, rather than when it is dropped.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool DynamicResize
+		{
+			get { object value = this.ViewState["DynamicResize"]; return value != null && (bool)value; }
+			set { this.ViewState["DynamicResize"] = value; }
+		}
+
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		public SplitterAutoPostBackFlags AutoPostBackFlags
 		{
@@ -88,6 +109,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
 		/// <summary>
 		/// A row of cells, one a pane, each as wide as the pane's size; a collapsed pane is hidden.
+		/// Horizontal panes stand in a column of rows instead, each as high as its size.
 		/// </summary>
 		private class SplitterRenderer : RendererBase
 		{
@@ -99,18 +121,25 @@ namespace Infragistics.Web.UI.LayoutControls
 				writer.AddAttribute(HtmlTextWriterAttribute.Cellpadding, "0");
 				writer.AddAttribute(HtmlTextWriterAttribute.Cellspacing, "0");
 				writer.RenderBeginTag(HtmlTextWriterTag.Table);
-				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				bool stacked = splitter.Orientation == Orientation.Horizontal;
+				if (!stacked)
+					writer.RenderBeginTag(HtmlTextWriterTag.Tr);
 				foreach (SplitterPane pane in splitter.Panes)
 				{
+					if (stacked)
+						writer.RenderBeginTag(HtmlTextWriterTag.Tr);
 					if (pane.Collapsed)
 						writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
 					else if (!pane.Size.IsEmpty)
-						writer.AddStyleAttribute(HtmlTextWriterStyle.Width, pane.Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
+						writer.AddStyleAttribute(stacked ? HtmlTextWriterStyle.Height : HtmlTextWriterStyle.Width, pane.Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					writer.RenderBeginTag(HtmlTextWriterTag.Td);
 					pane.RenderControl(writer);
 					writer.RenderEndTag();
+					if (stacked)
+						writer.RenderEndTag();
 				}
-				writer.RenderEndTag();
+				if (!stacked)
+					writer.RenderEndTag();
 				writer.RenderEndTag();
 			}
 		}

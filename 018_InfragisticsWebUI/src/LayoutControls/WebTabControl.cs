@@ -18,6 +18,77 @@ namespace Infragistics.Web.UI.LayoutControls
 	}
 
 	/// <summary>
+	/// Whether the tabs that don't fit stand in one row or wrap into more rows.
+	/// </summary>
+	public enum TabDisplayMode
+	{
+		SingleRow,
+		MultiRow
+	}
+
+	/// <summary>
+	/// The side and the end of it where the tabs stand.
+	/// </summary>
+	public enum TabLocation
+	{
+		TopLeft,
+		TopRight,
+		BottomLeft,
+		BottomRight
+	}
+
+	/// <summary>
+	/// Whether scroll buttons show the tabs that don't fit.
+	/// </summary>
+	public enum TabsOverflow
+	{
+		Hidden,
+		Visible
+	}
+
+	/// <summary>
+	/// A feature of the tabs that the page turns on or off, such as their close buttons.
+	/// </summary>
+	public class TabFeature
+	{
+		private readonly WebTab _owner;
+		private readonly string _id;
+
+		internal TabFeature(WebTab owner, string id)
+		{
+			_owner = owner;
+			_id = id;
+		}
+
+		[DefaultValue(false)]
+		[NotifyParentProperty(true)]
+		public bool Enabled
+		{
+			get { return _owner.GetSubValue(_id, string.Empty).Length > 0; }
+			set { _owner.SetSubValue(_id, value ? "1" : string.Empty); }
+		}
+	}
+
+	/// <summary>
+	/// The pane under the tabs that shows the selected tab's content.
+	/// </summary>
+	public class TabContentPane
+	{
+		private readonly TabFeature _roundedBackground;
+
+		internal TabContentPane(WebTab owner)
+		{
+			_roundedBackground = new TabFeature(owner, "RB");
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public TabFeature RoundedBackground
+		{
+			get { return _roundedBackground; }
+		}
+	}
+
+	/// <summary>
 	/// A row of tabs over their content panes; the browser selects and moves tabs and posts the
 	/// selected index and the tabs' order back.
 	/// </summary>
@@ -35,6 +106,9 @@ namespace Infragistics.Web.UI.LayoutControls
 		private TabMoving _tabMoving;
 		private TabItemStates _tabItemStates;
 		private TabItemCssClasses _tabItemCssClasses;
+		private TabFeature _closeButton;
+		private TabFeature _addNewTabItem;
+		private TabContentPane _contentPane;
 
 		/// <summary>
 		/// The tab whose content InstantiateTemplates builds; null builds every tab's.
@@ -65,6 +139,66 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			get { return this.RunBot.GetValue(SelectedIndexID, 0); }
 			set { this.RunBot.SetValue(SelectedIndexID, value); }
+		}
+
+		[DefaultValue(TabDisplayMode.SingleRow)]
+		public TabDisplayMode DisplayMode
+		{
+			get { object value = this.ViewState["DisplayMode"]; return value == null ? TabDisplayMode.SingleRow : (TabDisplayMode)value; }
+			set { this.ViewState["DisplayMode"] = value; }
+		}
+
+		[DefaultValue(Orientation.Horizontal)]
+		public Orientation TabOrientation
+		{
+			get { object value = this.ViewState["TabOrientation"]; return value == null ? Orientation.Horizontal : (Orientation)value; }
+			set { this.ViewState["TabOrientation"] = value; }
+		}
+
+		[DefaultValue(TabLocation.TopLeft)]
+		public TabLocation TabLocation
+		{
+			get { object value = this.ViewState["TabLocation"]; return value == null ? TabLocation.TopLeft : (TabLocation)value; }
+			set { this.ViewState["TabLocation"] = value; }
+		}
+
+		[DefaultValue(TabsOverflow.Hidden)]
+		public TabsOverflow TabsOverflow
+		{
+			get { object value = this.ViewState["TabsOverflow"]; return value == null ? TabsOverflow.Hidden : (TabsOverflow)value; }
+			set { this.ViewState["TabsOverflow"] = value; }
+		}
+
+		[DefaultValue(false)]
+		public bool EnableOverlappingTabs
+		{
+			get { object value = this.ViewState["EnableOverlappingTabs"]; return value != null && (bool)value; }
+			set { this.ViewState["EnableOverlappingTabs"] = value; }
+		}
+
+		[DefaultValue(false)]
+		public bool EnableActivation
+		{
+			get { object value = this.ViewState["EnableActivation"]; return value != null && (bool)value; }
+			set { this.ViewState["EnableActivation"] = value; }
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public TabFeature CloseButton
+		{
+			get { return _closeButton ?? (_closeButton = new TabFeature(this, "CB")); }
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public TabFeature AddNewTabItem
+		{
+			get { return _addNewTabItem ?? (_addNewTabItem = new TabFeature(this, "AN")); }
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public TabContentPane ContentPane
+		{
+			get { return _contentPane ?? (_contentPane = new TabContentPane(this)); }
 		}
 
 		[PersistenceMode(PersistenceMode.InnerProperty)]

@@ -16,7 +16,7 @@ namespace Infragistics.Web.UI.Framework.Data
 	/// the binding gives the value of the object's property X.
 	/// </summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public class DataBinding
+	public class DataBinding : System.Web.UI.IDataSourceViewSchemaAccessor
 	{
 		private string _dataMember = string.Empty;
 		private string _keyField = string.Empty;
@@ -55,5 +55,10 @@ namespace Infragistics.Web.UI.Framework.Data
 			get { return _depth; }
 			set { _depth = value; }
 		}
+
+		/// <summary>
+		/// The schema of the data member, which the designer matches to this binding.
+		/// </summary>
+		object System.Web.UI.IDataSourceViewSchemaAccessor.DataSourceViewSchema { get; set; }
 	}
 }

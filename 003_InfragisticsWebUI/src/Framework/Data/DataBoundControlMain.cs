@@ -7,10 +7,19 @@ using System.Web.UI.WebControls;
 namespace Infragistics.Web.UI.Framework.Data
 {
 	/// <summary>
+	/// A data-bound control as its designer sees it: the designer selects from the data source
+	/// with the control's own arguments.
+	/// </summary>
+	public interface IDataBoundControl
+	{
+		DataSourceSelectArguments CreateDataSourceSelectArguments();
+	}
+
+	/// <summary>
 	/// A control whose objects bind to a data source, given as an object or by the id of a data
 	/// source control; its data binding manager makes the objects.
 	/// </summary>
-	public abstract class DataBoundControlMain : ControlMain
+	public abstract class DataBoundControlMain : ControlMain, IDataBoundControl
 	{
 		private object _dataSource;
 		private DataBindingManager _dataBindingManager;
@@ -88,6 +97,11 @@ namespace Infragistics.Web.UI.Framework.Data
 		protected virtual DataSourceSelectArguments CreateDataSourceSelectArguments()
 		{
 			return DataSourceSelectArguments.Empty;
+		}
+
+		DataSourceSelectArguments IDataBoundControl.CreateDataSourceSelectArguments()
+		{
+			return this.CreateDataSourceSelectArguments();
 		}
 
 		/// <summary>
