@@ -12,6 +12,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 	using System.Drawing.Design;
 	using System.IO;
 	using Infragistics.WebUI.Shared;
+	using Style = System.Web.UI.WebControls.Style;
 
 
 	using System.Web;

@@ -14,7 +14,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
     /// Encapsulates the style properties to be used for the dialogs (HtmlBox) that
     /// belong to the HTML Editor.
     /// </summary>
-    public class DialogStyle : Infragistics.WebUI.Shared.BaseStyle
+    public class DialogStyle : BaseStyle
     {
         #region Constructors
 

@@ -221,7 +221,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
         private void Render0(HtmlTextWriter writer, WebHtmlEditor owner)
         {
             MenuStyle ownerMenuStyle = owner.MenuStyle;
-            bool UDS = owner.UseDefaultStyles == DefaultStyles.Enum.True;
+            bool UDS = owner.UseDefaultStyles != UseDefaultStyles.None;
 
             // ImageColumnColorStr
             ImageColumnColorStr = string.Empty;

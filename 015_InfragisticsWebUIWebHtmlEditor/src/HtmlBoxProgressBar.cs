@@ -12,6 +12,7 @@ using System.Web.UI.WebControls;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using Infragistics.WebUI.Shared;
+	using Style = System.Web.UI.WebControls.Style;
 
 #pragma warning disable 1591
 

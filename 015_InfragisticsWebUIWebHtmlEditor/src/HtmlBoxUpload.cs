@@ -13,6 +13,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 	using Infragistics.WebUI.WebHtmlEditor;
 	using Infragistics.WebUI.Shared;
+	using Style = System.Web.UI.WebControls.Style;
 	using Infragistics.WebUI.Shared.Util;
 
     #region HtmlBoxUpload

@@ -20,7 +20,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		#region copyProperties
 
 		// Public build and render properties are copied between two WebHtmlEditor controls for editing
-		private void CopyProperties( WebHtmlEditor htmlBoxDest, WebHtmlEditor htmlBoxSource )
+		internal static void CopyProperties( WebHtmlEditor htmlBoxDest, WebHtmlEditor htmlBoxSource )
 		{
 			htmlBoxDest.BackgroundImageName		= htmlBoxSource.BackgroundImageName;
 			htmlBoxDest.ButtonMode				= htmlBoxSource.ButtonMode;

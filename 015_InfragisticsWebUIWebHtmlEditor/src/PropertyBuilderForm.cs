@@ -124,7 +124,7 @@ using System.Windows.Forms;
 			chkProgEnabled.Checked = htmlBox.ProgressBar.Display;
 
 			//Set Down Level
-			if (htmlBox.DownlevelMode == DownLevelRenderMode.Label)
+			if (htmlBox.DownlevelMode == DownlevelMode.Label)
 				radioDLLabel.Checked = true;
 			else
 				radioDLTextbox.Checked = true;

@@ -138,5 +138,22 @@ namespace Infragistics.WebUI.Shared.Util
 			else if (!string.IsNullOrEmpty(assemblyReference))
 				page.ClientScript.RegisterClientScriptResource(type, assemblyReference);
 		}
+
+		/// <summary>
+		/// The script folder set for the application in the "infragistics.web" section, or null.
+		/// </summary>
+		public static string GetJavaScriptDirectoryFromConfig()
+		{
+			System.Collections.IDictionary cfg = System.Configuration.ConfigurationManager.GetSection("infragistics.web") as System.Collections.IDictionary;
+			return cfg == null ? null : cfg["javaScriptDirectory"] as string;
+		}
+
+		/// <summary>
+		/// Resolves the URL of a script file against the control.
+		/// </summary>
+		public static string ResolveJavaScriptFileName(string fileName, Control control)
+		{
+			return ResolveUrl(fileName.Replace('\\', '/'), control);
+		}
 	}
 }
