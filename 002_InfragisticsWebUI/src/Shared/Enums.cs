@@ -35,4 +35,15 @@ namespace Infragistics.WebUI.Shared
 		SEResize,
 		SWResize
 	}
+
+	/// <summary>
+	/// Where a value changed by a postback stands in raising its change event.
+	/// </summary>
+	public enum PostChange
+	{
+		None,
+		Prepared,
+		On,
+		Off
+	}
 }

@@ -10,7 +10,13 @@ namespace Infragistics.WebUI.WebControls
 	{
 		Auto,
 		UpLevel,
-		DownLevel
+		DownLevel,
+		/// <summary>Chosen from the browser, as Auto.</summary>
+		Automatic = Auto,
+		/// <summary>Chosen from the browser on the client side, as Auto.</summary>
+		ClientSide = Auto,
+		/// <summary>Chosen for the frame the control is in, as Auto.</summary>
+		ThisFrame = Auto
 	}
 
 	/// <summary>

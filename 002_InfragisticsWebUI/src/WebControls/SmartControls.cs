@@ -1,9 +1,12 @@
 using System.Collections;
 using System.ComponentModel;
+using System.Globalization;
+using System.Web;
 using System.IO;
 using System.Text;
 using System.Web.UI;
 using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.Design;
 
 namespace Infragistics.WebUI.WebControls
 {
@@ -34,6 +37,31 @@ namespace Infragistics.WebUI.WebControls
 		/// The names of the client-side events, in the order the properties use them.
 		/// </summary>
 		protected abstract string[] GetClientEventNameList();
+
+		/// <summary>
+		/// Whether the client event at this index posts the page back.
+		/// </summary>
+		protected virtual bool IsAutoPostBack(int indexOfClientEventName)
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Appends the events as a script array of [handler, posts back] pairs.
+		/// </summary>
+		internal void RenderClientEvents(StringBuilder buffer)
+		{
+			string[] names = GetClientEventNameList();
+			buffer.Append('[');
+			for (int i = 0; i < names.Length; i++)
+			{
+				if (i > 0)
+					buffer.Append(',');
+				buffer.Append('[').Append(SmartRenderer.ToScript(GetValue(names[i], string.Empty)))
+					.Append(',').Append(IsAutoPostBack(i) ? "true" : "false").Append(']');
+			}
+			buffer.Append(']');
+		}
 	}
 
 	/// <summary>
@@ -42,7 +70,7 @@ namespace Infragistics.WebUI.WebControls
 	public abstract class SmartRenderer : RendererBase
 	{
 		protected SmartWebControl smartWebControl;
-		protected WebAgent webAgent;
+		protected internal WebAgent webAgent;
 
 		protected SmartRenderer(SmartWebControl smartWebControl, WebAgent webAgent)
 		{
@@ -79,6 +107,99 @@ namespace Infragistics.WebUI.WebControls
 		/// </summary>
 		protected virtual void RenderControlProperties(ArrayList propertyList, StringBuilder buffer)
 		{
+			foreach (object property in propertyList)
+				buffer.Append(ToScript(property)).Append(',');
+			propertyList.Clear();
+			SmartClientEvents events = ((IGetClientSideEvents)smartWebControl).GetClientSideEvents() as SmartClientEvents;
+			if (events != null)
+			{
+				events.RenderClientEvents(buffer);
+				buffer.Append(',');
+			}
+		}
+
+		/// <summary>
+		/// Adds the control's sub-object properties to the script buffer.
+		/// </summary>
+		protected virtual void RenderObjectProperties(ArrayList propertyObjectList, StringBuilder buffer)
+		{
+		}
+
+		/// <summary>
+		/// Adds the control's collections to the script buffer.
+		/// </summary>
+		protected virtual void RenderCollectionProperties(ArrayList collectionList, StringBuilder buffer)
+		{
+		}
+
+		/// <summary>
+		/// The script that hands the control's properties to its client object:
+		/// <c>igName_initialize("ClientID",[UniqueID,ClientID,properties...]);</c>
+		/// </summary>
+		public virtual StringBuilder RenderControlScript(string controlName)
+		{
+			ArrayList list = new ArrayList();
+			StringBuilder props = new StringBuilder();
+			list.Add(UniqueID);
+			list.Add(ClientID);
+			RenderControlProperties(list, props);
+			RenderObjectProperties(list, props);
+			RenderCollectionProperties(list, props);
+			if (props.Length > 0 && props[props.Length - 1] == ',')
+				props.Length--;
+			StringBuilder script = new StringBuilder();
+			script.Append("ig").Append(controlName).Append("_initialize(").Append(ToScript(ClientID))
+				.Append(",[").Append(props.ToString()).Append("]);");
+			return script;
+		}
+
+		/// <summary>
+		/// Writes the script block that creates the control's client object.
+		/// </summary>
+		public virtual void RenderControlCreate(HtmlTextWriter writer, string controlName)
+		{
+			writer.AddAttribute(HtmlTextWriterAttribute.Type, "text/javascript");
+			writer.RenderBeginTag(HtmlTextWriterTag.Script);
+			writer.Write(RenderControlScript(controlName).ToString());
+			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// Writes the hidden field the client fills with its changes; the control reads it back
+		/// as ClientID + "_Data" when the page posts.
+		/// </summary>
+		public virtual void RenderPostDataField(HtmlTextWriter writer)
+		{
+			writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_Data");
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, ClientID + "_Data");
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, string.Empty);
+			writer.RenderBeginTag(HtmlTextWriterTag.Input);
+			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// A value as a script literal: strings quoted, booleans and numbers as they are, dates as
+		/// Date objects, styles by their class.
+		/// </summary>
+		internal static string ToScript(object value)
+		{
+			if (value == null)
+				return "null";
+			if (value is bool)
+				return (bool)value ? "true" : "false";
+			if (value is System.DateTime)
+			{
+				System.DateTime d = (System.DateTime)value;
+				return string.Format(CultureInfo.InvariantCulture, "new Date({0},{1},{2},{3},{4},{5})", d.Year, d.Month - 1, d.Day, d.Hour, d.Minute, d.Second);
+			}
+			if (value is System.Enum)
+				return System.Convert.ToInt32(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+			if (value is System.IConvertible && !(value is string) && !(value is char))
+				return System.Convert.ToString(value, CultureInfo.InvariantCulture);
+			if (value is System.Web.UI.WebControls.Style)
+				value = ((System.Web.UI.WebControls.Style)value).CssClass;
+			return "\"" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "\"";
 		}
 	}
 

@@ -118,7 +118,8 @@ namespace Infragistics.WebUI.Util.Serialization
 		None = 0,
 		ResetReadOnlyProperties = 1,
 		EncodeImages = 2,
-		ResetUnfilteredProperties = 4
+		ResetUnfilteredProperties = 4,
+		AllExceptData = 8
 	}
 
 	/// <summary>
