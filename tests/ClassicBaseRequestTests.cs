@@ -19,18 +19,20 @@ namespace Tests
 	{
 		private readonly string userAgent;
 		private readonly byte[] body;
+		private readonly string contentType;
 		public readonly StringBuilder Output = new StringBuilder();
 
-		public FakeWorkerRequest(string userAgent, string form)
+		public FakeWorkerRequest(string userAgent, string form, string contentType = "application/x-www-form-urlencoded")
 		{
 			this.userAgent = userAgent;
 			this.body = form == null ? null : Encoding.UTF8.GetBytes(form);
+			this.contentType = contentType;
 		}
 
 		public override string GetKnownRequestHeader(int index)
 		{
 			if (index == HeaderUserAgent) return userAgent;
-			if (index == HeaderContentType && body != null) return "application/x-www-form-urlencoded";
+			if (index == HeaderContentType && body != null) return contentType;
 			if (index == HeaderContentLength && body != null) return body.Length.ToString();
 			return null;
 		}
@@ -82,11 +84,11 @@ namespace Tests
 				PreRendered(this);
 		}
 
-		public string Run(string userAgent, string form)
+		public string Run(string userAgent, string form, string contentType = "application/x-www-form-urlencoded")
 		{
 			AppDomain.CurrentDomain.SetData(".appVPath", "/");
 			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-			FakeWorkerRequest request = new FakeWorkerRequest(userAgent, form);
+			FakeWorkerRequest request = new FakeWorkerRequest(userAgent, form, contentType);
 			HttpContext context = new HttpContext(request);
 			HttpContext.Current = context;
 			try

@@ -195,7 +195,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				dialog.RenderControl(writer);
 			else if (ExternalFile.Length > 0)
 			{
-				writer.AddAttribute(HtmlTextWriterAttribute.Src, ResolveUrl(ExternalFile));
+				writer.AddAttribute(HtmlTextWriterAttribute.Src, Infragistics.WebUI.Shared.Util.ClientScript.ResolveUrl(ExternalFile, this));
 				writer.RenderBeginTag(HtmlTextWriterTag.Iframe);
 				writer.RenderEndTag();
 			}

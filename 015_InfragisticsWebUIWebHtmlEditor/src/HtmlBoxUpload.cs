@@ -1053,9 +1053,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
 							return;
 						}
 						
-						if (!tempLocal.EndsWith("\\"))
+						if (!tempLocal.EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
-							tempLocal += "\\";
+							tempLocal += Path.DirectorySeparatorChar;
 						}
 						tempLocal += (new FileInfo(file.FileName)).Name;
                         tempLocal = GetUniqueFilepath(tempLocal);

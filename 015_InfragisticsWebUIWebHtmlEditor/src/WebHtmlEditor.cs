@@ -14,7 +14,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 {
 	/// <summary>
 	/// Rich text editor: a toolbar, a text window and a tab strip. The edited HTML posts back in a
-	/// hidden field named after the editor and becomes its Text. A request that names an upload
+	/// hidden field named after the editor, with "&amp;" and "&lt;" escaped as entities so that the
+	/// post passes request validation, and becomes its Text. A request that names an upload
 	/// button in "iged_upload_field" gets that button's upload dialog instead of the page.
 	/// </summary>
 	[ToolboxData("<{0}:WebHtmlEditor runat=server></{0}:WebHtmlEditor>")]
@@ -225,7 +226,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 		internal bool IsSecureConnection { get { return Context != null && Context.Request.IsSecureConnection; } }
 
-		internal string GetSslStub() { return ResolveUrl(JavaScriptDirectory + "ig_htmleditor_sslstub.htm"); }
+		internal string GetSslStub() { return Infragistics.WebUI.Shared.Util.ClientScript.ResolveUrl(JavaScriptDirectory + "ig_htmleditor_sslstub.htm", this); }
 
 		internal string GetFontName() { return Font.Name.Length > 0 ? Font.Name : "sans-serif"; }
 
@@ -251,7 +252,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				name += fileType;
 			if (name.IndexOf('/') < 0 && name.IndexOf(':') < 0)
 				name = ImageDirectory + name;
-			return ResolveUrl(name);
+			return Infragistics.WebUI.Shared.Util.ClientScript.ResolveUrl(name, this);
 		}
 
 		internal string dropDownImage { get { return ImageUrl("dropdown.gif", null, ImgState.normal, string.Empty); } }
@@ -370,6 +371,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
 			string text = postCollection[postDataKey];
+			if (text != null)
+				text = HttpUtility.HtmlDecode(text);
 			if (text == null || text == Text)
 				return false;
 			Text = text;
@@ -412,7 +415,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_t");
-			writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
+			writer.AddAttribute(HtmlTextWriterAttribute.Value, Text.Replace("&", "&amp;").Replace("<", "&lt;"));
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
 			if (ProgressBar.Display)

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.UI.HtmlControls;
+using Infragistics.WebUI.WebHtmlEditor;
+using Xunit;
+
+namespace Tests
+{
+	public class HtmlEditorTests
+	{
+		private const string Firefox = "Mozilla/5.0 (X11; Linux x86_64; rv:120.0) Gecko/20100101 Firefox/120.0";
+
+		private static WebHtmlEditor AddEditor(TestPage page)
+		{
+			HtmlForm form = new HtmlForm();
+			form.ID = "f";
+			page.Controls.Add(form);
+			WebHtmlEditor editor = new WebHtmlEditor();
+			editor.ID = "ed";
+			form.Controls.Add(editor);
+			return editor;
+		}
+
+		[Fact]
+		public void EditorRendersItsToolbarTextWindowAndMenusAndTakesThePostedHtml()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p);
+			string html = page.Run(Firefox, null);
+			Assert.Contains("<iframe", html);
+			Assert.Contains("onclick=\"iged_act(&#39;Bold&#39;)\"", html.Replace("'", "&#39;"));
+			Assert.Contains("iged_act(&#39;FindReplace&#39;,&#39;iged_0_fr&#39;)", html.Replace("'", "&#39;"));
+			Assert.Contains("iged_act(&#39;InsertImage&#39;)", html.Replace("'", "&#39;"));
+			Assert.Contains("id=\"iged_0_rcm\"", html);
+			Assert.Contains("name=\"ed\"", html);
+
+			WebHtmlEditor editor = null;
+			page = new TestPage();
+			page.Build = p => editor = AddEditor(p);
+			page.Run(Firefox, "__EVENTTARGET=&ed=" + HttpUtility.UrlEncode("&lt;P>Hi&lt;BR>there&lt;/P>"));
+			Assert.Equal("<P>Hi<BR>there</P>", editor.Text);
+			Assert.Equal("<html><p>Hi<br/>there</p></html>", new XHTMLConverter(editor.Text).Convert());
+		}
+
+		[Fact]
+		public void FindReplaceInsertRuleAndTextDialogsRenderWithTheirFields()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p);
+			string html = page.Run(Firefox, null);
+			Assert.Contains("<div id=\"iged_0_fr\"", html);
+			Assert.Contains("id=\"iged_f_fw\"", html);
+			Assert.Contains("value=\"Replace All\"", html);
+			Assert.Contains("<div id=\"iged_0_r\"", html);
+			Assert.Contains("<select id=\"iged_r_al\"", html);
+			Assert.Contains("id=\"iged_r_sld\"", html);
+			Assert.Contains("<div id=\"iged_0_hlp\"", html);
+			Assert.Contains("the toolbar formats the selected text", html);
+		}
+
+		private static string Upload(string folder, string fileName)
+		{
+			const string boundary = "XyZ10";
+			string body = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"iged_upload_field\"\r\n\r\nInsertImage\r\n"
+				+ "--" + boundary + "\r\nContent-Disposition: form-data; name=\"Upload\"\r\n\r\nUpload\r\n"
+				+ "--" + boundary + "\r\nContent-Disposition: form-data; name=\"UploadedFile\"; filename=\"" + fileName + "\"\r\nContent-Type: image/gif\r\n\r\nGIF89a\r\n"
+				+ "--" + boundary + "--\r\n";
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p).UploadedFilesDirectory = folder;
+			return page.Run(Firefox, body, "multipart/form-data; boundary=" + boundary);
+		}
+
+		[Fact]
+		public void UploadSavesThePostedFileInTheUploadFolderAndRefusesOtherTypes()
+		{
+			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uploads10");
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
+
+			string html = Upload("/uploads10", "pic.gif");
+			Assert.Contains("successfully uploaded", html);
+			Assert.DoesNotContain("iged_0_rcm", html);
+			Assert.Equal("GIF89a", File.ReadAllText(Path.Combine(folder, "pic.gif")));
+			Assert.Equal(folder, new VirtualPathConversion().ConvertVirtualToPhysicalPath("/uploads10", new HttpContext(new FakeWorkerRequest(Firefox, null))).TrimEnd('/'));
+
+			html = Upload("/uploads10", "page.aspx");
+			Assert.Contains("Files of this type may not be uploaded.", html);
+			Assert.False(File.Exists(Path.Combine(folder, "page.aspx")));
+		}
+	}
+}
