@@ -41,6 +41,7 @@ namespace Tests
 			page.Run(Firefox, "__EVENTTARGET=&ed=" + HttpUtility.UrlEncode("&lt;P>Hi&lt;BR>there&lt;/P>"));
 			Assert.Equal("<P>Hi<BR>there</P>", editor.Text);
 			Assert.Equal("<html><p>Hi<br/>there</p></html>", new XHTMLConverter(editor.Text).Convert());
+			Assert.Equal("<html>&#224;&#955;&#957;&#178;</html>", new XHTMLConverter("&agrave;&lambda;&nu;&sup2;").Convert());
 		}
 
 		[Fact]

@@ -105,7 +105,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("Epsilon", 917);  // greek capital letter epsilon, U+0395
             this.charNamesAndCodes.Add("Eta", 919);  // greek capital letter eta, U+0397
             this.charNamesAndCodes.Add("Euml", 203);  // latin capital letter E with diaeresis, U+00CB ISOlat1
-            this.charNamesAndCodes.Add("Gamma", 15);  // greek capital letter gamma, U+0393 ISOgrk3
+            this.charNamesAndCodes.Add("Gamma", 915);  // greek capital letter gamma, U+0393 ISOgrk3
             this.charNamesAndCodes.Add("Iacute", 205);  // latin capital letter I with acute, U+00CD ISOlat1
             this.charNamesAndCodes.Add("Icirc", 206);  // latin capital letter I with circumflex, U+00CE ISOlat1
             this.charNamesAndCodes.Add("Igrave", 204);  // latin capital letter I with grave, U+00CC ISOlat1
@@ -148,7 +148,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("acirc", 226);  // latin small letter a with circumflex, U+00E2 ISOlat1
             this.charNamesAndCodes.Add("acute", 180);  // acute accent = spacing acute, U+00B4 ISOdia
             this.charNamesAndCodes.Add("aelig", 230);  // latin small letter ae = latin small ligature ae, U+00E6 ISOlat1
-            this.charNamesAndCodes.Add("agrave", 24);  // latin small letter a with grave = latin small letter a grave, U+00E0 ISOlat1
+            this.charNamesAndCodes.Add("agrave", 224);  // latin small letter a with grave = latin small letter a grave, U+00E0 ISOlat1
             this.charNamesAndCodes.Add("alpha", 945);  // greek small letter alpha, U+03B1 ISOgrk3
             this.charNamesAndCodes.Add("and", 8743);  // logical and = wedge, U+2227 ISOtech
             this.charNamesAndCodes.Add("ang", 8736);  // angle, U+2220 ISOamso
@@ -158,7 +158,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("auml", 228);  // latin small letter a with diaeresis, U+00E4 ISOlat1
             this.charNamesAndCodes.Add("bdquo", 8222);  // double low-9 quotation mark, U+201E ISOnum
             this.charNamesAndCodes.Add("beta", 946);  // greek small letter beta, U+03B2 ISOgrk3
-            this.charNamesAndCodes.Add("brvbar", 66);  // broken bar = broken vertical bar, U+00A6 ISOnum
+            this.charNamesAndCodes.Add("brvbar", 166);  // broken bar = broken vertical bar, U+00A6 ISOnum
             this.charNamesAndCodes.Add("bull", 8226);  // bullet = black small circle, U+2022 ISOpub
             this.charNamesAndCodes.Add("cap", 8745);  // intersection = cap, U+2229 ISOtech
             this.charNamesAndCodes.Add("ccedil", 231);  // latin small letter c with cedilla, U+00E7 ISOlat1
@@ -190,7 +190,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("eth", 240);  // latin small letter eth, U+00F0 ISOlat1
             this.charNamesAndCodes.Add("euml", 235);  // latin small letter e with diaeresis, U+00EB ISOlat1
             this.charNamesAndCodes.Add("euro", 8364);  // euro sign, U+20AC NEW
-            this.charNamesAndCodes.Add("exists", 8707);  // there exists, U+2203 ISOtech
+            this.charNamesAndCodes.Add("exist", 8707);  // there exists, U+2203 ISOtech
             this.charNamesAndCodes.Add("fnof", 402);  // latin small f with hook = function = florin, U+0192 ISOtech
             this.charNamesAndCodes.Add("forall", 8704);  // for all, U+2200 ISOtech
             this.charNamesAndCodes.Add("frac12", 189);  // vulgar fraction one half = fraction one half, U+00BD ISOnum
@@ -212,7 +212,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("isin", 8712);  // element of, U+2208 ISOtech
             this.charNamesAndCodes.Add("iuml", 239);  // latin small letter i with diaeresis, U+00EF ISOlat1
             this.charNamesAndCodes.Add("kappa", 954);  // greek small letter kappa, U+03BA ISOgrk3
-            this.charNamesAndCodes.Add("lambda", 923);  // greek small letter lambda, U+03BB ISOgrk3
+            this.charNamesAndCodes.Add("lambda", 955);  // greek small letter lambda, U+03BB ISOgrk3
             this.charNamesAndCodes.Add("laquo", 171);  // left-pointing double angle quotation mark = left pointing guillemet, U+00AB ISOnum
             this.charNamesAndCodes.Add("larr", 8592);  // leftwards arrow, U+2190 ISOnum
             this.charNamesAndCodes.Add("lceil", 8968);  // left ceiling = apl upstile, U+2308 ISOamsc
@@ -239,7 +239,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("notin", 8713);  // not an element of, U+2209 ISOtech
             this.charNamesAndCodes.Add("nsub", 8836);  // not a subset of, U+2284 ISOamsn
             this.charNamesAndCodes.Add("ntilde", 241);  // latin small letter n with tilde, U+00F1 ISOlat1
-            this.charNamesAndCodes.Add("nu", 925);  // greek small letter nu, U+03BD ISOgrk3
+            this.charNamesAndCodes.Add("nu", 957);  // greek small letter nu, U+03BD ISOgrk3
             this.charNamesAndCodes.Add("oacute", 243);  // latin small letter o with acute, U+00F3 ISOlat1
             this.charNamesAndCodes.Add("ocirc", 244);  // latin small letter o with circumflex, U+00F4 ISOlat1
             this.charNamesAndCodes.Add("oelig", 339);  // latin small ligature oe, U+0153 ISOlat2
@@ -309,7 +309,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.charNamesAndCodes.Add("ucirc", 251);  // latin small letter u with circumflex, U+00FB ISOlat1
             this.charNamesAndCodes.Add("ugrave", 249);  // latin small letter u with grave, U+00F9 ISOlat1
             this.charNamesAndCodes.Add("uml", 168);  // diaeresis = spacing diaeresis, U+00A8 ISOdia
-            this.charNamesAndCodes.Add("up2", 178);
+            this.charNamesAndCodes.Add("sup2", 178);
             this.charNamesAndCodes.Add("upsih", 978);  // greek upsilon with hook symbol, U+03D2 NEW
             this.charNamesAndCodes.Add("upsilon", 965);  // greek small letter upsilon, U+03C5 ISOgrk3
             this.charNamesAndCodes.Add("uuml", 252);  // latin small letter u with diaeresis, U+00FC ISOlat1
@@ -611,8 +611,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
                         {
                             id += ch;
 
-                            // We'll deal with this text in NamedEntity state
-                            element = Elements.NamedEntity;
+                            // Entity names are collected in the NumericEntity state
+                            element = Elements.NumericEntity;
 
                             // Each lookahead index is checked against total first, so a '&' near
                             // the end of the input never reads past the string.
