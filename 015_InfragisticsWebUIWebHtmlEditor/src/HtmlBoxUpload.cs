@@ -13,6 +13,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 	using Infragistics.WebUI.WebHtmlEditor;
 	using Infragistics.WebUI.Shared;
+	using Style = System.Web.UI.WebControls.Style;
 	using Infragistics.WebUI.Shared.Util;
 
     #region HtmlBoxUpload
@@ -1052,9 +1053,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
 							return;
 						}
 						
-						if (!tempLocal.EndsWith("\\"))
+						if (!tempLocal.EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
-							tempLocal += "\\";
+							tempLocal += Path.DirectorySeparatorChar;
 						}
 						tempLocal += (new FileInfo(file.FileName)).Name;
                         tempLocal = GetUniqueFilepath(tempLocal);
