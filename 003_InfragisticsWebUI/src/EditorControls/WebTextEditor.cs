@@ -912,6 +912,11 @@ namespace Infragistics.Web.UI.EditorControls
             str.Append(Text);
         }
 
+        internal void UpdateDesigner()
+        {
+            UpdateDesigner0();
+        }
+
         internal void UpdateDesigner0()
         {
             if( DesignMode )

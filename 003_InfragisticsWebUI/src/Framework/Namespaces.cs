@@ -6,3 +6,11 @@ namespace Infragistics.Web.UI.Framework.Util
 namespace Infragistics.Web.UI.Framework.Resources
 {
 }
+
+namespace Infragistics.Web.UI.GridControls
+{
+}
+
+namespace Infragistics.Web.UI.Misc
+{
+}

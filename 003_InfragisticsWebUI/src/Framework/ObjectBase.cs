@@ -70,6 +70,12 @@ namespace Infragistics.Web.UI.Framework
 			return value == null ? defaultValue : value;
 		}
 
+		public T GetValue<T>(string id, T defaultValue)
+		{
+			object value = this.GetValue(id, null);
+			return value == null ? defaultValue : (T)ConvertValue(value, typeof(T));
+		}
+
 		public void SetValue(int id, object value)
 		{
 			this.SetValue(Key(id), value);
@@ -108,6 +114,23 @@ namespace Infragistics.Web.UI.Framework
 		public virtual bool IsEmpty
 		{
 			get { return _state.Count == 0; }
+		}
+
+		/// <summary>
+		/// Clears every value, so each property reads its default again.
+		/// </summary>
+		public virtual void Reset()
+		{
+			_state.Clear();
+		}
+
+		/// <summary>
+		/// Tells whether this object can hold values: one that stands without state holds none.
+		/// </summary>
+		[Browsable(false)]
+		protected internal virtual bool IsDataPossible
+		{
+			get { return true; }
 		}
 
 		/// <summary>

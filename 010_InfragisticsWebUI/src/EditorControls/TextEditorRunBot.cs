@@ -9,11 +9,12 @@ using System.Text;
 using System.ComponentModel;
 
 using Infragistics.Web.UI.Framework;
-using AppStyling = Infragistics.Web.UI.Framework.AppStyling;
 #endregion //Using Directives
 
 namespace Infragistics.Web.UI.EditorControls
-{ 
+{
+	using AppStyling = Infragistics.Web.UI.Framework.AppStyling;
+ 
 	/// <summary>
 	/// Server-side driver for the text editor family: picks the client script type, serializes
 	/// settings into comma-separated client properties and turns posted client state into server

@@ -2,6 +2,7 @@
 
 using System;
 using System.Drawing;
+using System.Web.UI;
 
 using Infragistics.Web.UI.Framework;
 
