@@ -486,6 +486,18 @@ namespace Infragistics.Web.UI.EditorControls
             return new TextEditorClientEvents(this, IsTrackingViewState);
         }
 
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected bool ShouldSerializeClientEvents()
+        {
+            return !this.GetClientEventsObject().IsEmpty;
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public void ResetClientEvents()
+        {
+            this.GetClientEventsObject().Reset();
+        }
+
 
 
 		[ LocalizedCategory("LC_Behavior"), 

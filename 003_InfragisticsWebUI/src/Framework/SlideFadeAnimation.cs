@@ -29,5 +29,20 @@ namespace Infragistics.Web.UI.Framework
 		{
 			this.ViewState.Clear();
 		}
+
+		/// <summary>
+		/// The settings as the client reads them: the values set, by key, joined with commas.
+		/// </summary>
+		public string SaveToClient()
+		{
+			System.Collections.Generic.List<string> keys = new System.Collections.Generic.List<string>();
+			foreach (string key in this.ViewState.Keys)
+				keys.Add(key);
+			keys.Sort(System.StringComparer.Ordinal);
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			foreach (string key in keys)
+				sb.Append(sb.Length == 0 ? "" : ",").Append(key).Append(':').Append(System.Convert.ToString(this.ViewState[key], System.Globalization.CultureInfo.InvariantCulture));
+			return sb.ToString();
+		}
 	}
 }
