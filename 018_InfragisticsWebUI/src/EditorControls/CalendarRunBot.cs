@@ -41,13 +41,14 @@ namespace Infragistics.Web.UI.EditorControls
 			if (dates == null || dates.Length < 2)
 				return;
 			DateTime date;
+			DateTime visible = _calendar.VisibleDate;
 			DateTime selected = TryParseDate(dates[0], out date) ? date : DateTime.MinValue;
 			if (selected != _calendar.SelectedDate)
 			{
 				_calendar.SelectedDate = selected;
 				this.EventList.Add(new Pair("SelectionChanged", EventArgs.Empty));
 			}
-			if (TryParseDate(dates[1], out date) && (date.Year != _calendar.VisibleDate.Year || date.Month != _calendar.VisibleDate.Month))
+			if (TryParseDate(dates[1], out date) && (date.Year != visible.Year || date.Month != visible.Month))
 			{
 				_calendar.VisibleDate = date;
 				this.EventList.Add(new Pair("VisibleMonthChanged", EventArgs.Empty));
