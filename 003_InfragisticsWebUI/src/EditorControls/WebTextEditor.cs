@@ -486,6 +486,18 @@ namespace Infragistics.Web.UI.EditorControls
             return new TextEditorClientEvents(this, IsTrackingViewState);
         }
 
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected bool ShouldSerializeClientEvents()
+        {
+            return !this.GetClientEventsObject().IsEmpty;
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public void ResetClientEvents()
+        {
+            this.GetClientEventsObject().Reset();
+        }
+
 
 
 		[ LocalizedCategory("LC_Behavior"), 
@@ -910,6 +922,11 @@ namespace Infragistics.Web.UI.EditorControls
             // Sets the one-shot flag so the text written here skips CRLF conversion.
             _noNewLines = true;
             str.Append(Text);
+        }
+
+        internal void UpdateDesigner()
+        {
+            UpdateDesigner0();
         }
 
         internal void UpdateDesigner0()

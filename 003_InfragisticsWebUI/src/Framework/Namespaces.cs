@@ -47,6 +47,14 @@ namespace Infragistics.Text
 {
 }
 
+namespace Infragistics.Web.UI.GridControls
+{
+}
+
+namespace Infragistics.Web.UI.Misc
+{
+}
+
 namespace Infragistics.Web.UI.Framework.SmMap
 {
 }
