@@ -556,7 +556,7 @@ namespace Infragistics.WebUI.WebSchedule
 			get
 			{
                 // No stored key means Guid.Empty.
-                object key = this.GetValue(VarianceKeyId, null);
+                object key = this.GetValue(VarianceKeyId, (object)null);
 				if (key != null)
 					return (Guid)key;
 				else
@@ -1103,7 +1103,7 @@ namespace Infragistics.WebUI.WebSchedule
 				if ( false == hasUserResource )
 					return false;
 
-				return resources.ContainsKey( key );
+				return resources.Exists( key );
 			}
 		}
 
@@ -1301,7 +1301,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				return this.GetValue( ActivityDataRowId, null );
+				return this.GetValue( ActivityDataRowId, (object)null );
 			}
 			set
 			{

@@ -914,7 +914,7 @@ namespace Infragistics.WebUI.WebSchedule
                         sb.Append("_Weeks");
                         descriptionParams[descIndex++] = this.PeriodMultiple.ToString();
                     }
-                    descriptionParams[descIndex++] = this.GetDaysOfWeekMaskAsString(this.DayOfWeekMask);
+                    descriptionParams[descIndex++] = GetDaysOfWeekMaskAsString(this.DayOfWeekMask);
                     break;
 					
                 case RecurrencePeriod.Monthly:
@@ -959,7 +959,7 @@ namespace Infragistics.WebUI.WebSchedule
                         // "The [first|second|third|fourth|last] Weekday of Y" pattern
                         sb.Append("_DOM");
                         descriptionParams[descIndex++] = ((RecurrenceDayOfMonth)this.DayOfMonth).ToString().ToLower();
-                        descriptionParams[descIndex++] = this.GetDaysOfWeekMaskAsString(this.DayOfWeekMask);
+                        descriptionParams[descIndex++] = GetDaysOfWeekMaskAsString(this.DayOfWeekMask);
                         descriptionParams[descIndex++] = monthName;
                     }
                     break;

@@ -44,9 +44,23 @@ namespace Infragistics.WebUI.Shared
 
 		public int Year { get { return value.Year; } }
 		public int Month { get { return value.Month; } }
-		public int Day { get { return value.Day; } }
-		public int Hour { get { return value.Hour; } }
-		public int Minute { get { return value.Minute; } }
+		public int Day
+		{
+			get { return value.Day; }
+			set { this.value = new DateTime(Year, Month, value, Hour, Minute, Second); }
+		}
+
+		public int Hour
+		{
+			get { return value.Hour; }
+			set { this.value = new DateTime(Year, Month, Day, value, Minute, Second); }
+		}
+
+		public int Minute
+		{
+			get { return value.Minute; }
+			set { this.value = new DateTime(Year, Month, Day, Hour, value, Second); }
+		}
 		public int Second { get { return value.Second; } }
 		public long Ticks { get { return value.Ticks; } }
 		public DayOfWeek DayOfWeek { get { return value.DayOfWeek; } }
@@ -60,6 +74,7 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		public SmartDate Add(TimeSpan span) { return Make(isEmpty ? value : value.Add(span)); }
+		public SmartDate Subtract(TimeSpan span) { return Add(-span); }
 		public SmartDate AddTicks(long ticks) { return Make(isEmpty ? value : value.AddTicks(ticks)); }
 		public SmartDate AddSeconds(double seconds) { return Make(isEmpty ? value : value.AddSeconds(seconds)); }
 		public SmartDate AddMinutes(double minutes) { return Make(isEmpty ? value : value.AddMinutes(minutes)); }
@@ -73,6 +88,11 @@ namespace Infragistics.WebUI.Shared
 		public string ToShortDateString()
 		{
 			return isEmpty ? string.Empty : value.ToShortDateString();
+		}
+
+		public string ToShortTimeString()
+		{
+			return isEmpty ? string.Empty : value.ToShortTimeString();
 		}
 
 		public string ToString(string format)

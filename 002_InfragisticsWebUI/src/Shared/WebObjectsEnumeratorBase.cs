@@ -40,6 +40,11 @@ namespace Infragistics.WebUI.Shared
 			position = -1;
 		}
 
+		public object Current
+		{
+			get { return ((System.Collections.IEnumerator)this).Current; }
+		}
+
 		object System.Collections.IEnumerator.Current
 		{
 			get 

@@ -4,16 +4,6 @@ using Style = Infragistics.WebUI.Shared.Style;
 namespace Infragistics.WebUI.WebDropDown
 {
 	/// <summary>
-	/// Where the drop-down panel opens against its edit area.
-	/// </summary>
-	public enum DropDownAlignment
-	{
-		Left,
-		Center,
-		Right
-	}
-
-	/// <summary>
 	/// How the drop-down panel is sized.
 	/// </summary>
 	public enum PanelLayout
