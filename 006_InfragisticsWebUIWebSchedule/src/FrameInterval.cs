@@ -28,6 +28,7 @@ namespace Infragistics.WebUI.WebSchedule
 	}
 
 	public delegate void FrameIntervalChangingEventHandler(object sender, FrameIntervalChangingEventArgs e);
+	public delegate void CancelableActivityEventHandler(object sender, CancelableActivityEventArgs e);
 	public delegate void ActiveDayChangedEventHandler(object sender, ActiveDayChangedEventArgs e);
 	internal delegate void WebScheduleInfoConnectedEventHandler(object sender, WebScheduleInfoConnectedEventArgs e);
 

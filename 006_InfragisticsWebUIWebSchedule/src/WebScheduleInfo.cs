@@ -3,6 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
 using System.Web.UI;
+using System.Xml;
+using Infragistics.WebUI.Data;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebControls;
 
@@ -51,6 +53,94 @@ namespace Infragistics.WebUI.WebSchedule
 		internal event ActiveDayChangedEventHandler InternalActiveDayChanged;
 
 		internal int AppointmentsVersion;
+
+		/// <summary>
+		/// The provider that loads the activities and resources and stores the changes.
+		/// </summary>
+		[Browsable(false)]
+		public WebScheduleDataProviderBase DataProvider { get; set; }
+
+		public event CancelableActivityEventHandler ActivityAdding;
+		public event CancelableActivityEventHandler ActivityUpdating;
+		public event CancelableActivityEventHandler ActivityDeleting;
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (DataProvider != null && !IsDesignMode)
+				DataProvider.Fetch(this);
+		}
+
+		/// <summary>
+		/// A view posts each change as a state item: Add, Update or Delete, with the activity's
+		/// Key and, for Add and Update, its Subject, Start (UTC, sortable form), Duration (minutes)
+		/// and ResourceKey.
+		/// </summary>
+		protected override void OnLoadPostStateItem(XmlNode xmlNode, ArrayList eventList)
+		{
+			eventList.Add(xmlNode);
+		}
+
+		public override void OnRaisePostDataChangedEvent(ArrayList eventList)
+		{
+			if (eventList == null)
+				return;
+			foreach (XmlNode node in eventList)
+			{
+				XmlAttribute key = node.Attributes["Key"];
+				Activity activity = node.Name == "Add" ? new Appointment(this) : FindActivity(key == null ? null : key.Value);
+				if (activity == null)
+					continue;
+				if (node.Name != "Delete")
+					ReadActivity(node, activity, key);
+				CancelableActivityEventHandler handler = node.Name == "Add" ? ActivityAdding : node.Name == "Update" ? ActivityUpdating : node.Name == "Delete" ? ActivityDeleting : null;
+				CancelableActivityEventArgs args = new CancelableActivityEventArgs(activity, ID);
+				if (handler != null)
+					handler(this, args);
+				if (args.Cancel)
+					continue;
+				switch (node.Name)
+				{
+					case "Add":
+						activities.Add(activity);
+						if (DataProvider != null) DataProvider.AddActivity(activity);
+						break;
+					case "Update":
+						if (DataProvider != null) DataProvider.UpdateActivity(activity);
+						break;
+					case "Delete":
+						activities.Remove(activity);
+						if (DataProvider != null) DataProvider.RemoveActivity(activity);
+						break;
+				}
+			}
+		}
+
+		private Activity FindActivity(string key)
+		{
+			foreach (Activity activity in activities)
+				if (activity.DataKey != null && activity.DataKey.ToString() == key)
+					return activity;
+			return null;
+		}
+
+		private static void ReadActivity(XmlNode node, Activity activity, XmlAttribute key)
+		{
+			if (key != null)
+				activity.DataKey = key.Value;
+			XmlAttribute a = node.Attributes["Subject"];
+			if (a != null && activity is Appointment)
+				((Appointment)activity).Subject = a.Value;
+			a = node.Attributes["Start"];
+			if (a != null)
+				activity.StartDateTimeUtc = new SmartDate(DateTime.Parse(a.Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
+			a = node.Attributes["Duration"];
+			if (a != null)
+				activity.Duration = TimeSpan.FromMinutes(double.Parse(a.Value, CultureInfo.InvariantCulture));
+			a = node.Attributes["ResourceKey"];
+			if (a != null)
+				activity.ResourceKey = a.Value;
+		}
 
 		/// <summary>
 		/// Goes up whenever an activity's times change.
