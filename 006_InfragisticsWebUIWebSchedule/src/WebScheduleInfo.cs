@@ -64,6 +64,11 @@ namespace Infragistics.WebUI.WebSchedule
 		public event CancelableActivityEventHandler ActivityUpdating;
 		public event CancelableActivityEventHandler ActivityDeleting;
 
+		protected override SmartRenderer CreateRenderer()
+		{
+			return new WebScheduleRendererBase(this, WebAgent);
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);

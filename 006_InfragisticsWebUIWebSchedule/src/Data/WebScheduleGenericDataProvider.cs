@@ -55,7 +55,8 @@ namespace Infragistics.WebUI.Data
 
 		private static object Field(object row, string name)
 		{
-			return DataBinder.GetPropertyValue(row, name);
+			IDictionary dictionary = row as IDictionary;
+			return dictionary != null ? dictionary[name] : DataBinder.GetPropertyValue(row, name);
 		}
 
 		public override void Fetch(WebScheduleInfo info)
