@@ -23,4 +23,14 @@ namespace Infragistics.Web.UI
 		/// <summary>Both ways.</summary>
 		TwoWay = 1
 	}
+
+	/// <summary>
+	/// Whether the items of a control show check boxes, and whether those can be partly checked.
+	/// </summary>
+	public enum CheckBoxMode
+	{
+		Off = 0,
+		BiState = 1,
+		TriState = 2
+	}
 }

@@ -181,15 +181,11 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Raises the server events that the posted client state queued.
+		/// Raises the server events that the posted client state queued, through the run bot.
 		/// </summary>
 		protected virtual void RaisePostDataChangedEvent()
 		{
-		}
-
-		internal void CallRaisePostDataChangedEvent()
-		{
-			this.RaisePostDataChangedEvent();
+			this.RunBot.HandleRaisePostDataChangedEvent();
 		}
 
 		#endregion Life cycle
@@ -326,7 +322,7 @@ namespace Infragistics.Web.UI.Framework
 
 		void IPostBackDataHandler.RaisePostDataChangedEvent()
 		{
-			this.RunBot.HandleRaisePostDataChangedEvent();
+			this.RaisePostDataChangedEvent();
 		}
 
 		#endregion IPostBackDataHandler

@@ -216,6 +216,14 @@ namespace Infragistics.Web.UI.Framework
 			writer.AddAttribute(attribute, value);
 		}
 
+		/// <summary>
+		/// Starts the client marker attributes of a new rendering; they are written as they are
+		/// added, so no earlier ones are kept to clear.
+		/// </summary>
+		public void InitializeXAttributes()
+		{
+		}
+
 		public string GetXAttributeString(string[] attributeValuePairs)
 		{
 			StringBuilder sb = new StringBuilder();
@@ -436,13 +444,10 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Raises the server events of the event list.
+		/// Raises the server events of the event list; none unless a derived run bot does.
 		/// </summary>
 		protected virtual void RaisePostDataChangedEvent()
 		{
-			ControlMain control = _control as ControlMain;
-			if (control != null)
-				control.CallRaisePostDataChangedEvent();
 		}
 
 		#endregion Postback

@@ -203,8 +203,8 @@ namespace Infragistics.Web.UI.NavigationControls
         }
 
         /// <summary>
-        /// Group state is saved only when there are groups, and the pair is returned only when the
-        /// base state is not null. If the base state is null, nothing is saved, including groups.
+        /// Group state is saved only when there are groups, and the pair is returned when either
+        /// the base state or the group state is not null.
         /// </summary>
         protected override object SaveViewState()
         {
@@ -214,7 +214,7 @@ namespace Infragistics.Web.UI.NavigationControls
             if (Groups.Count > 0)
                 groups = ((IStateManager)Groups).SaveViewState();
 
-            if (null != control)
+            if (null != control || null != groups)
                 return new object[] { control, groups };
             else
                 return null;

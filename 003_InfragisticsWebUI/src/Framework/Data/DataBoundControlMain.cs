@@ -16,6 +16,7 @@ namespace Infragistics.Web.UI.Framework.Data
 		private DataBindingManager _dataBindingManager;
 		private DataBindingCollection _dataBindings;
 		private bool _requiresDataBinding;
+		private bool _isDataBound;
 
 		/// <summary>
 		/// Raised once the control's objects are bound.
@@ -77,7 +78,14 @@ namespace Infragistics.Web.UI.Framework.Data
 			}
 		}
 
-		protected abstract DataBindingManager CreateDataBindingManager(WebControl control);
+		/// <summary>
+		/// The manager that binds the control's objects; none for a control that hands its
+		/// binding to an inner control.
+		/// </summary>
+		protected virtual DataBindingManager CreateDataBindingManager(WebControl control)
+		{
+			return null;
+		}
 
 		protected bool RequiresDataBinding
 		{
@@ -139,6 +147,15 @@ namespace Infragistics.Web.UI.Framework.Data
 		protected void MarkAsDataBound()
 		{
 			_requiresDataBinding = false;
+			_isDataBound = true;
+		}
+
+		/// <summary>
+		/// Tells whether the control was bound in this request.
+		/// </summary>
+		protected bool IsDataBound
+		{
+			get { return _isDataBound; }
 		}
 
 		protected virtual void OnDataBound(EventArgs e)

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Web;
+using System.Web.UI.HtmlControls;
+using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.NavigationControls;
+using Xunit;
+
+namespace Tests
+{
+	public class NavigationControlsTests
+	{
+		private const string UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) Gecko/20100101 Firefox/115.0";
+
+		/// <summary>
+		/// Two categories with their items, related by the category id.
+		/// </summary>
+		private static DataSet Catalog()
+		{
+			DataSet set = new DataSet();
+			DataTable categories = set.Tables.Add("Category");
+			categories.Columns.Add("Id");
+			categories.Columns.Add("Name");
+			categories.Rows.Add("1", "Fruit");
+			categories.Rows.Add("2", "Vegetables");
+			DataTable items = set.Tables.Add("Item");
+			items.Columns.Add("CategoryId");
+			items.Columns.Add("Name");
+			items.Rows.Add("1", "Apple");
+			items.Rows.Add("1", "Banana");
+			items.Rows.Add("2", "Leek");
+			set.Relations.Add(categories.Columns["Id"], items.Columns["CategoryId"]);
+			return set;
+		}
+
+		private static T AddToForm<T>(TestPage page, T control) where T : System.Web.UI.Control
+		{
+			HtmlForm form = new HtmlForm();
+			form.ID = "f";
+			page.Controls.Add(form);
+			form.Controls.Add(control);
+			return control;
+		}
+
+		private static string PostBack(string html, string id, string clientState, string target, string argument)
+		{
+			return LayoutControlsTests.Post(html, id, clientState).Replace("__EVENTTARGET=&", "__EVENTTARGET=" + HttpUtility.UrlEncode(target) + "&__EVENTARGUMENT=" + HttpUtility.UrlEncode(argument) + "&");
+		}
+
+		private static WebDataTree AddTree(TestPage page)
+		{
+			WebDataTree tree = AddToForm(page, new WebDataTree());
+			tree.ID = "t1";
+			tree.CheckBoxMode = Infragistics.Web.UI.CheckBoxMode.BiState;
+			tree.NodeSettings.SelectedCssClass = "sel";
+			tree.DataBindings.Add(new DataTreeNodeBinding { TextField = "Name" });
+			return tree;
+		}
+
+		[Fact]
+		public void DataTreeBindsRendersAndRaisesPostedClickSelectionCheckAndDrop()
+		{
+			int bound = 0;
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				WebDataTree tree = AddTree(p);
+				tree.NodeBound += delegate { bound++; };
+				tree.DataSource = Catalog();
+			};
+			string html = page.Run(UserAgent, null);
+			Assert.Equal(5, bound);
+			Assert.Contains("<li adr=\"0.1\">", html);
+			Assert.Contains(">Banana</a>", html);
+
+			// The browser expands Fruit, selects Apple, checks Banana, drags Apple onto Vegetables
+			// and clicks it there.
+			WebDataTree posted = null;
+			List<string> raised = new List<string>();
+			page = new TestPage();
+			page.Build = p =>
+			{
+				posted = AddTree(p);
+				posted.NodeExpanded += (s, e) => raised.Add("expanded " + e.Node.Text);
+				posted.SelectionChanged += (s, e) => raised.Add("selected " + e.NewSelectedNodes[0].Text);
+				posted.CheckBoxSelectionChanged += (s, e) => raised.Add("checked " + e.NewCheckedNodes[0].Text);
+				posted.NodeDropped += (s, e) => raised.Add("dropped " + e.SourceNodes[0].Text + " on " + e.DestNode.Text);
+				posted.NodeClick += (s, e) => raised.Add("clicked " + e.Node.Text);
+			};
+			string state = "[[null,null,[[[[null,null,true],null,[[[[null,true],null,[]],[[null,null,null,1],null,[]]]]],[[],null,[]]]]],[],[[\"0.0\"],\"1\",0,0]]";
+			html = page.Run(UserAgent, PostBack(html, "t1", state, "t1", "NodeClick:1.1:0"));
+			Assert.Equal(new[] { "selected Apple", "checked Banana", "expanded Fruit", "dropped Apple on Vegetables", "clicked Apple" }, raised);
+			Assert.Equal("Apple", posted.Nodes[1].Nodes[1].Text);
+			Assert.Contains("<li adr=\"1.1\" class=\"sel\">", html);
+		}
+
+		[Fact]
+		public void ExplorerBarBindsGroupsAndItemsAndRaisesThePostedItemClick()
+		{
+			Func<TestPage, WebExplorerBar> build = p =>
+			{
+				WebExplorerBar bar = AddToForm(p, new WebExplorerBar());
+				bar.ID = "eb1";
+				bar.DataBindings.Add(new ExplorerBarItemBinding { TextField = "Name" });
+				bar.AutoPostBackFlags.ItemClick = AutoPostBackFlag.On;
+				return bar;
+			};
+			List<string> bound = new List<string>();
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				WebExplorerBar bar = build(p);
+				bar.GroupBound += (s, e) => bound.Add("group " + e.ExplorerBarGroup.Text);
+				bar.ItemBound += (s, e) => bound.Add("item " + e.ExplorerBarItem.Text);
+				bar.DataSource = Catalog();
+			};
+			string html = page.Run(UserAgent, null);
+			Assert.Equal(new[] { "group Fruit", "item Apple", "item Banana", "group Vegetables", "item Leek" }, bound);
+			Assert.Contains(">Vegetables</span>", html);
+			Assert.Contains(">Leek</span>", html);
+			Assert.Contains("__doPostBack(&#39;eb1$tree&#39;,&#39;NodeClick:0.1:0&#39;)", html);
+			Assert.Contains("__doPostBack = function", html);
+
+			ExplorerBarItemClickEventArgs click = null;
+			page = new TestPage();
+			page.Build = p => build(p).ItemClick += (s, e) => click = e;
+			page.Run(UserAgent, PostBack(html, "eb1", "[[],[],null]", "eb1$tree", "NodeClick:0.1:0"));
+			Assert.NotNull(click);
+			Assert.True(click.IsExplorerBarItem());
+			Assert.Equal("Banana", ((ExplorerBarItem)click.Item).Text);
+		}
+	}
+}
