@@ -1,5 +1,7 @@
 using System.Web.UI;
 
+[assembly: WebResource(Infragistics.Web.UI.NavigationControls.ExplorerBarAssemblyRef.ExplorerBarFolder + "." + Infragistics.Web.UI.NavigationControls.ExplorerBarAssemblyRef.ExplorerBar, "text/javascript")]
+
 namespace Infragistics.Web.UI.NavigationControls
 {
 	/// <summary>
