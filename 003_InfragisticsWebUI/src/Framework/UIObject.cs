@@ -78,15 +78,48 @@ namespace Infragistics.Web.UI.Framework
 	}
 
 	/// <summary>
-	/// A user interface object with child objects.
+	/// A user interface object with child objects, whose view state goes with its own.
 	/// </summary>
 	public class HierarchicalUIObject : CollectionUIObject
 	{
+		/// <summary>
+		/// The collection of the child objects; null when there is none yet and none is to be made.
+		/// </summary>
+		protected virtual IStateManager GetChildObjects(bool create)
+		{
+			return null;
+		}
+
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			IStateManager children = this.GetChildObjects(false);
+			if (children != null)
+				children.TrackViewState();
+		}
+
+		protected override object SaveViewState()
+		{
+			object own = base.SaveViewState();
+			IStateManager children = this.GetChildObjects(false);
+			object childState = children == null ? null : children.SaveViewState();
+			return own == null && childState == null ? null : new Pair(own, childState);
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			Pair state = savedState as Pair;
+			if (state == null)
+				return;
+			base.LoadViewState(state.First);
+			if (state.Second != null)
+				this.GetChildObjects(true).LoadViewState(state.Second);
+		}
 	}
 
 	/// <summary>
-	/// An item of a navigation control: its child items, its address among them, the template it
-	/// renders through, and its view state with its children's.
+	/// An item of a navigation control: its child items, its address among them, and the template
+	/// it renders through.
 	/// </summary>
 	public class NavItem : HierarchicalUIObject
 	{
@@ -181,28 +214,9 @@ namespace Infragistics.Web.UI.Framework
 			}
 		}
 
-		protected override void TrackViewState()
+		protected override IStateManager GetChildObjects(bool create)
 		{
-			base.TrackViewState();
-			if (_items != null)
-				((IStateManager)_items).TrackViewState();
-		}
-
-		protected override object SaveViewState()
-		{
-			object own = base.SaveViewState();
-			object items = _items == null ? null : ((IStateManager)_items).SaveViewState();
-			return own == null && items == null ? null : new Pair(own, items);
-		}
-
-		protected override void LoadViewState(object savedState)
-		{
-			Pair state = savedState as Pair;
-			if (state == null)
-				return;
-			base.LoadViewState(state.First);
-			if (state.Second != null)
-				((IStateManager)this.Items).LoadViewState(state.Second);
+			return create || _items != null ? this.Items : null;
 		}
 	}
 

@@ -10,7 +10,7 @@ namespace Infragistics.Web.UI.NavigationControls
 	/// tree, which renders it: its properties are the node's. An object that view state makes
 	/// again finds its node in the tree by its address.
 	/// </summary>
-	public class ExplorerBarItemBase : CollectionUIObject
+	public class ExplorerBarItemBase : HierarchicalUIObject
 	{
 		private DataTreeNode _node;
 		private ExplorerBarItemCollection _items;
@@ -150,20 +150,9 @@ namespace Infragistics.Web.UI.NavigationControls
 			}
 		}
 
-		protected override object SaveViewState()
+		protected override IStateManager GetChildObjects(bool create)
 		{
-			object items = _items == null ? null : ((IStateManager)_items).SaveViewState();
-			return new Pair(base.SaveViewState(), items);
-		}
-
-		protected override void LoadViewState(object savedState)
-		{
-			Pair state = savedState as Pair;
-			if (state == null)
-				return;
-			base.LoadViewState(state.First);
-			if (state.Second != null)
-				((IStateManager)this.Items).LoadViewState(state.Second);
+			return create || _items != null ? this.Items : null;
 		}
 	}
 
