@@ -96,6 +96,50 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DataTreeBindsEachTableByItsOwnBindingWithItsFormats()
+		{
+			WebDataTree tree = new WebDataTree();
+			tree.DataBindings.Add(new DataTreeNodeBinding { DataMember = "Category", TextField = "Name", TextFormatString = "{0}:" });
+			tree.DataBindings.Add(new DataTreeNodeBinding { DataMember = "Item", DefaultText = "?", NavigateUrlFields = "CategoryId, Name", NavigateUrlFormatString = "item.aspx?c={0}&n={1}" });
+			tree.DataSource = Catalog();
+			tree.DataBind();
+			Assert.Equal("Vegetables:", tree.Nodes[1].Text);
+			Assert.Equal("?", tree.Nodes[0].Nodes[1].Text);
+			Assert.Equal("item.aspx?c=1&n=Banana", tree.Nodes[0].Nodes[1].NavigateUrl);
+		}
+
+		[Fact]
+		public void DataTreeCopiesADroppedNodeWithItsChildrenBeforeTheDestination()
+		{
+			Func<TestPage, WebDataTree> build = p =>
+			{
+				WebDataTree tree = AddToForm(p, new WebDataTree());
+				tree.ID = "t1";
+				if (!p.IsPostBack)
+				{
+					DataTreeNode a = new DataTreeNode { Text = "A" };
+					tree.Nodes.Add(a);
+					a.Nodes.Add(new DataTreeNode { Text = "A1" });
+					tree.Nodes.Add(new DataTreeNode { Text = "B" });
+				}
+				return tree;
+			};
+			TestPage page = new TestPage();
+			page.Build = p => build(p);
+			string html = page.Run(UserAgent, null);
+
+			WebDataTree posted = null;
+			DataTreeNodeDroppedEventArgs dropped = null;
+			page = new TestPage();
+			page.Build = p => (posted = build(p)).NodeDropped += (s, e) => dropped = e;
+			page.Run(UserAgent, LayoutControlsTests.Post(html, "t1", "[[],[],[[\"0\"],\"1\",1,1]]"));
+			Assert.Equal(DragDropEffect.Copy, dropped.DragDropEffect);
+			Assert.Equal(new[] { "A", "A", "B" }, new[] { posted.Nodes[0].Text, posted.Nodes[1].Text, posted.Nodes[2].Text });
+			Assert.Equal("A1", posted.Nodes[1].Nodes[0].Text);
+			Assert.Same(posted.Nodes[0], dropped.SourceNodes[0]);
+		}
+
+		[Fact]
 		public void ExplorerBarBindsGroupsAndItemsAndRaisesThePostedItemClick()
 		{
 			Func<TestPage, WebExplorerBar> build = p =>
