@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI;
 using Infragistics.Web.UI.Framework;
@@ -37,6 +38,16 @@ namespace Infragistics.Web.UI.NavigationControls
 		protected override int PropCount
 		{
 			get { return 25; }
+		}
+
+		/// <summary>
+		/// The tree keeps its expanded nodes in control state, which applies its initial expand depth.
+		/// </summary>
+		public override void HandleOnInit(HttpContext context)
+		{
+			base.HandleOnInit(context);
+			if (_tree.Page != null && !this.DesignMode)
+				_tree.Page.RegisterRequiresControlState(_tree);
 		}
 
 		/// <summary>
