@@ -122,16 +122,25 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// The address of this object among the client objects of its control.
+		/// Clears every value, so each property reads its default again.
 		/// </summary>
+		public virtual void Reset()
+		{
+			_state.Clear();
+		}
+
 		/// <summary>
 		/// Whether the object holds any value at all.
 		/// </summary>
-		protected bool IsDataPossible
+		[Browsable(false)]
+		protected internal virtual bool IsDataPossible
 		{
 			get { return _state.Count > 0; }
 		}
 
+		/// <summary>
+		/// The address of this object among the client objects of its control.
+		/// </summary>
 		protected internal virtual string FullAddress
 		{
 			get { return string.Empty; }
