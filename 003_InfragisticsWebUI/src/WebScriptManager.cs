@@ -18,7 +18,7 @@ namespace Infragistics.Web.UI
 	/// </remarks>
 	/// <seealso cref="ScriptManagerHelper"/>
 	[LicenseProvider(typeof(UltraLicenseProvider))]
-	[Designer("Infragistics.Web.UI.Design.WebScriptManagerDesigner,Ixnelia.Web.Design.v13.2, Version=13.2.20132.2109, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.Web.UI.Design.WebScriptManagerDesigner," + AssemblyRef.Design)]
 	[UltraLicense("WebScriptManager")]
 	[ToolboxData("<{0}:WebScriptManager runat=\"server\"></{0}:WebScriptManager>")]
 	[ToolboxBitmap(typeof(WebScriptManager), "Framework.ScriptManager.WebScriptManager.png")]

@@ -17,6 +17,7 @@ namespace Infragistics.Web.UI.DataSourceControls
 	/// </summary>
 	[ParseChildren(true)]
 	[PersistChildren(false)]
+	[Designer("Infragistics.Web.UI.Design.HierarchicalDataSourceDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebHierarchicalDataSource runat=\"server\"></{0}:WebHierarchicalDataSource>")]
 	public class WebHierarchicalDataSource : HierarchicalDataSourceControl, IControlMain, IDataSource
 	{

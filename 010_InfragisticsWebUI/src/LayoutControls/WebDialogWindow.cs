@@ -54,6 +54,7 @@ namespace Infragistics.Web.UI.LayoutControls
 	/// </summary>
 	[ParseChildren(true)]
 	[PersistChildren(false)]
+	[Designer("Infragistics.Web.UI.Design.DialogWindowDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebDialogWindow runat=\"server\" Width=\"300px\" Height=\"200px\"></{0}:WebDialogWindow>")]
 	public class WebDialogWindow : ControlMain
 	{

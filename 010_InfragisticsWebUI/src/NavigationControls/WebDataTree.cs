@@ -22,7 +22,7 @@ namespace Infragistics.Web.UI.NavigationControls
     /// <summary>
     /// Represents an Infragistics WebDataTree control.
 	/// </summary>
-	[Designer("Infragistics.Web.UI.Design.DataTreeDesigner,Ixnelia.Web.Design.v17.2, Version=17.2.20172.1006, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.Web.UI.Design.DataTreeDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebDataTree runat=server Width=\"200px\" Height=\"300px\" ></{0}:WebDataTree>")]
     [ToolboxBitmap(typeof(WebDataTree), "WebDataTree.png")]
     [DefaultEvent("NodeClick")]

@@ -17,7 +17,7 @@ namespace Infragistics.Web.UI.NavigationControls
 {
     [ParseChildren(true)]
     [PersistChildren(false)]
-    [Designer("Infragistics.Web.UI.Design.ExplorerBarDesigner,Ixnelia.Web.Design.v17.2, Version=17.2.20172.1006, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+    [Designer("Infragistics.Web.UI.Design.ExplorerBarDesigner," + AssemblyRef.Design)]
     [ToolboxData("<{0}:WebExplorerBar runat=\"server\" Width=\"250px\"></{0}:WebExplorerBar>")]
     [ToolboxBitmap(typeof(WebExplorerBar), "WebExplorerBar.png")]
     [DefaultProperty("GroupExpandBehavior")]

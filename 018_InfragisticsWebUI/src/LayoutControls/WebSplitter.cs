@@ -13,6 +13,7 @@ namespace Infragistics.Web.UI.LayoutControls
 	/// </summary>
 	[ParseChildren(true)]
 	[PersistChildren(false)]
+	[Designer("Infragistics.Web.UI.Design.SplitterDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebSplitter runat=\"server\" Width=\"400px\" Height=\"200px\"></{0}:WebSplitter>")]
 	public class WebSplitter : ControlMain
 	{

@@ -95,6 +95,7 @@ namespace Infragistics.Web.UI.LayoutControls
 	[ParseChildren(true)]
 	[PersistChildren(false)]
 	[DefaultEvent("SelectedIndexChanged")]
+	[Designer("Infragistics.Web.UI.Design.TabDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebTab runat=\"server\" Width=\"300px\" Height=\"200px\"></{0}:WebTab>")]
 	public class WebTab : ControlMain
 	{
