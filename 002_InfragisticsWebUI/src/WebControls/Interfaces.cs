@@ -10,7 +10,11 @@ namespace Infragistics.WebUI.WebControls
 	{
 		Auto,
 		UpLevel,
-		DownLevel
+		DownLevel,
+		/// <summary>Same as Auto.</summary>
+		Automatic = Auto,
+		/// <summary>Same as Auto.</summary>
+		ThisFrame = Auto
 	}
 
 	/// <summary>

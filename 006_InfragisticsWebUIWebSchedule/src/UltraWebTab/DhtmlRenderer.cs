@@ -260,7 +260,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
     private void FillButtonStyles()
     {
       buttonStyles = 0;
-      if (rp.ScrollButtons.Visibility == PageControlButtonVisibility.Hidden)
+      if (rp.ScrollButtons.Visibility == ScrollButtonsVisibility.None)
         return;
       bool xp = rp.owner.Client.IsXP;
       bool nn = rp.owner.Client.IsNetscape || xp;
@@ -782,11 +782,11 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
       wi(str); 
       str.Append("<tr>").Append(o.NewLine);
 
-      if ((btVis & (int)PageControlButtonVisibility.ButtonsOnLeft) != 0)
+      if ((btVis & (int)ScrollButtonsVisibility.OnLeft) != 0)
       {
         //Scroll button.
         RenderScrollButton(str, true);
-        if (btVis == (int)PageControlButtonVisibility.ButtonsOnLeft)
+        if (btVis == (int)ScrollButtonsVisibility.OnLeft)
           RenderScrollButton(str, false);
       }
 
@@ -815,10 +815,10 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
       wi(str);
       str.Append("</tr></table></div></td>").Append(o.NewLine);
 
-      if ((btVis & (int)PageControlButtonVisibility.ButtonsOnRight) != 0 || btVis == (int)PageControlButtonVisibility.Hidden)
+      if ((btVis & (int)ScrollButtonsVisibility.OnRight) != 0 || btVis == (int)ScrollButtonsVisibility.None)
       {
         //Scroll button.
-        if (btVis == (int)PageControlButtonVisibility.ButtonsOnRight || btVis == (int)PageControlButtonVisibility.Hidden)
+        if (btVis == (int)ScrollButtonsVisibility.OnRight || btVis == (int)ScrollButtonsVisibility.None)
           RenderScrollButton(str, true);
         RenderScrollButton(str, false);
       }
@@ -1756,7 +1756,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
             if (!sel || (target.Length > 0 && !IsDesign))
               w("display:none;");              
             //overflow
-            if (t.Scrollable != ScrollableState.NotSet)
+            if (t.Scrollable != OverflowType.NotSet)
             {
               w("overflow:");
               w(t.Scrollable.ToString());

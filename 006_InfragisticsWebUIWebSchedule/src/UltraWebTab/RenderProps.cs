@@ -3,6 +3,7 @@ using System.Drawing.Design;
 using System.Web;
 using System.Web.UI;
 using Infragistics.WebUI.Shared;
+using BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget;
 
 namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 {
@@ -34,6 +35,9 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		/// Stays empty unless set elsewhere; nothing in this class assigns it.
 		/// </summary>
 		internal string      formID = string.Empty;
+
+		// sides of the tabs: the tab orientation divided by two
+		internal const int TOP = 0, BOT = 1, LEFT = 2, RIGHT = 3;
 
 		// property names
 		internal const String Bar_Height					= "igA";

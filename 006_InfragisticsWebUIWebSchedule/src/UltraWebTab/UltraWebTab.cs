@@ -10,6 +10,7 @@ using System.Text;
 using System.Xml;
 using System.Reflection;
 using Infragistics.WebUI.Shared;
+using BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Util.Serialization;
 using Style = Infragistics.WebUI.Shared.Style;
@@ -180,7 +181,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDefaultTabStyle()
         {
-            return Style.HasData(this.rp.defaultTabStyle);
+            return Infragistics.WebUI.Shared.Style.HasData(this.rp.defaultTabStyle);
         }
 		
 		/// <summary>Resets the <b><see cref="DefaultTabStyle"/></b> to the default setting.</summary>
@@ -217,7 +218,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeHoverTabStyle()
         {
-            return Style.HasData(this.rp.hoverTabStyle);
+            return Infragistics.WebUI.Shared.Style.HasData(this.rp.hoverTabStyle);
         }
 		
 		/// <summary>Resets the <b><see cref="HoverTabStyle"/></b> to the default setting.</summary>
@@ -252,7 +253,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeSelectedTabStyle()
         {
-            return Style.HasData(this.rp.selectedTabStyle);
+            return Infragistics.WebUI.Shared.Style.HasData(this.rp.selectedTabStyle);
         }
 		
 		/// <summary>Resets the <b><see cref="SelectedTabStyle"/></b> to the default setting.</summary>
@@ -289,7 +290,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDisabledTabStyle()
         {
-            return Style.HasData(this.rp.disabledTabStyle);
+            return Infragistics.WebUI.Shared.Style.HasData(this.rp.disabledTabStyle);
         }
 		
 		/// <summary>Resets the <b><see cref="DisabledTabStyle"/></b> to the default setting.</summary>
@@ -327,7 +328,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDefaultTabSeparatorStyle()
         {
-            return Style.HasData(this.rp.defaultTabSeparatorStyle);
+            return Infragistics.WebUI.Shared.Style.HasData(this.rp.defaultTabSeparatorStyle);
         }
 		
 		/// <summary>Resets the <b><see cref="DefaultTabSeparatorStyle"/></b> to the default setting.</summary>
@@ -2101,7 +2102,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 		internal void UpdateDesigner(string propName)
 		{
 			if (IsDesign)
-				Style.UpdateDesigner(this, propName);
+				Infragistics.WebUI.Shared.Style.UpdateDesigner(this, propName);
 		}
 
 		internal bool IsDesign
@@ -2553,22 +2554,22 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
                 Style testStyle = tab.style;
                 tab.cssNames = null;
 
-                if (Style.IsDataPossible(testStyle))
+                if (Infragistics.WebUI.Shared.Style.IsDataPossible(testStyle))
                     appStyleItems.Add(new AppStyleItem(tab, testStyle, 0));
 
                 Tab subTab2 = tab as Tab;
                 if (subTab2 != null)
                 {
                     testStyle = subTab2.hoverStyle;
-                    if (Style.IsDataPossible(testStyle))
+                    if (Infragistics.WebUI.Shared.Style.IsDataPossible(testStyle))
                         appStyleItems.Add(new AppStyleItem(tab, testStyle, 1));
 
                     testStyle = subTab2.selectedStyle;
-                    if (Style.IsDataPossible(testStyle))
+                    if (Infragistics.WebUI.Shared.Style.IsDataPossible(testStyle))
                         appStyleItems.Add(new AppStyleItem(tab, testStyle, 2));
 
                     testStyle = subTab2.disabledStyle;
-                    if (Style.IsDataPossible(testStyle))
+                    if (Infragistics.WebUI.Shared.Style.IsDataPossible(testStyle))
                         appStyleItems.Add(new AppStyleItem(tab, testStyle, 3));
                 }
             }

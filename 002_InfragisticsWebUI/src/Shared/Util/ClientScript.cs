@@ -96,6 +96,26 @@ namespace Infragistics.WebUI.Shared.Util
 			return directory.EndsWith("/") ? directory : directory + "/";
 		}
 
+		/// <summary>
+		/// True while a callback answered by another control renders the page: this control's
+		/// own markup is not wanted then.
+		/// </summary>
+		public static bool IsNullRendering(Control control, HtmlTextWriter writer)
+		{
+			return IsInsideOfCallBack && HttpContext.Current.Items[CallBackOwnerKey] != control;
+		}
+
+		/// <summary>
+		/// The image directory that the "infragistics.web" configuration section names, resolved
+		/// against the control; empty when none is set.
+		/// </summary>
+		public static string GetImageDirectoryFromWebConfig(Control control)
+		{
+			System.Collections.IDictionary cfg = System.Configuration.ConfigurationManager.GetSection("infragistics.web") as System.Collections.IDictionary;
+			string directory = cfg == null ? null : cfg["imageDirectory"] as string;
+			return string.IsNullOrEmpty(directory) ? string.Empty : ResolveImageDirectory(directory, control);
+		}
+
 		public static string GetWebResourceUrl(Page page, Type type, string path)
 		{
 			return page.ClientScript.GetWebResourceUrl(type, path);
