@@ -11,9 +11,11 @@ namespace Infragistics.WebUI.WebControls
 		Auto,
 		UpLevel,
 		DownLevel,
-		/// <summary>Same as Auto.</summary>
+		/// <summary>Chosen from the browser, as Auto.</summary>
 		Automatic = Auto,
-		/// <summary>Same as Auto.</summary>
+		/// <summary>Chosen from the browser on the client side, as Auto.</summary>
+		ClientSide = Auto,
+		/// <summary>Chosen for the frame the control is in, as Auto.</summary>
 		ThisFrame = Auto
 	}
 
