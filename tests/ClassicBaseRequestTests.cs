@@ -9,6 +9,10 @@ using System.Web.UI;
 using Infragistics.WebUI.WebControls.Buttons;
 using Xunit;
 
+// Mono's web configuration can deadlock when two pages run at once: test classes run one
+// after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	/// <summary>
