@@ -55,5 +55,20 @@ namespace Tests
 			Assert.NotNull(clicked);
 			Assert.Equal("Second", clicked.Tab.Text);
 		}
+
+		[Fact]
+		public void PostedIndexFrom10000SelectsWithoutEventAndTheSelectedTabRaisesNone()
+		{
+			foreach (string posted in new[] { "10001", "0" })
+			{
+				TestPage page = new TestPage();
+				bool clicked = false;
+				UltraWebTab tab = null;
+				page.Build = p => { tab = AddTab(p, BrowserTarget.UpLevel); tab.TabClick += (s, e) => clicked = true; };
+				page.Run(TridentUserAgent, "__EVENTTARGET=&t1=" + posted);
+				Assert.Equal(posted == "0" ? 0 : 1, tab.SelectedTab);
+				Assert.False(clicked);
+			}
+		}
 	}
 }
