@@ -325,7 +325,16 @@ namespace Infragistics.WebUI.Design
             bool fileAccessVal = true;
 
             //Get the access control information for the FileInfo file.
-            System.Security.AccessControl.FileSecurity fSecurity = System.IO.File.GetAccessControl(fileInQuestion.FullName);
+            System.Security.AccessControl.FileSecurity fSecurity;
+            try
+            {
+                fSecurity = System.IO.File.GetAccessControl(fileInQuestion.FullName);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // No access rules to read on this platform: the file system alone decides.
+                return true;
+            }
 
             //Get the access rules of the file ...
             System.Security.AccessControl.AuthorizationRuleCollection arc = fSecurity.GetAccessRules(true, true, typeof(System.Security.Principal.NTAccount));

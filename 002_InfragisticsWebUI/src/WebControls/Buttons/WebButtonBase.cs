@@ -436,6 +436,7 @@ namespace Infragistics.WebUI.WebControls.Buttons
 	/// A push button that shows text and an image.
 	/// </summary>
 	[ToolboxData("<{0}:WebImageButton runat=server></{0}:WebImageButton>")]
+	[System.ComponentModel.Designer(typeof(Infragistics.WebUI.WebDataInput.Design.WebImageButtonDesigner))]
 	public class WebImageButton : WebButtonBase
 	{
 	}

@@ -1,0 +1,124 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using ControlDesigner = System.Web.UI.Design.ControlDesigner;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+namespace DesignHost
+{
+	/// <summary>
+	/// Does the Visual Studio designer host's part: a design surface whose components get their
+	/// designers through their Designer attributes, and the UI service through which designers
+	/// show their dialogs.
+	/// </summary>
+	public class DesignHost : IDisposable
+	{
+		private readonly DesignSurface surface;
+
+		/// <summary>What the host does with a dialog a designer shows; by default it is shown modally.</summary>
+		public Func<Form, DialogResult> ShowDialog = form => form.ShowDialog();
+
+		public DesignHost()
+		{
+			ServiceContainer services = new ServiceContainer();
+			services.AddService(typeof(IUIService), new UIService(this));
+			surface = new DesignSurface(services);
+			Host.CreateComponent(typeof(DesignPage), "Page");
+		}
+
+		/// <summary>
+		/// Starts a virtual X display for the designer forms when none is set (Xvfb must be
+		/// installed); call before the first form is made.
+		/// </summary>
+		public static void EnsureDisplay()
+		{
+			if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")) || Environment.OSVersion.Platform != PlatformID.Unix)
+				return;
+			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("Xvfb", ":97 -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			System.Threading.Thread.Sleep(1000);
+			Environment.SetEnvironmentVariable("DISPLAY", ":97");
+		}
+
+		public IDesignerHost Host { get { return (IDesignerHost)surface.GetService(typeof(IDesignerHost)); } }
+
+		/// <summary>Puts a new control on the surface, as dropping it from the toolbox does.</summary>
+		public T Add<T>(string name) where T : IComponent
+		{
+			return (T)Host.CreateComponent(typeof(T), name);
+		}
+
+		public ControlDesigner Designer(IComponent component)
+		{
+			return (ControlDesigner)Host.GetDesigner(component);
+		}
+
+		/// <summary>Runs an action item of the designer's action lists by its member name.</summary>
+		public DesignerActionItem ActionItem(IComponent component, string memberName, out DesignerActionList owner)
+		{
+			foreach (DesignerActionList list in Designer(component).ActionLists)
+				foreach (DesignerActionItem item in list.GetSortedActionItems())
+				{
+					string name = item is DesignerActionPropertyItem ? ((DesignerActionPropertyItem)item).MemberName
+						: item is DesignerActionMethodItem ? ((DesignerActionMethodItem)item).MemberName : null;
+					if (name == memberName) { owner = list; return item; }
+				}
+			owner = null;
+			return null;
+		}
+
+		/// <summary>Sets an action list property as the smart-tag panel does.</summary>
+		public void SetAction(IComponent component, string memberName, object value)
+		{
+			DesignerActionList list;
+			ActionItem(component, memberName, out list);
+			TypeDescriptor.GetProperties(list)[memberName].SetValue(list, value);
+		}
+
+		/// <summary>Calls an action list method or a verb as the host's menu does.</summary>
+		public void Invoke(IComponent component, string memberName)
+		{
+			DesignerActionList list;
+			DesignerActionMethodItem item = (DesignerActionMethodItem)ActionItem(component, memberName, out list);
+			if (item != null) { item.Invoke(); return; }
+			foreach (DesignerVerb verb in Designer(component).Verbs)
+				if (verb.Text == memberName) verb.Invoke();
+		}
+
+		public void Dispose()
+		{
+			// Mono's component document designer doesn't implement Dispose.
+			try { surface.Dispose(); }
+			catch (NotImplementedException) { }
+		}
+
+		/// <summary>The page being designed: the root of the surface, whose designer is the root designer.</summary>
+		[Designer(typeof(PageDesigner), typeof(IRootDesigner))]
+		public class DesignPage : System.Web.UI.Page { }
+
+		private class PageDesigner : ComponentDesigner, IRootDesigner
+		{
+			public ViewTechnology[] SupportedTechnologies { get { return new ViewTechnology[] { ViewTechnology.Default }; } }
+			public object GetView(ViewTechnology technology) { return null; }
+		}
+
+		private class UIService : IUIService
+		{
+			private readonly DesignHost host;
+			internal UIService(DesignHost host) { this.host = host; }
+			public DialogResult ShowDialog(Form form) { return host.ShowDialog(form); }
+			public System.Collections.IDictionary Styles { get { return new System.Collections.Hashtable(); } }
+			public bool CanShowComponentEditor(object component) { return false; }
+			public IWin32Window GetDialogOwnerWindow() { return null; }
+			public void SetUIDirty() { }
+			public bool ShowComponentEditor(object component, IWin32Window parent) { return false; }
+			public void ShowError(string message) { Console.Error.WriteLine(message); }
+			public void ShowError(Exception ex) { Console.Error.WriteLine(ex); }
+			public void ShowError(Exception ex, string message) { Console.Error.WriteLine(message + ": " + ex); }
+			public void ShowMessage(string message) { Console.WriteLine(message); }
+			public void ShowMessage(string message, string caption) { Console.WriteLine(caption + ": " + message); }
+			public DialogResult ShowMessage(string message, string caption, MessageBoxButtons buttons) { Console.WriteLine(caption + ": " + message); return DialogResult.OK; }
+			public bool ShowToolWindow(Guid toolWindow) { return false; }
+		}
+	}
+}
