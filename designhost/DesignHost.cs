@@ -81,7 +81,9 @@ namespace DesignHost
 		{
 			DesignerActionList list;
 			DesignerActionMethodItem item = (DesignerActionMethodItem)ActionItem(component, memberName, out list);
-			if (item != null) { item.Invoke(); return; }
+			// Mono doesn't implement DesignerActionMethodItem.Invoke: the list's method is called by
+			// its name, as the smart-tag panel does.
+			if (item != null) { list.GetType().GetMethod(item.MemberName).Invoke(list, null); return; }
 			foreach (DesignerVerb verb in Designer(component).Verbs)
 				if (verb.Text == memberName) verb.Invoke();
 		}

@@ -1,0 +1,120 @@
+extern alias webui;
+using System.ComponentModel.Design;
+using System.Linq;
+using Label = System.Web.UI.WebControls.Label;
+using Orientation = System.Web.UI.WebControls.Orientation;
+using Button = System.Windows.Forms.Button;
+using Control = System.Windows.Forms.Control;
+using Infragistics.Web.UI;
+using Infragistics.Web.UI.DataSourceControls;
+using Infragistics.Web.UI.Design;
+using Infragistics.Web.UI.LayoutControls;
+using Xunit;
+using DesignerRegionCollection = webui::System.Web.UI.Design.DesignerRegionCollection;
+
+namespace Tests
+{
+	/// <summary>
+	/// The framework controls' designers, run through the design host as Visual Studio runs them.
+	/// </summary>
+	public class FrameworkDesignTests
+	{
+		[Fact]
+		public void TabDesignerAddsTabsAndPutsTheContentBeforeTheLabelsAtTheBottom()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebTab tab = host.Add<WebTab>("WebTab1");
+				Assert.IsType<TabDesigner>(host.Designer(tab));
+				host.Invoke(tab, "OnAddTabItemClick");
+				host.Invoke(tab, "OnAddTabItemClick");
+				host.SetAction(tab, "Location", TabLocation.BottomLeft);
+				host.SetAction(tab, "CloseButton", true);
+				tab.Tabs[1].Controls.Add(new Label());
+				tab.SelectedIndex = 1;
+
+				var regions = new DesignerRegionCollection();
+				string html = host.Designer(tab).GetDesignTimeHtml(regions);
+
+				Assert.Equal(new[] { "New Tab", "New Tab" }, tab.Tabs.Cast<ContentTabItem>().Select(t => t.Text));
+				Assert.Equal(TabLocation.BottomLeft, tab.TabLocation);
+				Assert.True(tab.CloseButton.Enabled);
+				Assert.Equal(new[] { "TabItem_1", "Lbl_0", "Lbl_1" }, regions.Select(r => r.Name));
+				Assert.Contains("<div", html);
+			}
+		}
+
+		[Fact]
+		public void SplitterDesignerStacksThePanesWhenSetHorizontal()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebSplitter splitter = host.Add<WebSplitter>("WebSplitter1");
+				splitter.Panes.Add(new SplitterPane());
+				splitter.Panes.Add(new SplitterPane());
+				string sideBySide = host.Designer(splitter).GetDesignTimeHtml();
+				host.SetAction(splitter, "Orientation", Orientation.Horizontal);
+
+				Assert.Equal(Orientation.Horizontal, splitter.Orientation);
+				Assert.Equal(1, CountOf(sideBySide, "<tr"));
+				Assert.Equal(2, CountOf(host.Designer(splitter).GetDesignTimeHtml(), "<tr"));
+			}
+		}
+
+		[Fact]
+		public void DialogWindowDesignerSetsTheWindowState()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDialogWindow window = host.Add<WebDialogWindow>("WebDialogWindow1");
+				host.SetAction(window, "WindowState", DialogWindowState.Maximized);
+				host.SetAction(window, "InitialLocation", DialogWindowPosition.Centered);
+
+				Assert.Equal(DialogWindowState.Maximized, window.WindowState);
+				Assert.Equal(DialogWindowPosition.Centered, window.InitialLocation);
+				Assert.Contains("close", host.Designer(window).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void ScriptManagerAndDataSourceDesignersShowPlaceholders()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebScriptManager manager = host.Add<WebScriptManager>("WebScriptManager1");
+				WebHierarchicalDataSource source = host.Add<WebHierarchicalDataSource>("WebHierarchicalDataSource1");
+
+				Assert.Contains("WebScriptManager1", host.Designer(manager).GetDesignTimeHtml());
+				Assert.Contains("WebHierarchicalDataSource1", host.Designer(source).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void DesignerFormAddsATabThroughItsItemEditor()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebTab tab = host.Add<WebTab>("WebTab1");
+				host.ShowDialog = form =>
+				{
+					form.Shown += delegate
+					{
+						Control editor = form.Controls.Find("ContentPanel", true)[0].Controls[0];
+						((Button)editor.Controls.Find("AddRoot", true)[0]).PerformClick();
+						((Button)form.Controls.Find("Ok", true)[0]).PerformClick();
+					};
+					return form.ShowDialog();
+				};
+				host.Invoke(tab, "OnEditTabsClick");
+
+				Assert.Equal("New Tab", Assert.Single(tab.Tabs.Cast<ContentTabItem>()).Text);
+			}
+		}
+
+		private static int CountOf(string text, string part)
+		{
+			return (text.Length - text.Replace(part, "").Length) / part.Length;
+		}
+	}
+}
