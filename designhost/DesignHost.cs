@@ -24,7 +24,7 @@ namespace DesignHost
 		{
 			ServiceContainer services = new ServiceContainer();
 			services.AddService(typeof(IUIService), new UIService(this));
-			surface = new DesignSurface(services);
+			surface = new DesignSurface(new HostServices(services));
 			Host.CreateComponent(typeof(DesignPage), "Page");
 		}
 
@@ -103,6 +103,17 @@ namespace DesignHost
 		{
 			public ViewTechnology[] SupportedTechnologies { get { return new ViewTechnology[] { ViewTechnology.Default }; } }
 			public object GetView(ViewTechnology technology) { return null; }
+		}
+
+		/// <summary>
+		/// The host's services, and Visual Studio's automation object, which the designers ask for by
+		/// its class id (a service container takes only instances of the type it is asked for).
+		/// </summary>
+		private class HostServices : IServiceProvider
+		{
+			private readonly IServiceProvider services;
+			internal HostServices(IServiceProvider services) { this.services = services; }
+			public object GetService(Type type) { return type == VisualStudio.VsEnvironment.ServiceType ? VisualStudio.VsEnvironment.Instance : services.GetService(type); }
 		}
 
 		private class UIService : IUIService

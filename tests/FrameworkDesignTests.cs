@@ -1,5 +1,8 @@
 extern alias webui;
+using System;
 using System.ComponentModel.Design;
+using System.IO;
+using System.Xml;
 using System.Linq;
 using Label = System.Web.UI.WebControls.Label;
 using Orientation = System.Web.UI.WebControls.Orientation;
@@ -109,6 +112,36 @@ namespace Tests
 				host.Invoke(tab, "OnEditTabsClick");
 
 				Assert.Equal("New Tab", Assert.Single(tab.Tabs.Cast<ContentTabItem>()).Text);
+			}
+		}
+
+		[Fact]
+		public void ConfigSettingsWriteTheStyleSetAndReadTheExtensionAssemblies()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			string site = Path.Combine(Path.GetTempPath(), "site" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(site);
+			string config = Path.Combine(site, "web.config");
+			File.WriteAllText(config, "<configuration><system.web /></configuration>");
+			File.WriteAllText(Path.Combine(site, "Default.aspx"), "");
+			VisualStudio.VsEnvironment.Instance.Open(Path.Combine(site, "Default.aspx"));
+
+			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Office", "~/styles/");
+			XmlDocument doc = new XmlDocument();
+			doc.Load(config);
+			XmlElement section = (XmlElement)doc.SelectSingleNode("/configuration/infragistics.web");
+			Assert.Equal("infragistics.web", doc.SelectSingleNode("/configuration/configSections/section/@name").Value);
+			Assert.Equal("Office", section.GetAttribute("styleSetName"));
+			Assert.Equal("~/styles/", section.GetAttribute("styleSetPath"));
+			Assert.Equal("true", section.GetAttribute("enableAppStyling"));
+
+			string assembly = typeof(FrameworkDesignTests).Assembly.Location;
+			section.SetAttribute("extensionAssemblies", assembly + ";" + Path.Combine(site, "missing.dll"));
+			doc.Save(config);
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebTab tab = host.Add<WebTab>("WebTab1");
+				Assert.Equal(new[] { typeof(FrameworkDesignTests).Assembly }, new ConfigWebSettings(tab).GetExtensionAssemblies());
 			}
 		}
 

@@ -144,7 +144,7 @@ namespace Infragistics.Web.UI.Design
                 object o = null;
                 // ActiveDocument and its Path are read late-bound through reflection. The result
                 // is an empty string when there is no document or no path.
-                o = envType.InvokeMember("ActiveDocument", BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance, null, envDte, new object[] { });
+                o = envDte.GetType().InvokeMember("ActiveDocument", BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance, null, envDte, new object[] { });
                 if (o != null)
                 {
                     sActiveDocumentPath = o.GetType().InvokeMember("Path", BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance, null, o, new object[] { }) as string;

@@ -126,7 +126,7 @@ namespace Infragistics.Web.UI.jQuery.Design {
 			String path = null;
 			if (DTE != null) {
 
-				object doc = envType.InvokeMember("ActiveDocument",
+				object doc = envDte.GetType().InvokeMember("ActiveDocument",
 					BindingFlags.Public | BindingFlags.Instance | BindingFlags.GetProperty,
 					null,
 					envDte,

@@ -400,7 +400,7 @@ namespace Infragistics.WebUI.Shared.AppStyling
             {
                 // Both properties are read through late binding because the automation types are
                 // not referenced at compile time.
-                object activedocument = envType.InvokeMember("ActiveDocument", System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, envDte, new object[0]);
+                object activedocument = envDte.GetType().InvokeMember("ActiveDocument", System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, envDte, new object[0]);
 
                 if (null != activedocument)
                 {
