@@ -24,6 +24,7 @@ namespace DesignHost
 		{
 			ServiceContainer services = new ServiceContainer();
 			services.AddService(typeof(IUIService), new UIService(this));
+			services.AddService(typeof(System.Web.UI.Design.IWebApplication), VisualStudio.WebApplication.Instance);
 			surface = new DesignSurface(new HostServices(services));
 			Host.CreateComponent(typeof(DesignPage), "Page");
 		}

@@ -11,6 +11,7 @@ using Control = System.Windows.Forms.Control;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.DataSourceControls;
 using Infragistics.Web.UI.Design;
+using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.LayoutControls;
 using Xunit;
 using DesignerRegionCollection = webui::System.Web.UI.Design.DesignerRegionCollection;
@@ -116,15 +117,60 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EditorDesignersSetTheirControls()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebNumericEditor numeric = host.Add<WebNumericEditor>("WebNumericEditor1");
+				WebSlider slider = host.Add<WebSlider>("WebSlider1");
+				WebMonthCalendar calendar = host.Add<WebMonthCalendar>("WebMonthCalendar1");
+				host.SetAction(numeric, "NumericDataMode", NumericDataMode.Int);
+				host.SetAction(slider, "MaxValue", "50");
+				host.SetAction(calendar, "SelectionType", CalendarSelectionType.Multiple);
+
+				Assert.Equal(NumericDataMode.Int, numeric.DataMode);
+				Assert.Equal(50.0, slider.MaxValue);
+				Assert.Equal(CalendarSelectionType.Multiple, calendar.SelectionType);
+				Assert.Contains("<input", host.Designer(numeric).GetDesignTimeHtml());
+				Assert.Contains(DateTime.Today.Year.ToString(), host.Designer(calendar).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void CaptchaDesignerRegistersItsImageHandlerOnce()
+		{
+			string site = Site("<configuration><system.web /></configuration>");
+			using (var host = new DesignHost.DesignHost())
+			{
+				host.Add<WebCaptcha>("WebCaptcha1");
+				host.Add<WebCaptcha>("WebCaptcha2");
+			}
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(site, "web.config"));
+			XmlElement handler = (XmlElement)doc.SelectSingleNode("/configuration/system.web/httpHandlers/add");
+			Assert.Equal("WebCaptchaImage.axd", handler.GetAttribute("path"));
+			Assert.NotNull(Type.GetType(handler.GetAttribute("type") + ", WebUI"));
+			Assert.Equal(1, doc.SelectNodes("//httpHandlers/add").Count);
+		}
+
+		/// <summary>
+		/// A web site in a new folder with the web.config given, its page open in the designer.
+		/// </summary>
+		private static string Site(string config)
+		{
+			string site = Path.Combine(Path.GetTempPath(), "site" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(site);
+			File.WriteAllText(Path.Combine(site, "web.config"), config);
+			File.WriteAllText(Path.Combine(site, "Default.aspx"), "");
+			VisualStudio.VsEnvironment.Instance.Open(Path.Combine(site, "Default.aspx"));
+			return site;
+		}
+
+		[Fact]
 		public void ConfigSettingsWriteTheStyleSetAndReadTheExtensionAssemblies()
 		{
 			DesignHost.DesignHost.EnsureDisplay();
-			string site = Path.Combine(Path.GetTempPath(), "site" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(site);
-			string config = Path.Combine(site, "web.config");
-			File.WriteAllText(config, "<configuration><system.web /></configuration>");
-			File.WriteAllText(Path.Combine(site, "Default.aspx"), "");
-			VisualStudio.VsEnvironment.Instance.Open(Path.Combine(site, "Default.aspx"));
+			string config = Path.Combine(Site("<configuration><system.web /></configuration>"), "web.config");
 
 			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Office", "~/styles/");
 			XmlDocument doc = new XmlDocument();
@@ -136,7 +182,7 @@ namespace Tests
 			Assert.Equal("true", section.GetAttribute("enableAppStyling"));
 
 			string assembly = typeof(FrameworkDesignTests).Assembly.Location;
-			section.SetAttribute("extensionAssemblies", assembly + ";" + Path.Combine(site, "missing.dll"));
+			section.SetAttribute("extensionAssemblies", assembly + ";" + Path.Combine(Path.GetDirectoryName(config), "missing.dll"));
 			doc.Save(config);
 			using (var host = new DesignHost.DesignHost())
 			{

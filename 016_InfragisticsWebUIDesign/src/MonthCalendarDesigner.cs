@@ -7,6 +7,7 @@ using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms.Design;
 using System.Reflection;
 using Infragistics.Web.UI;
+using Infragistics.Web.UI.Framework;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebDataInput;
 using Infragistics.WebUI.Shared.Design;

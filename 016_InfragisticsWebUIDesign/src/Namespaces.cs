@@ -7,3 +7,5 @@ namespace Infragistics.WebUI.DesignerLib.UIBuilder.DataSources.SchemaObjects { }
 namespace Infragistics.WebUI.Design.DataSources { }
 namespace Infragistics.Web.UI.DataSourceControls.Design { }
 namespace Infragistics.Win.AppStyling.Designers { }
+namespace Infragistics.Web.UI.Design.EditorControls { }
+namespace Infragistics.WebUI.Design.EditorPickers { }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI;
+using Infragistics.Web.UI.Framework;
 
 namespace Infragistics.Web.UI.Design
 {

@@ -1,10 +1,12 @@
-// Stand-in for Visual Studio's automation object (EnvDTE), which Visual Studio gives the designers
-// as a service. Compiled into the library beside the EnvDTE declarations it implements; the design
-// host registers it.
+// Stand-in for Visual Studio's automation object (EnvDTE) and web application service, which
+// Visual Studio gives the designers as services. Compiled into the library beside the EnvDTE
+// declarations it implements; the design host registers them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Web.UI.Design;
 
 namespace VisualStudio
 {
@@ -109,6 +111,65 @@ namespace VisualStudio
 			public string Name { get; set; }
 
 			public string get_FileNames(short index) { return file; }
+		}
+	}
+
+	/// <summary>
+	/// The web application of the project that holds the active document: its folder and its
+	/// web.config.
+	/// </summary>
+	public class WebApplication : IWebApplication
+	{
+		public static readonly WebApplication Instance = new WebApplication();
+
+		private static string Folder
+		{
+			get { return Path.GetDirectoryName(VsEnvironment.Instance.ActiveDocument.FullName); }
+		}
+
+		public IProjectItem RootProjectItem
+		{
+			get { return new Item(Folder, "~/"); }
+		}
+
+		public IProjectItem GetProjectItemFromUrl(string appRelativeUrl)
+		{
+			string path = Path.Combine(Folder, appRelativeUrl.TrimStart('~', '/'));
+			return File.Exists(path) || Directory.Exists(path) ? new Item(path, appRelativeUrl) : null;
+		}
+
+		public Configuration OpenWebConfiguration(bool isReadOnly)
+		{
+			return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Folder, "web.config") }, ConfigurationUserLevel.None);
+		}
+
+		public object GetService(Type serviceType)
+		{
+			return serviceType == typeof(IWebApplication) ? this : null;
+		}
+
+		private class Item : IProjectItem
+		{
+			internal Item(string path, string url)
+			{
+				PhysicalPath = path;
+				AppRelativeUrl = url;
+			}
+
+			public string AppRelativeUrl { get; private set; }
+
+			public string Name { get { return Path.GetFileName(PhysicalPath.TrimEnd(Path.DirectorySeparatorChar)); } }
+
+			public IProjectItem Parent
+			{
+				get
+				{
+					string url = AppRelativeUrl.TrimEnd('/');
+					return AppRelativeUrl == "~/" ? null : new Item(Path.GetDirectoryName(PhysicalPath.TrimEnd(Path.DirectorySeparatorChar)), url.Substring(0, url.LastIndexOf('/') + 1));
+				}
+			}
+
+			public string PhysicalPath { get; private set; }
 		}
 	}
 }

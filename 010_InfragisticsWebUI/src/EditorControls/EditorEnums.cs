@@ -35,6 +35,24 @@ namespace Infragistics.Web.UI.EditorControls
 	}
 
 	/// <summary>
+	/// The value of a date editor: the date, or the text shown.
+	/// </summary>
+	public enum DateDataMode
+	{
+		Date,
+		Text
+	}
+
+	/// <summary>
+	/// The value of a mask editor: the entered characters alone, or with the mask's literals.
+	/// </summary>
+	public enum MaskDataMode
+	{
+		RawText,
+		Text
+	}
+
+	/// <summary>
 	/// Why an entry was refused: not a value, or outside the min and max.
 	/// </summary>
 	public enum InvalidValueType

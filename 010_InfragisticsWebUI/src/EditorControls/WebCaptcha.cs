@@ -33,6 +33,7 @@ namespace Infragistics.Web.UI.EditorControls
 	/// A captcha: shows an image of a generated code, takes the code typed back and validates it
 	/// when the page is validated. The code is kept in the session, never sent to the client.
 	/// </summary>
+	[Designer("Infragistics.Web.UI.Design.WebCaptchaDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebCaptcha runat=\"server\"></{0}:WebCaptcha>")]
 	[UltraLicense("WebCaptcha")]
 	public class WebCaptcha : ControlMain, IValidator
@@ -195,6 +196,16 @@ namespace Infragistics.Web.UI.EditorControls
 			base.OnUnload(e);
 		}
 
+		/// <summary>
+		/// Whether the user may ask for a new captcha image.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool EnableCaptchaImageRegeneration
+		{
+			get { object value = this.ViewState["EnableCaptchaImageRegeneration"]; return value == null || (bool)value; }
+			set { this.ViewState["EnableCaptchaImageRegeneration"] = value; }
+		}
+
 		#region IValidator
 
 		[DefaultValue("")]
@@ -244,7 +255,7 @@ namespace Infragistics.Web.UI.EditorControls
 	/// Serves the captcha image, WebCaptchaImage.axd?guid=…: draws the code of the image settings
 	/// that the captcha left in the session under the guid.
 	/// </summary>
-	public class WebCaptchaImageHandler : IHttpHandler, IRequiresSessionState
+	public class CaptchaImageHandler : IHttpHandler, IRequiresSessionState
 	{
 		public bool IsReusable
 		{

@@ -80,6 +80,23 @@ namespace Infragistics.Web.UI.EditorControls
 			set { this.ViewState[DisplayFormatID] = value; }
 		}
 
+		/// <summary>
+		/// The .NET date format of the value while it is edited.
+		/// </summary>
+		[LocalizedCategory("LC_Appearance"), DefaultValue("d"), NotifyParentProperty(true)]
+		public string EditModeFormat
+		{
+			get { return this.ViewState["EditModeFormat"] as string ?? "d"; }
+			set { this.ViewState["EditModeFormat"] = value; }
+		}
+
+		[LocalizedCategory("LC_Behavior"), DefaultValue(DateDataMode.Date)]
+		public DateDataMode DataMode
+		{
+			get { object value = this.ViewState["DataMode"]; return value == null ? DateDataMode.Date : (DateDataMode)value; }
+			set { this.ViewState["DataMode"] = value; }
+		}
+
 		[LocalizedCategory("LC_Behavior"), NotifyParentProperty(true)]
 		public DateTime MinValue
 		{

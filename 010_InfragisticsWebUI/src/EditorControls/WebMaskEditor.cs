@@ -12,6 +12,23 @@ namespace Infragistics.Web.UI.EditorControls
 			_editType = 1;
 		}
 
+		/// <summary>
+		/// The mask that the entry follows.
+		/// </summary>
+		[System.ComponentModel.DefaultValue("")]
+		public string InputMask
+		{
+			get { return this.ViewState["InputMask"] as string ?? string.Empty; }
+			set { this.ViewState["InputMask"] = value; }
+		}
+
+		[System.ComponentModel.DefaultValue(MaskDataMode.RawText)]
+		public MaskDataMode DataMode
+		{
+			get { object value = this.ViewState["DataMode"]; return value == null ? MaskDataMode.RawText : (MaskDataMode)value; }
+			set { this.ViewState["DataMode"] = value; }
+		}
+
 		public event InvalidValueHandler InvalidValue
 		{
 			add { this.Events.AddHandler(ServerEvent_InvalidValue, value); }

@@ -10,6 +10,7 @@ namespace Infragistics.Web.UI.EditorControls
 	/// A slider: a thumb on a track between a min and a max value, buttons that step it, and
 	/// labelled tickmarks. The value that the client moves it to comes back on postback.
 	/// </summary>
+	[Designer("Infragistics.Web.UI.Design.SliderDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebSlider runat=\"server\"></{0}:WebSlider>")]
 	[UltraLicense("WebSlider")]
 	[DefaultEvent("ValueChanged")]
@@ -83,6 +84,30 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get { return this.RunBot.GetValue(MaxValueID, 100.0); }
 			set { this.RunBot.SetValue(MaxValueID, value); }
+		}
+
+		/// <summary>
+		/// The min and max as text, as the designer edits them.
+		/// </summary>
+		[Browsable(false)]
+		public string MinValueAsString
+		{
+			get { return this.MinValue.ToString(CultureInfo.InvariantCulture); }
+			set { this.MinValue = double.Parse(value, CultureInfo.InvariantCulture); }
+		}
+
+		[Browsable(false)]
+		public string MaxValueAsString
+		{
+			get { return this.MaxValue.ToString(CultureInfo.InvariantCulture); }
+			set { this.MaxValue = double.Parse(value, CultureInfo.InvariantCulture); }
+		}
+
+		[DefaultValue(System.Web.UI.WebControls.Orientation.Horizontal)]
+		public System.Web.UI.WebControls.Orientation Orientation
+		{
+			get { object value = this.ViewState["Orientation"]; return value == null ? System.Web.UI.WebControls.Orientation.Horizontal : (System.Web.UI.WebControls.Orientation)value; }
+			set { this.ViewState["Orientation"] = value; }
 		}
 
 		/// <summary>

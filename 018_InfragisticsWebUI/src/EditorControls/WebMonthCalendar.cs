@@ -3,14 +3,43 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Threading;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
 
 namespace Infragistics.Web.UI.EditorControls
 {
 	/// <summary>
+	/// The days of the week whose names show over the days.
+	/// </summary>
+	[Flags]
+	public enum VisibleDays
+	{
+		None = 0,
+		Sunday = 1,
+		Monday = 2,
+		Tuesday = 4,
+		Wednesday = 8,
+		Thursday = 16,
+		Friday = 32,
+		Saturday = 64,
+		All = 127
+	}
+
+	/// <summary>
+	/// How many days the user may select.
+	/// </summary>
+	public enum CalendarSelectionType
+	{
+		None,
+		Single,
+		Multiple
+	}
+
+	/// <summary>
 	/// A calendar of one month. A day clicked on the client selects it, and the previous and next
 	/// buttons show another month; the postback brings both back to the server.
 	/// </summary>
+	[Designer("Infragistics.Web.UI.Design.MonthCalendarDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebMonthCalendar runat=\"server\"></{0}:WebMonthCalendar>")]
 	[UltraLicense("WebMonthCalendar")]
 	[DefaultEvent("SelectionChanged")]
@@ -86,6 +115,111 @@ namespace Infragistics.Web.UI.EditorControls
 		internal CultureInfo FormatCulture
 		{
 			get { return this.Culture ?? Thread.CurrentThread.CurrentCulture; }
+		}
+
+		/// <summary>
+		/// Whether the user may not select days.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool ReadOnly
+		{
+			get { object value = this.ViewState["ReadOnly"]; return value == null ? false : (bool)value; }
+			set { this.ViewState["ReadOnly"] = value; }
+		}
+
+		/// <summary>
+		/// Whether the month and year show over the days.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool ShowHeader
+		{
+			get { object value = this.ViewState["ShowHeader"]; return value == null ? true : (bool)value; }
+			set { this.ViewState["ShowHeader"] = value; }
+		}
+
+		/// <summary>
+		/// Whether today's date shows under the days.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool ShowFooter
+		{
+			get { object value = this.ViewState["ShowFooter"]; return value == null ? false : (bool)value; }
+			set { this.ViewState["ShowFooter"] = value; }
+		}
+
+		/// <summary>
+		/// Whether the days of the months before and after are left blank.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool HideOtherMonthDays
+		{
+			get { object value = this.ViewState["HideOtherMonthDays"]; return value == null ? false : (bool)value; }
+			set { this.ViewState["HideOtherMonthDays"] = value; }
+		}
+
+		/// <summary>
+		/// Whether the number of each week shows before it.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool EnableWeekNumbers
+		{
+			get { object value = this.ViewState["EnableWeekNumbers"]; return value == null ? false : (bool)value; }
+			set { this.ViewState["EnableWeekNumbers"] = value; }
+		}
+
+		/// <summary>
+		/// Whether the previous and next month buttons show.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool ShowNextPrevMonth
+		{
+			get { object value = this.ViewState["ShowNextPrevMonth"]; return value == null ? true : (bool)value; }
+			set { this.ViewState["ShowNextPrevMonth"] = value; }
+		}
+
+		/// <summary>
+		/// Whether a click on a day of another month shows that month.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool ChangeMonthToDateClicked
+		{
+			get { object value = this.ViewState["ChangeMonthToDateClicked"]; return value == null ? false : (bool)value; }
+			set { this.ViewState["ChangeMonthToDateClicked"] = value; }
+		}
+
+		[DefaultValue(FirstDayOfWeek.Default)]
+		public FirstDayOfWeek FirstDayOfWeek
+		{
+			get { object value = this.ViewState["FirstDayOfWeek"]; return value == null ? FirstDayOfWeek.Default : (FirstDayOfWeek)value; }
+			set { this.ViewState["FirstDayOfWeek"] = value; }
+		}
+
+		[DefaultValue(NextPrevFormat.CustomText)]
+		public NextPrevFormat NextPrevFormat
+		{
+			get { object value = this.ViewState["NextPrevFormat"]; return value == null ? NextPrevFormat.CustomText : (NextPrevFormat)value; }
+			set { this.ViewState["NextPrevFormat"] = value; }
+		}
+
+		[DefaultValue(DayNameFormat.Short)]
+		public DayNameFormat DayNameFormat
+		{
+			get { object value = this.ViewState["DayNameFormat"]; return value == null ? DayNameFormat.Short : (DayNameFormat)value; }
+			set { this.ViewState["DayNameFormat"] = value; }
+		}
+
+		[DefaultValue(VisibleDays.All)]
+		public VisibleDays VisibleDayNames
+		{
+			get { object value = this.ViewState["VisibleDayNames"]; return value == null ? VisibleDays.All : (VisibleDays)value; }
+			set { this.ViewState["VisibleDayNames"] = value; }
+		}
+
+		[DefaultValue(CalendarSelectionType.Single)]
+		public CalendarSelectionType SelectionType
+		{
+			get { object value = this.ViewState["SelectionType"]; return value == null ? CalendarSelectionType.Single : (CalendarSelectionType)value; }
+			set { this.ViewState["SelectionType"] = value; }
 		}
 
 		/// <summary>
