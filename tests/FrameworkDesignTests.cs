@@ -13,6 +13,7 @@ using Infragistics.Web.UI.DataSourceControls;
 using Infragistics.Web.UI.Design;
 using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.LayoutControls;
+using Infragistics.Web.UI.NavigationControls;
 using Xunit;
 using DesignerRegionCollection = webui::System.Web.UI.Design.DesignerRegionCollection;
 
@@ -133,6 +134,20 @@ namespace Tests
 				Assert.Equal(CalendarSelectionType.Multiple, calendar.SelectionType);
 				Assert.Contains("<input", host.Designer(numeric).GetDesignTimeHtml());
 				Assert.Contains(DateTime.Today.Year.ToString(), host.Designer(calendar).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void DataTreeDesignerRendersTheTreeAndSetsDragDrop()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataTree tree = host.Add<WebDataTree>("WebDataTree1");
+				tree.Nodes.Add("Root");
+				host.SetAction(tree, "EnableDragDrop", true);
+
+				Assert.True(tree.DragDropSettings.EnableDragDrop);
+				Assert.Contains("Root", host.Designer(tree).GetDesignTimeHtml());
 			}
 		}
 

@@ -11,6 +11,8 @@ using System.Web.UI.WebControls;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.NavigationControls;
 using Infragistics.WebUI.Design.Win.Misc;
+using DataBinding = Infragistics.Web.UI.Framework.Data.DataBinding;
+using DataBindingCollection = Infragistics.Web.UI.Framework.Data.DataBindingCollection;
 
 namespace Infragistics.Web.UI.Design
 {

@@ -9,3 +9,4 @@ namespace Infragistics.Web.UI.DataSourceControls.Design { }
 namespace Infragistics.Win.AppStyling.Designers { }
 namespace Infragistics.Web.UI.Design.EditorControls { }
 namespace Infragistics.WebUI.Design.EditorPickers { }
+namespace Infragistics.WebUI.Design.Win.Misc { }

@@ -180,7 +180,7 @@ namespace System.Web.UI.Design.WebControls
 		{
 			try
 			{
-				this.DataBind((BaseDataBoundControl)this.ViewControl);
+				this.DataBind(this.ViewControl as BaseDataBoundControl);
 			}
 			catch (Exception e)
 			{
@@ -190,6 +190,31 @@ namespace System.Web.UI.Design.WebControls
 		}
 
 		protected abstract void DataBind(BaseDataBoundControl dataBoundControl);
+
+		/// <summary>
+		/// Binds a control to design-time data through its DataSource property for the DataBind
+		/// call, with its DataSourceID put aside; a control that isn't a BaseDataBoundControl is
+		/// bound this way too.
+		/// </summary>
+		internal static void Bind(Control control, object data)
+		{
+			if (data == null)
+				return;
+			Reflection.PropertyInfo source = control.GetType().GetProperty("DataSource");
+			Reflection.PropertyInfo sourceID = control.GetType().GetProperty("DataSourceID");
+			object id = sourceID.GetValue(control, null);
+			sourceID.SetValue(control, string.Empty, null);
+			source.SetValue(control, data, null);
+			try
+			{
+				control.DataBind();
+			}
+			finally
+			{
+				source.SetValue(control, null, null);
+				sourceID.SetValue(control, id, null);
+			}
+		}
 
 		protected virtual void OnDataSourceChanged(bool forceUpdateView)
 		{
@@ -261,20 +286,14 @@ namespace System.Web.UI.Design.WebControls
 
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)
 		{
-			IEnumerable data = this.GetDesignTimeDataSource();
-			string id = dataBoundControl.DataSourceID;
-			dataBoundControl.DataSourceID = string.Empty;
-			dataBoundControl.DataSource = data;
-			try
-			{
-				dataBoundControl.DataBind();
-			}
-			finally
-			{
-				dataBoundControl.DataSource = null;
-				dataBoundControl.DataSourceID = id;
-			}
+			this.DataBind((Control)dataBoundControl ?? this.ViewControl);
 		}
+
+		protected void DataBind(Control dataBoundControl)
+		{
+			Bind(dataBoundControl, this.GetDesignTimeDataSource());
+		}
+
 	}
 
 	public class HierarchicalDataBoundControlDesigner : BaseDataBoundControlDesigner
@@ -315,21 +334,13 @@ namespace System.Web.UI.Design.WebControls
 
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)
 		{
-			IHierarchicalEnumerable data = this.GetDesignTimeDataSource();
-			if (data == null)
-				return;
-			string id = dataBoundControl.DataSourceID;
-			dataBoundControl.DataSourceID = string.Empty;
-			dataBoundControl.DataSource = data;
-			try
-			{
-				dataBoundControl.DataBind();
-			}
-			finally
-			{
-				dataBoundControl.DataSource = null;
-				dataBoundControl.DataSourceID = id;
-			}
+			this.DataBind((Control)dataBoundControl ?? this.ViewControl);
 		}
+
+		protected void DataBind(Control dataBoundControl)
+		{
+			Bind(dataBoundControl, this.GetDesignTimeDataSource());
+		}
+
 	}
 }

@@ -196,6 +196,33 @@ namespace Infragistics.Web.UI.NavigationControls
 			get { return this.ParentItem as DataTreeNode; }
 		}
 
+		/// <summary>
+		/// The sibling before this node; null for the first.
+		/// </summary>
+		[Browsable(false)]
+		public DataTreeNode PreviousNode
+		{
+			get { return this.Index > 0 ? (DataTreeNode)((IList)this.Owner)[this.Index - 1] : null; }
+		}
+
+		/// <summary>
+		/// The sibling after this node; null for the last.
+		/// </summary>
+		[Browsable(false)]
+		public DataTreeNode NextNode
+		{
+			get { return this.Owner != null && this.Index + 1 < this.Owner.Count ? (DataTreeNode)((IList)this.Owner)[this.Index + 1] : null; }
+		}
+
+		/// <summary>
+		/// Takes the node out of the collection that holds it.
+		/// </summary>
+		public void Remove()
+		{
+			if (this.Owner != null)
+				this.Owner.Remove(this);
+		}
+
 		[Browsable(false)]
 		public int Level
 		{
@@ -276,6 +303,17 @@ namespace Infragistics.Web.UI.NavigationControls
 		public void Add(DataTreeNode node)
 		{
 			this.InternalAdd(node);
+		}
+
+		/// <summary>
+		/// Adds a node of the text.
+		/// </summary>
+		public DataTreeNode Add(string text)
+		{
+			DataTreeNode node = new DataTreeNode();
+			node.Text = text;
+			this.Add(node);
+			return node;
 		}
 
 		public void Insert(int index, DataTreeNode node)
