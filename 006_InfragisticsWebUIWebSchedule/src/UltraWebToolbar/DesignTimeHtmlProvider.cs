@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Web.UI;
+using Infragistics.WebUI.WebControls;
 
 namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
 {

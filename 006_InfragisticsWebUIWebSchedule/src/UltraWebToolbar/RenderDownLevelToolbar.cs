@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
                 w( ((button.TargetURL != null && button.TargetURL.Length > 0) ? button.TargetURL : "#") + "' "); 
                 if ( button.TargetFrame != null && button.TargetFrame.Length > 0)
                     w( "target='" + button.TargetFrame + "'"); 
-                w( " onclick=\"javascript:__doPostBack('" + clientID + "','" + clientID + "_" + button.ID + (groupMember?":GROUP'":":DOWN'") +")\"");
+                w( " onclick=\"javascript:__doPostBack('" + clientID + "','" + clientID + "_" + button.ID + (groupMember?":GROUP:DOWN'":":DOWN'") +")\"");
                 wl(">");
             }
 			
@@ -131,7 +131,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
                 if (this.rp.tbar.PostBackButton && ! groupMember)
                     w (" onclick=\"javascript:__doPostBack('" + clientID + "','" + clientID + "_" + button.ID + ":DOWN')\"" ); 
                 if (this.rp.tbar.PostBackGroupButton && groupMember)
-                    w (" onclick=\"javascript:__doPostBack('" + clientID + "','" + clientID + "_" + button.ID + ":GROUP')\"" ); 
+                    w (" onclick=\"javascript:__doPostBack('" + clientID + "','" + clientID + "_" + button.ID + ":GROUP:DOWN')\"" ); 
                 
 				wl(">");
                 iwl(button.Text);
@@ -289,7 +289,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
             this.wl( "" );
             Style parentStyle = this.rp.tbar.ControlStyle;
             iw("<div id=\"" + this.rp.tbar.ClientID + "\"");
-            w(writeStyles( parentStyle, "", imageDir ));
+            w(" style=\"" + writeStyles( parentStyle, "", imageDir ) + "\"");
             wl(">");
             indent();
 				

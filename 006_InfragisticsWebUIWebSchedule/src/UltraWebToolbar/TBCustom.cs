@@ -158,7 +158,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
 		/// <remarks>
 		/// Tag is a property used to store a user-defined object associated with this custom control.
 		/// </remarks>
-		[TypeConverter(typeof(TagConverter))]
+		[TypeConverter(typeof(UltraWebTab.TagConverter))]
 		public object Tag
 		{
 			get

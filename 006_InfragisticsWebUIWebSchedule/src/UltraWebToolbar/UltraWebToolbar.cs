@@ -19,7 +19,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
     using Infragistics.WebUI.Shared;
     using Infragistics.WebUI.Shared.AppStyling;
     using Infragistics.Shared.Serialization;
-    using Infragistics.WebUI.WebSchedule.Shared;
+    using Infragistics.WebUI.WebControls;
     using System.Text.RegularExpressions;
     
 
@@ -35,7 +35,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
     [DefaultEvent("ButtonClicked")]
     [Infragistics.WebUI.Design.IntellisenseTargetNamespace("http://schemas.infragistics.com/ASPNET/WebControls/UltraWebToolbar")]
     public class UltraWebToolbar : WebControl, IPostBackEventHandler, IPostBackDataHandler, IUltraLicensedComponent, IProvideAppStyling, IProvideStyleSheet, Infragistics.WebUI.WebControls.IProvideImageDirectoryResolution,
-        Infragistics.WebUI.Design.IProvideDesignTimeHtml, Infragistics.WebUI.Util.Serialization.ISupportPresetSerialization, IUrlResolutionFilter, 
+        Infragistics.WebUI.Design.IProvideDesignTimeHtml, Infragistics.WebUI.ISupportPresetSerialization, IUrlResolutionFilter, 
          Infragistics.WebUI.Design.IGetClientSideEvents, IButtonFactory
     {
         private System.Xml.XmlDocument filterDoc;
