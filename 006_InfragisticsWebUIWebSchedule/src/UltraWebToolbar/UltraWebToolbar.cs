@@ -1142,7 +1142,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
 			try{verMajor = Convert.ToInt32(ver[0]);}catch(System.ArgumentException){}
 			catch(System.FormatException){}
 			try{verMinor = Convert.ToInt32(ver[1]);}catch(System.ArgumentException){}
-			catch(System.FormatException){}
+			catch(System.FormatException){}catch(System.IndexOutOfRangeException){}
 
 			// For IE11 we will have to check UserAgent
 			// We will consider "IE" as supported up-level browser
