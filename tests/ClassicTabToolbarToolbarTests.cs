@@ -72,5 +72,26 @@ namespace Tests
 				Assert.Equal("right", toolbar.Items.FromKeyButtonGroup("align").SelectedButton.Key);
 			}
 		}
+	
+		[Fact]
+		public void ItemsAddedAfterInitComeBackFromViewStateWithTheirState()
+		{
+			string html = null;
+			Run(BrowserTarget.DownLevel, ref html, null, t =>
+			{
+				TBarButton italic = t.Items.AddButton("Italic", "italic");
+				italic.ToggleButton = true;
+				t.Items.AddSeparator();
+			});
+			UltraWebToolbar toolbar = Run(BrowserTarget.DownLevel, ref html, "__EVENTTARGET=tb1&__EVENTARGUMENT=tb1_Item_4%3ADOWN", t => { });
+			TBarButton button = toolbar.Items.FromKeyButton("italic");
+			Assert.Equal("Italic", button.Text);
+			Assert.True(button.Selected);
+			Assert.IsType<TBSeparator>(toolbar.Items[5]);
+
+			toolbar = Run(BrowserTarget.DownLevel, ref html, "__EVENTTARGET=tb1&__EVENTARGUMENT=tb1_Item_4%3AUP", t => { });
+			Assert.False(toolbar.Items.FromKeyButton("italic").Selected);
+			Assert.Equal(6, toolbar.Items.Count);
+		}
 	}
 }
