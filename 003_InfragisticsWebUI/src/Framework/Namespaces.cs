@@ -47,10 +47,42 @@ namespace Infragistics.Text
 {
 }
 
+namespace Infragistics.Web.UI.Framework.SmMap
+{
+}
+
+namespace Infragistics.Web.UI.Framework.Design
+{
+}
+
+namespace Infragistics.Web.UI.Framework.UtilityClasses
+{
+}
+
+namespace Infragistics.Web.UI.Shared
+{
+}
+
+namespace Infragistics.Web.Shared
+{
+}
+
 namespace Infragistics.Shared
 {
 }
 
 namespace Infragistics.Web.UI.Framework.Licensing
+{
+}
+
+namespace Infragistics.Collections
+{
+}
+
+namespace Infragistics.Services.Document
+{
+}
+
+namespace Infragistics.Web.UI.NavigationControls.Design
 {
 }
