@@ -9,6 +9,17 @@
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <ig:WebDataGrid ID="WebDataGrid1" runat="server" Width="600px">
+            <Behaviors>
+                <ig:EditingCore>
+                    <Behaviors>
+                        <ig:CellEditing>
+                            <ColumnSettings>
+                                <ig:EditingColumnSetting ColumnKey="NewUser" EditorID="ddp" />
+                            </ColumnSettings>
+                        </ig:CellEditing>
+                    </Behaviors>
+                </ig:EditingCore>
+            </Behaviors>
             <EditorProviders>
                 <ig:DropDownProvider ID="ddp" />
             </EditorProviders>

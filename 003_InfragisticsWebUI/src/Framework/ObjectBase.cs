@@ -93,6 +93,22 @@ namespace Infragistics.Web.UI.Framework
 				_state.SetItemDirty(id, true);
 		}
 
+		public void SetValue<T>(int id, T value)
+		{
+			this.SetValue(Key(id), value);
+		}
+
+		/// <summary>
+		/// Sets the value, or drops it when it equals the default.
+		/// </summary>
+		public void SetValue(string id, object value, object defaultValue)
+		{
+			if (object.Equals(value, defaultValue))
+				_state.Remove(id);
+			else
+				this.SetValue(id, value);
+		}
+
 		internal static object ConvertValue(object value, Type type)
 		{
 			if (value == null || type.IsInstanceOfType(value))
@@ -130,6 +146,26 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		#endregion Values
+
+		#region Copy
+
+		/// <summary>
+		/// Copies the object's values to another of its type.
+		/// </summary>
+		public virtual void CopyTo(ObjectBase obj, bool deep)
+		{
+			foreach (string key in _state.Keys)
+				obj.SetValue(key, _state[key]);
+		}
+
+		public virtual object Clone()
+		{
+			ObjectBase clone = (ObjectBase)Activator.CreateInstance(this.GetType());
+			this.CopyTo(clone, true);
+			return clone;
+		}
+
+		#endregion Copy
 
 		#region View state
 

@@ -44,6 +44,11 @@ namespace Infragistics.Web.UI.Framework
 			get { return _list; }
 		}
 
+		protected IList List
+		{
+			get { return this; }
+		}
+
 		public int Count
 		{
 			get { return _list.Count; }

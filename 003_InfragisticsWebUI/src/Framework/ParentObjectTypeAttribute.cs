@@ -21,3 +21,25 @@ namespace Infragistics.Web.UI.Framework
 		}
 	}
 }
+
+namespace Infragistics.Web.UI.Framework
+{
+	/// <summary>
+	/// Names the type of the objects that a collection holds.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ObjectCollectionItemTypeAttribute : Attribute
+	{
+		private Type _itemType;
+
+		public ObjectCollectionItemTypeAttribute(Type itemType)
+		{
+			_itemType = itemType;
+		}
+
+		public Type ItemType
+		{
+			get { return _itemType; }
+		}
+	}
+}

@@ -72,6 +72,18 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
+		private const string EnabledProp = "GB0";
+
+		/// <summary>
+		/// Whether the behavior works on the grid.
+		/// </summary>
+		[System.ComponentModel.DefaultValue(true)]
+		public bool Enabled
+		{
+			get { return this.GetValue(EnabledProp, true); }
+			set { this.SetValue(EnabledProp, value); }
+		}
+
 		protected virtual void OnLoad()
 		{
 		}
@@ -80,11 +92,37 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
+		internal void Load()
+		{
+			this.OnLoad();
+		}
+
+		internal void Unload()
+		{
+			this.OnUnload();
+		}
+
+		/// <summary>
+		/// Drops what the behavior put into the grid's controls.
+		/// </summary>
+		protected virtual void OnPartialClear()
+		{
+		}
+
+		protected virtual void SaveClientCollections(ArrayList collectionList)
+		{
+		}
+
 		/// <summary>
 		/// Loads the collections that the client posts with the behavior's state.
 		/// </summary>
 		protected virtual void LoadClientCollections(object[] data)
 		{
+		}
+
+		internal void LoadPostedState(object[] data)
+		{
+			this.LoadClientCollections(data);
 		}
 
 		protected override void SaveClientObjects(ArrayList propertyObjectList)

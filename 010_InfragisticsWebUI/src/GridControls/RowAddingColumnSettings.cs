@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Infragistics.Web.UI.Framework;
 
 namespace Infragistics.Web.UI.GridControls
 {

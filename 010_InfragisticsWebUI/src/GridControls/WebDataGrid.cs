@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -16,16 +17,32 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	[UltraLicense("WebDataGrid")]
 	[ToolboxData("<{0}:WebDataGrid runat=server Width=\"400px\" Height=\"350px\" />")]
-	public class WebDataGrid : FlatDataBoundControl
+	public class WebDataGrid : BaseGrid
 	{
-		internal static readonly JavaScriptSerializer JavaScriptSerializer = new JavaScriptSerializer();
+		internal static readonly object EventRowUpdatingID = new object();
+		internal static readonly object EventRowUpdatedID = new object();
+		internal static readonly object EventRowDeletingID = new object();
+		internal static readonly object EventRowDeletedID = new object();
+		internal static readonly object EventRowAddingID = new object();
+		internal static readonly object EventRowAddedID = new object();
 
 		private const string ENABLEAJAX = "DG0";
 		private const string ITEMCSSCLASS = "DG1";
 		private const string ALTITEMCSSCLASS = "DG2";
 		private const string DATAKEYFIELDS = "DG3";
+		private const string AUTOGENERATECOLUMNS = "DG4";
 
 		private DataGridAutoPostBackFlags _autoPostBackFlags;
+		private FieldCollection _columns;
+		private FieldCollection _fields;
+		private GridRecordCollection _rows;
+		private Behaviors _behaviors;
+		private EditorProviderCollection _editorProviders;
+		private DataBot _dataBot;
+		private DataFieldCollection _unboundFields;
+		private EventHandlerList _gridEvents;
+		private Control _templateContainer;
+		private GridBehaviorEvents _behaviorEvents;
 
 		private StateBag Values
 		{
@@ -34,7 +51,12 @@ namespace Infragistics.Web.UI.GridControls
 
 		protected override RunBot CreateRunBot()
 		{
-			return new GridRunBot(this);
+			return new GridBot(this);
+		}
+
+		protected override RendererBase CreateRenderer()
+		{
+			return new GridRenderer();
 		}
 
 		protected override DataBindingManager CreateDataBindingManager(WebControl control)
@@ -75,6 +97,16 @@ namespace Infragistics.Web.UI.GridControls
 			set { Values[DATAKEYFIELDS] = value; }
 		}
 
+		/// <summary>
+		/// Whether a field is made for each field of the data that no column names.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool AutoGenerateColumns
+		{
+			get { object o = Values[AUTOGENERATECOLUMNS]; return o == null || (bool)o; }
+			set { Values[AUTOGENERATECOLUMNS] = value; }
+		}
+
 		public DataGridAutoPostBackFlags AutoPostBackFlags
 		{
 			get
@@ -85,7 +117,378 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		/// <summary>
+		/// The columns declared on the grid.
+		/// </summary>
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public FieldCollection Columns
+		{
+			get
+			{
+				if (_columns == null)
+					_columns = new FieldCollection(this);
+				return _columns;
+			}
+		}
+
+		/// <summary>
+		/// The fields that the grid shows: its columns, then the data's other fields when columns
+		/// are generated.
+		/// </summary>
+		[Browsable(false)]
+		public FieldCollection Fields
+		{
+			get
+			{
+				if (_fields == null)
+					this.EnsureFields(null);
+				return _fields;
+			}
+		}
+
+		[Browsable(false)]
+		public GridRecordCollection Rows
+		{
+			get
+			{
+				if (_rows == null)
+				{
+					_rows = new GridRecordCollection();
+					_rows.ControlMain = this;
+				}
+				return _rows;
+			}
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public Behaviors Behaviors
+		{
+			get
+			{
+				if (_behaviors == null)
+					_behaviors = new Behaviors();
+				if (_behaviors.ControlMain == null)
+					_behaviors.ControlMain = this;
+				return _behaviors;
+			}
+		}
+
+		internal Behaviors BehaviorsInternal
+		{
+			get { return this.Behaviors; }
+		}
+
+		/// <summary>
+		/// The controls that edit the cells of the columns whose settings name them.
+		/// </summary>
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public EditorProviderCollection EditorProviders
+		{
+			get
+			{
+				if (_editorProviders == null)
+					_editorProviders = new EditorProviderCollection(this);
+				return _editorProviders;
+			}
+		}
+
+		/// <summary>
+		/// The data fields of the unbound columns.
+		/// </summary>
+		[Browsable(false)]
+		public DataFieldCollection UnboundFields
+		{
+			get
+			{
+				if (_unboundFields == null)
+					_unboundFields = new DataFieldCollection();
+				return _unboundFields;
+			}
+		}
+
+		[Browsable(false)]
+		public DataBot DataBot
+		{
+			get
+			{
+				if (_dataBot == null)
+					_dataBot = new DataBot(this);
+				return _dataBot;
+			}
+		}
+
+		[Browsable(false)]
+		public bool HasDataSource
+		{
+			get { return this.DataSource != null || this.DataSourceID.Length > 0; }
+		}
+
+		[Browsable(false)]
+		public bool EnableDataViewState
+		{
+			get { return false; }
+		}
+
+		internal bool HasColumnsInternal
+		{
+			get { return false; }
+		}
+
+		internal Control TemplateContainerControl
+		{
+			get
+			{
+				if (_templateContainer == null)
+				{
+					_templateContainer = new Control();
+					this.Controls.Add(_templateContainer);
+				}
+				return _templateContainer;
+			}
+		}
+
+		internal bool RequiresDataBindingInternal
+		{
+			get { return this.RequiresDataBinding; }
+			set { this.RequiresDataBinding = value; }
+		}
+
+		internal GridBehaviorEvents BehaviorEvents
+		{
+			get
+			{
+				if (_behaviorEvents == null)
+					_behaviorEvents = new GridBehaviorEvents();
+				return _behaviorEvents;
+			}
+		}
+
+		internal EventHandlerList GridEvents
+		{
+			get
+			{
+				if (_gridEvents == null)
+					_gridEvents = new EventHandlerList();
+				return _gridEvents;
+			}
+		}
+
 		#endregion
+
+		#region Fields
+
+		internal bool ColumnsContains(ControlDataField field)
+		{
+			return this.Columns.Contains(field);
+		}
+
+		internal bool ColumnsInternalContains(ControlDataField field)
+		{
+			return false;
+		}
+
+		internal ControlDataField FindInternalColumn(string key)
+		{
+			return null;
+		}
+
+		internal ControlDataField FindColumn(string key)
+		{
+			return this.Columns.FromKey(key);
+		}
+
+		/// <summary>
+		/// Drops the shown fields, to be made again from the columns and the data.
+		/// </summary>
+		public void ClearFields()
+		{
+			_fields = null;
+		}
+
+		/// <summary>
+		/// Makes the shown fields: a copy of each column, then, when columns are generated, a
+		/// field for each field of the schema that no column binds.
+		/// </summary>
+		internal void EnsureFields(DataFieldCollection schema)
+		{
+			FieldCollection fields = new FieldCollection(this);
+			foreach (ControlDataField column in this.Columns)
+			{
+				ControlDataField field = (ControlDataField)Activator.CreateInstance(column.GetType());
+				column.CopyPropertiesTo(field);
+				fields.Add(field);
+			}
+			if (schema != null && this.AutoGenerateColumns)
+			{
+				foreach (DataField dataField in schema)
+				{
+					bool bound = false;
+					foreach (ControlDataField field in fields)
+					{
+						BoundDataField boundField = field as BoundDataField;
+						if (boundField != null && string.Equals(boundField.DataFieldName, dataField.Name, StringComparison.OrdinalIgnoreCase))
+							bound = true;
+					}
+					if (bound)
+						continue;
+					AutoGeneratedDataField generated = new AutoGeneratedDataField();
+					generated.Key = dataField.Name;
+					fields.Add(generated);
+					generated.DataSourceField = dataField;
+				}
+			}
+			_fields = fields;
+		}
+
+		/// <summary>
+		/// The view of the grid's data source, over its data member.
+		/// </summary>
+		public DataSourceObjectView GetDataView()
+		{
+			DataSourceObject source = new DataSourceObject(this.GetDataSource(), this.DataMember, this.DataKeyFields);
+			return (DataSourceObjectView)source.GetView();
+		}
+
+		public ControlDataRecord CreateRecord()
+		{
+			return new GridRecord();
+		}
+
+		/// <summary>
+		/// A date as the client writes it, so that a posted date key compares with the server's.
+		/// </summary>
+		public string ConvertServerDateToClientString(DateTime date)
+		{
+			return date.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
+		}
+
+		#endregion
+
+		#region Data binding and life cycle
+
+		public override void DataBind()
+		{
+			this.OnDataBinding(EventArgs.Empty);
+			this.DataBot.DataBind();
+			this.MarkAsDataBound();
+			this.OnDataBound(EventArgs.Empty);
+		}
+
+		protected override void CreateChildControls()
+		{
+			base.CreateChildControls();
+			foreach (EditorProvider provider in this.EditorProviders)
+				if (provider.Parent != this)
+					this.Controls.Add(provider);
+		}
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			this.EnsureChildControls();
+		}
+
+		/// <summary>
+		/// Applies the changes that the behaviors took from the posted client state.
+		/// </summary>
+		protected override void RaisePostDataChangedEvent()
+		{
+			EditingCore editing = this.Behaviors.EditingCore;
+			if (editing != null)
+				editing.ProcessTransactions();
+		}
+
+		#endregion
+
+		#region Events
+
+		public event RowUpdatingHandler RowUpdating
+		{
+			add { this.GridEvents.AddHandler(EventRowUpdatingID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowUpdatingID, value); }
+		}
+
+		public event RowUpdatedHandler RowUpdated
+		{
+			add { this.GridEvents.AddHandler(EventRowUpdatedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowUpdatedID, value); }
+		}
+
+		public event RowDeletingHandler RowsDeleting
+		{
+			add { this.GridEvents.AddHandler(EventRowDeletingID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowDeletingID, value); }
+		}
+
+		public event RowDeletedHandler RowDeleted
+		{
+			add { this.GridEvents.AddHandler(EventRowDeletedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowDeletedID, value); }
+		}
+
+		public event RowAddingHandler RowAdding
+		{
+			add { this.GridEvents.AddHandler(EventRowAddingID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowAddingID, value); }
+		}
+
+		public event RowAddedHandler RowAdded
+		{
+			add { this.GridEvents.AddHandler(EventRowAddedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowAddedID, value); }
+		}
+
+		internal void OnRowUpdating(RowUpdatingEventArgs e)
+		{
+			RowUpdatingHandler handler = (RowUpdatingHandler)this.GridEvents[EventRowUpdatingID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnRowUpdated(RowUpdatedEventArgs e)
+		{
+			RowUpdatedHandler handler = (RowUpdatedHandler)this.GridEvents[EventRowUpdatedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnRowsDeleting(RowDeletingEventArgs e)
+		{
+			RowDeletingHandler handler = (RowDeletingHandler)this.GridEvents[EventRowDeletingID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnRowDeleted(RowDeletedEventArgs e)
+		{
+			RowDeletedHandler handler = (RowDeletedHandler)this.GridEvents[EventRowDeletedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnRowAdding(RowAddingEventArgs e)
+		{
+			RowAddingHandler handler = (RowAddingHandler)this.GridEvents[EventRowAddingID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnRowAdded(RowAddedEventArgs e)
+		{
+			RowAddedHandler handler = (RowAddedHandler)this.GridEvents[EventRowAddedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// The base of the grids.
+	/// </summary>
+	public abstract class BaseGrid : FlatDataBoundControl
+	{
+		internal static readonly JavaScriptSerializer JavaScriptSerializer = new JavaScriptSerializer();
 	}
 
 	/// <summary>
@@ -101,13 +504,41 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// The run bot of the grids.
+	/// The run bot of the grids: hands each behavior the state that the client posts for it.
 	/// </summary>
-	public class GridRunBot : RunBot
+	public class GridBot : RunBot
 	{
-		public GridRunBot(IControlMain control)
+		public GridBot(IControlMain control)
 			: base(control)
 		{
+		}
+
+		/// <summary>
+		/// Whether the rows are bound later than their view state loads.
+		/// </summary>
+		internal bool DeferDataLoading
+		{
+			get { return false; }
+		}
+
+		/// <summary>
+		/// The posted additional state names behaviors: { name: data }, where an editing
+		/// behavior's name may stand under the editing core.
+		/// </summary>
+		protected override void LoadAdditionalClientState(object state)
+		{
+			IDictionary<string, object> behaviorsState = state as IDictionary<string, object>;
+			WebDataGrid grid = this.Control as WebDataGrid;
+			if (behaviorsState == null || grid == null)
+				return;
+			foreach (KeyValuePair<string, object> entry in behaviorsState)
+			{
+				GridBehavior behavior = grid.Behaviors.FromName(entry.Key);
+				if (behavior == null && grid.Behaviors.EditingCore != null)
+					behavior = grid.Behaviors.EditingCore.Behaviors.FromName(entry.Key);
+				if (behavior != null)
+					behavior.LoadPostedState(entry.Value as object[]);
+			}
 		}
 	}
 }

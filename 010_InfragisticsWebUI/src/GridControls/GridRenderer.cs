@@ -1,0 +1,93 @@
+using System;
+using System.Collections;
+using System.Web;
+using System.Web.UI;
+using Infragistics.Web.UI.Framework;
+
+namespace Infragistics.Web.UI.GridControls
+{
+	/// <summary>
+	/// Renders the grid as a table: a header row of the field captions, then a row for each
+	/// record, and the editors of its editor providers, hidden until a cell is edited.
+	/// </summary>
+	public class GridRenderer : RendererBase
+	{
+		protected WebDataGrid Grid
+		{
+			get { return (WebDataGrid)this.Control; }
+		}
+
+		protected internal override void RenderContents(HtmlTextWriter writer)
+		{
+			WebDataGrid grid = this.Grid;
+			writer.AddAttribute(HtmlTextWriterAttribute.Id, grid.ClientID);
+			if (grid.CssClass.Length > 0)
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, grid.CssClass);
+			if (!grid.Width.IsEmpty)
+				writer.AddStyleAttribute(HtmlTextWriterStyle.Width, grid.Width.ToString());
+			writer.RenderBeginTag(HtmlTextWriterTag.Div);
+			writer.AddAttribute("role", "grid");
+			writer.RenderBeginTag(HtmlTextWriterTag.Table);
+			this.RenderHeader(writer, grid);
+			RenderAttributes(writer, grid.Rows.GetAttributes());
+			writer.RenderBeginTag(HtmlTextWriterTag.Tbody);
+			for (int i = 0; i < grid.Rows.Count; i++)
+				this.RenderRow(writer, grid, grid.Rows[i]);
+			writer.RenderEndTag();
+			writer.RenderEndTag();
+			if (grid.EditorProviders.Count > 0)
+			{
+				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
+				writer.RenderBeginTag(HtmlTextWriterTag.Div);
+				foreach (EditorProvider provider in grid.EditorProviders)
+					provider.RenderControl(writer);
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
+		}
+
+		private void RenderHeader(HtmlTextWriter writer, WebDataGrid grid)
+		{
+			writer.RenderBeginTag(HtmlTextWriterTag.Thead);
+			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			foreach (ControlDataField field in grid.Fields)
+			{
+				if (field.Hidden)
+					continue;
+				writer.AddAttribute("key", field.Key);
+				writer.RenderBeginTag(HtmlTextWriterTag.Th);
+				GridField gridField = field as GridField;
+				string text = gridField == null || gridField.Header.Text.Length == 0 ? field.Key : gridField.Header.Text;
+				writer.WriteEncodedText(text);
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
+			writer.RenderEndTag();
+		}
+
+		private void RenderRow(HtmlTextWriter writer, WebDataGrid grid, GridRecord row)
+		{
+			RenderAttributes(writer, row.GetAttributes());
+			if (row.DataKey != null)
+				writer.AddAttribute("key", WebDataGrid.JavaScriptSerializer.Serialize(row.DataKey));
+			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			for (int i = 0; i < row.Items.Count; i++)
+			{
+				GridRecordItem item = row.Items[i];
+				if (item.Column != null && item.Column.Hidden)
+					continue;
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				writer.Write(item.Text);
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
+		}
+
+		private static void RenderAttributes(HtmlTextWriter writer, Hashtable attributes)
+		{
+			foreach (DictionaryEntry attribute in attributes)
+				if (attribute.Value != null && attribute.Value.ToString().Length > 0)
+					writer.AddAttribute((string)attribute.Key, attribute.Value.ToString());
+		}
+	}
+}
