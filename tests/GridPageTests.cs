@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Starts the sample pages' host (host/start) on a free port for the page tests, and stops it
+	/// after them.
+	/// </summary>
+	public class GridPageHost : IDisposable
+	{
+		public readonly string Root;
+		public readonly int Port;
+
+		public GridPageHost()
+		{
+			Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(GridPageHost).Assembly.Location), "../../../.."));
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			Run("host/start", Port.ToString());
+		}
+
+		private void Run(string script, string args)
+		{
+			ProcessStartInfo info = new ProcessStartInfo("bash", Path.Combine(Root, script) + " " + args);
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			using (Process process = Process.Start(info))
+			{
+				process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+			}
+		}
+
+		public string Get(string path, CookieContainer cookies)
+		{
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + Port + path);
+			request.CookieContainer = cookies;
+			using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream()))
+				return reader.ReadToEnd();
+		}
+
+		/// <summary>
+		/// Posts the page's form back: its view state and validation fields with the given fields.
+		/// </summary>
+		public string PostBack(string path, string page, CookieContainer cookies, NameValueCollection fields)
+		{
+			StringBuilder body = new StringBuilder();
+			foreach (string name in new string[] { "__VIEWSTATE", "__EVENTVALIDATION", "__VIEWSTATEGENERATOR" })
+			{
+				Match match = Regex.Match(page, "id=\"" + name + "\" value=\"([^\"]*)\"");
+				if (match.Success)
+					body.Append(name).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(match.Groups[1].Value))).Append('&');
+			}
+			foreach (string name in fields)
+				body.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(fields[name])).Append('&');
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + Port + path);
+			request.Method = "POST";
+			request.ContentType = "application/x-www-form-urlencoded";
+			request.CookieContainer = cookies;
+			byte[] data = Encoding.UTF8.GetBytes(body.ToString());
+			using (Stream stream = request.GetRequestStream())
+				stream.Write(data, 0, data.Length);
+			using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream()))
+				return reader.ReadToEnd();
+		}
+
+		public void Dispose()
+		{
+			Run("host/stop", "");
+		}
+	}
+
+	public class GridPageTests : IClassFixture<GridPageHost>
+	{
+		private readonly GridPageHost _host;
+
+		public GridPageTests(GridPageHost host)
+		{
+			_host = host;
+		}
+
+		/// <summary>
+		/// Page 028: the grid shows User1 to User4, and a posted edit of User4's NewUser, as the
+		/// "ddp" drop-down hands it over, is applied to the row.
+		/// </summary>
+		[Fact]
+		public void DropDownProviderPageRendersRowsAndAppliesPostedEdit()
+		{
+			CookieContainer cookies = new CookieContainer();
+			string page = _host.Get("/ddp/Default.aspx", cookies);
+			Assert.Equal(4, Regex.Matches(page, "role=\"row\"").Count);
+			Assert.Contains("<td>104</td><td>N</td>", page);
+			Assert.Contains("<option value=\"Y\">Yes</option>", page);
+
+			NameValueCollection fields = new NameValueCollection();
+			fields["WebDataGrid1_clientState"] = "[[[],null,[]],[],{\"EditingCore\":[[\"Update\",[\"104\"],{\"NewUser\":\"Y\"}]]}]";
+			page = _host.PostBack("/ddp/Default.aspx", page, cookies, fields);
+			Assert.Contains("<td>104</td><td>Y</td>", page);
+			Assert.Contains("<td>101</td><td>Y</td>", page);
+		}
+	}
+}
