@@ -9,7 +9,7 @@ namespace Infragistics.Web.UI
 	/// <summary>
 	/// A field (column) of a data-bound control: its key and how its values are shown.
 	/// </summary>
-	public abstract class ControlDataField : CollectionUIObject
+	public abstract class ControlDataField : CollectionUIObject, Infragistics.Web.UI.GridControls.IVisibleItem
 	{
 		private const string KeyProp = "CDF0";
 		private const string HiddenProp = "CDF1";
@@ -58,10 +58,64 @@ namespace Infragistics.Web.UI
 			get { return !this.Type.IsValueType || Nullable.GetUnderlyingType(this.Type) != null; }
 		}
 
-		[System.ComponentModel.Browsable(false)]
+		private int _visibleIndex = -1;
+
+		/// <summary>
+		/// The field's place among the shown fields; -1 keeps its place in its collection.
+		/// </summary>
+		[System.ComponentModel.DefaultValue(-1)]
 		public int VisibleIndex
 		{
-			get { return this.Index; }
+			get { return _visibleIndex; }
+			set { _visibleIndex = value; }
+		}
+
+		/// <summary>
+		/// The field's place among the shown fields.
+		/// </summary>
+		internal int VisibleIndexResolved
+		{
+			get { return _visibleIndex < 0 ? this.Index : _visibleIndex; }
+		}
+
+		int Infragistics.Web.UI.GridControls.IVisibleItem.VisibleIndex
+		{
+			get { return _visibleIndex; }
+			set { _visibleIndex = value; }
+		}
+
+		private System.Collections.Hashtable _xmlAttributes;
+
+		/// <summary>
+		/// The attributes that the field's element takes in the grid's xml.
+		/// </summary>
+		public System.Collections.Hashtable XmlAttributes
+		{
+			get
+			{
+				if (_xmlAttributes == null)
+					_xmlAttributes = new System.Collections.Hashtable();
+				return _xmlAttributes;
+			}
+		}
+
+		/// <summary>
+		/// The css class that hides or shows the field's cells, registered with the page's styles.
+		/// </summary>
+		public string HiddenCssClass
+		{
+			get { return _hiddenCssClass; }
+			set { _hiddenCssClass = value ?? string.Empty; }
+		}
+
+		private string _hiddenCssClass = string.Empty;
+
+		/// <summary>
+		/// Whether the field was set hidden or shown; NotSet until it is.
+		/// </summary>
+		internal DefaultableBoolean HiddenInternal
+		{
+			get { return this.HasValue(HiddenProp) ? (this.Hidden ? DefaultableBoolean.True : DefaultableBoolean.False) : DefaultableBoolean.NotSet; }
 		}
 
 		/// <summary>

@@ -73,6 +73,12 @@ namespace Infragistics.Web.UI.Framework
 				}
 				return _renderer;
 			}
+			set
+			{
+				_renderer = value;
+				if (_renderer != null)
+					_renderer.Initialize(this);
+			}
 		}
 
 		ClientEventsBase IControlMain.ClientEvents

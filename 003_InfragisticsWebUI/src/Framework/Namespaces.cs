@@ -86,3 +86,39 @@ namespace Infragistics.Services.Document
 namespace Infragistics.Web.UI.NavigationControls.Design
 {
 }
+
+namespace Infragistics.Web.UI.Framework.Validators
+{
+}
+
+namespace Infragistics.Web.UI.Framework.Events
+{
+}
+
+namespace Infragistics.Web.UI.Framework.DesignSupport
+{
+}
+
+namespace Infragistics.Script
+{
+}
+
+namespace Infragistics.Licensing
+{
+}
+
+namespace Infragistics.Script.Serialization
+{
+}
+
+namespace Infragistics.Web.UI.Editors.Mask
+{
+}
+
+namespace Infragistics.JScript
+{
+}
+
+namespace Infragistics.Web.UI.Framework.CSSStyles
+{
+}

@@ -123,6 +123,14 @@ namespace Infragistics.Web.UI.Framework
 		/// <summary>
 		/// The number of value ids that go to the client.
 		/// </summary>
+		/// <summary>
+		/// Whether a value is stored under the key.
+		/// </summary>
+		public bool HasValue(string id)
+		{
+			return _state[id] != null;
+		}
+
 		protected virtual int PropCount
 		{
 			get { return 0; }

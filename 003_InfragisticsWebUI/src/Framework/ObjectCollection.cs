@@ -87,6 +87,30 @@ namespace Infragistics.Web.UI.Framework
 			item.OnRemovedFromCollection(this);
 		}
 
+		public void Remove(ICollectionObject item)
+		{
+			int index = _list.IndexOf(item);
+			if (index >= 0)
+				this.RemoveAt(index);
+		}
+
+		/// <summary>
+		/// Marks every item dirty, so that the whole collection is saved in view state.
+		/// </summary>
+		public void SetDirty()
+		{
+			foreach (ICollectionObject item in _list)
+				item.SetDirty();
+		}
+
+		/// <summary>
+		/// Writes the changes made to the collection since the last save; the items' view state
+		/// holds them all here.
+		/// </summary>
+		public void WriteTrackingJournal()
+		{
+		}
+
 		public void Clear()
 		{
 			while (_list.Count > 0)

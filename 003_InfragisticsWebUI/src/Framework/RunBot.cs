@@ -120,6 +120,11 @@ namespace Infragistics.Web.UI.Framework
 			get { return _loadViewStateCalled; }
 		}
 
+		internal bool LoadViewStateCalledInternal
+		{
+			get { return _loadViewStateCalled; }
+		}
+
 		public bool DesignMode
 		{
 			get { return _control != null && _control.Site != null && _control.Site.DesignMode; }
@@ -216,7 +221,26 @@ namespace Infragistics.Web.UI.Framework
 			writer.AddAttribute(attribute, value);
 		}
 
-		public string GetXAttributeString(string[] attributeValuePairs)
+		/// <summary>
+		/// The name of the attribute that marks an element for the client.
+		/// </summary>
+		public string XAttribute
+		{
+			get { return RendererBase.ClientAttributeMarker; }
+		}
+
+		/// <summary>
+		/// The pairs of names and values as one attribute value: "name:value;name:value".
+		/// </summary>
+		public string GetXAttributeValue(string[] attributeValuePairs)
+		{
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i + 1 < attributeValuePairs.Length; i += 2)
+				sb.Append(attributeValuePairs[i]).Append(':').Append(attributeValuePairs[i + 1]).Append(';');
+			return sb.ToString();
+		}
+
+		public string GetXAttributeString(params string[] attributeValuePairs)
 		{
 			StringBuilder sb = new StringBuilder();
 			for (int i = 0; i + 1 < attributeValuePairs.Length; i += 2)
@@ -353,6 +377,28 @@ namespace Infragistics.Web.UI.Framework
 		/// The reference to an embedded script: the release copy when the site does not debug and
 		/// this assembly holds it, else the debug copy.
 		/// </summary>
+		/// <summary>
+		/// Renders the control's contents with the renderer, without its client state.
+		/// </summary>
+		public void HandleRenderContents(HtmlTextWriter writer, RendererBase renderer)
+		{
+			if (renderer != null)
+				renderer.RenderContents(writer);
+		}
+
+		/// <summary>
+		/// Loads the post data that waits for the control's load.
+		/// </summary>
+		public void LoadClientData()
+		{
+			this.LoadPendingPostData();
+		}
+
+		protected internal ScriptReference ResolveScriptReference(object owner, string folder, string folderRelease, string scriptName)
+		{
+			return this.ResolveScriptReference(folder, folderRelease, scriptName);
+		}
+
 		protected internal ScriptReference ResolveScriptReference(string folder, string folderRelease, string scriptName)
 		{
 			System.Reflection.Assembly assembly = typeof(RunBot).Assembly;

@@ -155,6 +155,11 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		public void Add(ColumnSetting item)
+		{
+			this.InternalAdd(item);
+		}
+
 		public bool Contains(ColumnSetting item)
 		{
 			return this.IndexOf(item) >= 0;
@@ -167,11 +172,6 @@ namespace Infragistics.Web.UI.GridControls
 				this.RemoveAt(index);
 		}
 
-		protected void SetDirty()
-		{
-			foreach (ICollectionObject item in this)
-				item.SetDirty();
-		}
 	}
 
 	/// <summary>

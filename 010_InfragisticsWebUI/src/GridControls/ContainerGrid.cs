@@ -1,28 +1,61 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.Framework.Data;
 
 namespace Infragistics.Web.UI.GridControls
 {
 	/// <summary>
-	/// A band of a hierarchical grid: the settings that the row islands of its level share.
+	/// A flat grid that shows one level of a hierarchical grid: the root rows (its GridView), or
+	/// the child rows of one row (a row island). It takes its settings from its band, and each of
+	/// its rows holds a row island for each child band.
 	/// </summary>
-	public interface IBand
+	public class ContainerGrid : WebDataGrid, IPostBackDataHandler
 	{
-		Behaviors Behaviors { get; }
+		internal static readonly object EventActiveGroupedRowChangedID = new object();
 
-		bool BandHasBehaviors { get; }
-	}
-
-	/// <summary>
-	/// A flat grid that shows one level of a hierarchical grid: the root rows, or the child rows
-	/// of one row.
-	/// </summary>
-	public class ContainerGrid : WebDataGrid
-	{
+		private WebHierarchicalDataGrid _owner;
+		private ContainerGridRecord _parentRow;
 		private IBand _band;
 		private int _level;
+		private GroupedRecordCollection _groupedRows;
+		private ControlCollection _templates;
+		private ITemplate _emptyRowsTemplate;
+		private ITemplate _errorTemplate;
+		private bool _requireRecordsClear;
 
 		public ContainerGrid()
 		{
+		}
+
+		public ContainerGrid(WebHierarchicalDataGrid owner, ContainerGridRecord parentRow, IBand band)
+		{
+			_owner = owner;
+			_parentRow = parentRow;
+			_band = band;
+		}
+
+		#region Properties
+
+		/// <summary>
+		/// The hierarchical grid that the grid belongs to.
+		/// </summary>
+		public WebHierarchicalDataGrid Owner
+		{
+			get { return _owner; }
+		}
+
+		/// <summary>
+		/// The row whose child rows the grid shows; null for the root rows.
+		/// </summary>
+		public ContainerGridRecord ParentRow
+		{
+			get { return _parentRow; }
 		}
 
 		/// <summary>
@@ -38,6 +71,440 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get { return _level; }
 			set { _level = value; }
+		}
+
+		public new GridRecordCollection Rows
+		{
+			get { return base.Rows; }
+		}
+
+		public override string DataMember
+		{
+			get { return _band != null && _band != (IBand)_owner ? _band.DataMember : base.DataMember; }
+			set { base.DataMember = value; }
+		}
+
+		public override string DataKeyFields
+		{
+			get { return _band != null ? _band.DataKeyFields : base.DataKeyFields; }
+			set { base.DataKeyFields = value; }
+		}
+
+		/// <summary>
+		/// The hierarchical grid, whose styles the grid's parts take.
+		/// </summary>
+		public WebHierarchicalDataGrid MainGrid
+		{
+			get { return _owner; }
+		}
+
+		public string ExpansionColumnCss
+		{
+			get { return _owner == null ? string.Empty : _owner.ExpansionColumnCss; }
+		}
+
+		public bool IsSelfReference
+		{
+			get { return _band != null && _band.IsSelfReference; }
+		}
+
+		public BandCollection Bands
+		{
+			get { return _band == null ? null : _band.Bands; }
+		}
+
+		public GroupedRecordCollection GroupedRows
+		{
+			get
+			{
+				if (_groupedRows == null)
+					_groupedRows = new GroupedRecordCollection();
+				return _groupedRows;
+			}
+		}
+
+		public bool HasHeaderLayout
+		{
+			get { return false; }
+		}
+
+		public int HeaderLevels
+		{
+			get { return 1; }
+		}
+
+		/// <summary>
+		/// The width, in pixels, of the cell that indents grouped rows.
+		/// </summary>
+		public int GroupByExpansionTDWith
+		{
+			get { return 20; }
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public ControlCollection Templates
+		{
+			get
+			{
+				if (_templates == null)
+					_templates = new ControlCollection(this);
+				return _templates;
+			}
+		}
+
+		public ITemplate EmptyRowsTemplate
+		{
+			get { return _emptyRowsTemplate; }
+			set { _emptyRowsTemplate = value; }
+		}
+
+		public ITemplate ErrorTemplate
+		{
+			get { return _errorTemplate; }
+			set { _errorTemplate = value; }
+		}
+
+		public ContainerGridClientEvents ClientEvents
+		{
+			get { return (ContainerGridClientEvents)this.GetClientEventsObject(); }
+		}
+
+		internal bool HasEditorProviders
+		{
+			get { return this.EditorProviders.Count > 0; }
+		}
+
+		internal bool RequireRecordsClear
+		{
+			get { return _requireRecordsClear; }
+			set { _requireRecordsClear = value; }
+		}
+
+		protected override FieldCollection SourceColumns
+		{
+			get { return _band != null && _band.HasColumns ? _band.Columns : base.SourceColumns; }
+		}
+
+		protected override bool GenerateColumns
+		{
+			get { return _band != null ? _band.AutoGenerateColumns : base.GenerateColumns; }
+		}
+
+		#endregion
+
+		#region Methods
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new ContainerGridClientEvents(this, false);
+		}
+
+		/// <summary>
+		/// The view of the grid's rows: a row island's are the child rows of its parent row
+		/// through the data's relation; the others come from the hierarchical grid's data source.
+		/// </summary>
+		public override DataSourceObjectView GetDataView()
+		{
+			if (_owner == null)
+				return base.GetDataView();
+			DataRowView parent = _parentRow == null ? null : _parentRow.DataItem as DataRowView;
+			if (parent != null)
+			{
+				foreach (DataRelation relation in parent.Row.Table.ChildRelations)
+				{
+					if (relation.ChildTable.TableName == this.DataMember)
+						return (DataSourceObjectView)new DataSourceObject(parent.CreateChildView(relation), string.Empty, this.DataKeyFields).GetView();
+				}
+			}
+			return _owner.GetDataView(this.DataMember, this, true);
+		}
+
+		/// <summary>
+		/// Binds the rows, then gives each row a row island for each child band, bound to its
+		/// child rows and expanded down to the hierarchical grid's InitialExpandDepth.
+		/// </summary>
+		public override void DataBind()
+		{
+			_requireRecordsClear = false;
+			base.DataBind();
+			if (_owner == null || _band == null || !_band.HasBands)
+				return;
+			foreach (ContainerGridRecord row in this.Rows)
+			{
+				foreach (IBand childBand in _band.Bands)
+				{
+					ContainerGrid island = new ContainerGrid(_owner, row, childBand);
+					island.Level = _level + 1;
+					island.ID = "ci_" + row.Index + "_" + childBand.Key;
+					row.RowIslands.Add(island);
+					this.Controls.Add(island);
+					_owner.OnRowIslandCreated(new RowIslandEventArgs(island));
+					_owner.OnRowIslandDataBinding(new RowIslandEventArgs(island));
+					island.DataBind();
+					_owner.OnRowIslandDataBound(new RowIslandEventArgs(island));
+				}
+				row.Expanded = _owner.InitialExpandDepth > _level;
+			}
+		}
+
+		public override ControlDataRecord CreateRecord()
+		{
+			return new ContainerGridRecord();
+		}
+
+		internal void DeleteBehaviors()
+		{
+			this.Behaviors.Clear();
+		}
+
+		internal void CopyClientEventsToRunBot()
+		{
+		}
+
+		internal void RegisterScriptDescriptorsForChildGrids()
+		{
+		}
+
+		/// <summary>
+		/// Shows the error template in place of the rows, when there is one.
+		/// </summary>
+		internal bool InitErrorTemplate(string message, string stackTrace)
+		{
+			if (_errorTemplate == null)
+				return false;
+			TemplateContainer container = new TemplateContainer(this);
+			_errorTemplate.InstantiateIn(container);
+			this.Controls.Add(container);
+			return true;
+		}
+
+		public void ClearDataSource()
+		{
+			this.Rows.Clear();
+			this.DataSource = null;
+		}
+
+		internal ControlDataField FindInternalColumn(GridFieldCollection columns, string key)
+		{
+			return columns.FromKey(key);
+		}
+
+		/// <summary>
+		/// The row of the grid, or of a row island below it, at the path of row keys.
+		/// </summary>
+		internal ContainerGridRecord FindRow(object[] keyPath, int level)
+		{
+			ContainerGridRecord row = this.Rows.FromKey(keyPath[level] as object[]) as ContainerGridRecord;
+			if (row == null || level == keyPath.Length - 1)
+				return row;
+			foreach (ContainerGrid island in row.RowIslands)
+			{
+				ContainerGridRecord found = island.FindRow(keyPath, level + 1);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		#endregion
+
+		#region IPostBackDataHandler
+
+		/// <summary>
+		/// The hierarchical grid loads its own post data once its child controls have loaded
+		/// theirs; the grid counts itself among them.
+		/// </summary>
+		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+		{
+			bool changed = this.RunBot.HandleLoadPostData(postDataKey, postCollection);
+			if (_owner != null && _parentRow == null)
+			{
+				_owner.loadPostDataChildCounter++;
+				if (_owner.loadPostDataChildCounter == _owner.Controls.Count && _owner.postCollectionInternal != null)
+					_owner.RunBot.HandleLoadPostData(_owner.postDataKeyInternal, _owner.postCollectionInternal);
+			}
+			return changed || (_owner != null && _parentRow == null);
+		}
+
+		void IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
+			this.RunBot.HandleRaisePostDataChangedEvent();
+			if (_owner != null && _parentRow == null)
+			{
+				_owner.raisePostDataChangedEventChildCounter++;
+				((IPostBackDataHandler)_owner).RaisePostDataChangedEvent();
+			}
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// A row of a grid of a hierarchical grid: it holds a row island for each child band.
+	/// </summary>
+	public class ContainerGridRecord : GridRecord
+	{
+		private List<ContainerGrid> _rowIslands = new List<ContainerGrid>();
+		private bool _expanded;
+
+		/// <summary>
+		/// The grid that holds the row.
+		/// </summary>
+		public ContainerGrid OwnerControl
+		{
+			get { return this.ControlMain as ContainerGrid; }
+		}
+
+		public List<ContainerGrid> RowIslands
+		{
+			get { return _rowIslands; }
+		}
+
+		public bool HasRowIslands
+		{
+			get { return _rowIslands.Count > 0; }
+		}
+
+		/// <summary>
+		/// Whether the row shows its row islands.
+		/// </summary>
+		public bool Expanded
+		{
+			get { return _expanded; }
+			set { _expanded = value; }
+		}
+
+		/// <summary>
+		/// A row with child bands whose row islands hold no rows.
+		/// </summary>
+		public bool IsEmptyParent
+		{
+			get { return _rowIslands.TrueForAll(delegate(ContainerGrid island) { return island.Rows.Count == 0; }); }
+		}
+
+		/// <summary>
+		/// The path of the row in the data: the parent row's path, the row's key values and its
+		/// grid's data member, each after a "/".
+		/// </summary>
+		public string DataPath
+		{
+			get
+			{
+				ContainerGrid grid = this.OwnerControl;
+				string path = grid == null || grid.ParentRow == null ? string.Empty : grid.ParentRow.DataPath;
+				if (this.DataKey != null)
+					foreach (object key in this.DataKey)
+						path += "/" + key;
+				return path + "/" + (grid == null ? string.Empty : grid.DataMember);
+			}
+		}
+
+		/// <summary>
+		/// Expands the row and the rows of its row islands, all the way down.
+		/// </summary>
+		public void ExpandChildren()
+		{
+			_expanded = true;
+			foreach (ContainerGrid island in _rowIslands)
+				foreach (ContainerGridRecord row in island.Rows)
+					row.ExpandChildren();
+		}
+
+		public void CollapseChildren()
+		{
+			_expanded = false;
+			foreach (ContainerGrid island in _rowIslands)
+				foreach (ContainerGridRecord row in island.Rows)
+					row.CollapseChildren();
+		}
+	}
+
+	/// <summary>
+	/// The client events of a grid of a hierarchical grid.
+	/// </summary>
+	public class ContainerGridClientEvents : GridClientEvents
+	{
+		public ContainerGridClientEvents(ContainerGrid owner, bool trackViewState)
+			: base(owner, trackViewState)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The hierarchical grid binds through its grids, not through binding objects.
+	/// </summary>
+	public class HierarchicalGridBindingManager : DataBindingManager
+	{
+		public HierarchicalGridBindingManager(WebControl control)
+			: base(control)
+		{
+		}
+
+		protected internal override IList CreateCollection(IDataObject parent)
+		{
+			return null;
+		}
+
+		protected internal override IDataObject CreateWebObject(IList collection)
+		{
+			return null;
+		}
+
+		public override Infragistics.Web.UI.Framework.Data.DataBinding GetDefaultBinding()
+		{
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// The run bot of the hierarchical grid: the posted state expands and collapses rows, each
+	/// named by the path of its row keys from the root.
+	/// </summary>
+	public class HierarchicalGridBot : RunBot
+	{
+		public HierarchicalGridBot(IControlMain control)
+			: base(control)
+		{
+		}
+
+		/// <summary>
+		/// The bands keep no client state of their own: the rows' expansion is posted with the
+		/// grid's state, which LoadAdditionalClientState takes.
+		/// </summary>
+		internal void LoadClientStateForBands()
+		{
+		}
+
+		/// <summary>
+		/// { "expand": [path, ...], "collapse": [path, ...] }, each path an array of row keys.
+		/// </summary>
+		protected override void LoadAdditionalClientState(object state)
+		{
+			IDictionary<string, object> rows = state as IDictionary<string, object>;
+			WebHierarchicalDataGrid grid = this.Control as WebHierarchicalDataGrid;
+			if (rows == null || grid == null)
+				return;
+			object paths;
+			if (rows.TryGetValue("expand", out paths))
+				foreach (object path in (object[])paths)
+				{
+					ContainerGridRecord row = grid.GridView.FindRow((object[])path, 0);
+					if (row != null && !row.Expanded)
+					{
+						row.Expanded = true;
+						grid.OnEventRowExpanded(row);
+					}
+				}
+			if (rows.TryGetValue("collapse", out paths))
+				foreach (object path in (object[])paths)
+				{
+					ContainerGridRecord row = grid.GridView.FindRow((object[])path, 0);
+					if (row != null && row.Expanded)
+					{
+						row.Expanded = false;
+						grid.OnEventRowCollapsed(row);
+					}
+				}
 		}
 	}
 }

@@ -36,6 +36,24 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
+		/// What kind of data source the object is.
+		/// </summary>
+		public static DataSourceType AnalyzeDataSource(object dataSource)
+		{
+			if (dataSource == null)
+				return DataSourceType.None;
+			if (dataSource is DataSet)
+				return DataSourceType.DataSet;
+			if (dataSource is DataTable)
+				return DataSourceType.DataTable;
+			if (dataSource is DataView)
+				return DataSourceType.DataView;
+			if (dataSource is IDataSource)
+				return DataSourceType.DataSourceControl;
+			return DataSourceType.IEnumerable;
+		}
+
+		/// <summary>
 		/// The value in the type, read as invariant text when it is a string.
 		/// </summary>
 		public static object ChangeType(object value, Type type)

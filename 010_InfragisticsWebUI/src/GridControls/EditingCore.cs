@@ -50,6 +50,11 @@ namespace Infragistics.Web.UI.GridControls
 			return new EditingColumnSettings(this.Grid);
 		}
 
+		string IColumnSettings.ItemName
+		{
+			get { return this.Name; }
+		}
+
 		/// <summary>
 		/// The editor provider that the column's setting names, or null.
 		/// </summary>

@@ -11,7 +11,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// The base of the grid's behaviors: its properties go to the client and come back with the
 	/// postback under the behavior's name.
 	/// </summary>
-	public abstract class GridBehavior : ObjectBase
+	public abstract class GridBehavior : ObjectBase, IGridBehavior
 	{
 		private WebDataGrid _grid;
 		private ClientEventsBase _clientEvents;
@@ -72,13 +72,30 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
+		void IGridBehavior.RegisterScripts(List<ScriptReference> scriptReferences)
+		{
+			this.RegisterScripts(scriptReferences);
+		}
+
+		/// <summary>
+		/// The css classes of the behavior's role of the index and the user's class.
+		/// </summary>
+		public string ResolveCssClass(string cssClass, int roleIndex)
+		{
+			RoleInfo role = this.GetRoleInfo(roleIndex);
+			string roleClass = role == null || this.Grid == null ? string.Empty : this.Grid.RunBot.StyleBot.GetStyleClassString(role.Index);
+			if (string.IsNullOrEmpty(cssClass))
+				return roleClass;
+			return roleClass.Length == 0 ? cssClass : roleClass + " " + cssClass;
+		}
+
 		private const string EnabledProp = "GB0";
 
 		/// <summary>
 		/// Whether the behavior works on the grid.
 		/// </summary>
 		[System.ComponentModel.DefaultValue(true)]
-		public bool Enabled
+		public virtual bool Enabled
 		{
 			get { return this.GetValue(EnabledProp, true); }
 			set { this.SetValue(EnabledProp, value); }
@@ -106,6 +123,25 @@ namespace Infragistics.Web.UI.GridControls
 		/// Drops what the behavior put into the grid's controls.
 		/// </summary>
 		protected virtual void OnPartialClear()
+		{
+		}
+
+		/// <summary>
+		/// Whether the behavior needs the grid to bind its data again.
+		/// </summary>
+		protected virtual bool RequiresDataBinding
+		{
+			get { return false; }
+		}
+
+		protected virtual void OnCallbackCreated(CallbackObject callbackObject)
+		{
+		}
+
+		/// <summary>
+		/// Handles an action that the client asks of the behavior in a callback.
+		/// </summary>
+		protected virtual void OnAction(string actionType, object id, object value, object tag)
 		{
 		}
 

@@ -8,8 +8,40 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The behaviors that a grid or a behavior holds; each behavior knows the grid.
 	/// </summary>
-	public class GridBehaviorCollection : Collection<GridBehavior>
+	public class GridBehaviorCollection : Collection<GridBehavior>, System.Web.UI.IStateManager
 	{
+		private bool _tracking;
+
+		bool System.Web.UI.IStateManager.IsTrackingViewState
+		{
+			get { return _tracking; }
+		}
+
+		void System.Web.UI.IStateManager.TrackViewState()
+		{
+			_tracking = true;
+			foreach (System.Web.UI.IStateManager behavior in this)
+				behavior.TrackViewState();
+		}
+
+		object System.Web.UI.IStateManager.SaveViewState()
+		{
+			object[] state = new object[this.Count];
+			bool any = false;
+			for (int i = 0; i < state.Length; i++)
+				any |= (state[i] = ((System.Web.UI.IStateManager)this[i]).SaveViewState()) != null;
+			return any ? state : null;
+		}
+
+		void System.Web.UI.IStateManager.LoadViewState(object savedState)
+		{
+			object[] state = savedState as object[];
+			if (state == null)
+				return;
+			for (int i = 0; i < state.Length && i < this.Count; i++)
+				((System.Web.UI.IStateManager)this[i]).LoadViewState(state[i]);
+		}
+
 		private WebControl _controlMain;
 
 		[Browsable(false)]
@@ -73,6 +105,63 @@ namespace Infragistics.Web.UI.GridControls
 		public EditingCore EditingCore
 		{
 			get { return this.GetBehavior<EditingCore>(); }
+		}
+
+		[Browsable(false)]
+		public Selection Selection
+		{
+			get { return this.GetBehavior<Selection>(); }
+		}
+
+		[Browsable(false)]
+		public Filtering Filtering
+		{
+			get { return this.GetBehavior<Filtering>(); }
+		}
+
+		[Browsable(false)]
+		public ColumnMoving ColumnMoving
+		{
+			get { return this.GetBehavior<ColumnMoving>(); }
+		}
+
+		[Browsable(false)]
+		public Sorting Sorting
+		{
+			get { return this.GetBehavior<Sorting>(); }
+		}
+
+		[Browsable(false)]
+		public SummaryRow SummaryRow
+		{
+			get { return this.GetBehavior<SummaryRow>(); }
+		}
+
+		[Browsable(false)]
+		public ColumnFixing ColumnFixing
+		{
+			get { return this.GetBehavior<ColumnFixing>(); }
+		}
+
+		[Browsable(false)]
+		public RowSelectors RowSelectors
+		{
+			get { return this.GetBehavior<RowSelectors>(); }
+		}
+
+		/// <summary>
+		/// Lets each behavior take its part in the grid.
+		/// </summary>
+		internal void LoadBehaviors()
+		{
+			foreach (GridBehavior behavior in this)
+				behavior.Load();
+		}
+
+		internal void UnloadBehaviors()
+		{
+			foreach (GridBehavior behavior in this)
+				behavior.Unload();
 		}
 
 		/// <summary>

@@ -49,6 +49,11 @@ namespace Infragistics.Web.UI.GridControls
 	public interface IColumnSettings
 	{
 		ColumnSettingCollection ColumnSettings { get; }
+
+		/// <summary>
+		/// The name of the behavior's column settings, as the designer shows it.
+		/// </summary>
+		string ItemName { get; }
 	}
 
 	/// <summary>
@@ -76,10 +81,24 @@ namespace Infragistics.Web.UI.GridControls
 	public class RenderEventArgs : EventArgs
 	{
 		private HtmlTextWriter _writer;
+		private System.Xml.XmlWriter _xmlWriter;
 
 		public RenderEventArgs(HtmlTextWriter writer)
 		{
 			_writer = writer;
+		}
+
+		public RenderEventArgs(System.Xml.XmlWriter xmlWriter)
+		{
+			_xmlWriter = xmlWriter;
+		}
+
+		/// <summary>
+		/// The writer of the grid's rendering templates, when the event renders into them.
+		/// </summary>
+		public System.Xml.XmlWriter XmlWriter
+		{
+			get { return _xmlWriter; }
 		}
 
 		public HtmlTextWriter Writer
@@ -89,13 +108,123 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
+	/// What a behavior asks of the grid's data source before it is bound.
+	/// </summary>
+	public class DataSourceEventArgs : EventArgs
+	{
+		public bool RequireSummary { get; set; }
+
+		public bool RequireSortableCollection { get; set; }
+	}
+
+	/// <summary>
+	/// Whether a setting is on, off, or decided by the grid.
+	/// </summary>
+	public enum Mode
+	{
+		Auto,
+		On,
+		Off
+	}
+
+	/// <summary>
+	/// The easing of an animation.
+	/// </summary>
+	public enum AnimationEquationType
+	{
+		Linear,
+		EaseIn,
+		EaseOut,
+		EaseInOut,
+		Bounce
+	}
+
+	/// <summary>
 	/// The grid's events that its behaviors handle.
 	/// </summary>
 	public class GridBehaviorEvents
 	{
+		public delegate void DataBoundHandler(object sender, EventArgs e);
+
+		public delegate void DataBindingHandler(object sender, EventArgs e);
+
+		public delegate void PreRenderHandler(object sender);
+
+		public delegate void RenderingContentHandler(object sender);
+
+		public delegate void AfterFooterXslRenderHandler(object sender, RenderingXslEventArgs e);
+
+		public delegate void CaptionPostTextRenderedHandler(object sender, RenderingXslEventArgs e);
+
+		public delegate void DataSourceAssigningHandler(object sender, DataSourceEventArgs e);
+
+		public event DataBoundHandler DataBound;
+
+		public event DataBindingHandler DataBinding;
+
+		public event PreRenderHandler PreRender;
+
+		public event RenderingContentHandler RenderingContent;
+
+		public event AfterFooterXslRenderHandler AfterFooterXslRender;
+
+		public event CaptionPostTextRenderedHandler CaptionPostTextRendered;
+
+		public event DataSourceAssigningHandler DataSourceAssigning;
+
+		/// <summary>
+		/// Asks the behaviors whether a footer caption may span the next one; true lets it.
+		/// </summary>
+		internal bool OnGeneratingFooterAttributes(FieldCaption caption, FieldCaption nextCaption)
+		{
+			return true;
+		}
+
+		internal void OnDataBinding(object sender)
+		{
+			if (this.DataBinding != null)
+				this.DataBinding(sender, EventArgs.Empty);
+		}
+
+		internal void OnDataBound(object sender)
+		{
+			if (this.DataBound != null)
+				this.DataBound(sender, EventArgs.Empty);
+		}
+
+		internal void OnPreRender(object sender)
+		{
+			if (this.PreRender != null)
+				this.PreRender(sender);
+		}
+
+		internal void OnRenderingContent(object sender)
+		{
+			if (this.RenderingContent != null)
+				this.RenderingContent(sender);
+		}
+
+		internal DataSourceEventArgs OnDataSourceAssigning(object sender)
+		{
+			DataSourceEventArgs e = new DataSourceEventArgs();
+			if (this.DataSourceAssigning != null)
+				this.DataSourceAssigning(sender, e);
+			return e;
+		}
+
 		public delegate void AfterGridRenderHandler(object sender, RenderEventArgs e);
 
+		public delegate void RegisterScriptsHandler(object sender, RegisterScriptsEventArgs e);
+
 		public event AfterGridRenderHandler AfterGridRender;
+
+		public event RegisterScriptsHandler RegisterScripts;
+
+		internal void OnRegisterScripts(object sender, RegisterScriptsEventArgs e)
+		{
+			if (this.RegisterScripts != null)
+				this.RegisterScripts(sender, e);
+		}
 
 		internal void OnAfterGridRender(object sender, RenderEventArgs e)
 		{

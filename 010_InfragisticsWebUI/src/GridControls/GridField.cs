@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web.UI;
 using Infragistics.Web.UI.Framework;
@@ -13,6 +14,68 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private const string TextProp = "FC0";
 
+		private ControlDataField _ownerField;
+		private Hashtable _xmlAttributes;
+
+		public FieldCaption()
+		{
+		}
+
+		public FieldCaption(ControlDataField ownerField)
+		{
+			_ownerField = ownerField;
+		}
+
+		/// <summary>
+		/// The field whose caption this is.
+		/// </summary>
+		public ControlDataField OwnerField
+		{
+			get { return _ownerField; }
+			internal set { _ownerField = value; }
+		}
+
+		public string FieldKey
+		{
+			get { return _ownerField == null ? string.Empty : _ownerField.Key; }
+		}
+
+		protected WebDataGrid Grid
+		{
+			get { return _ownerField is GridField ? ((GridField)_ownerField).Grid : null; }
+		}
+
+		/// <summary>
+		/// The attributes that the caption's element takes in the grid's xml.
+		/// </summary>
+		public Hashtable XmlAttributes
+		{
+			get
+			{
+				if (_xmlAttributes == null)
+					_xmlAttributes = new Hashtable();
+				return _xmlAttributes;
+			}
+		}
+
+		/// <summary>
+		/// The caption's node: the next node is the footer caption of the next shown field.
+		/// </summary>
+		public XPathDataNavigable XML
+		{
+			get
+			{
+				return new XPathDataNavigable(this, delegate
+				{
+					GridField field = _ownerField as GridField;
+					if (field == null || field.Grid == null)
+						return null;
+					GridField next = field.Grid.Fields.FromVisibleIndex(field.VisibleIndexResolved + 1) as GridField;
+					return next == null ? null : next.Footer.XML;
+				});
+			}
+		}
+
 		[DefaultValue("")]
 		[NotifyParentProperty(true)]
 		public string Text
@@ -25,6 +88,13 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			caption.Text = this.Text;
 		}
+
+		/// <summary>
+		/// Fills the attributes of the caption's element.
+		/// </summary>
+		protected virtual void GenerateAttributes(Hashtable attributes)
+		{
+		}
 	}
 
 	/// <summary>
@@ -32,6 +102,14 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class GridFieldCaption : FieldCaption
 	{
+		public GridFieldCaption()
+		{
+		}
+
+		public GridFieldCaption(ControlDataField ownerField)
+			: base(ownerField)
+		{
+		}
 	}
 
 	/// <summary>
@@ -59,6 +137,26 @@ namespace Infragistics.Web.UI.GridControls
 			get { return this.Owner == null ? null : this.Owner.ControlMain as WebDataGrid; }
 		}
 
+		/// <summary>
+		/// Raised when a setting of the field changes how the grid shows it.
+		/// </summary>
+		protected internal event EventHandler GridFieldChanged;
+
+		protected void OnGridFieldChanged()
+		{
+			if (this.GridFieldChanged != null)
+				this.GridFieldChanged(this, EventArgs.Empty);
+		}
+
+		private const string WidthProp = "GF0";
+
+		[DefaultValue(typeof(System.Web.UI.WebControls.Unit), "")]
+		public System.Web.UI.WebControls.Unit Width
+		{
+			get { return (System.Web.UI.WebControls.Unit)GetValue(WidthProp, (object)System.Web.UI.WebControls.Unit.Empty); }
+			set { SetValue(WidthProp, value); }
+		}
+
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[NotifyParentProperty(true)]
 		public GridFieldCaption Header
@@ -66,10 +164,31 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				if (_header == null)
-					_header = new GridFieldCaption();
+					_header = new GridFieldCaption(this);
 				return _header;
 			}
 		}
+
+		internal GridFieldCaption HeaderCaption
+		{
+			get { return this.Header; }
+		}
+
+		private GridFieldFooterCaption _footer;
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[NotifyParentProperty(true)]
+		public GridFieldFooterCaption Footer
+		{
+			get
+			{
+				if (_footer == null)
+					_footer = new GridFieldFooterCaption(this);
+				return _footer;
+			}
+		}
+
+
 
 		internal override void CopyPropertiesTo(ControlDataField field, bool track)
 		{
@@ -121,11 +240,26 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// The fields of a grid, found by index or key.
+	/// An item with a place among the items shown, apart from its place in its collection.
 	/// </summary>
-	public class FieldCollection : ObjectCollection
+	public interface IVisibleItem
+	{
+		int VisibleIndex { get; set; }
+	}
+
+	public interface IVisibleItemsEnumerable
+	{
+		VisibleItemsEnumerator GetEnumerator();
+	}
+
+	/// <summary>
+	/// The fields of a grid or of a group field, found by index or key.
+	/// </summary>
+	public class FieldCollection : ObjectCollection, IVisibleItemsEnumerable
 	{
 		private object _owner;
+		private GroupField _groupField;
+		protected bool _trackingJournal = true;
 
 		public FieldCollection()
 		{
@@ -136,10 +270,32 @@ namespace Infragistics.Web.UI.GridControls
 			this.ControlMain = ownerGrid;
 		}
 
+		public FieldCollection(GroupField groupField)
+		{
+			_groupField = groupField;
+			_owner = groupField;
+		}
+
+		public FieldCollection(GroupField groupField, ControlMain ownerGrid)
+			: this(groupField)
+		{
+			this.ControlMain = ownerGrid;
+		}
+
 		public object Owner
 		{
 			get { return _owner; }
 			set { _owner = value; }
+		}
+
+		public GroupField GroupField
+		{
+			get { return _groupField; }
+		}
+
+		protected ControlMain Grid
+		{
+			get { return this.ControlMain; }
 		}
 
 		public ControlDataField this[int index]
@@ -157,6 +313,27 @@ namespace Infragistics.Web.UI.GridControls
 			return this.InternalAdd(item);
 		}
 
+		public virtual int Insert(int index, ControlDataField item)
+		{
+			this.InternalInsert(index, item);
+			return index;
+		}
+
+		public new virtual void Remove(ICollectionObject collectionObject)
+		{
+			((IList)this).Remove(collectionObject);
+		}
+
+		public new virtual void RemoveAt(int index)
+		{
+			base.RemoveAt(index);
+		}
+
+		public new virtual void Clear()
+		{
+			base.Clear();
+		}
+
 		public bool Contains(ControlDataField item)
 		{
 			return this.IndexOf(item) >= 0;
@@ -164,7 +341,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		public ControlDataField FromKey(string key)
 		{
-			foreach (ControlDataField field in this)
+			foreach (ControlDataField field in this.InnerList)
 				if (string.Equals(field.Key, key, StringComparison.Ordinal))
 					return field;
 			return null;
@@ -182,6 +359,97 @@ namespace Infragistics.Web.UI.GridControls
 		public virtual bool HasItemTemplates
 		{
 			get { return false; }
+		}
+
+		private Hashtable _xmlAttributes;
+
+		/// <summary>
+		/// The attributes that the fields' element takes in the grid's xml.
+		/// </summary>
+		public Hashtable XmlAttributes
+		{
+			get
+			{
+				if (_xmlAttributes == null)
+					_xmlAttributes = new Hashtable();
+				return _xmlAttributes;
+			}
+		}
+
+		/// <summary>
+		/// The field shown at the place, or null.
+		/// </summary>
+		public ControlDataField FromVisibleIndex(int visibleIndex)
+		{
+			int i = 0;
+			VisibleItemsEnumerator enumerator = ((IVisibleItemsEnumerable)this).GetEnumerator();
+			while (enumerator.MoveNext())
+				if (i++ == visibleIndex)
+					return (ControlDataField)enumerator.Current;
+			return null;
+		}
+
+		internal ArrayList Items
+		{
+			get { return this.InnerList; }
+		}
+
+		VisibleItemsEnumerator IVisibleItemsEnumerable.GetEnumerator()
+		{
+			return new VisibleItemsEnumerator(this);
+		}
+	}
+
+	/// <summary>
+	/// The fields ordered by their visible index; a field without one keeps its own place.
+	/// </summary>
+	public class VisibleItemsEnumerator : IEnumerator
+	{
+		private FieldCollection _fields;
+		private ArrayList _ordered;
+		private int _position = -1;
+
+		internal VisibleItemsEnumerator(FieldCollection fields)
+		{
+			_fields = fields;
+		}
+
+		private ArrayList Ordered
+		{
+			get
+			{
+				if (_ordered == null)
+				{
+					_ordered = new ArrayList(_fields.Items);
+					_ordered.Sort(Comparer<object>.Create(delegate(object x, object y)
+					{
+						ControlDataField a = (ControlDataField)x, b = (ControlDataField)y;
+						return (a.VisibleIndex < 0 ? a.Index : a.VisibleIndex).CompareTo(b.VisibleIndex < 0 ? b.Index : b.VisibleIndex);
+					}));
+				}
+				return _ordered;
+			}
+		}
+
+		public object Current
+		{
+			get { return this.Ordered[_position]; }
+		}
+
+		public bool MoveNext()
+		{
+			return ++_position < this.Ordered.Count;
+		}
+
+		public void Reset()
+		{
+			_position = -1;
+		}
+
+		public void Invalidate()
+		{
+			_ordered = null;
+			_position = -1;
 		}
 	}
 }

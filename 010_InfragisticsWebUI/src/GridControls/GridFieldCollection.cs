@@ -7,6 +7,7 @@ using System.Text;
 using Infragistics.Web.UI.ListControls;
 using System.Collections.Generic;
 using System.Web.UI;
+using Infragistics.Web.UI.Framework;
 
 
 

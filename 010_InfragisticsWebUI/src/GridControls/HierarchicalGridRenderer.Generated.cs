@@ -13,6 +13,7 @@ namespace Infragistics.Web.UI.GridControls
     using System.Data;
     using System.Collections.Generic;
     using Infragistics.Web.UI.Framework;
+    using Infragistics.Web.UI.Framework.AppStyling;
     using Infragistics.Shared;
     using Infragistics.Licensing;
 

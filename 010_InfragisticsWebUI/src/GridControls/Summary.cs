@@ -189,7 +189,7 @@ namespace Infragistics.Web.UI.GridControls
 						dateValue.Minute.ToString(),
 						dateValue.Second.ToString(),
 						dateValue.Millisecond.ToString());
-					this.WriteClientOnlyProperty("sumVal", this.BaseGrid.JavaScriptSerializer.Serialize(s));
+					this.WriteClientOnlyProperty("sumVal", BaseGrid.JavaScriptSerializer.Serialize(s));
 					this.WriteClientOnlyProperty("sumValDtConv", true);
 				}
 				else {

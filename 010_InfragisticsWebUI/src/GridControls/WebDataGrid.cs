@@ -25,6 +25,25 @@ namespace Infragistics.Web.UI.GridControls
 		internal static readonly object EventRowDeletedID = new object();
 		internal static readonly object EventRowAddingID = new object();
 		internal static readonly object EventRowAddedID = new object();
+		internal static readonly object EventActiveCellChangedID = new object();
+		internal static readonly object EventCellSelectionChangedID = new object();
+		internal static readonly object EventRowSelectionChangedID = new object();
+		internal static readonly object EventColumnSelectionChangedID = new object();
+		internal static readonly object EventColumnMovedID = new object();
+		internal static readonly object EventColumnResizedID = new object();
+		internal static readonly object EventColumnSortedID = new object();
+		internal static readonly object EventDataFilteringID = new object();
+		internal static readonly object EventDataFilteredID = new object();
+		internal static readonly object EventPopulateUniqueFilterValuesID = new object();
+		internal static readonly object EventPageChangedID = new object();
+		internal static readonly object EventCalculateCustomSummaryID = new object();
+		internal static readonly object EventCalculateSummaryID = new object();
+		internal static readonly object EventSummaryCalculatedID = new object();
+
+		/// <summary>
+		/// Tells whether a behavior's setting of the field asks for a sortable collection.
+		/// </summary>
+		public delegate bool IsSortableCollectionRequiredSettingValidator(ControlDataField field);
 
 		private const string ENABLEAJAX = "DG0";
 		private const string ITEMCSSCLASS = "DG1";
@@ -33,8 +52,10 @@ namespace Infragistics.Web.UI.GridControls
 		private const string AUTOGENERATECOLUMNS = "DG4";
 
 		private DataGridAutoPostBackFlags _autoPostBackFlags;
-		private FieldCollection _columns;
-		private FieldCollection _fields;
+		private GridFieldCollection _columns;
+		private GridFieldCollection _fields;
+		private System.Collections.Hashtable _multiColFootersHash;
+		internal bool _connectdEditorProviders;
 		private GridRecordCollection _rows;
 		private Behaviors _behaviors;
 		private EditorProviderCollection _editorProviders;
@@ -121,12 +142,12 @@ namespace Infragistics.Web.UI.GridControls
 		/// The columns declared on the grid.
 		/// </summary>
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		public FieldCollection Columns
+		public GridFieldCollection Columns
 		{
 			get
 			{
 				if (_columns == null)
-					_columns = new FieldCollection(this);
+					_columns = new GridFieldCollection(this);
 				return _columns;
 			}
 		}
@@ -136,7 +157,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// are generated.
 		/// </summary>
 		[Browsable(false)]
-		public FieldCollection Fields
+		public GridFieldCollection Fields
 		{
 			get
 			{
@@ -234,6 +255,105 @@ namespace Infragistics.Web.UI.GridControls
 			get { return false; }
 		}
 
+		/// <summary>
+		/// Whether the page binds the grid's rows itself, so that the grid computes no summaries.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool CustomBinding
+		{
+			get { object o = Values["DG5"]; return o != null && (bool)o; }
+			set { Values["DG5"] = value; }
+		}
+
+		internal bool EnableDataSummarization { get; set; }
+
+		internal bool ShowFooterInternal { get; set; }
+
+		/// <summary>
+		/// Whether binding failed and the error template shows in place of the rows.
+		/// </summary>
+		internal bool IsError { get; set; }
+
+		internal bool IsInitialized
+		{
+			get { return _initialized; }
+		}
+
+		private bool _initialized;
+
+		/// <summary>
+		/// The rows of header captions when columns are grouped under group fields; none here.
+		/// </summary>
+		internal bool HasHeaderLayout
+		{
+			get { return false; }
+		}
+
+		internal List<List<GridField>> HeaderLayout
+		{
+			get { return new List<List<GridField>>(); }
+		}
+
+		internal bool HasMultiColFooters
+		{
+			get { return this.MultiColFootersHash.Count > 0; }
+		}
+
+		internal void EnsureDataBoundInternal()
+		{
+			this.EnsureDataBound();
+		}
+
+		internal void RequireDataBinding(bool value)
+		{
+			this.RequiresDataBinding = value;
+		}
+
+		/// <summary>
+		/// Asks that a callback render the whole grid.
+		/// </summary>
+		internal void RequestFullAsyncRender()
+		{
+		}
+
+		/// <summary>
+		/// Whether a column's setting asks the data for a collection that can be sorted.
+		/// </summary>
+		internal bool IsSortableCollectionRequired(FieldCollection columns, IsSortableCollectionRequiredSettingValidator validator)
+		{
+			foreach (ControlDataField field in columns)
+				if (validator(field))
+					return true;
+			return false;
+		}
+
+		internal void ClearColumnsInternal()
+		{
+		}
+
+		/// <summary>
+		/// The footers that span several columns, by the key of their first column.
+		/// </summary>
+		internal System.Collections.Hashtable MultiColFootersHash
+		{
+			get
+			{
+				if (_multiColFootersHash == null)
+					_multiColFootersHash = new System.Collections.Hashtable();
+				return _multiColFootersHash;
+			}
+		}
+
+		internal void ResetXmlDueToColumnChanges()
+		{
+			this.ClearFields();
+		}
+
+		internal bool IsViewStateLoaded
+		{
+			get { return this.RunBot.LoadViewStateCalledInternal; }
+		}
+
 		internal Control TemplateContainerControl
 		{
 			get
@@ -311,14 +431,14 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		internal void EnsureFields(DataFieldCollection schema)
 		{
-			FieldCollection fields = new FieldCollection(this);
-			foreach (ControlDataField column in this.Columns)
+			GridFieldCollection fields = new GridFieldCollection(this);
+			foreach (GridField column in this.SourceColumns)
 			{
-				ControlDataField field = (ControlDataField)Activator.CreateInstance(column.GetType());
+				GridField field = (GridField)Activator.CreateInstance(column.GetType());
 				column.CopyPropertiesTo(field);
-				fields.Add(field);
+				fields.Add(field, false);
 			}
-			if (schema != null && this.AutoGenerateColumns)
+			if (schema != null && this.GenerateColumns)
 			{
 				foreach (DataField dataField in schema)
 				{
@@ -333,7 +453,7 @@ namespace Infragistics.Web.UI.GridControls
 						continue;
 					AutoGeneratedDataField generated = new AutoGeneratedDataField();
 					generated.Key = dataField.Name;
-					fields.Add(generated);
+					fields.Add(generated, false);
 					generated.DataSourceField = dataField;
 				}
 			}
@@ -341,15 +461,28 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
+		/// The columns that the shown fields copy.
+		/// </summary>
+		protected virtual FieldCollection SourceColumns
+		{
+			get { return this.Columns; }
+		}
+
+		protected virtual bool GenerateColumns
+		{
+			get { return this.AutoGenerateColumns; }
+		}
+
+		/// <summary>
 		/// The view of the grid's data source, over its data member.
 		/// </summary>
-		public DataSourceObjectView GetDataView()
+		public virtual DataSourceObjectView GetDataView()
 		{
 			DataSourceObject source = new DataSourceObject(this.GetDataSource(), this.DataMember, this.DataKeyFields);
 			return (DataSourceObjectView)source.GetView();
 		}
 
-		public ControlDataRecord CreateRecord()
+		public virtual ControlDataRecord CreateRecord()
 		{
 			return new GridRecord();
 		}
@@ -385,6 +518,7 @@ namespace Infragistics.Web.UI.GridControls
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
+			_initialized = true;
 			this.EnsureChildControls();
 		}
 
@@ -436,6 +570,89 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			add { this.GridEvents.AddHandler(EventRowAddedID, value); }
 			remove { this.GridEvents.RemoveHandler(EventRowAddedID, value); }
+		}
+
+		public event CalculateCustomSummaryHandler CalculateCustomSummary
+		{
+			add { this.GridEvents.AddHandler(EventCalculateCustomSummaryID, value); }
+			remove { this.GridEvents.RemoveHandler(EventCalculateCustomSummaryID, value); }
+		}
+
+		public event CalculateCustomSummaryHandler CalculateSummary
+		{
+			add { this.GridEvents.AddHandler(EventCalculateSummaryID, value); }
+			remove { this.GridEvents.RemoveHandler(EventCalculateSummaryID, value); }
+		}
+
+		public event SummaryCalculatedHandler SummaryCalculated
+		{
+			add { this.GridEvents.AddHandler(EventSummaryCalculatedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventSummaryCalculatedID, value); }
+		}
+
+		public event ActiveCellChangedEventHandler ActiveCellChanged
+		{
+			add { this.GridEvents.AddHandler(EventActiveCellChangedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventActiveCellChangedID, value); }
+		}
+
+		public event SelectedRowEventHandler RowSelectionChanged
+		{
+			add { this.GridEvents.AddHandler(EventRowSelectionChangedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventRowSelectionChangedID, value); }
+		}
+
+		public event ColumnMovedEventHandler ColumnMoved
+		{
+			add { this.GridEvents.AddHandler(EventColumnMovedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventColumnMovedID, value); }
+		}
+
+		public event DataFilteringHandler DataFiltering
+		{
+			add { this.GridEvents.AddHandler(EventDataFilteringID, value); }
+			remove { this.GridEvents.RemoveHandler(EventDataFilteringID, value); }
+		}
+
+		public event DataFilteredHandler DataFiltered
+		{
+			add { this.GridEvents.AddHandler(EventDataFilteredID, value); }
+			remove { this.GridEvents.RemoveHandler(EventDataFilteredID, value); }
+		}
+
+		internal void OnActiveCellChanged(ActiveCellEventArgs e)
+		{
+			ActiveCellChangedEventHandler handler = (ActiveCellChangedEventHandler)this.GridEvents[EventActiveCellChangedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnRowSelectionChanged(SelectedRowEventArgs e)
+		{
+			SelectedRowEventHandler handler = (SelectedRowEventHandler)this.GridEvents[EventRowSelectionChangedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnColumnMoved(ColumnMovingEventArgs e)
+		{
+			ColumnMovedEventHandler handler = (ColumnMovedEventHandler)this.GridEvents[EventColumnMovedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnDataFiltering(FilteringEventArgs e)
+		{
+			DataFilteringHandler handler = (DataFilteringHandler)this.GridEvents[EventDataFilteringID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnDataFiltered(FilteredEventArgs e)
+		{
+			DataFilteredHandler handler = (DataFilteredHandler)this.GridEvents[EventDataFilteredID];
+			if (handler != null)
+				handler(this, e);
 		}
 
 		internal void OnRowUpdating(RowUpdatingEventArgs e)
@@ -496,6 +713,15 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class DataGridAutoPostBackFlags : ObjectBase
 	{
+		public DataGridAutoPostBackFlags()
+		{
+		}
+
+		public DataGridAutoPostBackFlags(bool trackViewState)
+			: base(trackViewState)
+		{
+		}
+
 		public bool HeaderCheckBoxChecked
 		{
 			get { return this.GetValue("HCBC", false); }

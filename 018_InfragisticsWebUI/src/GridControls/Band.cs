@@ -845,6 +845,14 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		bool IBand.EnableChildlessRowsPopulation
+		{
+			get { return this._enableChildlessRowsPopulation == true; }
+			set { this._enableChildlessRowsPopulation = value; }
+		}
+
+		private bool? _enableChildlessRowsPopulation = null;
+
 	    /// <summary>
 	    /// Checks direct child bands only. Reading Bands creates an empty child collection if none
 	    /// exists.

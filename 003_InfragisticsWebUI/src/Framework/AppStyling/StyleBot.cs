@@ -117,7 +117,7 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 	/// Gives the css classes of a control's elements: the class of the element's role, built from
 	/// the control's prefix and the role's name, then the class that the user set.
 	/// </summary>
-	public class StyleBot
+	public partial class StyleBot
 	{
 		private Control _control;
 		private IProvideAppStyling _provider;

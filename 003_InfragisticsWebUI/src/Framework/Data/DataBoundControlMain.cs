@@ -93,7 +93,7 @@ namespace Infragistics.Web.UI.Framework.Data
 		/// <summary>
 		/// The data to bind: the data source, or what the data source control of the id selects.
 		/// </summary>
-		protected object GetDataSource()
+		protected internal object GetDataSource()
 		{
 			string id = this.DataSourceID;
 			if (id.Length == 0)

@@ -91,6 +91,11 @@ namespace Infragistics.Web.UI.Framework.Data
 	/// </summary>
 	public class DataFieldCollection : Collection<DataField>
 	{
+		public DataField this[string name]
+		{
+			get { return this.Find(name, false); }
+		}
+
 		/// <summary>
 		/// The field of the name, or null.
 		/// </summary>

@@ -1,0 +1,456 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using Infragistics.Web.UI.Framework;
+
+namespace Infragistics.Web.UI.GridControls
+{
+	/// <summary>
+	/// Selects rows; the client posts the keys of the selected rows, and a change raises the
+	/// grid's RowSelectionChanged.
+	/// </summary>
+	public class Selection : GridBehavior
+	{
+		internal const string BehaviorName = "Selection";
+
+		private List<GridRecord> _selectedRows = new List<GridRecord>();
+		private object[] _posted;
+		private SelectionAutoPostBackFlags _autoPostBackFlags;
+
+		public override string Name
+		{
+			get { return BehaviorName; }
+		}
+
+		public SelectionAutoPostBackFlags AutoPostBackFlags
+		{
+			get
+			{
+				if (_autoPostBackFlags == null)
+					_autoPostBackFlags = new SelectionAutoPostBackFlags(this.IsTrackingViewState);
+				return _autoPostBackFlags;
+			}
+		}
+
+		[Browsable(false)]
+		public List<GridRecord> SelectedRows
+		{
+			get { return _selectedRows; }
+		}
+
+		/// <summary>
+		/// The keys of the rows that the client has selected.
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedSelection()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null)
+				return;
+			List<GridRecord> previous = new List<GridRecord>(_selectedRows);
+			List<GridRecord> current = new List<GridRecord>();
+			foreach (object key in posted)
+			{
+				GridRecord row = this.Grid.Rows.FromKey(key as object[]);
+				if (row != null && !current.Contains(row))
+					current.Add(row);
+			}
+			_selectedRows = current;
+			if (previous.Count != current.Count || !previous.TrueForAll(current.Contains))
+				this.Grid.OnRowSelectionChanged(new SelectedRowEventArgs(previous, current));
+		}
+	}
+
+	/// <summary>
+	/// Moves columns; the client posts the moved column's key and its new place, and the grid
+	/// raises ColumnMoved.
+	/// </summary>
+	public class ColumnMoving : GridBehavior
+	{
+		internal const string BehaviorName = "ColumnMoving";
+
+		private object[] _posted;
+
+		public override string Name
+		{
+			get { return BehaviorName; }
+		}
+
+		/// <summary>
+		/// [columnKey, newVisibleIndex]
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedMove()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null || posted.Length < 2)
+				return;
+			GridField column = this.Grid.Columns.FromKey(posted[0] as string) as GridField;
+			ControlDataField field = this.Grid.Fields.FromKey(posted[0] as string);
+			if (field == null)
+				return;
+			int previous = field.VisibleIndex < 0 ? field.Index : field.VisibleIndex;
+			int index = Convert.ToInt32(posted[1], CultureInfo.InvariantCulture);
+			field.VisibleIndex = index;
+			if (column != null)
+				column.VisibleIndex = index;
+			this.Grid.OnColumnMoved(new ColumnMovingEventArgs(field, previous));
+		}
+	}
+
+	/// <summary>
+	/// Sorts the rows by a column.
+	/// </summary>
+	public class Sorting : GridBehavior
+	{
+		public override string Name
+		{
+			get { return "Sorting"; }
+		}
+	}
+
+	/// <summary>
+	/// Shows the rows a page at a time.
+	/// </summary>
+	public class Paging : GridBehavior
+	{
+		public override string Name
+		{
+			get { return "Paging"; }
+		}
+	}
+
+	/// <summary>
+	/// Lets the user resize columns.
+	/// </summary>
+	public class ColumnResizing : GridBehavior
+	{
+		public override string Name
+		{
+			get { return "ColumnResizing"; }
+		}
+	}
+
+	/// <summary>
+	/// How a column filter compares a cell's value with its own.
+	/// </summary>
+	public enum FilterCondition
+	{
+		Equals,
+		DoesNotEqual,
+		Contains,
+		StartsWith,
+		GreaterThan,
+		LessThan
+	}
+
+	/// <summary>
+	/// The filter of one column: the rows whose value meets the condition stay.
+	/// </summary>
+	public class ColumnFilter
+	{
+		private string _columnKey;
+		private FilterCondition _condition;
+		private object _value;
+
+		public ColumnFilter(string columnKey, FilterCondition condition, object value)
+		{
+			_columnKey = columnKey;
+			_condition = condition;
+			_value = value;
+		}
+
+		public string ColumnKey
+		{
+			get { return _columnKey; }
+		}
+
+		public FilterCondition Condition
+		{
+			get { return _condition; }
+		}
+
+		public object Value
+		{
+			get { return _value; }
+		}
+
+		/// <summary>
+		/// Whether the value meets the filter; text conditions compare text, ignoring case.
+		/// </summary>
+		public bool Matches(object value)
+		{
+			string text = value == null || value == DBNull.Value ? string.Empty : Convert.ToString(value, CultureInfo.InvariantCulture);
+			string filterText = Convert.ToString(_value, CultureInfo.InvariantCulture) ?? string.Empty;
+			switch (_condition)
+			{
+				case FilterCondition.Contains:
+					return text.IndexOf(filterText, StringComparison.OrdinalIgnoreCase) >= 0;
+				case FilterCondition.StartsWith:
+					return text.StartsWith(filterText, StringComparison.OrdinalIgnoreCase);
+				case FilterCondition.DoesNotEqual:
+					return DataBot.Compare(value, _value) != 0;
+				case FilterCondition.GreaterThan:
+					return DataBot.Compare(value, _value) > 0;
+				case FilterCondition.LessThan:
+					return DataBot.Compare(value, _value) < 0;
+				default:
+					return DataBot.Compare(value, _value) == 0;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The filters of the grid's columns.
+	/// </summary>
+	public class ColumnFilters : List<ColumnFilter>
+	{
+	}
+
+	/// <summary>
+	/// Filters the rows by the columns' filters that the client posts: DataFiltering may cancel,
+	/// then the rows that do not match are dropped and DataFiltered follows.
+	/// </summary>
+	public class Filtering : GridBehavior
+	{
+		internal const string BehaviorName = "Filtering";
+
+		private ColumnFilters _columnFilters = new ColumnFilters();
+		private object[] _posted;
+
+		public override string Name
+		{
+			get { return BehaviorName; }
+		}
+
+		[Browsable(false)]
+		public ColumnFilters ColumnFilters
+		{
+			get { return _columnFilters; }
+		}
+
+		/// <summary>
+		/// Each entry is [columnKey, condition, value].
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedFilters()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null)
+				return;
+			ColumnFilters filters = new ColumnFilters();
+			foreach (object entry in posted)
+			{
+				object[] filter = entry as object[];
+				if (filter != null && filter.Length > 2)
+					filters.Add(new ColumnFilter((string)filter[0], (FilterCondition)Enum.Parse(typeof(FilterCondition), Convert.ToString(filter[1], CultureInfo.InvariantCulture)), filter[2]));
+			}
+			FilteringEventArgs e = new FilteringEventArgs(filters);
+			this.Grid.OnDataFiltering(e);
+			if (e.Cancel)
+				return;
+			_columnFilters = filters;
+			this.ApplyFilters();
+			this.Grid.OnDataFiltered(new FilteredEventArgs(filters));
+		}
+
+		/// <summary>
+		/// Drops the rows that a filter does not match.
+		/// </summary>
+		internal void ApplyFilters()
+		{
+			WebDataGrid grid = this.Grid;
+			for (int i = grid.Rows.Count - 1; i >= 0; i--)
+			{
+				GridRecord row = grid.Rows[i];
+				foreach (ColumnFilter filter in _columnFilters)
+				{
+					ControlDataField field = grid.Fields.FromKey(filter.ColumnKey);
+					if (field != null && !filter.Matches(row.Items[field.Index].Value))
+					{
+						grid.Rows.RemoveAt(i);
+						break;
+					}
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// The columns' summaries.
+	/// </summary>
+	public class ColumnSummaryInfoCollection : ObjectCollection
+	{
+		private WebDataGrid _grid;
+
+		public ColumnSummaryInfoCollection()
+		{
+		}
+
+		public ColumnSummaryInfoCollection(WebDataGrid grid)
+		{
+			_grid = grid;
+		}
+
+		public WebDataGrid Grid
+		{
+			get { return _grid; }
+			set { _grid = value; }
+		}
+
+		/// <summary>
+		/// The most summaries that one column has.
+		/// </summary>
+		public int GetMaxSummaryCount()
+		{
+			int max = 0;
+			foreach (ColumnSummaryInfo info in this)
+				max = Math.Max(max, info.Summaries.Count);
+			return max;
+		}
+
+		/// <summary>
+		/// The rows of summaries that the footer needs: one for each summary of the fullest column.
+		/// </summary>
+		public int GetMaxSummaryRows()
+		{
+			return this.GetMaxSummaryCount();
+		}
+
+		public int GetMaxSummaryNumberVisible()
+		{
+			return this.GetMaxSummaryCount();
+		}
+
+		/// <summary>
+		/// Whether some column has a summary in the row of the index.
+		/// </summary>
+		public bool IsVisibleRow(int index)
+		{
+			return index < this.GetMaxSummaryCount();
+		}
+
+		/// <summary>
+		/// The column's summary in the row of the index, or null.
+		/// </summary>
+		public Summary GetSummaryByOrder(string columnKey, int index)
+		{
+			ColumnSummaryInfo info = this[columnKey];
+			return info == null || index >= info.Summaries.Count ? null : info.Summaries[index];
+		}
+
+		public ColumnSummaryInfo this[int index]
+		{
+			get { return (ColumnSummaryInfo)((IList)this)[index]; }
+		}
+
+		public ColumnSummaryInfo this[string columnKey]
+		{
+			get
+			{
+				foreach (ColumnSummaryInfo info in this)
+					if (info.ColumnKey == columnKey)
+						return info;
+				return null;
+			}
+		}
+
+		public int Add(ColumnSummaryInfo info)
+		{
+			return this.InternalAdd(info);
+		}
+
+		protected internal override ICollectionObject CreateCollectionObject(string objectType)
+		{
+			return new ColumnSummaryInfo();
+		}
+	}
+
+	/// <summary>
+	/// What a summary computes over a column.
+	/// </summary>
+	public enum SummaryType
+	{
+		Count,
+		Min,
+		Max,
+		Sum,
+		Average,
+		Custom
+	}
+
+	/// <summary>
+	/// The summaries of one column.
+	/// </summary>
+	public class ColumnSummaryInfo : ObjectBase, ICollectionObject
+	{
+		private const string ColumnKeyProp = "CSI0";
+
+		private Summaries _summaries;
+		private ObjectCollection _ownerCollection;
+
+		[DefaultValue("")]
+		public string ColumnKey
+		{
+			get { return GetValue(ColumnKeyProp, string.Empty); }
+			set { SetValue(ColumnKeyProp, value); }
+		}
+
+		[System.Web.UI.PersistenceMode(System.Web.UI.PersistenceMode.InnerProperty)]
+		public Summaries Summaries
+		{
+			get
+			{
+				if (_summaries == null)
+					_summaries = new Summaries();
+				return _summaries;
+			}
+		}
+
+		public ObjectCollection OwnerCollection
+		{
+			get { return _ownerCollection; }
+		}
+
+		public int Index
+		{
+			get { return _ownerCollection == null ? -1 : _ownerCollection.IndexOf(this); }
+		}
+
+		string ICollectionObject.GetObjectType()
+		{
+			return "ColumnSummaryInfo";
+		}
+
+		void ICollectionObject.OnAddedToCollection(ObjectCollection owner)
+		{
+			_ownerCollection = owner;
+		}
+
+		void ICollectionObject.OnRemovedFromCollection(ObjectCollection owner)
+		{
+			_ownerCollection = null;
+		}
+
+		void ICollectionObject.SetDirty()
+		{
+		}
+	}
+}

@@ -1,0 +1,117 @@
+using System;
+using System.ComponentModel;
+using System.Web.UI;
+using Infragistics.Web.UI.Framework;
+
+namespace Infragistics.Web.UI.GridControls
+{
+	/// <summary>
+	/// A column whose values no data field holds: the page sets them.
+	/// </summary>
+	public class UnboundField : FormattedGridField
+	{
+		public UnboundField()
+		{
+		}
+
+		public UnboundField(bool trackViewState)
+			: base(trackViewState)
+		{
+		}
+	}
+
+	/// <summary>
+	/// An unbound column whose cells show a check box.
+	/// </summary>
+	public class UnboundCheckBoxField : UnboundField, ICheckBoxField
+	{
+		private const string HeaderCheckBoxModeProp = "UCBF0";
+		private const string HeaderCheckedProp = "UCBF1";
+
+		[DefaultValue(false)]
+		public bool HeaderCheckBoxMode
+		{
+			get { return GetValue(HeaderCheckBoxModeProp, false); }
+			set { SetValue(HeaderCheckBoxModeProp, value); }
+		}
+
+		internal CheckBoxState HeaderCheckedInternal
+		{
+			get { return (CheckBoxState)GetValue(HeaderCheckedProp, (object)CheckBoxState.Unchecked); }
+			set { SetValue(HeaderCheckedProp, value); }
+		}
+
+		internal bool WasSetTrue
+		{
+			get { return this.HeaderCheckedInternal == CheckBoxState.Checked; }
+		}
+
+		/// <summary>
+		/// Checked for a true value, unchecked for false, partial for none.
+		/// </summary>
+		public CheckBoxState CalculateState(object value)
+		{
+			if (value == null || value == DBNull.Value)
+				return CheckBoxState.Partial;
+			return Convert.ToBoolean(value) ? CheckBoxState.Checked : CheckBoxState.Unchecked;
+		}
+	}
+
+	/// <summary>
+	/// The data field of an unbound check box column, with its header's check state.
+	/// </summary>
+	public class UnboundCheckboxDataField : Infragistics.Web.UI.Framework.Data.DataField
+	{
+		public UnboundCheckboxDataField(string name, Type type, PropertyDescriptor descriptor, bool allowDBNull)
+			: base(name, type, descriptor, allowDBNull)
+		{
+		}
+
+		public CheckBoxState HeaderChecked { get; set; }
+
+		public bool HeaderCheckBoxMode { get; set; }
+
+		public bool WasSetTrue { get; set; }
+	}
+
+	/// <summary>
+	/// A column whose cells a template shows.
+	/// </summary>
+	public class TemplateDataField : GridField
+	{
+		private ITemplate _itemTemplate;
+
+		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[TemplateContainer(typeof(TemplateContainer))]
+		public ITemplate ItemTemplate
+		{
+			get { return _itemTemplate; }
+			set { _itemTemplate = value; }
+		}
+	}
+
+	/// <summary>
+	/// A column that groups columns under one header.
+	/// </summary>
+	public class GroupField : GridField
+	{
+		private GridFieldCollection _columns;
+
+		public bool HasColumns
+		{
+			get { return _columns != null && _columns.Count > 0; }
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public GridFieldCollection Columns
+		{
+			get
+			{
+				if (_columns == null)
+					_columns = new GridFieldCollection(this);
+				return _columns;
+			}
+		}
+	}
+}
