@@ -108,5 +108,27 @@ namespace Tests
 			Assert.Contains("<td>104</td><td>Y</td>", page);
 			Assert.Contains("<td>101</td><td>Y</td>", page);
 		}
+
+		/// <summary>
+		/// Page 027: the Root rows render with their Children1 rows below them, hidden until the
+		/// posted state expands PeterK's, and Button1 posts back without error.
+		/// </summary>
+		[Fact]
+		public void HierarchicalGridPageRendersChildRowsAndExpandsPostedRow()
+		{
+			CookieContainer cookies = new CookieContainer();
+			string page = _host.Get("/whdg/Default.aspx", cookies);
+			foreach (string name in new string[] { "Daniel", "PeterK", "Luke", "Sam", "Oliver Grant", "Step In", "Step Out" })
+				Assert.Contains("<td>" + name + "</td>", page);
+			Assert.Equal(4, Regex.Matches(page, "mkr=\"rowIsland\" style=\"display:none;\"").Count);
+
+			NameValueCollection fields = new NameValueCollection();
+			fields["WebHierarchicalDataGrid1_clientState"] = "[[[],null,[]],[],{\"expand\":[[[\"102\"]]]}]";
+			fields["Button1"] = "Button";
+			page = _host.PostBack("/whdg/Default.aspx", page, cookies, fields);
+			Assert.Equal(3, Regex.Matches(page, "mkr=\"rowIsland\" style=\"display:none;\"").Count);
+			Match island = Regex.Match(page, "<tr mkr=\"rowIsland\">.*?</table>", RegexOptions.Singleline);
+			Assert.Contains("<td>102</td><td>11/09/1980</td><td>Daniel</td>", island.Value);
+		}
 	}
 }

@@ -15,7 +15,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// the child rows of one row (a row island). It takes its settings from its band, and each of
 	/// its rows holds a row island for each child band.
 	/// </summary>
-	public class ContainerGrid : WebDataGrid, IPostBackDataHandler
+	public class ContainerGrid : WebDataGrid, IPostBackDataHandler, IStateManager
 	{
 		internal static readonly object EventActiveGroupedRowChangedID = new object();
 
@@ -226,6 +226,9 @@ namespace Infragistics.Web.UI.GridControls
 		public override void DataBind()
 		{
 			_requireRecordsClear = false;
+			foreach (ContainerGridRecord row in this.Rows)
+				foreach (ContainerGrid island in row.RowIslands)
+					this.Controls.Remove(island);
 			base.DataBind();
 			if (_owner == null || _band == null || !_band.HasBands)
 				return;
@@ -304,6 +307,33 @@ namespace Infragistics.Web.UI.GridControls
 					return found;
 			}
 			return null;
+		}
+
+		#endregion
+
+		#region IStateManager
+
+		bool IStateManager.IsTrackingViewState
+		{
+			get { return this.IsTrackingViewState; }
+		}
+
+		void IStateManager.TrackViewState()
+		{
+			this.TrackViewState();
+		}
+
+		/// <summary>
+		/// The grid is a child control of the hierarchical grid, so its view state is saved and
+		/// loaded with the page's controls; the hierarchical grid's slot for it stays empty.
+		/// </summary>
+		object IStateManager.SaveViewState()
+		{
+			return null;
+		}
+
+		void IStateManager.LoadViewState(object state)
+		{
 		}
 
 		#endregion
@@ -472,6 +502,14 @@ namespace Infragistics.Web.UI.GridControls
 		/// grid's state, which LoadAdditionalClientState takes.
 		/// </summary>
 		internal void LoadClientStateForBands()
+		{
+		}
+
+		/// <summary>
+		/// The hierarchical grid raises its post data events itself, through this bot, so the bot
+		/// does not call back into it; the rows' expansion events are raised as the state loads.
+		/// </summary>
+		protected override void RaisePostDataChangedEvent()
 		{
 		}
 

@@ -81,6 +81,28 @@ namespace Infragistics.Web.UI.GridControls
 				writer.RenderEndTag();
 			}
 			writer.RenderEndTag();
+			ContainerGridRecord parent = row as ContainerGridRecord;
+			if (parent != null)
+				this.RenderRowIslands(writer, parent);
+		}
+
+		/// <summary>
+		/// Renders a row's row islands in a row below it, hidden while the row is collapsed.
+		/// </summary>
+		private void RenderRowIslands(HtmlTextWriter writer, ContainerGridRecord row)
+		{
+			foreach (ContainerGrid island in row.RowIslands)
+			{
+				writer.AddAttribute(RendererBase.ClientAttributeMarker, "rowIsland");
+				if (!row.Expanded)
+					writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, row.Items.Count.ToString());
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				island.Renderer.RenderContents(writer);
+				writer.RenderEndTag();
+				writer.RenderEndTag();
+			}
 		}
 
 		private static void RenderAttributes(HtmlTextWriter writer, Hashtable attributes)
