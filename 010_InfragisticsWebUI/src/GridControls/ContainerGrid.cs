@@ -203,10 +203,10 @@ namespace Infragistics.Web.UI.GridControls
 		/// The view of the grid's rows: a row island's are the child rows of its parent row
 		/// through the data's relation; the others come from the hierarchical grid's data source.
 		/// </summary>
-		public override DataSourceObjectView GetDataView()
+		protected override DataSourceObjectView CreateDataView()
 		{
 			if (_owner == null)
-				return base.GetDataView();
+				return base.CreateDataView();
 			DataRowView parent = _parentRow == null ? null : _parentRow.DataItem as DataRowView;
 			if (parent != null)
 			{

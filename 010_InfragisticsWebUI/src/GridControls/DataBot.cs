@@ -78,6 +78,8 @@ namespace Infragistics.Web.UI.GridControls
 			WebDataGrid grid = _grid;
 			grid.Rows.Clear();
 			grid.ClearFields();
+			grid.ClearDataView();
+			grid.BehaviorEvents.OnDataBinding(grid);
 			DataSourceObjectView view = grid.GetDataView();
 			DataRecordCollection records = view.DataAdapter.Select(DataSourceSelectArguments.Empty);
 			DataFieldCollection schema = view.DataAdapter.Schema;
@@ -97,6 +99,9 @@ namespace Infragistics.Web.UI.GridControls
 				grid.Rows.Add(row);
 				this.BindRow(row, row.Index);
 			}
+			if (grid.Behaviors.Filtering != null)
+				grid.Behaviors.Filtering.ApplyFilters();
+			grid.BehaviorEvents.OnDataBound(grid);
 		}
 
 		/// <summary>

@@ -156,6 +156,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
+		internal void PerformAction(string actionType, object id, object value, object tag)
+		{
+			this.OnAction(actionType, id, value, tag);
+		}
+
 		internal void LoadPostedState(object[] data)
 		{
 			this.LoadClientCollections(data);

@@ -27,6 +27,42 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		private GridRecordItem _activeCell;
+		private object[] _posted;
+
+		/// <summary>
+		/// The cell that the client made active.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public GridRecordItem ActiveCell
+		{
+			get { return _activeCell; }
+		}
+
+		/// <summary>
+		/// [rowKey, columnKey] of the active cell.
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedActiveCell()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null || posted.Length < 2)
+				return;
+			GridRecord row = this.Grid.Rows.FromKey(posted[0] as object[]);
+			ControlDataField field = this.Grid.Fields.FromKey(posted[1] as string);
+			GridRecordItem cell = row == null || field == null ? null : row.Items[field.Index];
+			if (cell == _activeCell)
+				return;
+			GridRecordItem previous = _activeCell;
+			_activeCell = cell;
+			this.Grid.OnActiveCellChanged(new ActiveCellEventArgs(previous, cell));
+		}
+
 		public ActivationClientEvents ActivationClientEvents
 		{
 			get { return (ActivationClientEvents)this.ClientEvents; }

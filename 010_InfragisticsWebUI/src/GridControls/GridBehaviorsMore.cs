@@ -97,15 +97,23 @@ namespace Infragistics.Web.UI.GridControls
 			_posted = null;
 			if (posted == null || posted.Length < 2)
 				return;
-			GridField column = this.Grid.Columns.FromKey(posted[0] as string) as GridField;
 			ControlDataField field = this.Grid.Fields.FromKey(posted[0] as string);
 			if (field == null)
 				return;
-			int previous = field.VisibleIndex < 0 ? field.Index : field.VisibleIndex;
-			int index = Convert.ToInt32(posted[1], CultureInfo.InvariantCulture);
-			field.VisibleIndex = index;
-			if (column != null)
-				column.VisibleIndex = index;
+			List<ControlDataField> order = new List<ControlDataField>();
+			VisibleItemsEnumerator enumerator = ((IVisibleItemsEnumerable)this.Grid.Fields).GetEnumerator();
+			while (enumerator.MoveNext())
+				order.Add((ControlDataField)enumerator.Current);
+			int previous = order.IndexOf(field);
+			order.Remove(field);
+			order.Insert(Math.Min(Convert.ToInt32(posted[1], CultureInfo.InvariantCulture), order.Count), field);
+			for (int i = 0; i < order.Count; i++)
+			{
+				order[i].VisibleIndex = i;
+				ControlDataField column = this.Grid.Columns.FromKey(order[i].Key);
+				if (column != null)
+					column.VisibleIndex = i;
+			}
 			this.Grid.OnColumnMoved(new ColumnMovingEventArgs(field, previous));
 		}
 	}
@@ -277,6 +285,8 @@ namespace Infragistics.Web.UI.GridControls
 		internal void ApplyFilters()
 		{
 			WebDataGrid grid = this.Grid;
+			if (_columnFilters.Count == 0)
+				return;
 			for (int i = grid.Rows.Count - 1; i >= 0; i--)
 			{
 				GridRecord row = grid.Rows[i];

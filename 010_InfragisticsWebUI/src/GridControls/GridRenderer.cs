@@ -34,6 +34,7 @@ namespace Infragistics.Web.UI.GridControls
 			for (int i = 0; i < grid.Rows.Count; i++)
 				this.RenderRow(writer, grid, grid.Rows[i]);
 			writer.RenderEndTag();
+			this.RenderSummaries(writer, grid);
 			writer.RenderEndTag();
 			if (grid.EditorProviders.Count > 0)
 			{
@@ -50,7 +51,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			writer.RenderBeginTag(HtmlTextWriterTag.Thead);
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-			foreach (ControlDataField field in grid.Fields)
+			foreach (ControlDataField field in VisibleFields(grid))
 			{
 				if (field.Hidden)
 					continue;
@@ -71,10 +72,10 @@ namespace Infragistics.Web.UI.GridControls
 			if (row.DataKey != null)
 				writer.AddAttribute("key", WebDataGrid.JavaScriptSerializer.Serialize(row.DataKey));
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-			for (int i = 0; i < row.Items.Count; i++)
+			foreach (ControlDataField field in VisibleFields(grid))
 			{
-				GridRecordItem item = row.Items[i];
-				if (item.Column != null && item.Column.Hidden)
+				GridRecordItem item = row.Items[field.Index];
+				if (field.Hidden)
 					continue;
 				writer.RenderBeginTag(HtmlTextWriterTag.Td);
 				writer.Write(item.Text);
@@ -103,6 +104,44 @@ namespace Infragistics.Web.UI.GridControls
 				writer.RenderEndTag();
 				writer.RenderEndTag();
 			}
+		}
+
+		/// <summary>
+		/// The grid's fields in the order they are shown.
+		/// </summary>
+		private static IEnumerable VisibleFields(WebDataGrid grid)
+		{
+			VisibleItemsEnumerator enumerator = ((IVisibleItemsEnumerable)grid.Fields).GetEnumerator();
+			while (enumerator.MoveNext())
+				yield return enumerator.Current;
+		}
+
+		/// <summary>
+		/// Renders the summaries that the summary row wrote on the fields, a footer cell for each
+		/// field.
+		/// </summary>
+		private void RenderSummaries(HtmlTextWriter writer, WebDataGrid grid)
+		{
+			bool any = false;
+			foreach (ControlDataField field in grid.Fields)
+				foreach (object key in field.XmlAttributes.Keys)
+					any |= ((string)key).StartsWith("fs_", StringComparison.Ordinal);
+			if (!any)
+				return;
+			writer.RenderBeginTag(HtmlTextWriterTag.Tfoot);
+			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			foreach (ControlDataField field in VisibleFields(grid))
+			{
+				if (field.Hidden)
+					continue;
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				foreach (DictionaryEntry attribute in field.XmlAttributes)
+					if (((string)attribute.Key).StartsWith("fs_", StringComparison.Ordinal))
+						writer.WriteEncodedText(Convert.ToString(attribute.Value));
+				writer.RenderEndTag();
+			}
+			writer.RenderEndTag();
+			writer.RenderEndTag();
 		}
 
 		private static void RenderAttributes(HtmlTextWriter writer, Hashtable attributes)

@@ -476,10 +476,26 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// The view of the grid's data source, over its data member.
 		/// </summary>
-		public virtual DataSourceObjectView GetDataView()
+		public DataSourceObjectView GetDataView()
 		{
-			DataSourceObject source = new DataSourceObject(this.GetDataSource(), this.DataMember, this.DataKeyFields);
-			return (DataSourceObjectView)source.GetView();
+			if (_dataView == null)
+				_dataView = this.CreateDataView();
+			return _dataView;
+		}
+
+		protected virtual DataSourceObjectView CreateDataView()
+		{
+			return (DataSourceObjectView)new DataSourceObject(this.GetDataSource(), this.DataMember, this.DataKeyFields).GetView();
+		}
+
+		private DataSourceObjectView _dataView;
+
+		/// <summary>
+		/// Drops the view, so that the next binding reads the data source again.
+		/// </summary>
+		internal void ClearDataView()
+		{
+			_dataView = null;
 		}
 
 		public virtual ControlDataRecord CreateRecord()
@@ -527,9 +543,35 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override void RaisePostDataChangedEvent()
 		{
-			EditingCore editing = this.Behaviors.EditingCore;
-			if (editing != null)
-				editing.ProcessTransactions();
+			Behaviors behaviors = this.Behaviors;
+			if (behaviors.Filtering != null)
+				behaviors.Filtering.ProcessPostedFilters();
+			if (behaviors.Activation != null)
+				behaviors.Activation.ProcessPostedActiveCell();
+			if (behaviors.Selection != null)
+				behaviors.Selection.ProcessPostedSelection();
+			if (behaviors.ColumnMoving != null)
+				behaviors.ColumnMoving.ProcessPostedMove();
+			if (behaviors.EditingCore != null)
+				behaviors.EditingCore.ProcessTransactions();
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			this.Behaviors.LoadBehaviors();
+			base.OnLoad(e);
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			this.BehaviorEvents.OnPreRender(this);
+		}
+
+		protected override void OnUnload(EventArgs e)
+		{
+			this.Behaviors.UnloadBehaviors();
+			base.OnUnload(e);
 		}
 
 		#endregion
@@ -755,16 +797,38 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			IDictionary<string, object> behaviorsState = state as IDictionary<string, object>;
 			WebDataGrid grid = this.Control as WebDataGrid;
-			if (behaviorsState == null || grid == null)
+			if (grid == null)
 				return;
-			foreach (KeyValuePair<string, object> entry in behaviorsState)
+			if (behaviorsState != null)
 			{
-				GridBehavior behavior = grid.Behaviors.FromName(entry.Key);
-				if (behavior == null && grid.Behaviors.EditingCore != null)
-					behavior = grid.Behaviors.EditingCore.Behaviors.FromName(entry.Key);
-				if (behavior != null)
-					behavior.LoadPostedState(entry.Value as object[]);
+				foreach (KeyValuePair<string, object> entry in behaviorsState)
+				{
+					GridBehavior behavior = this.FindBehavior(grid, entry.Key);
+					if (behavior != null)
+						behavior.LoadPostedState(entry.Value as object[]);
+				}
 			}
+			if (this.TransactionLists == null)
+				return;
+			foreach (object entry in this.TransactionLists)
+			{
+				object[] action = entry as object[];
+				GridBehavior behavior = action == null || action.Length < 2 ? null : this.FindBehavior(grid, action[0] as string);
+				if (behavior != null)
+					behavior.PerformAction((string)action[1], action.Length > 2 ? action[2] : null, action.Length > 3 ? action[3] : null, action.Length > 4 ? action[4] : null);
+			}
+		}
+
+		/// <summary>
+		/// The grid's behavior of the name, or the editing behavior of the name under its
+		/// editing core.
+		/// </summary>
+		private GridBehavior FindBehavior(WebDataGrid grid, string name)
+		{
+			GridBehavior behavior = grid.Behaviors.FromName(name);
+			if (behavior == null && grid.Behaviors.EditingCore != null)
+				behavior = grid.Behaviors.EditingCore.Behaviors.FromName(name);
+			return behavior;
 		}
 	}
 }

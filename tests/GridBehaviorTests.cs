@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Web;
+using System.Web.UI.HtmlControls;
+using Infragistics.Web.UI.GridControls;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Each behavior of the grid, from the client state that a postback carries to its server
+	/// event and its result, through a page request.
+	/// </summary>
+	public class GridBehaviorTests
+	{
+		private const string UserAgent = "Mozilla/5.0 (X11; Linux x86_64) Gecko/20100101 Firefox/115.0";
+
+		private static DataSet Users()
+		{
+			DataSet set = new DataSet();
+			DataTable table = set.Tables.Add("Table");
+			table.Columns.Add("Id");
+			table.Columns.Add("NewUser");
+			table.Columns.Add("Name");
+			table.Rows.Add("101", "Y", "User1");
+			table.Rows.Add("102", "Y", "User2");
+			table.Rows.Add("103", "Y", "User3");
+			table.Rows.Add("104", "N", "User4");
+			table.PrimaryKey = new DataColumn[] { table.Columns["Id"] };
+			return set;
+		}
+
+		/// <summary>
+		/// Posts the behaviors' state (and actions) to a page with a grid bound to four users,
+		/// and gives back the rendered page.
+		/// </summary>
+		private static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions)
+		{
+			TestPage page = new TestPage();
+			page.Build = delegate(TestPage p)
+			{
+				HtmlForm form = new HtmlForm();
+				form.ID = "f";
+				p.Controls.Add(form);
+				WebDataGrid grid = new WebDataGrid();
+				grid.ID = "WebDataGrid1";
+				form.Controls.Add(grid);
+				setUp(grid);
+				grid.DataSource = Users();
+				grid.DataMember = "Table";
+				grid.DataKeyFields = "Id";
+				grid.DataBind();
+			};
+			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
+			return page.Run(UserAgent, "__EVENTTARGET=&WebDataGrid1=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+		}
+
+		[Fact]
+		public void SelectionRaisesRowSelectionChangedForPostedRows()
+		{
+			List<GridRecord> selected = null;
+			PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Selection());
+				grid.RowSelectionChanged += delegate(object sender, SelectedRowEventArgs e) { selected = e.CurrentSelected; };
+			}, "{\"Selection\":[[\"102\"],[\"104\"]]}", null);
+			Assert.Equal(new object[] { "102", "104" }, selected.ConvertAll(delegate(GridRecord row) { return row.DataKey[0]; }).ToArray());
+		}
+
+		[Fact]
+		public void ActivationRaisesActiveCellChangedForPostedCell()
+		{
+			ActiveCellEventArgs args = null;
+			PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Activation());
+				grid.ActiveCellChanged += delegate(object sender, ActiveCellEventArgs e) { args = e; };
+			}, "{\"Activation\":[[\"103\"],\"Name\"]}", null);
+			Assert.Null(args.OldActiveCell);
+			Assert.Equal("User3", args.CurrentActiveCell.Value);
+		}
+
+		[Fact]
+		public void FilteringKeepsMatchingRowsAndRaisesItsEvents()
+		{
+			List<string> raised = new List<string>();
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Filtering());
+				grid.DataFiltering += delegate(object sender, FilteringEventArgs e) { raised.Add("filtering " + e.ColumnFilters[0].ColumnKey); };
+				grid.DataFiltered += delegate(object sender, FilteredEventArgs e) { raised.Add("filtered"); };
+			}, "{\"Filtering\":[[\"NewUser\",\"Equals\",\"N\"]]}", null);
+			Assert.Equal(new string[] { "filtering NewUser", "filtered" }, raised.ToArray());
+			Assert.Contains("<td>User4</td>", html);
+			Assert.DoesNotContain("<td>User1</td>", html);
+		}
+
+		[Fact]
+		public void ColumnMovingRaisesColumnMovedAndRendersTheNewOrder()
+		{
+			ColumnMovingEventArgs args = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new ColumnMoving());
+				grid.ColumnMoved += delegate(object sender, ColumnMovingEventArgs e) { args = e; };
+			}, "{\"ColumnMoving\":[\"Name\",0]}", null);
+			Assert.Equal("Name", args.Column.Key);
+			Assert.Equal(2, args.PreviousVisibleIndex);
+			Assert.Contains("<td>User1</td><td>101</td><td>Y</td>", html);
+		}
+
+		private static void AddEditing(WebDataGrid grid, GridBehavior editingBehavior)
+		{
+			EditingCore editing = new EditingCore();
+			grid.Behaviors.Add(editing);
+			editing.Behaviors.Add(editingBehavior);
+		}
+
+		[Fact]
+		public void RowEditingUpdatesThePostedRow()
+		{
+			RowUpdatingEventArgs updating = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				AddEditing(grid, new RowEditing());
+				grid.RowUpdating += delegate(object sender, RowUpdatingEventArgs e) { updating = e; };
+			}, "{\"EditingCore\":[[\"Update\",[\"101\"],{\"Name\":\"Ann\"}]]}", null);
+			Assert.Equal("User1", updating.OldValues["Name"]);
+			Assert.Contains("<td>101</td><td>Y</td><td>Ann</td>", html);
+		}
+
+		[Fact]
+		public void RowAddingAddsThePostedRow()
+		{
+			RowAddedEventArgs added = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				AddEditing(grid, new RowAdding());
+				grid.RowAdded += delegate(object sender, RowAddedEventArgs e) { added = e; };
+			}, "{\"EditingCore\":[[\"Add\",null,{\"Id\":\"105\",\"NewUser\":\"N\",\"Name\":\"User5\"}]]}", null);
+			Assert.Null(added.Exception);
+			Assert.Contains("<td>105</td><td>N</td><td>User5</td>", html);
+		}
+
+		[Fact]
+		public void RowDeletingDeletesThePostedRowUnlessCancelled()
+		{
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				AddEditing(grid, new RowDeleting());
+				grid.RowsDeleting += delegate(object sender, RowDeletingEventArgs e) { e.Cancel = (string)e.Row.DataKey[0] == "103"; };
+			}, "{\"EditingCore\":[[\"Delete\",[\"102\"]],[\"Delete\",[\"103\"]]]}", null);
+			Assert.DoesNotContain("<td>User2</td>", html);
+			Assert.Contains("<td>User3</td>", html);
+		}
+
+		[Fact]
+		public void SummaryRowComputesThePostedSummaryAndRaisesSummaryCalculated()
+		{
+			SummaryEventArgs calculated = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new SummaryRow());
+				grid.SummaryCalculated += delegate(object sender, SummaryEventArgs e) { calculated = e; };
+			}, "{}", "[[\"SummaryRow\",\"AddSum\",null,\"Name\",[{\"val\":0,\"name\":\"\"}]]]");
+			Assert.Equal("Name", calculated.ColumnSummaryInfo.ColumnKey);
+			Assert.Equal(4, calculated.SummaryValue);
+			Assert.Contains("<tfoot>", html);
+		}
+	}
+}
