@@ -169,4 +169,15 @@ namespace Infragistics.Web.UI.ListControls
 			writer.Write("</select>");
 		}
 	}
+
+	/// <summary>
+	/// How the drop-down's pager offers its pages.
+	/// </summary>
+	public enum PagerMode
+	{
+		Numeric,
+		NextPrevious,
+		NextPreviousFirstLast,
+		NumericFirstLast
+	}
 }
