@@ -71,6 +71,30 @@ namespace Infragistics.Web.UI
 		}
 
 		/// <summary>
+		/// Whether a group field that holds this field is hidden.
+		/// </summary>
+		internal bool HiddenByParent
+		{
+			get { return false; }
+		}
+
+		/// <summary>
+		/// The header rows that the field's caption spans; 0 for one.
+		/// </summary>
+		internal int RowSpanInternal
+		{
+			get { return 0; }
+		}
+
+		/// <summary>
+		/// The caption of the field's footer.
+		/// </summary>
+		public virtual Infragistics.Web.UI.GridControls.FieldCaption FooterCaption
+		{
+			get { return null; }
+		}
+
+		/// <summary>
 		/// The field's place among the shown fields.
 		/// </summary>
 		internal int VisibleIndexResolved

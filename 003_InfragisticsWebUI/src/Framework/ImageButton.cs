@@ -111,6 +111,14 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
+		/// The image that shows when no image is set.
+		/// </summary>
+		public string DefaultImageName
+		{
+			get { return _defaultImageUrl; }
+		}
+
+		/// <summary>
 		/// Sets the images that the states show when no image is set.
 		/// </summary>
 		public void SetupDefaultImages(string imageUrl, string hoverImageUrl, string pressedImageUrl)

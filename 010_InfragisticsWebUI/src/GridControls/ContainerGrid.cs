@@ -118,9 +118,19 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				if (_groupedRows == null)
-					_groupedRows = new GroupedRecordCollection();
+					_groupedRows = new GroupedRecordCollection { Owner = this };
 				return _groupedRows;
 			}
+		}
+
+		public bool HasGroupedRows
+		{
+			get { return _groupedRows != null && _groupedRows.Count > 0; }
+		}
+
+		protected override GridRecordCollection CreateRows()
+		{
+			return new ContainerGridRecordCollection();
 		}
 
 		public bool HasHeaderLayout
@@ -372,8 +382,33 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// A row of a grid of a hierarchical grid: it holds a row island for each child band.
 	/// </summary>
+	public class ContainerGridRecordCollection : GridRecordCollection
+	{
+		/// <summary>
+		/// The grid that holds the rows.
+		/// </summary>
+		public new ContainerGrid ControlMain
+		{
+			get { return base.ControlMain as ContainerGrid; }
+			set { base.ControlMain = value; }
+		}
+	}
+
 	public class ContainerGridRecord : GridRecord
 	{
+		public new ContainerGridRecordCollection Owner
+		{
+			get { return base.Owner as ContainerGridRecordCollection; }
+		}
+
+		/// <summary>
+		/// The level of the row's grid in the hierarchy; 0 for the root rows.
+		/// </summary>
+		public int Level
+		{
+			get { return this.OwnerControl == null ? 0 : this.OwnerControl.Level; }
+		}
+
 		private List<ContainerGrid> _rowIslands = new List<ContainerGrid>();
 		private bool _expanded;
 

@@ -126,6 +126,12 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		[Browsable(false)]
+		public Paging Paging
+		{
+			get { return this.GetBehavior<Paging>(); }
+		}
+
+		[Browsable(false)]
 		public Sorting Sorting
 		{
 			get { return this.GetBehavior<Sorting>(); }

@@ -134,6 +134,20 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class Paging : GridBehavior
 	{
+		[DefaultValue(0)]
+		public int PageIndex
+		{
+			get { return GetValue("PG0", 0); }
+			set { SetValue("PG0", value); }
+		}
+
+		[DefaultValue(10)]
+		public int PageSize
+		{
+			get { return GetValue("PG1", 10); }
+			set { SetValue("PG1", value); }
+		}
+
 		public override string Name
 		{
 			get { return "Paging"; }

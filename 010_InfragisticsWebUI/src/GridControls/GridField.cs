@@ -89,6 +89,21 @@ namespace Infragistics.Web.UI.GridControls
 			caption.Text = this.Text;
 		}
 
+		[DefaultValue("")]
+		public string CssClass
+		{
+			get { return GetValue("FC1", String.Empty); }
+			set { SetValue("FC1", value); }
+		}
+
+		/// <summary>
+		/// The caption's own css class, else its field's.
+		/// </summary>
+		internal string CssClassResolved
+		{
+			get { return this.CssClass.Length > 0 || !(_ownerField is GridField) ? this.CssClass : ((GridField)_ownerField).CssClass; }
+		}
+
 		/// <summary>
 		/// Fills the attributes of the caption's element.
 		/// </summary>
@@ -172,6 +187,18 @@ namespace Infragistics.Web.UI.GridControls
 		internal GridFieldCaption HeaderCaption
 		{
 			get { return this.Header; }
+		}
+
+		public override FieldCaption FooterCaption
+		{
+			get { return this.Footer; }
+		}
+
+		[DefaultValue("")]
+		public string CssClass
+		{
+			get { return GetValue("GF1", String.Empty); }
+			set { SetValue("GF1", value); }
 		}
 
 		private GridFieldFooterCaption _footer;

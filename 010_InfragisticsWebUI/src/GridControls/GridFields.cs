@@ -103,6 +103,30 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _columns != null && _columns.Count > 0; }
 		}
 
+		/// <summary>
+		/// Whether every column of the group is hidden.
+		/// </summary>
+		internal bool HiddenByChildren
+		{
+			get
+			{
+				if (!this.HasColumns)
+					return false;
+				foreach (ControlDataField column in _columns)
+					if (!column.Hidden)
+						return false;
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// The columns that the group's header spans.
+		/// </summary>
+		internal int ColSapn
+		{
+			get { return this.HasColumns ? _columns.Count : 1; }
+		}
+
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		public GridFieldCollection Columns
 		{

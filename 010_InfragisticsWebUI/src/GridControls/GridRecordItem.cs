@@ -8,7 +8,24 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class GridRecordItem : ControlDataItem
 	{
-		private Control _templateContainer;
+		private TemplateContainer _templateContainer;
+		private System.Collections.Hashtable _extraInternalProps;
+
+		/// <summary>
+		/// Values that behaviors keep on the cell, such as how it merges with its neighbours.
+		/// </summary>
+		internal System.Collections.Hashtable ExtraInternalProps
+		{
+			get
+			{
+				if (_extraInternalProps == null)
+					_extraInternalProps = new System.Collections.Hashtable();
+				return _extraInternalProps;
+			}
+		}
+
+		[System.ComponentModel.DefaultValue("")]
+		public string CssClass { get; set; }
 
 		public GridRecord Row
 		{
@@ -26,7 +43,7 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _templateContainer != null; }
 		}
 
-		public Control TemplateContainer
+		public TemplateContainer TemplateContainer
 		{
 			get { return _templateContainer; }
 		}

@@ -116,6 +116,16 @@ namespace Infragistics.Web.UI.GridControls
 			get { return "RowSelectors"; }
 		}
 
+		/// <summary>
+		/// Whether the selectors show the rows' numbers.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool RowNumbering
+		{
+			get { return GetValue("RS1", false); }
+			set { SetValue("RS1", value); }
+		}
+
 		[DefaultValue("")]
 		public string FooterCssClass
 		{

@@ -239,9 +239,54 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class GroupedRecord : GridRecord
 	{
+		private readonly List<GridRecord> _rows = new List<GridRecord>();
+		private GroupedRecordCollection _childGroupRows;
+
+		/// <summary>
+		/// The caption of the group: the grouped value.
+		/// </summary>
+		public string Text { get; set; }
+
+		/// <summary>
+		/// The data rows of the group.
+		/// </summary>
+		public System.Collections.IEnumerator Rows
+		{
+			get { return _rows.GetEnumerator(); }
+		}
+
+		public bool HasChildGroupRows
+		{
+			get { return _childGroupRows != null && _childGroupRows.Count > 0; }
+		}
+
+		public GroupedRecordCollection ChildGroupRows
+		{
+			get
+			{
+				if (_childGroupRows == null)
+					_childGroupRows = new GroupedRecordCollection();
+				return _childGroupRows;
+			}
+		}
 	}
 
 	public class GroupedRecordCollection : List<GroupedRecord>
 	{
+		/// <summary>
+		/// The grid whose rows are grouped.
+		/// </summary>
+		public ContainerGrid Owner { get; set; }
+	}
+
+	/// <summary>
+	/// How a cell merges with the cells of its column above and below.
+	/// </summary>
+	public enum Merged
+	{
+		None,
+		Top,
+		Middle,
+		Bottom
 	}
 }
