@@ -9,12 +9,7 @@ namespace Tests
 {
 	public class GridExportTests
 	{
-		/// <summary>
-		/// The Word exporter writes a bound grid's header and rows into a table of the document,
-		/// and the document saves as a .docx that holds their text.
-		/// </summary>
-		[Fact]
-		public void WordExporterWritesGridRowsToDocument()
+		private static WebDataGrid BoundGrid()
 		{
 			DataTable table = new DataTable("Table");
 			table.Columns.Add("Id");
@@ -25,6 +20,40 @@ namespace Tests
 			grid.ID = "WebDataGrid1";
 			grid.DataSource = table;
 			grid.DataBind();
+			return grid;
+		}
+
+		/// <summary>
+		/// The document exporter has the report renderer write the grid's header and rows into a
+		/// grid of the report; a cancelled row stays out.
+		/// </summary>
+		[Fact]
+		public void DocumentExporterRendersGridRowsIntoReport()
+		{
+			WebDocumentExporter exporter = new WebDocumentExporter();
+			exporter.ExportMode = ExportMode.Generate;
+			exporter.RowExporting += delegate(object sender, DocumentRowExportingEventArgs e) { e.Cancel = e.Row != null && (string)e.Row.DataKey[0] == "102"; };
+			WebDataGrid grid = BoundGrid();
+			grid.DataKeyFields = "Id";
+			grid.DataBind();
+			exporter.Export(grid);
+
+			MemoryStream published = new MemoryStream();
+			exporter.Report.Publish(published, Infragistics.Documents.Reports.Report.FileFormat.PDF);
+			string text = System.Text.Encoding.UTF8.GetString(published.ToArray());
+			Assert.Contains("Id\tName", text);
+			Assert.Contains("101\tUser1", text);
+			Assert.DoesNotContain("User2", text);
+		}
+
+		/// <summary>
+		/// The Word exporter writes a bound grid's header and rows into a table of the document,
+		/// and the document saves as a .docx that holds their text.
+		/// </summary>
+		[Fact]
+		public void WordExporterWritesGridRowsToDocument()
+		{
+			WebDataGrid grid = BoundGrid();
 
 			WebWordExporter exporter = new WebWordExporter();
 			exporter.ExportMode = ExportMode.Generate;

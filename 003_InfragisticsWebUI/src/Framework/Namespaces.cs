@@ -122,3 +122,7 @@ namespace Infragistics.JScript
 namespace Infragistics.Web.UI.Framework.CSSStyles
 {
 }
+
+namespace Infragistics.Web.Design
+{
+}

@@ -21,6 +21,15 @@ namespace Infragistics.Web.UI.Framework
 	{
 		private readonly StringBuilder _declarations = new StringBuilder();
 
+		/// <summary>
+		/// Adds the declaration, unless the value is empty.
+		/// </summary>
+		public void AddStyle(string name, Unit value)
+		{
+			if (!value.IsEmpty)
+				_declarations.Append(name.ToLowerInvariant()).Append(':').Append(value.ToString(CultureInfo.InvariantCulture)).Append(';');
+		}
+
 		public override string ToString()
 		{
 			return _declarations.ToString();
@@ -106,8 +115,28 @@ namespace Infragistics.Web.UI.Framework
 	/// The css rules that the exporters resolve styles from: the linked style sheets', the
 	/// page's, then the inline ones, each overriding the ones before.
 	/// </summary>
-	public class StyleSheet
+	public class StyleSheet : IDisposable
 	{
+		private GraphicsCache _graphicsCache;
+
+		/// <summary>
+		/// The images that the styles name, loaded once.
+		/// </summary>
+		public GraphicsCache GraphicsCache
+		{
+			get
+			{
+				if (_graphicsCache == null)
+					_graphicsCache = new GraphicsCache(_linkedClasses.StylesheetPath);
+				return _graphicsCache;
+			}
+		}
+
+		void IDisposable.Dispose()
+		{
+			_graphicsCache = null;
+		}
+
 		private readonly CssClassCollection _linkedClasses = new CssClassCollection();
 		private readonly CssClassCollection _pageClasses = new CssClassCollection();
 		private readonly CssClassCollection _inlineClasses = new CssClassCollection();
@@ -137,6 +166,48 @@ namespace Infragistics.Web.UI.Framework
 				foreach (string name in selector.Classes)
 					style.Apply(classes.GetDeclarations(name));
 			return style;
+		}
+	}
+
+	/// <summary>
+	/// The report images of the urls that the styles and the grid name, found in the page's
+	/// folder or the style sheets' folders.
+	/// </summary>
+	public class GraphicsCache
+	{
+		private readonly List<string> _folders;
+		private readonly Dictionary<string, Infragistics.Documents.Reports.Graphics.Image> _images = new Dictionary<string, Infragistics.Documents.Reports.Graphics.Image>();
+
+		public GraphicsCache(List<string> folders)
+		{
+			_folders = folders;
+		}
+
+		/// <summary>
+		/// The image of the url, or null when no file has it.
+		/// </summary>
+		public Infragistics.Documents.Reports.Graphics.Image GetImage(string url)
+		{
+			Infragistics.Documents.Reports.Graphics.Image image;
+			if (_images.TryGetValue(url, out image))
+				return image;
+			string path = null;
+			System.Web.HttpContext context = System.Web.HttpContext.Current;
+			if (context != null)
+			{
+				try
+				{
+					path = context.Server.MapPath(url);
+				}
+				catch (System.Web.HttpException)
+				{
+				}
+			}
+			if (path == null || !System.IO.File.Exists(path))
+				path = _folders.ConvertAll(delegate(string folder) { return System.IO.Path.Combine(folder, url); }).Find(System.IO.File.Exists);
+			image = path == null ? null : new Infragistics.Documents.Reports.Graphics.Image(path);
+			_images[url] = image;
+			return image;
 		}
 	}
 

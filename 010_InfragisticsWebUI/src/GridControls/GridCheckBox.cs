@@ -6,6 +6,33 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The grid's resource strings, from the framework's resources.
 	/// </summary>
+	/// <summary>
+	/// The grid's regions, by the index of their style role.
+	/// </summary>
+	public enum RegionTypes
+	{
+		Table = 0,
+		HeaderRow = 1,
+		HeaderCell = 2,
+		FooterArea = 3,
+		FooterCell = 4,
+		Item = 5,
+		AltItem = 6,
+		ColGroupMergeCell = 7,
+		RowGroupMergeCell = 8,
+		ColumnGroupingHeaderCell = 9
+	}
+
+	/// <summary>
+	/// The roles of a sorting behavior's images and header, by index.
+	/// </summary>
+	public static class ImageRenderingStyle
+	{
+		public const int Asc = 0;
+		public const int Desc = 1;
+		public const int Header = 2;
+	}
+
 	internal static class SR
 	{
 		public static string GetString(string name, params object[] args)
@@ -20,6 +47,16 @@ namespace Infragistics.Web.UI.GridControls
 	public interface ICheckBoxField
 	{
 		CheckBoxState CalculateState(object value);
+
+		string CalculateImageUrl(CheckBoxState state);
+
+		string CellText { get; }
+
+		string ToolTipChecked { get; }
+
+		string ToolTipUnchecked { get; }
+
+		string ToolTipPartial { get; }
 	}
 
 	/// <summary>

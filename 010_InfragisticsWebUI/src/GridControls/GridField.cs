@@ -172,6 +172,14 @@ namespace Infragistics.Web.UI.GridControls
 			set { SetValue(WidthProp, value); }
 		}
 
+		/// <summary>
+		/// The width that the field's cells take: its own, else their content's.
+		/// </summary>
+		internal System.Web.UI.WebControls.Unit WidthResolved
+		{
+			get { return this.Width; }
+		}
+
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[NotifyParentProperty(true)]
 		public GridFieldCaption Header
@@ -320,7 +328,7 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _groupField; }
 		}
 
-		protected ControlMain Grid
+		public ControlMain Grid
 		{
 			get { return this.ControlMain; }
 		}

@@ -27,12 +27,63 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private const string HeaderCheckBoxModeProp = "UCBF0";
 		private const string HeaderCheckedProp = "UCBF1";
+		private const string ToolTipCheckedProp = "UCBF2";
+		private const string ToolTipUncheckedProp = "UCBF3";
+		private const string ToolTipPartialProp = "UCBF4";
 
-		[DefaultValue(false)]
-		public bool HeaderCheckBoxMode
+		/// <summary>
+		/// Whether the header shows a check box that checks the column's cells.
+		/// </summary>
+		[DefaultValue(HeaderCheckBoxMode.None)]
+		public HeaderCheckBoxMode HeaderCheckBoxMode
 		{
-			get { return GetValue(HeaderCheckBoxModeProp, false); }
+			get { return (HeaderCheckBoxMode)GetValue(HeaderCheckBoxModeProp, (object)HeaderCheckBoxMode.None); }
 			set { SetValue(HeaderCheckBoxModeProp, value); }
+		}
+
+		/// <summary>
+		/// The state of the header's check box.
+		/// </summary>
+		public CheckBoxState HeaderCheckBoxState
+		{
+			get { return this.HeaderCheckedInternal; }
+		}
+
+		[DefaultValue("")]
+		public string ToolTipChecked
+		{
+			get { return GetValue(ToolTipCheckedProp, String.Empty); }
+			set { SetValue(ToolTipCheckedProp, value); }
+		}
+
+		[DefaultValue("")]
+		public string ToolTipUnchecked
+		{
+			get { return GetValue(ToolTipUncheckedProp, String.Empty); }
+			set { SetValue(ToolTipUncheckedProp, value); }
+		}
+
+		[DefaultValue("")]
+		public string ToolTipPartial
+		{
+			get { return GetValue(ToolTipPartialProp, String.Empty); }
+			set { SetValue(ToolTipPartialProp, value); }
+		}
+
+		/// <summary>
+		/// The text that the cells show beside their check box.
+		/// </summary>
+		public string CellText
+		{
+			get { return String.Empty; }
+		}
+
+		/// <summary>
+		/// The image of the check box in the state.
+		/// </summary>
+		public string CalculateImageUrl(CheckBoxState state)
+		{
+			return new GridCheckBox(this.Grid == null ? null : this.Grid.RunBot).GetRenderImageUrl(state);
 		}
 
 		internal CheckBoxState HeaderCheckedInternal
@@ -58,6 +109,16 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
+	/// Which check box a column's header shows.
+	/// </summary>
+	public enum HeaderCheckBoxMode
+	{
+		None,
+		BiState,
+		TriState
+	}
+
+	/// <summary>
 	/// The data field of an unbound check box column, with its header's check state.
 	/// </summary>
 	public class UnboundCheckboxDataField : Infragistics.Web.UI.Framework.Data.DataField
@@ -69,7 +130,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		public CheckBoxState HeaderChecked { get; set; }
 
-		public bool HeaderCheckBoxMode { get; set; }
+		public HeaderCheckBoxMode HeaderCheckBoxMode { get; set; }
 
 		public bool WasSetTrue { get; set; }
 	}
