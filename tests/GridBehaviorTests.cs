@@ -168,5 +168,57 @@ namespace Tests
 			Assert.Equal(4, calculated.SummaryValue);
 			Assert.Contains("<tfoot>", html);
 		}
+
+		[Fact]
+		public void CancelledRowUpdateLeavesTheRowAsItWas()
+		{
+			bool updated = false;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				AddEditing(grid, new CellEditing());
+				grid.RowUpdating += delegate(object sender, RowUpdatingEventArgs e) { e.Cancel = true; };
+				grid.RowUpdated += delegate { updated = true; };
+			}, "{\"EditingCore\":[[\"Update\",[\"104\"],{\"NewUser\":\"Y\"}]]}", null);
+			Assert.False(updated);
+			Assert.Contains("<td>104</td><td>N</td>", html);
+		}
+
+		/// <summary>
+		/// A data source that takes no updates: the failure reaches RowUpdated, and a handler that
+		/// marks it handled lets the page render.
+		/// </summary>
+		[Fact]
+		public void RefusedRowUpdateReachesRowUpdatedWithItsException()
+		{
+			RowUpdatedEventArgs args = null;
+			TestPage page = new TestPage();
+			page.Build = delegate(TestPage p)
+			{
+				HtmlForm form = new HtmlForm();
+				form.ID = "f";
+				p.Controls.Add(form);
+				WebDataGrid grid = new WebDataGrid();
+				grid.ID = "WebDataGrid1";
+				form.Controls.Add(grid);
+				AddEditing(grid, new CellEditing());
+				grid.RowUpdated += delegate(object sender, RowUpdatedEventArgs e) { args = e; e.ExceptionHandled = true; };
+				grid.DataSource = new[] { new { Id = 7, Name = "Ann" } };
+				grid.DataKeyFields = "Id";
+				grid.DataBind();
+			};
+			string state = "[[[],null,[]],[],{\"EditingCore\":[[\"Update\",[\"7\"],{\"Name\":\"Bo\"}]]}]";
+			string html = page.Run(UserAgent, "__EVENTTARGET=&WebDataGrid1=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			Assert.IsType<NotSupportedException>(args.Exception);
+			Assert.Contains("<td>Ann</td>", html);
+		}
+
+		[Fact]
+		public void FilterConditionsCompareTextAndTypedValues()
+		{
+			Assert.True(new ColumnFilter("Name", FilterCondition.Contains, "user").Matches("User2"));
+			Assert.True(new ColumnFilter("Id", FilterCondition.GreaterThan, "9").Matches(10));
+			Assert.False(new ColumnFilter("Id", FilterCondition.Equals, "10").Matches(11));
+			Assert.True(new ColumnFilter("Name", FilterCondition.StartsWith, "us").Matches("User1"));
+		}
 	}
 }
