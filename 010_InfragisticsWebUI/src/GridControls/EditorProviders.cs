@@ -53,14 +53,6 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class EditorProviderCollection : List<EditorProvider>
 	{
-		public EditorProviderCollection()
-		{
-		}
-
-		public EditorProviderCollection(WebDataGrid grid)
-		{
-		}
-
 		public EditorProvider this[string id]
 		{
 			get { return this.Find(delegate(EditorProvider p) { return p.ID == id; }); }

@@ -227,7 +227,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				if (_editorProviders == null)
-					_editorProviders = new EditorProviderCollection(this);
+					_editorProviders = new EditorProviderCollection();
 				return _editorProviders;
 			}
 		}
