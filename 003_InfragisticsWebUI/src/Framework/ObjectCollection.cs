@@ -44,6 +44,11 @@ namespace Infragistics.Web.UI.Framework
 			get { return _list; }
 		}
 
+		protected IList List
+		{
+			get { return this; }
+		}
+
 		public int Count
 		{
 			get { return _list.Count; }
@@ -80,6 +85,30 @@ namespace Infragistics.Web.UI.Framework
 			ICollectionObject item = (ICollectionObject)_list[index];
 			_list.RemoveAt(index);
 			item.OnRemovedFromCollection(this);
+		}
+
+		public void Remove(ICollectionObject item)
+		{
+			int index = _list.IndexOf(item);
+			if (index >= 0)
+				this.RemoveAt(index);
+		}
+
+		/// <summary>
+		/// Marks every item dirty, so that the whole collection is saved in view state.
+		/// </summary>
+		public void SetDirty()
+		{
+			foreach (ICollectionObject item in _list)
+				item.SetDirty();
+		}
+
+		/// <summary>
+		/// Writes the changes made to the collection since the last save; the items' view state
+		/// holds them all here.
+		/// </summary>
+		public void WriteTrackingJournal()
+		{
 		}
 
 		public void Clear()
