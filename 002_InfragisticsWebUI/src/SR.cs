@@ -10,7 +10,7 @@ namespace Infragistics.WebUI
 	{
 		public static string GetString(string name, params object[] args)
 		{
-			string text = Resources.ResourceManager.GetString(name, Resources.Culture);
+			string text = Shared.Properties.Resources.ResourceManager.GetString(name, Shared.Properties.Resources.Culture);
 			if (text == null)
 				return string.Empty;
 			return args != null && args.Length > 0 ? string.Format(text, args) : text;

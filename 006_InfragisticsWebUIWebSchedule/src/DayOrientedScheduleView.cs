@@ -275,7 +275,7 @@ namespace Infragistics.WebUI.WebSchedule
 			// read gives null here.
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.ActiveDayStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -328,7 +328,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.ActiveDayHeaderStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -379,7 +379,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.AllDayEventStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -430,7 +430,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.CaptionHeaderStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -481,7 +481,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.DayStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -532,7 +532,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.DayHeaderStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -583,7 +583,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.TodayStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -634,7 +634,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			Style tmpStyle = this.GetSubObject(DayOrientedScheduleView.TodayHeaderStyleId) as Style;
 
-			return Style.HasData(tmpStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(tmpStyle);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -685,7 +685,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
 		protected bool ShouldSerializeMultiDayEventArrowLeftStyle()
 		{
-			return Style.HasData(this.GetSubObject(DayOrientedScheduleView.MultiDayEventArrowLeftStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(DayOrientedScheduleView.MultiDayEventArrowLeftStyleId) as Style);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
@@ -734,7 +734,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/
 		protected bool ShouldSerializeMultiDayEventArrowRightStyle()
 		{
-			return Style.HasData(this.GetSubObject(DayOrientedScheduleView.MultiDayEventArrowRightStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(DayOrientedScheduleView.MultiDayEventArrowRightStyleId) as Style);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]/*IGNORE THIS - FOR INTERNAL USE*/

@@ -72,6 +72,19 @@ namespace Infragistics.WebUI.WebSchedule
 
 		#region Member Variable Encapsulation
 
+		/// <summary>
+		/// The month view being rendered: these contexts lay out the days of a month.
+		/// </summary>
+		internal new WebMonthView View
+		{
+			get { return base.View as WebMonthView; }
+		}
+
+		internal ActivityProxy[] Activities
+		{
+			get { return this.activities; }
+		}
+
 		// Keep track of the active date
 		//
 		internal DateTime ActiveDate

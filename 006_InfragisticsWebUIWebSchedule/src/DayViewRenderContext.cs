@@ -573,6 +573,15 @@ namespace Infragistics.WebUI.WebSchedule
 
 		internal int[][] appTypes;
 
+		/// <summary>
+		/// The kinds of the entries of a day in appTypes.
+		/// </summary>
+		internal static class EventType
+		{
+			internal const int All_Day_Event = 1;
+			internal const int Proper = 2;
+		}
+
 		internal string dayTextFormat;
 
 		internal bool swapTimeSlots;

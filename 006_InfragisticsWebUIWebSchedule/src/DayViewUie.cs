@@ -150,7 +150,7 @@ internal class AppointmentUie : DayViewUieBase
 			case ShowTimeAs.Tentative:
 				style = Context.View.ActivityEdgeTentativeStyle;
 				break;
-			case ShowTimeAs.OutofOffice:
+			case ShowTimeAs.Out:
 				style = Context.View.ActivityEdgeOutofOfficeStyle;
 				break;
 			case ShowTimeAs.Free:

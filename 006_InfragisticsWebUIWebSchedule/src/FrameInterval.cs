@@ -8,8 +8,8 @@ namespace Infragistics.WebUI.WebSchedule
 	public class FrameInterval
 	{
 		private readonly WebScheduleInfo scheduleInfo;
-		private readonly SmartDate startDate;
-		private readonly SmartDate endDate;
+		private SmartDate startDate;
+		private SmartDate endDate;
 
 		public FrameInterval(WebScheduleInfo scheduleInfo, SmartDate startDate, SmartDate endDate)
 		{
@@ -18,13 +18,29 @@ namespace Infragistics.WebUI.WebSchedule
 			this.endDate = endDate;
 		}
 
-		public SmartDate StartDate { get { return startDate; } }
+		public SmartDate StartDate
+		{
+			get { return startDate; }
+			set { startDate = value; }
+		}
 
-		public SmartDate EndDate { get { return endDate; } }
+		public SmartDate EndDate
+		{
+			get { return endDate; }
+			set { endDate = value; }
+		}
 
-		public SmartDate StartDateUTC { get { return scheduleInfo.ConvertTimeZoneTimeToUtc(startDate); } }
+		public SmartDate StartDateUTC
+		{
+			get { return scheduleInfo.ConvertTimeZoneTimeToUtc(startDate); }
+			set { startDate = scheduleInfo.ConvertUtcToTimeZoneTime(value); }
+		}
 
-		public SmartDate EndDateUTC { get { return scheduleInfo.ConvertTimeZoneTimeToUtc(endDate); } }
+		public SmartDate EndDateUTC
+		{
+			get { return scheduleInfo.ConvertTimeZoneTimeToUtc(endDate); }
+			set { endDate = scheduleInfo.ConvertUtcToTimeZoneTime(value); }
+		}
 	}
 
 	public delegate void FrameIntervalChangingEventHandler(object sender, FrameIntervalChangingEventArgs e);

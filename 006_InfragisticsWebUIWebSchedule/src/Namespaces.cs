@@ -30,3 +30,7 @@ namespace Infragistics.WebUI.UltraWebSchedule
 namespace Infragistics.WebUI.Misc
 {
 }
+
+namespace Infragistics.WebUI.Resources
+{
+}

@@ -182,3 +182,24 @@ namespace Infragistics.WebUI.WebSchedule
 		RangeStartDate
 	}
 }
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// Which day names the calendar's day header shows; WeekDays blanks the weekend's.
+	/// </summary>
+	public enum VisibleDays
+	{
+		AllDays,
+		WeekDays,
+		None
+	}
+
+	/// <summary>
+	/// The grid lines the calendar draws between its days.
+	/// </summary>
+	public enum GridLinesType
+	{
+		None
+	}
+}

@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using System.Globalization;
 using System.Drawing.Design;
 using Infragistics.WebUI.Shared.Render;
+using Style = Infragistics.WebUI.Shared.Style;
 
 namespace Infragistics.WebUI.WebSchedule {
     #region AppointmentUIElement class

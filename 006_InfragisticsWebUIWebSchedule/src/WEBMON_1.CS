@@ -223,7 +223,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 
 			//Caption
-			if (monthView.WeekendDisplayFormat == WeekendDisplay.InlineCompress)
+			if (monthView.WeekendDisplayFormat == WeekendDisplayFormat.Compressed)
 			{
 				sink.AddAttribute( HtmlTextWriterAttribute.Colspan, "4" );
 			}

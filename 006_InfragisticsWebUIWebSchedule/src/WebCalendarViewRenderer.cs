@@ -109,7 +109,7 @@ namespace Infragistics.WebUI.WebSchedule
         #region Methods
         #region Public/Protected methods
 
-        protected override void InitializeStyles(WebAgent webAgent)
+        protected internal override void InitializeStyles(WebAgent webAgent)
         {
             // App Styling
             if (webAgent.EnableAppStylingResolved)

@@ -212,7 +212,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// general roles, so changing one of those general roles affects many parts of the view at
 		/// once.
 		/// </summary>
-		protected override void InitializeStyles( WebAgent webAgent )
+		protected internal override void InitializeStyles( WebAgent webAgent )
 		{
 			WebDayView view = View;
 
@@ -528,7 +528,7 @@ namespace Infragistics.WebUI.WebSchedule
             bool isCanceled,
             bool isSelected,
             bool isAllDay,
-            string datakey,
+            object datakey,
             Style activityStyle,
             string location,
             string description,
@@ -549,7 +549,7 @@ namespace Infragistics.WebUI.WebSchedule
             this.showRecurrenceCanceled = isCanceled;
             this.selected = isSelected;
             this.allDay = isAllDay;
-            this.datakey = datakey;
+            this.datakey = datakey == null ? null : datakey.ToString();
             this.style = activityStyle;
             this.location = (location == null) ? string.Empty : location;
             this.description = (description == null) ? string.Empty : description;

@@ -935,7 +935,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			// A style is serialized only when it holds data. Reading the sub-object directly,
 			// instead of the property, avoids creating an empty style just to check it.
-			return Style.HasData(this.GetSubObject(CaptionHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(CaptionHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -987,7 +987,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDayHeaderStyle()
 		{
-			return Style.HasData(this.GetSubObject(DayHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(DayHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1036,7 +1036,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeWorkingTimeSlotStyle()
 		{
-			return Style.HasData(this.GetSubObject(WorkingTimeSlotStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(WorkingTimeSlotStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1086,7 +1086,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeNonWorkingTimeSlotStyle()
 		{
-			return Style.HasData(this.GetSubObject(NonWorkingTimeSlotStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(NonWorkingTimeSlotStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1135,7 +1135,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTodayHeaderStyle()
 		{
-			return Style.HasData(this.GetSubObject(TodayHeaderStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(TodayHeaderStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1184,7 +1184,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTimeSlotLabelStyle()
 		{
-			return Style.HasData(this.GetSubObject(TimeSlotLabelStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(TimeSlotLabelStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1233,7 +1233,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTimeSlotLabelMinutesStyle()
 		{
-			return Style.HasData(this.GetSubObject(TimeSlotLabelMinutesStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(TimeSlotLabelMinutesStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1282,7 +1282,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventAreaStyle()
 		{
-			return Style.HasData(this.GetSubObject(AllDayEventAreaStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventAreaStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1332,7 +1332,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventAreaSelectedStyle()
 		{
-			return Style.HasData(this.GetSubObject(AllDayEventAreaSelectedStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventAreaSelectedStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1380,7 +1380,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventStyle()
 		{
-			return Style.HasData(this.GetSubObject(AllDayEventStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1430,7 +1430,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAllDayEventSelectedStyle()
 		{
-			return Style.HasData(this.GetSubObject(AllDayEventSelectedStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(AllDayEventSelectedStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1478,7 +1478,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityEdgeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1527,7 +1527,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeLeftStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityEdgeLeftStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeLeftStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1576,7 +1576,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityHoverStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityHoverStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityHoverStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1625,7 +1625,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeBusyStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityEdgeBusyStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeBusyStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1674,7 +1674,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeTentativeStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityEdgeTentativeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeTentativeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1723,7 +1723,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeOutofOfficeStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityEdgeOutofOfficeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeOutofOfficeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1772,7 +1772,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeActivityEdgeFreeStyle()
 		{
-			return Style.HasData(this.GetSubObject(ActivityEdgeFreeStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(ActivityEdgeFreeStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1825,7 +1825,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeMultiDayEventArrowLeftStyle()
 		{
-			return Style.HasData(this.GetSubObject(MultiDayEventArrowLeftStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(MultiDayEventArrowLeftStyleId) as Style);
 		}
 
 		/// <summary>
@@ -1875,7 +1875,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeMultiDayEventArrowRightStyle()
 		{
-			return Style.HasData(this.GetSubObject(MultiDayEventArrowRightStyleId) as Style);
+			return Infragistics.WebUI.Shared.Style.HasData(this.GetSubObject(MultiDayEventArrowRightStyleId) as Style);
 		}
 
 		/// <summary>

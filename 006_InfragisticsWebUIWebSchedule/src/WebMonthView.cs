@@ -511,8 +511,8 @@ namespace Infragistics.WebUI.WebSchedule
         [DefaultValue(WebMonthView.DefaultAppointmentFormatString)]
         public string AppointmentFormatString
         {
-            get { return (string)base.GetValue(WebScheduleView.AppointmentFormatStringId, WebMonthView.DefaultAppointmentFormatString); }
-            set { base.SetValue(WebScheduleView.AppointmentFormatStringId, value); }
+            get { return (string)base.GetValue(WebScheduleViewBase.AppointmentFormatStringId, WebMonthView.DefaultAppointmentFormatString); }
+            set { base.SetValue(WebScheduleViewBase.AppointmentFormatStringId, value); }
         }
         #endregion //AppointmentFormatString
 
@@ -526,8 +526,8 @@ namespace Infragistics.WebUI.WebSchedule
         [DefaultValue("<START_DATE_TIME> - <END_DATE_TIME><NEW_LINE><SUBJECT><NEW_LINE>(<LOCATION>)")]
         public string AppointmentTooltipFormatString
         {
-            get { return (string)base.GetValue(WebScheduleView.AppointmentTooltipFormatStringId, WebScheduleView.DefaultAppointmentTooltipFormatString); }
-            set { base.SetValue(WebScheduleView.AppointmentTooltipFormatStringId, value); }
+            get { return (string)base.GetValue(WebScheduleViewBase.AppointmentTooltipFormatStringId, WebScheduleViewBase.DefaultAppointmentTooltipFormatString); }
+            set { base.SetValue(WebScheduleViewBase.AppointmentTooltipFormatStringId, value); }
         }
         #endregion //AppointmentTooltipFormatString
 

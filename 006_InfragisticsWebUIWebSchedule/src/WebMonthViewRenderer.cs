@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.WebSchedule
         /// <see cref="InitializeStyles"/> method as part of the process.
         /// </summary>
         /// <param name="webAgent"><see cref="WebAgent"/> object from which to retrieve the default styles.</param>
-        protected override void InitializeStyles(WebAgent webAgent)
+        protected internal override void InitializeStyles(WebAgent webAgent)
         {
             // The style context is cleared first so that the AddStyle calls at the end do not pile
             // up across rendering cycles.

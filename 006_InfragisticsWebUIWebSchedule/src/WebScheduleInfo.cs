@@ -7,6 +7,7 @@ using System.Xml;
 using Infragistics.WebUI.Data;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebControls;
+using FirstDayOfWeek = System.Web.UI.WebControls.FirstDayOfWeek;
 
 namespace Infragistics.WebUI.WebSchedule
 {
@@ -20,7 +21,6 @@ namespace Infragistics.WebUI.WebSchedule
 		private ResourcesCollection resources;
 		private ResourcesCollection visibleResources;
 		private FrameInterval frameInterval;
-		private SmartDate activeDayUtc = SmartDate.Empty;
 
 		public WebScheduleInfo()
 		{
@@ -39,15 +39,37 @@ namespace Infragistics.WebUI.WebSchedule
 		public ResourcesCollection VisibleResources { get { return visibleResources; } }
 
 		/// <summary>
-		/// The day the views show, in UTC.
+		/// The day the views show, in UTC; today in the schedule's time zone while none is set.
+		/// A change tells the views that follow the active day.
 		/// </summary>
 		public SmartDate ActiveDayUtc
 		{
-			get { return activeDayUtc; }
-			set { activeDayUtc = value; }
+			get { return GetValue("ActiveDayUtc", UtcToday); }
+			set
+			{
+				if (value == ActiveDayUtc)
+					return;
+				SetValue("ActiveDayUtc", value);
+				if (InternalActiveDayChanged != null)
+					InternalActiveDayChanged(this, new ActiveDayChangedEventArgs(value));
+			}
 		}
 
-		public FrameInterval FrameInterval { get { return frameInterval; } }
+		/// <summary>
+		/// The days whose activities the views show; the views set it before they render.
+		/// </summary>
+		public FrameInterval FrameInterval
+		{
+			get
+			{
+				if (frameInterval == null)
+				{
+					SmartDate day = ConvertUtcToTimeZoneTime(ActiveDayUtc).Date;
+					frameInterval = new FrameInterval(this, day, day.AddDays(1));
+				}
+				return frameInterval;
+			}
+		}
 
 		public event FrameIntervalChangingEventHandler FrameIntervalChanging;
 		internal event ActiveDayChangedEventHandler InternalActiveDayChanged;
@@ -74,6 +96,19 @@ namespace Infragistics.WebUI.WebSchedule
 			base.OnLoad(e);
 			if (DataProvider != null && !IsDesignMode)
 				DataProvider.Fetch(this);
+			_webScheduleInitialized = true;
+		}
+
+		/// <summary>
+		/// A view posts the day it moved to as the ActiveDayUtc attribute of its schedule info's
+		/// control state (UTC, sortable form).
+		/// </summary>
+		protected override void OnLoadPostControlState(XmlNode xmlNode, object targetObject, ArrayList eventList)
+		{
+			XmlAttribute day = xmlNode.Attributes == null ? null : xmlNode.Attributes["ActiveDayUtc"];
+			if (day != null)
+				ActiveDayUtc = new SmartDate(DateTime.Parse(day.Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
+			base.OnLoadPostControlState(xmlNode, targetObject, eventList);
 		}
 
 		/// <summary>
@@ -271,5 +306,309 @@ namespace Infragistics.WebUI.WebSchedule
 				return date;
 			return new SmartDate(DateTime.MinValue.Add(date.Value.TimeOfDay));
 		}
-	}
+	
+		#region Settings the views read
+
+		[DefaultValue(true)]
+		public bool AllowAllDayEvents
+		{
+			get { return GetValue("AllowAllDayEvents", true); }
+			set { SetValue("AllowAllDayEvents", value); }
+		}
+
+		/// <summary>
+		/// Whether an activity over several days shows as one banner over them.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool EnableMultiDayEventBanner
+		{
+			get { return GetValue("EnableMultiDayEventBanner", true); }
+			set { SetValue("EnableMultiDayEventBanner", value); }
+		}
+
+		/// <summary>
+		/// Whether such a banner shows arrows to the days it runs on from and to.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool EnableMultiDayEventArrows
+		{
+			get { return GetValue("EnableMultiDayEventArrows", true); }
+			set { SetValue("EnableMultiDayEventArrows", value); }
+		}
+
+		/// <summary>
+		/// Whether the views show the activities of every resource, not only the active one's.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool EnableMultiResourceView
+		{
+			get { return GetValue("EnableMultiResourceView", false); }
+			set { SetValue("EnableMultiResourceView", value); }
+		}
+
+		[DefaultValue(true)]
+		public bool EnableMultiResourceCaption
+		{
+			get { return GetValue("EnableMultiResourceCaption", true); }
+			set { SetValue("EnableMultiResourceCaption", value); }
+		}
+
+		[DefaultValue(TimeDisplayFormat.Default)]
+		public TimeDisplayFormat TimeDisplayFormat
+		{
+			get { return (TimeDisplayFormat)GetValue("TimeDisplayFormat", (object)TimeDisplayFormat.Default); }
+			set { SetValue("TimeDisplayFormat", value); }
+		}
+
+		[DefaultValue(FirstDayOfWeek.Default)]
+		public FirstDayOfWeek FirstDayOfWeek
+		{
+			get { return (FirstDayOfWeek)GetValue("FirstDayOfWeek", (object)FirstDayOfWeek.Default); }
+			set { SetValue("FirstDayOfWeek", value); }
+		}
+
+		/// <summary>
+		/// The first day of the week: the one set, else the culture's.
+		/// </summary>
+		[Browsable(false)]
+		public DayOfWeek FirstDayOfWeekResolved
+		{
+			get
+			{
+				FirstDayOfWeek first = FirstDayOfWeek;
+				return first == FirstDayOfWeek.Default ? CultureInfoResolved.DateTimeFormat.FirstDayOfWeek : (DayOfWeek)first;
+			}
+		}
+
+		/// <summary>
+		/// How the first week of a year is counted.
+		/// </summary>
+		public CalendarWeekRule WeekRule
+		{
+			get { return (CalendarWeekRule)GetValue("WeekRule", (object)CultureInfoResolved.DateTimeFormat.CalendarWeekRule); }
+			set { SetValue("WeekRule", value); }
+		}
+
+		internal readonly SmartDate defaultWorkDayStartTime = RemoveDate(new SmartDate(DateTime.MinValue.AddHours(8)));
+		internal readonly SmartDate defaultWorkDayEndTime = RemoveDate(new SmartDate(DateTime.MinValue.AddHours(17)));
+
+		/// <summary>
+		/// The time of day the working hours begin.
+		/// </summary>
+		public SmartDate WorkDayStartTime
+		{
+			get { return GetValue("WorkDayStartTime", defaultWorkDayStartTime); }
+			set { SetValue("WorkDayStartTime", RemoveDate(value)); }
+		}
+
+		/// <summary>
+		/// The time of day the working hours end.
+		/// </summary>
+		public SmartDate WorkDayEndTime
+		{
+			get { return GetValue("WorkDayEndTime", defaultWorkDayEndTime); }
+			set { SetValue("WorkDayEndTime", RemoveDate(value)); }
+		}
+
+		[Browsable(false)]
+		public CultureInfo CultureInfoResolved
+		{
+			get { return System.Threading.Thread.CurrentThread.CurrentCulture; }
+		}
+
+		/// <summary>
+		/// The week of the year the date falls in, by the schedule's first day and week rule.
+		/// </summary>
+		public int GetWeekNumberForDate(SmartDate date)
+		{
+			return CultureInfoResolved.Calendar.GetWeekOfYear(date.Value, WeekRule, FirstDayOfWeekResolved);
+		}
+
+		#endregion
+
+		#region Serving the views
+
+		private ScheduleMatrix matrix;
+		private bool frameIntervalRaised;
+		internal int _scriptManagerCountrolCount;
+		internal bool _webScheduleInitialized;
+		private int scriptBlockCount;
+
+		/// <summary>
+		/// True while a callback renders only the controls it asks for.
+		/// </summary>
+		internal bool IsCallBack
+		{
+			get { return Infragistics.WebUI.Shared.Util.ClientScript.IsInsideOfCallBack; }
+		}
+
+		/// <summary>
+		/// Called by each view before it renders: the views set the days to show once, and the
+		/// resources to show are made visible.
+		/// </summary>
+		internal void OnPreRenderDependantControl()
+		{
+			if (frameIntervalRaised)
+				return;
+			frameIntervalRaised = true;
+			if (FrameIntervalChanging != null)
+				FrameIntervalChanging(this, new FrameIntervalChangingEventArgs(FrameInterval));
+			foreach (Resource resource in resources)
+				if (!resource.IsUnassigned && (EnableMultiResourceView || resource == ActiveResource) && visibleResources.GetResourceFromKey(resource.Key) == null)
+					visibleResources.Add(resource);
+			Version++;
+		}
+
+		/// <summary>
+		/// The activities of the resource on the day, recurring ones expanded, or null when it
+		/// has none; only days in the frame interval are filled.
+		/// </summary>
+		public AppointmentsSubsetCollection GetAppointmentsForDate(Resource resource, SmartDate date)
+		{
+			if (matrix == null)
+				matrix = new ScheduleMatrix(this);
+			return matrix.GetActivityByResourceAndDate(resource.Key, date);
+		}
+
+		/// <summary>
+		/// The views' styles are registered after the info's own; the info registers none, so
+		/// the views' styles prevail as they are.
+		/// </summary>
+		internal void PrioritizeCss()
+		{
+		}
+
+		/// <summary>
+		/// The reminders of the recurring activities follow their occurrences, which the client
+		/// reminder dialog shows; the server keeps none.
+		/// </summary>
+		internal void RedoRecurrenceReminders()
+		{
+		}
+
+		/// <summary>
+		/// Registers a view's client script with the page, or writes it out where the page
+		/// renders no startup scripts (a callback or an asynchronous postback).
+		/// </summary>
+		internal void RegisterScriptBlock(string script, bool first, HtmlTextWriter writer)
+		{
+			string block = Infragistics.WebUI.Shared.Util.ClientScript.RegisterScriptBlock(this, typeof(WebScheduleInfo),
+				ClientID + "_script" + scriptBlockCount++, new System.Text.StringBuilder(script), true, first ? 0 : 1);
+			if (block.Length > 0)
+				writer.Write(block);
+		}
+
+		#endregion
+
+		#region Text of the views
+
+		/// <summary>
+		/// The text made HTML: encoded, and with its spaces kept from wrapping when asked.
+		/// </summary>
+		public static string ToInnerText(string text, bool noWrap)
+		{
+			text = System.Web.HttpUtility.HtmlEncode(text);
+			return noWrap ? text.Replace(" ", "&nbsp;") : text;
+		}
+
+		private static string NoComma(string pattern)
+		{
+			return pattern.Replace(",", string.Empty).Trim();
+		}
+
+		/// <summary>
+		/// The culture's month and year pattern, without commas.
+		/// </summary>
+		public static string FullMonthYearNoComma(CultureInfo culture)
+		{
+			return NoComma(culture.DateTimeFormat.YearMonthPattern);
+		}
+
+		/// <summary>
+		/// The culture's month and day pattern, without commas.
+		/// </summary>
+		public static string FullMonthDayNoComma(CultureInfo culture)
+		{
+			return NoComma(culture.DateTimeFormat.MonthDayPattern);
+		}
+
+		/// <summary>
+		/// The culture's month and day pattern with the month abbreviated, without commas.
+		/// </summary>
+		public static string MiddleMonthDayNoComma(CultureInfo culture)
+		{
+			return FullMonthDayNoComma(culture).Replace("MMMM", "MMM");
+		}
+
+		/// <summary>
+		/// The culture's long date pattern without its year.
+		/// </summary>
+		public static string LongDatePatternWithNoYear(CultureInfo culture)
+		{
+			string pattern = System.Text.RegularExpressions.Regex.Replace(culture.DateTimeFormat.LongDatePattern, "[ ,./-]*y+[ ,./-]*", " ");
+			return pattern.Trim(' ', ',');
+		}
+
+		private static string FormatTimes(string format, WebScheduleViewBase view, string subject, string location, DateTime start, DateTime end, bool showTimes)
+		{
+			CultureInfo culture = view.CultureInfoResolved;
+			string pattern = showTimes ? culture.DateTimeFormat.ShortDatePattern + " " + culture.DateTimeFormat.ShortTimePattern : culture.DateTimeFormat.ShortDatePattern;
+			return format.Replace("<START_DATE_TIME>", start.ToString(pattern, culture))
+				.Replace("<END_DATE_TIME>", end.ToString(pattern, culture))
+				.Replace("<SUBJECT>", subject == null ? string.Empty : subject)
+				.Replace("<LOCATION>", location == null ? string.Empty : location);
+		}
+
+		/// <summary>
+		/// The tooltip of an activity: the format with its placeholders filled, a line break for
+		/// each NEW_LINE and no images.
+		/// </summary>
+		public static string BuildTooltipText(string format, WebScheduleViewBase view, string subject, string location, string description,
+			DateTime start, DateTime end, bool showTimes, ShowTimeAs showTimeAs, bool allDay, bool multiDay)
+		{
+			string text = FormatTimes(format, view, subject, location, start, end, showTimes && !allDay);
+			text = text.Replace("<REMINDER_IMAGE>", string.Empty).Replace("<RECURRENCE_IMAGE>", string.Empty).Replace("<VARIANCE_IMAGE>", string.Empty);
+			return text.Replace("<NEW_LINE>", "\n").Trim();
+		}
+
+		/// <summary>
+		/// The text of an activity as pieces: the text before its images, one piece for each
+		/// image it shows (the reminder's when asked, the recurrence's for an occurrence, the
+		/// variance's for a variance) and the text after them; a single piece when it shows none.
+		/// </summary>
+		public static string[] BuildText(string format, WebScheduleViewBase view, string subject, string location, string description,
+			DateTime start, DateTime end, bool showTimes, bool showReminder, bool lineBreaks, ActivityKind kind, ShowTimeAs showTimeAs, bool allDay)
+		{
+			string text = FormatTimes(format, view, ToInnerText(subject == null ? string.Empty : subject, false), ToInnerText(location == null ? string.Empty : location, false), start, end, showTimes && !allDay);
+			text = text.Replace("<NEW_LINE>", lineBreaks ? "<br/>" : " ");
+			ArrayList pieces = new ArrayList();
+			string[] parts = System.Text.RegularExpressions.Regex.Split(text, "(<REMINDER_IMAGE>|<RECURRENCE_IMAGE>|<VARIANCE_IMAGE>)");
+			int firstImage = -1, lastImage = -1;
+			for (int i = 1; i < parts.Length; i += 2)
+			{
+				bool shown = parts[i] == "<REMINDER_IMAGE>" ? showReminder
+					: parts[i] == "<RECURRENCE_IMAGE>" ? kind == ActivityKind.Occurrence : kind == ActivityKind.Variance;
+				if (!shown)
+					continue;
+				if (firstImage < 0)
+					firstImage = i;
+				lastImage = i;
+			}
+			if (firstImage < 0)
+				return new string[] { string.Join(string.Empty, parts, 0, parts.Length).Replace("<REMINDER_IMAGE>", string.Empty).Replace("<RECURRENCE_IMAGE>", string.Empty).Replace("<VARIANCE_IMAGE>", string.Empty) };
+			pieces.Add(string.Join(string.Empty, parts, 0, firstImage));
+			for (int i = firstImage; i <= lastImage; i += 2)
+			{
+				bool shown = parts[i] == "<REMINDER_IMAGE>" ? showReminder
+					: parts[i] == "<RECURRENCE_IMAGE>" ? kind == ActivityKind.Occurrence : kind == ActivityKind.Variance;
+				if (shown)
+					pieces.Add(parts[i]);
+			}
+			string after = string.Join(string.Empty, parts, lastImage + 1, parts.Length - lastImage - 1);
+			pieces.Add(System.Text.RegularExpressions.Regex.Replace(after, "<[A-Z]+_IMAGE>", string.Empty));
+			return (string[])pieces.ToArray(typeof(string));
+		}
+
+		#endregion
+}
 }

@@ -706,7 +706,7 @@ namespace Infragistics.WebUI.WebSchedule
 			return String.Format("   o{0}.updateControlState('ResKey','{1}');", this.ClientID, this.ScheduleInfo.ActiveResource == null ? "-999" : this.ScheduleInfo.ActiveResource.DataKey);
 		}
 
-		protected override void InitializeStyles(WebAgent webAgent) 
+		protected internal override void InitializeStyles(WebAgent webAgent) 
 		{
 			// Accesses ResourceStyles indexes 0 to 9, so at least ten resource styles must exist.
 			if ( webAgent.EnableAppStylingResolved ) {

@@ -550,7 +550,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeNavigationButtonStyle()
 		{
-			return Style.HasData( this.GetSubObject(NavigationButtonStyleId) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject(NavigationButtonStyleId) as Style );
 		}
 
 		/// <summary>
@@ -625,7 +625,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeAppointmentStyle()
 		{
-			return Style.HasData( this.GetSubObject(AppointmentStyleId) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject(AppointmentStyleId) as Style );
 		}
 
 		#endregion
@@ -683,7 +683,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeFadedAppointmentStyle()
 		{
-			return Style.HasData( this.GetSubObject( FadedAppointmentStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( FadedAppointmentStyleId ) as Style );
 		}
 
 		#endregion
@@ -741,7 +741,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeSelectedAppointmentStyle()
 		{
-			return Style.HasData( this.GetSubObject( SelectedAppointmentStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( SelectedAppointmentStyleId ) as Style );
 		}
 
 		#endregion
@@ -799,7 +799,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeResourceButtonStyle()
 		{
-			return Style.HasData( this.GetSubObject(ResourceButtonStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject(ResourceButtonStyleId ) as Style );
 		}
 
 		#endregion
@@ -857,7 +857,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeResourceButtonActiveStyle()
 		{
-			return Style.HasData( this.GetSubObject(ResourceButtonActiveStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject(ResourceButtonActiveStyleId ) as Style );
 		}
 
 		#endregion
@@ -1693,7 +1693,7 @@ namespace Infragistics.WebUI.WebSchedule
 				// empty string is returned rather than null, so WriteImage still renders an img
 				// tag, just with an empty source.
 				if (this.Page != null)
-					return Util.ClientScript.GetWebResourceUrl( this.Page, base.GetType(), imageFile );
+					return Shared.Util.ClientScript.GetWebResourceUrl( this.Page, base.GetType(), imageFile );
 				else
 					return "";
 			}
@@ -1726,7 +1726,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if (null == r)
 				return;
 
-			r = Util.ClientScript.GetWebResourceUrl( this.Page, base.GetType(), r );
+			r = Shared.Util.ClientScript.GetWebResourceUrl( this.Page, base.GetType(), r );
 
 			html.AddStyleAttribute("background-image", string.Format("url({0})", r ) );
 		}
@@ -1776,7 +1776,7 @@ namespace Infragistics.WebUI.WebSchedule
 					// if an app resource exists, use it
 					if ( resource != null )
 					{
-						s = Util.ClientScript.GetWebResourceUrl( this.Page,
+						s = Shared.Util.ClientScript.GetWebResourceUrl( this.Page,
 							this.GetControlType( ), resource );
 					}
 				}
@@ -1801,7 +1801,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 					if ( base_file.Length > 1 )
 					{
-						s = Util.ClientScript.ResolveCSSDirectory( pre_file, this ) + base_file;
+						s = Shared.Util.ClientScript.ResolveCSSDirectory( pre_file, this ) + base_file;
 					}
 				}
 

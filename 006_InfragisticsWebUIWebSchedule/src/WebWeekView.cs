@@ -41,7 +41,7 @@ namespace Infragistics.WebUI.WebSchedule
 			this.clientScriptRegisterKey  = "ig_webweekview";
 			this.defaultJavaScriptFileName  = DefaultJavaScriptFileName;
 			this.defaultStyleSheetFileName  = DefaultStyleSheetFileName;
-			this.styleInfoName              = AppStyling.StyleInfoNames.WebWeekView;
+			this.styleInfoName              = Infragistics.WebUI.Shared.AppStyling.StyleInfoNames.WebWeekView;
 			this.javaScriptFile             = "ig_webweekview.js";
 			this.resourceJavaScript         = "Infragistics.WebUI.WebSchedule.js.ig_webweekview.js";
 		}

@@ -36,7 +36,7 @@ namespace Infragistics.WebUI.WebSchedule
 		/// The style context is cleared first so rebuilding it, as the callback path does, does not
 		/// add entries twice.
 		/// </summary>
-		protected override void InitializeStyles( WebAgent webAgent )
+		protected internal override void InitializeStyles( WebAgent webAgent )
 		{
 			styleContext.Clear();
 

@@ -89,6 +89,15 @@ namespace Infragistics.WebUI.Shared
 	}
 
 	/// <summary>
+	/// A control that answers a smart callback: the context holds the posted operation and the
+	/// request type, and the writer gets the reply.
+	/// </summary>
+	public interface ISmartCallbackRender
+	{
+		System.IO.StringWriter Render(System.Collections.Hashtable context);
+	}
+
+	/// <summary>
 	/// Handles an error that happens while a callback request is processed.
 	/// </summary>
 	public delegate void CallBackErrorHandler(object sender, System.UnhandledExceptionEventArgs e);

@@ -40,7 +40,11 @@ namespace Infragistics.WebUI.Shared
 
 		public bool IsEmpty { get { return isEmpty; } }
 
-		public DateTime Value { get { return value; } }
+		public DateTime Value
+		{
+			get { return value; }
+			set { this.value = value; isEmpty = false; }
+		}
 
 		public int Year { get { return value.Year; } }
 		public int Month { get { return value.Month; } }

@@ -24,5 +24,12 @@ namespace Infragistics.WebUI.Shared
 		{
 			styles.Clear();
 		}
+
+		/// <summary>
+		/// Ends the adding of styles; they are kept as they were added, so nothing is left to do.
+		/// </summary>
+		public void Close()
+		{
+		}
 	}
 }

@@ -97,6 +97,55 @@ namespace Infragistics.WebUI.WebControls
 			RenderContents(output);
 		}
 
+		/// <summary>
+		/// The styles of the structure elements of the control, by name.
+		/// </summary>
+		protected internal readonly Hashtable Structures = new Hashtable();
+
+		/// <summary>
+		/// Adds the attributes of the style to the next tag: its classes and its own values.
+		/// </summary>
+		protected internal void RenderStyle(HtmlTextWriter writer, Style style)
+		{
+			RenderStyle(this, writer, style);
+		}
+
+		internal static void RenderStyle(SmartRenderer renderer, HtmlTextWriter writer, Style style)
+		{
+			if (style == null)
+				return;
+			Style own = new Style();
+			own.CopyFrom(style);
+			own.CssClass = renderer != null ? renderer.webAgent.GetStyleClassString(style) : style.CssClass;
+			own.AddAttributesToRender(writer, null);
+		}
+
+		/// <summary>
+		/// A new style holding the first style with the second laid over it.
+		/// </summary>
+		protected internal Style AppendStyle(Style style, Style over)
+		{
+			return AppendStyles(style, over);
+		}
+
+		internal static Style AppendStyles(Style style, Style over)
+		{
+			if (over == null)
+				return style;
+			Style result = new Style();
+			if (style != null)
+			{
+				result.CopyFrom(style);
+				result.internalClass = style.internalClass;
+				result.internalClassDefault = style.internalClassDefault;
+			}
+			string css = result.CssClass;
+			result.Merge(over, false);
+			if (css.Length > 0 && over.CssClass.Length > 0 && css != over.CssClass)
+				result.CssClass = css + " " + over.CssClass;
+			return result;
+		}
+
 		public virtual void RenderContents(HtmlTextWriter writer)
 		{
 		}
@@ -226,8 +275,34 @@ namespace Infragistics.WebUI.WebControls
 		[DefaultValue(""), NotifyParentProperty(true)]
 		public string AlternateText
 		{
-			get { return GetValue("AlternateText", string.Empty); }
+			get { return GetValue("AlternateText", DefaultAlternateText); }
 			set { SetValue("AlternateText", value == null ? string.Empty : value); }
+		}
+
+		/// <summary>
+		/// The alternate text while none is set; it is not kept in view state.
+		/// </summary>
+		[Browsable(false)]
+		public string DefaultAlternateText { get; set; } = string.Empty;
+
+		public bool ShouldSerialize()
+		{
+			return !IsEmpty;
+		}
+
+		/// <summary>
+		/// Writes the image as an img tag with its URL, size and alternate text.
+		/// </summary>
+		public void Render(System.Web.UI.HtmlTextWriter writer)
+		{
+			writer.AddAttribute(System.Web.UI.HtmlTextWriterAttribute.Src, Url);
+			writer.AddAttribute(System.Web.UI.HtmlTextWriterAttribute.Alt, AlternateText);
+			if (!Width.IsEmpty)
+				writer.AddStyleAttribute(System.Web.UI.HtmlTextWriterStyle.Width, Width.ToString(CultureInfo.InvariantCulture));
+			if (!Height.IsEmpty)
+				writer.AddStyleAttribute(System.Web.UI.HtmlTextWriterStyle.Height, Height.ToString(CultureInfo.InvariantCulture));
+			writer.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Img);
+			writer.RenderEndTag();
 		}
 
 		[NotifyParentProperty(true)]

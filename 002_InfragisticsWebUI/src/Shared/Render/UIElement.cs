@@ -152,7 +152,7 @@ namespace Infragistics.WebUI.Shared.Render
 			}
 		}
 
-		protected void InitializeRenderer(SmartRenderer renderer)
+		protected internal void InitializeRenderer(SmartRenderer renderer)
 		{
 			this.renderer = renderer;
 		}
@@ -183,14 +183,17 @@ namespace Infragistics.WebUI.Shared.Render
 		/// </summary>
 		protected void RenderStyle(HtmlTextWriter sink, Style style)
 		{
-			if (style == null)
-				return;
+			SmartRenderer.RenderStyle(Renderer, sink, style);
+		}
+
+		/// <summary>
+		/// Adds the attributes of the renderer's structure style of that name to the next tag.
+		/// </summary>
+		protected void RenderStyle(HtmlTextWriter sink, string structureName)
+		{
 			SmartRenderer r = Renderer;
-			string css = r != null ? r.webAgent.GetStyleClassString(style) : style.CssClass;
-			Style own = new Style();
-			own.CopyFrom(style);
-			own.CssClass = css;
-			own.AddAttributesToRender(sink, null);
+			if (r != null)
+				RenderStyle(sink, r.Structures[structureName] as Style);
 		}
 
 		/// <summary>
@@ -198,20 +201,7 @@ namespace Infragistics.WebUI.Shared.Render
 		/// </summary>
 		protected Style AppendStyle(Style style, Style over)
 		{
-			if (over == null)
-				return style;
-			Style result = new Style();
-			if (style != null)
-			{
-				result.CopyFrom(style);
-				result.internalClass = style.internalClass;
-				result.internalClassDefault = style.internalClassDefault;
-			}
-			string css = result.CssClass;
-			result.Merge(over, false);
-			if (css.Length > 0 && over.CssClass.Length > 0 && css != over.CssClass)
-				result.CssClass = css + " " + over.CssClass;
-			return result;
+			return SmartRenderer.AppendStyles(style, over);
 		}
 
 		/// <summary>
@@ -227,7 +217,7 @@ namespace Infragistics.WebUI.Shared.Render
 		/// <summary>
 		/// The child elements of an element, by index.
 		/// </summary>
-		public class ChildElements
+		public class ChildElements : IEnumerable
 		{
 			private readonly UIElement owner;
 
@@ -239,6 +229,12 @@ namespace Infragistics.WebUI.Shared.Render
 			public int Count { get { return owner.container.ChildNodes.Count; } }
 
 			public UIElement this[int index] { get { return owner.ChildNode(index); } }
+
+			public IEnumerator GetEnumerator()
+			{
+				foreach (IUIHierarchyNode node in owner.container.ChildNodes)
+					yield return node.Node;
+			}
 
 			public void Add(UIElement child)
 			{

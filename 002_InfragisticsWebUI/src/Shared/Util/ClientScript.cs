@@ -155,5 +155,13 @@ namespace Infragistics.WebUI.Shared.Util
 		{
 			return ResolveUrl(fileName.Replace('\\', '/'), control);
 		}
+
+		/// <summary>
+		/// Resolves the folder of a style sheet against the control and ends it with a slash.
+		/// </summary>
+		public static string ResolveCSSDirectory(string directory, Control control)
+		{
+			return ResolveImageDirectory(directory, control);
+		}
 	}
 }

@@ -1,0 +1,12 @@
+using System;
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// A calendar control that a date chooser can drop down in place of its own calendar.
+	/// </summary>
+	public interface ICalendar
+	{
+		DateTime SelectedDate { get; set; }
+	}
+}

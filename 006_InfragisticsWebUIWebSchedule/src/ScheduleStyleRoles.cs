@@ -1,0 +1,75 @@
+using Infragistics.WebUI.Shared.AppStyling;
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// The day view's style roles, as indexes into its app-style role table, and the priorities of
+	/// its styles when app styling is off (a higher priority is written later and wins).
+	/// </summary>
+	internal static class RoleStyle
+	{
+		internal const int SCHEDULE_BODY = (int)StyleInfoCatalog.DayViewRoles.Control;
+		internal const int CAPTION_TITLE = (int)StyleInfoCatalog.DayViewRoles.CaptionHeader;
+		internal const int DAY_DATE_LABEL = (int)StyleInfoCatalog.DayViewRoles.DayHeader;
+		internal const int WEEK_DAY_COLUMN_HEADER_TODAY = (int)StyleInfoCatalog.DayViewRoles.TodayHeader;
+		internal const int DAY_HOUR_LABEL = (int)StyleInfoCatalog.DayViewRoles.TimeSlotLabel;
+		internal const int DAY_MINUTE_LABEL = (int)StyleInfoCatalog.DayViewRoles.TimeSlotLabelMinutes;
+		internal const int ALLDAY_REGION = (int)StyleInfoCatalog.DayViewRoles.AllDayEventArea;
+		internal const int ALLDAY_EVENT = (int)StyleInfoCatalog.DayViewRoles.AllDayEvent;
+		internal const int ALLDAY_EVENT_SELECTED = (int)StyleInfoCatalog.DayViewRoles.AllDayEventSelected;
+		internal const int ALLDAY_REGION_SELECTED = (int)StyleInfoCatalog.DayViewRoles.AllDayEventAreaSelected;
+		internal const int SCHEDULE_RESOURCE_TIME_SLOT_NONWORKING = (int)StyleInfoCatalog.DayViewRoles.NonWorkingTimeSlot;
+		internal const int SCHEDULE_RESOURCE_TIME_SLOT_WORKING = (int)StyleInfoCatalog.DayViewRoles.WorkingTimeSlot;
+		internal const int APPOINTMENT = (int)StyleInfoCatalog.DayViewRoles.Appointment;
+		internal const int APPOINTMENT_HOVER = (int)StyleInfoCatalog.DayViewRoles.ActivityHover;
+		internal const int APPOINTMENT_SELECTED = (int)StyleInfoCatalog.DayViewRoles.SelectedAppointment;
+		internal const int APPOINTMENT_INDICATOR = (int)StyleInfoCatalog.DayViewRoles.ActivityEdge;
+		internal const int APPOINTMENT_INDICATOR_LEFT = (int)StyleInfoCatalog.DayViewRoles.ActivityEdgeLeft;
+		internal const int APPOINTMENT_INDICATOR_BUSY = (int)StyleInfoCatalog.DayViewRoles.ActivityEdgeBusy;
+		internal const int APPOINTMENT_INDICATOR_TENTATIVE = (int)StyleInfoCatalog.DayViewRoles.ActivityEdgeTentative;
+		internal const int APPOINTMENT_INDICATOR_OUTOFOFFICE = (int)StyleInfoCatalog.DayViewRoles.ActivityEdgeOutofOffice;
+		internal const int APPOINTMENT_INDICATOR_FREE = (int)StyleInfoCatalog.DayViewRoles.ActivityEdgeFree;
+		internal const int NAVCTL_CONTAINER = (int)StyleInfoCatalog.DayViewRoles.NavigationButton;
+		internal const int APPOINTMENT_ARROW_LEFT = (int)StyleInfoCatalog.DayViewRoles.MultiDayEventArrowLeft;
+		internal const int APPOINTMENT_ARROW_RIGHT = (int)StyleInfoCatalog.DayViewRoles.MultiDayEventArrowRight;
+		internal const int APPOINTMENT_DIMMED = (int)StyleInfoCatalog.DayViewRoles.FadedAppointment;
+		internal const int SCHEDULE_RESOURCE_UNASSIGNED = (int)StyleInfoCatalog.DayViewRoles.Resource;
+		internal const int SCHEDULE_SHORTCUT_BUTTON = (int)StyleInfoCatalog.DayViewRoles.ResourceButton;
+		internal const int SCHEDULE_SHORTCUT_BUTTON_SELECTED = (int)StyleInfoCatalog.DayViewRoles.ResourceButtonActive;
+
+		internal const int SCHEDULE_GENERAL = 1;
+		internal const int SCHEDULE_WEEK_VIEW_MINORSTYLE = 2;
+		internal const int SCHEDULE_WEEK_VIEW_MAJORSTYLE = 3;
+		internal const int SCHEDULE_EVENT = 4;
+		internal const int SCHEDULE_WEEK_VIEW_ACTIVEDAY = 5;
+		internal const int SCHEDULE_WEEK_VIEW_OTHERSTYLE = 6;
+	}
+
+	/// <summary>
+	/// The month view's style roles, as indexes into its app-style role table.
+	/// </summary>
+	internal enum ScheduleStyleRole
+	{
+		Month = StyleInfoCatalog.MonthViewRoles.Control,
+		UnassignedResource = StyleInfoCatalog.MonthViewRoles.Resource,
+		ResourceButton = StyleInfoCatalog.MonthViewRoles.ResourceButton,
+		ResourceButtonActive = StyleInfoCatalog.MonthViewRoles.ResourceButtonActive,
+		FadedAppointment = StyleInfoCatalog.MonthViewRoles.FadedAppointment,
+		WeekNumber = StyleInfoCatalog.MonthViewRoles.WeekNumber,
+		DayOfWeekHeader = StyleInfoCatalog.MonthViewRoles.MonthDayOfWeekHeader,
+		OtherMonthDayHeader = StyleInfoCatalog.MonthViewRoles.OtherMonthDayHeader,
+		OtherMonthDay = StyleInfoCatalog.MonthViewRoles.OtherMonthDay,
+		CompressedDay = StyleInfoCatalog.MonthViewRoles.CompressedDay,
+		OtherCompressedDay = StyleInfoCatalog.MonthViewRoles.OtherCompressedDay
+	}
+
+	/// <summary>
+	/// The week view's style roles, as indexes into its app-style role table.
+	/// </summary>
+	internal enum WebScheduleAppStyleRole
+	{
+		ResourceButton = StyleInfoCatalog.WeekViewRoles.ResourceButton,
+		ResourceButtonActive = StyleInfoCatalog.WeekViewRoles.ResourceButtonActive,
+		Faded = StyleInfoCatalog.WeekViewRoles.FadedAppointment
+	}
+}
