@@ -107,5 +107,14 @@ namespace Tests
 			Assert.Contains("Review", html);
 			Assert.DoesNotContain("Standup", html);
 		}
+
+		[Fact]
+		public void CalendarViewRendersItsMonthWithTheDaysThatHaveActivities()
+		{
+			string html = RunPage(new WebCalendarView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
+			System.IO.File.WriteAllText("/tmp/cal.html", html);
+			Assert.Contains(">31</td>", html);
+			Assert.Contains("[[2024,5,1],[2024,5,9]]", html);
+		}
 	}
 }

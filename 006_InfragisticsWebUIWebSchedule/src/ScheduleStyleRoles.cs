@@ -46,6 +46,47 @@ namespace Infragistics.WebUI.WebSchedule
 	}
 
 	/// <summary>
+	/// The calendar view's style roles, as indexes into its app-style role table.
+	/// </summary>
+	internal static class CalendarRole
+	{
+		internal const int HeaderCaption = (int)StyleInfoCatalog.CalendarViewRoles.CaptionHeader;
+		internal const int Header = (int)StyleInfoCatalog.CalendarViewRoles.DayHeader;
+		internal const int Date = (int)StyleInfoCatalog.CalendarViewRoles.Day;
+		internal const int DateSpecial = (int)StyleInfoCatalog.CalendarViewRoles.WeekendDay;
+		internal const int DateOtherMonth = (int)StyleInfoCatalog.CalendarViewRoles.OtherMonthDay;
+		internal const int DateToday = (int)StyleInfoCatalog.CalendarViewRoles.TodayDay;
+		internal const int DateActivity = (int)StyleInfoCatalog.CalendarViewRoles.ActivityDay;
+		internal const int DateActive = (int)StyleInfoCatalog.CalendarViewRoles.ActiveDay;
+		internal const int Footer = (int)StyleInfoCatalog.CalendarViewRoles.Footer;
+		internal const int DropDown = (int)StyleInfoCatalog.CalendarViewRoles.DropDown;
+		internal const int NavigationButton = (int)StyleInfoCatalog.CalendarViewRoles.NavigationButton;
+	}
+
+	/// <summary>
+	/// The role of a control's outer element in its app-style role table.
+	/// </summary>
+	internal static class ComponentRole
+	{
+		internal const int Container = (int)StyleInfoCatalog.CalendarViewRoles.Control;
+	}
+
+	/// <summary>
+	/// The priorities of a calendar's styles when app styling is off, by the state each stands
+	/// for: a higher priority is written later and wins.
+	/// </summary>
+	internal static class States
+	{
+		internal const int Default = 0;
+		internal const int Disabled = 1;
+		internal const int Configured = 2;
+		internal const int Configured2 = 3;
+		internal const int Configured1 = 4;
+		internal const int Selected = 5;
+		internal const int Over = 6;
+	}
+
+	/// <summary>
 	/// The month view's style roles, as indexes into its app-style role table.
 	/// </summary>
 	internal enum ScheduleStyleRole

@@ -996,7 +996,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeDayHeaderStyle()
 		{
-			return Style.HasData( this.GetSubObject( DayHeaderStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( DayHeaderStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1070,7 +1070,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( DayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( DayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1142,7 +1142,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeOtherMonthDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( OtherMonthDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( OtherMonthDayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1216,7 +1216,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeActiveDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( ActiveDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( ActiveDayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1287,7 +1287,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeCaptionHeaderStyle()
 		{
-			return Style.HasData( this.GetSubObject( CaptionHeaderStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( CaptionHeaderStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1364,7 +1364,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeTodayDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( TodayDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( TodayDayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1436,7 +1436,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeWeekendDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( WeekendDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( WeekendDayStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1508,7 +1508,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeFooterStyle()
 		{
-			return Style.HasData( this.GetSubObject( FooterStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( FooterStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1579,7 +1579,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeDropDownStyle()
 		{
-			return Style.HasData( this.GetSubObject( DropDownStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( DropDownStyleId ) as Style );
 		}
 
 		/// <summary>
@@ -1651,7 +1651,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		protected bool ShouldSerializeActivityDayStyle()
 		{
-			return Style.HasData( this.GetSubObject( ActivityDayStyleId ) as Style );
+			return Infragistics.WebUI.Shared.Style.HasData( this.GetSubObject( ActivityDayStyleId ) as Style );
 		}
 
 		/// <summary>

@@ -511,6 +511,14 @@ namespace Infragistics.WebUI.WebSchedule
 			return noWrap ? text.Replace(" ", "&nbsp;") : text;
 		}
 
+		/// <summary>
+		/// Whether the culture writes Arabic, whose dates put the year first.
+		/// </summary>
+		public static bool IsArabic(CultureInfo culture)
+		{
+			return culture.TwoLetterISOLanguageName == "ar";
+		}
+
 		private static string NoComma(string pattern)
 		{
 			return pattern.Replace(",", string.Empty).Trim();

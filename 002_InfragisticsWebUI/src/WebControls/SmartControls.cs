@@ -128,22 +128,34 @@ namespace Infragistics.WebUI.WebControls
 			return AppendStyles(style, over);
 		}
 
+		/// <summary>
+		/// Appends the classes of the style as a script string.
+		/// </summary>
+		protected void RenderPropertyStyle(Style style, StringBuilder buffer)
+		{
+			buffer.Append(ToScript(style == null ? string.Empty : webAgent.GetStyleClassString(style)));
+		}
+
 		internal static Style AppendStyles(Style style, Style over)
 		{
 			if (over == null)
 				return style;
 			Style result = new Style();
 			if (style != null)
-			{
 				result.CopyFrom(style);
-				result.internalClass = style.internalClass;
-				result.internalClassDefault = style.internalClassDefault;
-			}
 			string css = result.CssClass;
 			result.Merge(over, false);
-			if (css.Length > 0 && over.CssClass.Length > 0 && css != over.CssClass)
-				result.CssClass = css + " " + over.CssClass;
+			result.CssClass = JoinClasses(css, over.CssClass);
+			result.internalClass = JoinClasses(style == null ? null : style.internalClass, over.internalClass);
+			result.internalClassDefault = JoinClasses(style == null ? null : style.internalClassDefault, over.internalClassDefault);
 			return result;
+		}
+
+		private static string JoinClasses(string first, string second)
+		{
+			if (string.IsNullOrEmpty(first) || first == second)
+				return second == null ? string.Empty : second;
+			return string.IsNullOrEmpty(second) ? first : first + " " + second;
 		}
 
 		public virtual void RenderContents(HtmlTextWriter writer)
