@@ -1738,7 +1738,7 @@ namespace Infragistics.WebUI.WebSchedule{
 				this.NextMonthImageUrl.Length <= 0 &&
 				this.PrevMonthImageUrl.Length <= 0 && 
 				this.DayNameFormat == System.Web.UI.WebControls.DayNameFormat.Short &&
-				this.FirstDayOfWeek == Infragistics.WebUI.WebSchedule.FirstDayOfWeek.Default &&
+				this.FirstDayOfWeek == System.Web.UI.WebControls.FirstDayOfWeek.Default &&
 				this.DropDownYearsNumber == DropDownYearsNumberDef &&
 				this.TitleFormat == TitleFormat.MonthYear &&
 				this.NextPrevFormat == NextPrevFormat.CustomText &&

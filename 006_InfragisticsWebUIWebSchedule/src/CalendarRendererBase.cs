@@ -10,7 +10,7 @@ namespace Infragistics.WebUI.WebSchedule
 	/// <summary>
 	/// RendererBase for the WebCalendar
 	/// </summary>
-	internal abstract class CalendarRendererBase : RendererBase
+	internal abstract partial class CalendarRendererBase : RendererBase
 	{
 		internal static readonly Color SelectedBackColor = Color.Silver,
 			SelectedForeColor = Color.White,
@@ -408,7 +408,7 @@ namespace Infragistics.WebUI.WebSchedule
 			this.title = this.months[this.date.Month - 1];
 			// "%%" marks a month-only pattern; returning early keeps it.
 			this.titlePattern = "%%";
-			if (this.calendar.Layout.TitleFormat == TitleFormat.Month) 
+			if (this.calendar.Layout.TitleFormat == System.Web.UI.WebControls.TitleFormat.Month) 
 				return;
 
 			char chr;

@@ -9,4 +9,12 @@ namespace Infragistics.WebUI.WebSchedule
 	{
 		DateTime SelectedDate { get; set; }
 	}
+
+	/// <summary>
+	/// A control with a drop-down that the designer can show open.
+	/// </summary>
+	public interface ICanDropDown
+	{
+		bool DropDownVisible { get; set; }
+	}
 }

@@ -64,7 +64,7 @@ namespace Infragistics.WebUI.WebSchedule
 				hoverStyleStr = writeStyles(dateChooser.DropButton.HoverStyle, "");
 				hoverStyle =  !IsDesign && (hoverStyleStr.Length > 4 || dateChooser.DropButton.HoverStyle.CssClass.Length > 0);
 				
-				CalendarClientInfo c = dateChooser.calendar.Client;
+				Infragistics.WebUI.WebControls.ClientMachine c = dateChooser.calendar.Client;
 				
 				string cssClass = dateChooser.CssClass;
 				bool bIsXP = c.IsXP;

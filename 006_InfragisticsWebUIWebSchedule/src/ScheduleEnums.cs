@@ -202,4 +202,44 @@ namespace Infragistics.WebUI.WebSchedule
 	{
 		None
 	}
+
+	/// <summary>
+	/// How a date chooser writes its date: the culture's short or long date pattern.
+	/// </summary>
+	public enum DateFormat
+	{
+		Short,
+		Long
+	}
+
+	/// <summary>
+	/// What a date chooser's Value gives while no date is chosen: NotSet gives the text as it
+	/// stands.
+	/// </summary>
+	public enum NullValueRepresentation
+	{
+		NotSet,
+		Null,
+		DateTime_MinValue,
+		DBNull
+	}
+
+	/// <summary>
+	/// The sets of styles a calendar can be given at once.
+	/// </summary>
+	public enum CalendarStylePreset
+	{
+		Default
+	}
+
+	/// <summary>
+	/// How the calendar's previous and next month buttons show with a style preset.
+	/// </summary>
+	public enum CalendarPresetNextPrevFormat
+	{
+		Default
+	}
+
+	public delegate void ValueChangedHandler(object sender, ValueChangedEventArgs e);
+	public delegate void VisibleMonthChangedHandler(object sender, VisibleMonthChangedEventArgs e);
 }

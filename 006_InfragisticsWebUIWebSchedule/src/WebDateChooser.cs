@@ -555,7 +555,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetExpandEffects()
 		{
 			this.ExpandEffects.Reset();
-			Style.UpdateDesigner(this, "ExpandEffects");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "ExpandEffects");
 		}
 
 		#endregion ExpandEffects property persistence/reset methods
@@ -597,7 +597,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetDropButton()
 		{
 			this.DropButton.Reset();
-			Style.UpdateDesigner(this, "DropButton");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "DropButton");
 		}
 
 		#endregion DropButton property persistence/reset methods
@@ -1176,7 +1176,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetClientSideEvents()
 		{
 			this.ClientSideEvents.Reset();
-			Style.UpdateDesigner(this, "ClientSideEvents");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "ClientSideEvents");
 		}
 
 		#endregion ClientSideEvents property persistence/reset methods
@@ -1246,7 +1246,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetCalendarLayout()
 		{
 			this.CalendarLayout.Reset();
-			Style.UpdateDesigner(this, "CalendarLayout");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "CalendarLayout");
 		}
 
 		#endregion CalendarLayout property persistence/reset methods
@@ -1274,7 +1274,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeDropDownStyle()
 		{
-			return Style.HasData(this.DropDownStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(this.DropDownStyle);
 		}
 
 
@@ -1285,7 +1285,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetDropDownStyle()
 		{
 			this.DropDownStyle.Reset();
-			Style.UpdateDesigner(this, "DropDownStyle");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "DropDownStyle");
 		}
 
 		#endregion DropDownStyle property persistence/reset methodss  
@@ -1353,7 +1353,7 @@ namespace Infragistics.WebUI.WebSchedule
 		[ EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeEditStyle()
 		{
-			return Style.HasData(this.EditStyle);
+			return Infragistics.WebUI.Shared.Style.HasData(this.EditStyle);
 		}
 
 
@@ -1364,7 +1364,7 @@ namespace Infragistics.WebUI.WebSchedule
 		public void ResetEditStyle()
 		{
 			this.EditStyle.Reset();
-			Style.UpdateDesigner(this, "EditStyle");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "EditStyle");
 		}
 
 		#endregion EditStyle property persistence/reset methodss  
@@ -1413,7 +1413,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			this.AutoPostBack.CalendarMonthChanged = false;
 			this.AutoPostBack.ValueChanged = false;
-			Style.UpdateDesigner(this, "AutoPostBack");
+			Infragistics.WebUI.Shared.Style.UpdateDesigner(this, "AutoPostBack");
 		}
 
 		#endregion AutoPostBack property persistence/reset methods

@@ -89,6 +89,19 @@ namespace Infragistics.WebUI.Shared
 	}
 
 	/// <summary>
+	/// An editor control that a grid can embed in its cells: the types it edits and renders, and
+	/// the text of a value.
+	/// </summary>
+	public interface IProvidesEmbeddableEditor
+	{
+		string EditorID { get; }
+		string EditorClientID { get; }
+		bool CanEditType(System.Type type);
+		bool CanRenderType(System.Type type);
+		string RenderValue(object value);
+	}
+
+	/// <summary>
 	/// A control that answers a smart callback: the context holds the posted operation and the
 	/// request type, and the writer gets the reply.
 	/// </summary>

@@ -126,7 +126,7 @@ namespace Infragistics.WebUI.Shared.Util
 		/// page does not render its startup scripts, so the script is returned to be written with
 		/// the HTML.
 		/// </summary>
-		public static string RegisterScriptBlock(Control control, Type type, string key, StringBuilder script, bool addScriptTags, int priority)
+		public static string RegisterScriptBlock(Control control, Type type, string key, StringBuilder script, bool addScriptTags, int priority = 0)
 		{
 			Page page = control.Page;
 			if (page != null && !IsAsyncPostBack(page) && !IsInsideOfCallBack)
@@ -157,6 +157,14 @@ namespace Infragistics.WebUI.Shared.Util
 				page.ClientScript.RegisterClientScriptInclude(type, key, ResolveUrl(fileName, control));
 			else if (!string.IsNullOrEmpty(assemblyReference))
 				page.ClientScript.RegisterClientScriptResource(type, assemblyReference);
+		}
+
+		/// <summary>
+		/// Whether the application names its own script folder, which then holds the images too.
+		/// </summary>
+		public static bool IsScriptDirectoryDefinedInConfig(Control control)
+		{
+			return !string.IsNullOrEmpty(GetJavaScriptDirectoryFromConfig());
 		}
 
 		/// <summary>
