@@ -68,13 +68,11 @@ namespace Tests
 		{
 			WebDayView view = new WebDayView();
 			string html = RunPage(view, null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			System.IO.File.WriteAllText("/tmp/day.html", html);
 			Assert.Contains("Standup", html);
 			Assert.Contains("uie=\"LABL18\"", html);
 			Assert.DoesNotContain("Review", html);
 
 			html = RunPage(new WebDayView(), PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")), null, Week);
-			System.IO.File.WriteAllText("/tmp/day2.html", html);
 			Assert.Contains("Review", html);
 			Assert.DoesNotContain("Standup", html);
 		}
@@ -83,12 +81,10 @@ namespace Tests
 		public void WeekViewRendersItsWeekAndMovesToTheNextWeek()
 		{
 			string html = RunPage(new WebWeekView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			System.IO.File.WriteAllText("/tmp/week.html", html);
 			Assert.Contains("Standup", html);
 			Assert.DoesNotContain("Review", html);
 
 			html = RunPage(new WebWeekView(), PostBack(html, "__EVENTTARGET=v&__EVENTARGUMENT=NextWeek"), null, Week);
-			System.IO.File.WriteAllText("/tmp/week2.html", html);
 			Assert.Contains("Review", html);
 			Assert.DoesNotContain("Standup", html);
 		}
@@ -98,12 +94,10 @@ namespace Tests
 		{
 			Hashtable[] rows = { Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30), Row("2", "Review", new DateTime(2024, 6, 20, 14, 0, 0), 60) };
 			string html = RunPage(new WebMonthView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), rows);
-			System.IO.File.WriteAllText("/tmp/month.html", html);
 			Assert.Contains("Standup", html);
 			Assert.DoesNotContain("Review", html);
 
 			html = RunPage(new WebMonthView(), PostBack(html, "__EVENTTARGET=&" + Data("v", "<ControlState CurrentMonth=\"2024:6:1\"/>") + "&" + Data("si", "<ControlState ActiveDayUtc=\"2024-06-03T00:00:00Z\"/>")), null, rows);
-			System.IO.File.WriteAllText("/tmp/month2.html", html);
 			Assert.Contains("Review", html);
 			Assert.DoesNotContain("Standup", html);
 		}
@@ -112,9 +106,79 @@ namespace Tests
 		public void CalendarViewRendersItsMonthWithTheDaysThatHaveActivities()
 		{
 			string html = RunPage(new WebCalendarView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			System.IO.File.WriteAllText("/tmp/cal.html", html);
 			Assert.Contains(">31</td>", html);
 			Assert.Contains("[[2024,5,1],[2024,5,9]]", html);
+		}
+
+		[Fact]
+		public void CalendarRendersAMonthAndTakesAPostedSelection()
+		{
+			WebCalendar calendar = null;
+			DateTime changedTo = DateTime.MinValue;
+			Action<TestPage> build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				calendar = new WebCalendar(); calendar.ID = "c"; f.Controls.Add(calendar);
+				calendar.ValueChanged += (s, e) => changedTo = calendar.SelectedDate;
+			};
+			TestPage page = new TestPage();
+			page.Build = p => { build(p); if (!p.IsPostBack) calendar.Layout.VisibleMonth = new DateTime(2024, 5, 1); };
+			string html = page.Run(UserAgent, null);
+			Assert.Contains(">31</", html);
+
+			page = new TestPage();
+			page.Build = build;
+			html = page.Run(UserAgent, PostBack(html, "__EVENTTARGET=&c=109"));
+			Assert.Equal(new DateTime(2024, 5, 9), changedTo);
+		}
+
+		/// <summary>
+		/// Runs a page with a date chooser for May 2024 that takes dates from the 5th to the 25th;
+		/// gives the page's HTML.
+		/// </summary>
+		private static string RunDateChooser(string form, out WebDateChooser chooser, Infragistics.WebUI.WebControls.BrowserTarget target, ArrayList events)
+		{
+			WebDateChooser dc = null;
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				dc = new WebDateChooser(); dc.ID = "dc"; dc.BrowserTarget = target;
+				dc.MinDate = new DateTime(2024, 5, 5); dc.MaxDate = new DateTime(2024, 5, 25);
+				f.Controls.Add(dc);
+				if (!p.IsPostBack) dc.Value = new DateTime(2024, 5, 10);
+				dc.ValueChanged += (s, e) => events.Add(dc.Value);
+				dc.InvalidDateEntered += (s, e) => events.Add(e.Reason);
+			};
+			string html = page.Run(UserAgent, form);
+			chooser = dc;
+			return html;
+		}
+
+		[Fact]
+		public void DateChooserRendersItsCalendarAndTakesAPostedDateInItsRange()
+		{
+			ArrayList events = new ArrayList();
+			WebDateChooser dc;
+			string html = RunDateChooser(null, out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);
+			Assert.Contains(">31</", html);
+
+			html = RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_hidden=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<DateChooser Value=\"2024x5x20\"/>"))), out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 20), dc.Value);
+			Assert.Equal(new object[] { new DateTime(2024, 5, 20) }, events.ToArray());
+		}
+
+		[Fact]
+		public void DateChooserRefusesAPostedDateOutOfRangeAndATextThatIsNoDate()
+		{
+			ArrayList events = new ArrayList();
+			WebDateChooser dc;
+			string html = RunDateChooser(null, out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
+			RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_input=" + HttpUtility.UrlEncode("5/30/2024")), out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 10), dc.Value);
+			RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_input=soon"), out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 10), dc.Value);
+			Assert.Equal(new object[] { WebDateChooser.InvalidDate.DateOutOfRange, WebDateChooser.InvalidDate.ImproperDateFormat }, events.ToArray());
 		}
 	}
 }

@@ -152,7 +152,7 @@ namespace Infragistics.WebUI.WebSchedule
 			o.AddAttribute(HtmlTextWriterAttribute.Id, this.calendar.htmlID + "_" + id);
 			this.nextPrevStyle.AddAttributesToRender(o);
 			o.RenderBeginTag(HtmlTextWriterTag.Span);
-			RenderLink(o, links, code, text);
+			RenderLink(o, links, code, Fix(text));
 			o.RenderEndTag();
 		}
 
@@ -179,9 +179,9 @@ namespace Infragistics.WebUI.WebSchedule
 		public override void RenderControl(HtmlTextWriter o)
 		{
 			RenderMonth(o, false);
-			this.calendar.RenderField(o);
 			if (this.calendar.owner != null)
 				return;
+			this.calendar.RenderField(o);
 			StringBuilder script = new StringBuilder();
 			AppendInitScript(script);
 			o.Write("<script type=\"text/javascript\">" + script + "</script>");

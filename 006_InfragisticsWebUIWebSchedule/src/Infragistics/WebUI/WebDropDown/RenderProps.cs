@@ -13,10 +13,32 @@ namespace Infragistics.WebUI.WebDropDown
 
 	/// <summary>
 	/// The settings of a drop-down that its renderers read: its names, styles, parts and
-	/// behaviour, and the control that owns it.
+	/// behaviour, and the control that owns it. Its data (value, text and whether it is dropped
+	/// down) is kept in the owner's view state.
 	/// </summary>
-	internal class RenderProps
+	internal class RenderProps : System.Web.UI.IStateManager
 	{
+		private bool tracking;
+
+		bool System.Web.UI.IStateManager.IsTrackingViewState { get { return tracking; } }
+
+		void System.Web.UI.IStateManager.TrackViewState() { tracking = true; }
+
+		object System.Web.UI.IStateManager.SaveViewState()
+		{
+			return new object[] { Value, Text, ShowDropDown };
+		}
+
+		void System.Web.UI.IStateManager.LoadViewState(object state)
+		{
+			object[] data = state as object[];
+			if (data == null)
+				return;
+			Value = data[0];
+			Text = (string)data[1];
+			ShowDropDown = (bool)data[2];
+		}
+
 		internal WebDropDown combo;
 		internal System.Web.UI.Control owner;
 		internal object date;
