@@ -59,6 +59,7 @@ namespace Tests
 			return id + "=1&" + id + "_Data=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<Data>" + xml + "</Data>"));
 		}
 
+		// The views show an appointment as an element with its key ("key" or "ig_key").
 		private static readonly Hashtable[] Week = {
 			Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30),
 			Row("2", "Review", new DateTime(2024, 5, 9, 14, 0, 0), 60) };
@@ -68,25 +69,25 @@ namespace Tests
 		{
 			WebDayView view = new WebDayView();
 			string html = RunPage(view, null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			Assert.Contains("Standup", html);
+			Assert.Contains("key=\"1\"", html);
 			Assert.Contains("uie=\"LABL18\"", html);
-			Assert.DoesNotContain("Review", html);
+			Assert.DoesNotContain("key=\"2\"", html);
 
 			html = RunPage(new WebDayView(), PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")), null, Week);
-			Assert.Contains("Review", html);
-			Assert.DoesNotContain("Standup", html);
+			Assert.Contains("key=\"2\"", html);
+			Assert.DoesNotContain("key=\"1\"", html);
 		}
 
 		[Fact]
 		public void WeekViewRendersItsWeekAndMovesToTheNextWeek()
 		{
 			string html = RunPage(new WebWeekView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			Assert.Contains("Standup", html);
-			Assert.DoesNotContain("Review", html);
+			Assert.Contains("key=\"1\"", html);
+			Assert.DoesNotContain("key=\"2\"", html);
 
 			html = RunPage(new WebWeekView(), PostBack(html, "__EVENTTARGET=v&__EVENTARGUMENT=NextWeek"), null, Week);
-			Assert.Contains("Review", html);
-			Assert.DoesNotContain("Standup", html);
+			Assert.Contains("key=\"2\"", html);
+			Assert.DoesNotContain("key=\"1\"", html);
 		}
 
 		[Fact]
@@ -94,12 +95,12 @@ namespace Tests
 		{
 			Hashtable[] rows = { Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30), Row("2", "Review", new DateTime(2024, 6, 20, 14, 0, 0), 60) };
 			string html = RunPage(new WebMonthView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), rows);
-			Assert.Contains("Standup", html);
-			Assert.DoesNotContain("Review", html);
+			Assert.Contains("key=\"1\"", html);
+			Assert.DoesNotContain("key=\"2\"", html);
 
 			html = RunPage(new WebMonthView(), PostBack(html, "__EVENTTARGET=&" + Data("v", "<ControlState CurrentMonth=\"2024:6:1\"/>") + "&" + Data("si", "<ControlState ActiveDayUtc=\"2024-06-03T00:00:00Z\"/>")), null, rows);
-			Assert.Contains("Review", html);
-			Assert.DoesNotContain("Standup", html);
+			Assert.Contains("key=\"2\"", html);
+			Assert.DoesNotContain("key=\"1\"", html);
 		}
 
 		[Fact]

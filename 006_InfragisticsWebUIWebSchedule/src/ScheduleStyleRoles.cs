@@ -105,6 +105,24 @@ namespace Infragistics.WebUI.WebSchedule
 	}
 
 	/// <summary>
+	/// The schedule info's style roles, as indexes into its app-style role table.
+	/// </summary>
+	internal enum WebScheduleStyleRole
+	{
+		ApplicationElements = StyleInfoCatalog.WebScheduleRoles.ControlNotUsed,
+		ResourceColorStyle1 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle1,
+		ResourceColorStyle2 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle2,
+		ResourceColorStyle3 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle3,
+		ResourceColorStyle4 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle4,
+		ResourceColorStyle5 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle5,
+		ResourceColorStyle6 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle6,
+		ResourceColorStyle7 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle7,
+		ResourceColorStyle8 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle8,
+		ResourceColorStyle9 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle9,
+		ResourceColorStyle10 = StyleInfoCatalog.WebScheduleRoles.ResourceStyle10
+	}
+
+	/// <summary>
 	/// The week view's style roles, as indexes into its app-style role table.
 	/// </summary>
 	internal enum WebScheduleAppStyleRole
@@ -112,5 +130,22 @@ namespace Infragistics.WebUI.WebSchedule
 		ResourceButton = StyleInfoCatalog.WeekViewRoles.ResourceButton,
 		ResourceButtonActive = StyleInfoCatalog.WeekViewRoles.ResourceButtonActive,
 		Faded = StyleInfoCatalog.WeekViewRoles.FadedAppointment
+	}
+}
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// The images of the schedule info that are not its properties.
+	/// </summary>
+	internal static class ImageUrls
+	{
+		/// <summary>
+		/// The image the client shows while a callback is under way.
+		/// </summary>
+		internal static string getProgressIndicatorImage(System.Web.UI.Page page)
+		{
+			return page == null ? string.Empty : page.ClientScript.GetWebResourceUrl(typeof(WebScheduleInfo), "Infragistics.WebUI.WebSchedule.Images.ig_progress.gif");
+		}
 	}
 }

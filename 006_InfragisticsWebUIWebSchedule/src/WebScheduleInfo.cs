@@ -88,7 +88,72 @@ namespace Infragistics.WebUI.WebSchedule
 
 		protected override SmartRenderer CreateRenderer()
 		{
-			return new WebScheduleRendererBase(this, WebAgent);
+			return new WebScheduleInfoRenderer(this, WebAgent);
+		}
+
+		/// <summary>
+		/// Writes the dialogs that open activities and reminders, the client script with the
+		/// schedule's settings and activities, and the field the client posts its changes in.
+		/// </summary>
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			base.RenderContents(writer);
+			EnsureRenderer();
+			if (IsDesignMode)
+			{
+				renderer.RenderContents(writer);
+				return;
+			}
+			RegisterScriptBlock(renderer.RenderControlScript("WebScheduleInfo").ToString(), true, writer);
+			renderer.RenderPostDataField(writer);
+		}
+
+		/// <summary>
+		/// The dialogs the client opens to edit an activity and to show the reminders.
+		/// </summary>
+		internal readonly Infragistics.WebUI.WebDialog.WebDialogActivator appointmentActivator = new Infragistics.WebUI.WebDialog.WebDialogActivator();
+		internal readonly Infragistics.WebUI.WebDialog.WebDialogActivator reminderActivator = new Infragistics.WebUI.WebDialog.WebDialogActivator();
+
+		protected override void CreateChildControls()
+		{
+			appointmentActivator.ID = ID + "_AppointmentDialog";
+			reminderActivator.ID = ID + "_ReminderDialog";
+			Controls.Add(appointmentActivator);
+			Controls.Add(reminderActivator);
+		}
+
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			EnsureChildControls();
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public WebScheduleInfoClientEvents ClientEvents
+		{
+			get
+			{
+				WebScheduleInfoClientEvents clientEvents = GetSubObject(ClientEventsId) as WebScheduleInfoClientEvents;
+				if (clientEvents == null)
+				{
+					clientEvents = new WebScheduleInfoClientEvents(this, IsTrackingViewState);
+					SetSubObject(ClientEventsId, clientEvents);
+				}
+				return clientEvents;
+			}
+		}
+
+		protected override IStateManager CreateSubObject(string typeID)
+		{
+			return typeID == ClientEventsId ? ClientEvents : base.CreateSubObject(typeID);
+		}
+
+		/// <summary>
+		/// Whether the page handles a change of the active day, so the client posts it back.
+		/// </summary>
+		internal bool ActiveDayEventsRegistered()
+		{
+			return InternalActiveDayChanged != null;
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -456,6 +521,9 @@ namespace Infragistics.WebUI.WebSchedule
 			foreach (Resource resource in resources)
 				if (!resource.IsUnassigned && (EnableMultiResourceView || resource == ActiveResource) && visibleResources.GetResourceFromKey(resource.Key) == null)
 					visibleResources.Add(resource);
+			int index = 0;
+			foreach (Resource resource in visibleResources)
+				resource.LoopedStyle = EnableMultiResourceView ? ResourceStyles[index++ % ResourceStyles.Length].Value : null;
 			Version++;
 		}
 
@@ -479,11 +547,15 @@ namespace Infragistics.WebUI.WebSchedule
 		}
 
 		/// <summary>
-		/// The reminders of the recurring activities follow their occurrences, which the client
-		/// reminder dialog shows; the server keeps none.
+		/// Enlists the reminders of the recurring activities again once their occurrences were
+		/// laid out anew.
 		/// </summary>
 		internal void RedoRecurrenceReminders()
 		{
+			if (reminderList == null || !reminderList.IsMarked)
+				return;
+			reminderList = null;
+			EnlistRecurrenceReminders(recurrences, ReminderList);
 		}
 
 		/// <summary>
@@ -496,6 +568,166 @@ namespace Infragistics.WebUI.WebSchedule
 				ClientID + "_script" + scriptBlockCount++, new System.Text.StringBuilder(script), true, first ? 0 : 1);
 			if (block.Length > 0)
 				writer.Write(block);
+		}
+
+		#endregion
+
+		#region Settings and state the client reads
+
+		[DefaultValue(false)]
+		public bool EnableSmartCallbacks
+		{
+			get { return GetValue("EnableSmartCallbacks", false); }
+			set { SetValue("EnableSmartCallbacks", value); }
+		}
+
+		[DefaultValue(true)]
+		public bool EnableRecurringActivities
+		{
+			get { return GetValue("EnableRecurringActivities", true); }
+			set { SetValue("EnableRecurringActivities", value); }
+		}
+
+		[DefaultValue(true)]
+		public bool EnableProgressIndicator
+		{
+			get { return GetValue("EnableProgressIndicator", true); }
+			set { SetValue("EnableProgressIndicator", value); }
+		}
+
+		/// <summary>
+		/// How long a snoozed reminder waits before it shows again.
+		/// </summary>
+		public TimeSpan DefaultSnoozeInterval
+		{
+			get { return (TimeSpan)GetValue("DefaultSnoozeInterval", (object)TimeSpan.FromMinutes(5)); }
+			set { SetValue("DefaultSnoozeInterval", value); }
+		}
+
+		/// <summary>
+		/// The time format set, else the 24-hour one when the culture writes times so.
+		/// </summary>
+		internal TimeDisplayFormat TimeDisplayFormatResolved
+		{
+			get
+			{
+				TimeDisplayFormat format = TimeDisplayFormat;
+				if (format == TimeDisplayFormat.Default && CultureInfoResolved.DateTimeFormat.ShortTimePattern.IndexOf('H') >= 0)
+					format = TimeDisplayFormat.Time24Hour;
+				return format;
+			}
+		}
+
+		/// <summary>
+		/// How the client follows the active day of the views, and how it keeps the snoozed
+		/// reminders; both as the client script numbers them.
+		/// </summary>
+		internal int ActiveDayClientSynchronization;
+		internal int snoozePersistenceType;
+
+		/// <summary>
+		/// The first day of the month before the active day's.
+		/// </summary>
+		internal SmartDate PreviousMonth
+		{
+			get
+			{
+				DateTime day = ConvertUtcToTimeZoneTime(ActiveDayUtc).Value;
+				return new SmartDate(new DateTime(day.Year, day.Month, 1).AddMonths(-1));
+			}
+		}
+
+		/// <summary>
+		/// The active day the client was last sent.
+		/// </summary>
+		internal SmartDate LastActiveDate = SmartDate.Empty;
+
+		/// <summary>
+		/// The activity the activity dialog opens with after a postback: its key ("-1" for a new
+		/// one), the dialog, whether it is an occurrence, its start and the occurrences around it.
+		/// </summary>
+		internal string AppointmentDialogDataKey = "-1";
+		internal string AppointmentDialogID = string.Empty;
+		internal bool AppointmentDialogIsOccurrence;
+		internal SmartDate AppointmentDialogStartTime = SmartDate.Now;
+		internal SmartDate AppointmentDialogPrevOccur = SmartDate.MinValue;
+		internal SmartDate AppointmentDialogNextOccur = SmartDate.MinValue;
+
+		private System.Collections.Generic.KeyValuePair<string, Infragistics.WebUI.Shared.Style>[] resourceStyles;
+
+		/// <summary>
+		/// The ten styles the resources of a multi-resource view take in turn.
+		/// </summary>
+		internal System.Collections.Generic.KeyValuePair<string, Infragistics.WebUI.Shared.Style>[] ResourceStyles
+		{
+			get
+			{
+				if (resourceStyles == null)
+				{
+					resourceStyles = new System.Collections.Generic.KeyValuePair<string, Infragistics.WebUI.Shared.Style>[10];
+					for (int i = 0; i < resourceStyles.Length; i++)
+						resourceStyles[i] = new System.Collections.Generic.KeyValuePair<string, Infragistics.WebUI.Shared.Style>("ResourceStyle" + (i + 1), new Infragistics.WebUI.Shared.Style());
+				}
+				return resourceStyles;
+			}
+		}
+
+		private AppointmentsSubsetCollection reminderList;
+
+		/// <summary>
+		/// The activities whose reminders the client shows.
+		/// </summary>
+		internal AppointmentsSubsetCollection ReminderList
+		{
+			get
+			{
+				if (reminderList == null)
+					reminderList = new AppointmentsSubsetCollection(this);
+				return reminderList;
+			}
+		}
+
+		/// <summary>
+		/// The reminders the user snoozed.
+		/// </summary>
+		internal readonly ArrayList SnoozeList = new ArrayList();
+
+		/// <summary>
+		/// Whether the client shows the reminder dialog.
+		/// </summary>
+		internal bool DisplayReminderDialogResolved()
+		{
+			return EnableReminders;
+		}
+
+		/// <summary>
+		/// Adds to the list the next occurrence of each recurrence that is still to come in the
+		/// frame interval, and marks the list as holding them.
+		/// </summary>
+		internal void EnlistRecurrenceReminders(ArrayList recurrences, AppointmentsSubsetCollection list)
+		{
+			foreach (Recurrence recurrence in recurrences)
+			{
+				RecurrenceEngine occurrences = RecurrenceEngine.RecurrenceEngineFactory(recurrence, FrameInterval);
+				while (occurrences.MoveNext())
+				{
+					Activity occurrence = (Activity)occurrences.CurrentActivity;
+					if (occurrence.Status != ActivityStatus.Deleted && occurrence.StartDateTimeUtc >= UtcNow)
+					{
+						list.Add(occurrence);
+						break;
+					}
+				}
+			}
+			list.Mark();
+		}
+
+		/// <summary>
+		/// The activities of the resource on the day, as GetAppointmentsForDate gives them.
+		/// </summary>
+		public ActivitiesSubsetCollection GetActivitiesForDate(Resource resource, SmartDate date)
+		{
+			return GetAppointmentsForDate(resource, date);
 		}
 
 		#endregion

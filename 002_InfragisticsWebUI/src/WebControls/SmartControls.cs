@@ -168,9 +168,7 @@ namespace Infragistics.WebUI.WebControls
 		/// </summary>
 		protected virtual void RenderControlProperties(ArrayList propertyList, StringBuilder buffer)
 		{
-			foreach (object property in propertyList)
-				buffer.Append(ToScript(property)).Append(',');
-			propertyList.Clear();
+			AppendProperties(propertyList, buffer);
 			SmartClientEvents events = ((IGetClientSideEvents)smartWebControl).GetClientSideEvents() as SmartClientEvents;
 			if (events != null)
 			{
@@ -184,13 +182,25 @@ namespace Infragistics.WebUI.WebControls
 		/// </summary>
 		protected virtual void RenderObjectProperties(ArrayList propertyObjectList, StringBuilder buffer)
 		{
+			AppendProperties(propertyObjectList, buffer);
 		}
 
 		/// <summary>
-		/// Adds the control's collections to the script buffer.
+		/// Adds the control's collections to the script buffer, each as an array.
 		/// </summary>
 		protected virtual void RenderCollectionProperties(ArrayList collectionList, StringBuilder buffer)
 		{
+			AppendProperties(collectionList, buffer);
+		}
+
+		/// <summary>
+		/// Appends each value of the list as a script value followed by a comma, and empties it.
+		/// </summary>
+		private static void AppendProperties(ArrayList list, StringBuilder buffer)
+		{
+			foreach (object property in list)
+				buffer.Append(ToScript(property)).Append(',');
+			list.Clear();
 		}
 
 		/// <summary>
@@ -260,6 +270,13 @@ namespace Infragistics.WebUI.WebControls
 				return System.Convert.ToString(value, CultureInfo.InvariantCulture);
 			if (value is System.Web.UI.WebControls.Style)
 				value = ((System.Web.UI.WebControls.Style)value).CssClass;
+			if (value is IList)
+			{
+				StringBuilder items = new StringBuilder("[");
+				foreach (object item in (IList)value)
+					items.Append(items.Length > 1 ? "," : "").Append(ToScript(item));
+				return items.Append(']').ToString();
+			}
 			return "\"" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "\"";
 		}
 	}
