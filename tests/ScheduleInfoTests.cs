@@ -41,7 +41,7 @@ namespace Tests
 
 	public class ScheduleInfoTests
 	{
-		private static Hashtable Row(string key, string subject, DateTime start, double minutes)
+		internal static Hashtable Row(string key, string subject, DateTime start, double minutes)
 		{
 			Hashtable row = new Hashtable();
 			row["Key"] = key; row["Subject"] = subject; row["StartDateTimeUtc"] = start; row["Duration"] = minutes; row["ResourceKey"] = "";

@@ -14,13 +14,6 @@ namespace Tests
 	{
 		private const string UserAgent = "Mozilla/5.0 (Windows NT 6.1; Trident/7.0; rv:11.0) like Gecko";
 
-		private static Hashtable Row(string key, string subject, DateTime start, double minutes)
-		{
-			Hashtable row = new Hashtable();
-			row["Key"] = key; row["Subject"] = subject; row["StartDateTimeUtc"] = start; row["Duration"] = minutes; row["ResourceKey"] = "";
-			return row;
-		}
-
 		/// <summary>
 		/// Runs a page holding a schedule info over a store of activities and the view; gives
 		/// the page's HTML.
@@ -61,8 +54,8 @@ namespace Tests
 
 		// The views show an appointment as an element with its key ("key" or "ig_key").
 		private static readonly Hashtable[] Week = {
-			Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30),
-			Row("2", "Review", new DateTime(2024, 5, 9, 14, 0, 0), 60) };
+			ScheduleInfoTests.Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30),
+			ScheduleInfoTests.Row("2", "Review", new DateTime(2024, 5, 9, 14, 0, 0), 60) };
 
 		[Fact]
 		public void DayViewRendersItsDayAndMovesToAPostedDay()
@@ -93,7 +86,7 @@ namespace Tests
 		[Fact]
 		public void MonthViewRendersItsMonthAndMovesToAPostedMonth()
 		{
-			Hashtable[] rows = { Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30), Row("2", "Review", new DateTime(2024, 6, 20, 14, 0, 0), 60) };
+			Hashtable[] rows = { ScheduleInfoTests.Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30), ScheduleInfoTests.Row("2", "Review", new DateTime(2024, 6, 20, 14, 0, 0), 60) };
 			string html = RunPage(new WebMonthView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), rows);
 			Assert.Contains("key=\"1\"", html);
 			Assert.DoesNotContain("key=\"2\"", html);

@@ -371,7 +371,7 @@ namespace Infragistics.WebUI.WebSchedule
 				return date;
 			return new SmartDate(DateTime.MinValue.Add(date.Value.TimeOfDay));
 		}
-	
+
 		#region Settings the views read
 
 		[DefaultValue(true)]
@@ -821,34 +821,28 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			string text = FormatTimes(format, view, ToInnerText(subject == null ? string.Empty : subject, false), ToInnerText(location == null ? string.Empty : location, false), start, end, showTimes && !allDay);
 			text = text.Replace("<NEW_LINE>", lineBreaks ? "<br/>" : " ");
-			ArrayList pieces = new ArrayList();
-			string[] parts = System.Text.RegularExpressions.Regex.Split(text, "(<REMINDER_IMAGE>|<RECURRENCE_IMAGE>|<VARIANCE_IMAGE>)");
-			int firstImage = -1, lastImage = -1;
+			string[] parts = System.Text.RegularExpressions.Regex.Split(text, "(<[A-Z]+_IMAGE>)");
+			ArrayList images = new ArrayList();
 			for (int i = 1; i < parts.Length; i += 2)
 			{
 				bool shown = parts[i] == "<REMINDER_IMAGE>" ? showReminder
 					: parts[i] == "<RECURRENCE_IMAGE>" ? kind == ActivityKind.Occurrence : kind == ActivityKind.Variance;
-				if (!shown)
-					continue;
-				if (firstImage < 0)
-					firstImage = i;
-				lastImage = i;
-			}
-			if (firstImage < 0)
-				return new string[] { string.Join(string.Empty, parts, 0, parts.Length).Replace("<REMINDER_IMAGE>", string.Empty).Replace("<RECURRENCE_IMAGE>", string.Empty).Replace("<VARIANCE_IMAGE>", string.Empty) };
-			pieces.Add(string.Join(string.Empty, parts, 0, firstImage));
-			for (int i = firstImage; i <= lastImage; i += 2)
-			{
-				bool shown = parts[i] == "<REMINDER_IMAGE>" ? showReminder
-					: parts[i] == "<RECURRENCE_IMAGE>" ? kind == ActivityKind.Occurrence : kind == ActivityKind.Variance;
 				if (shown)
-					pieces.Add(parts[i]);
+					images.Add(i);
+				else
+					parts[i] = string.Empty;
 			}
-			string after = string.Join(string.Empty, parts, lastImage + 1, parts.Length - lastImage - 1);
-			pieces.Add(System.Text.RegularExpressions.Regex.Replace(after, "<[A-Z]+_IMAGE>", string.Empty));
+			if (images.Count == 0)
+				return new string[] { string.Concat(parts) };
+			int first = (int)images[0], last = (int)images[images.Count - 1];
+			ArrayList pieces = new ArrayList();
+			pieces.Add(string.Join(string.Empty, parts, 0, first));
+			foreach (int i in images)
+				pieces.Add(parts[i]);
+			pieces.Add(string.Join(string.Empty, parts, last + 1, parts.Length - last - 1));
 			return (string[])pieces.ToArray(typeof(string));
 		}
 
 		#endregion
-}
+	}
 }
