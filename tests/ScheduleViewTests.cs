@@ -126,6 +126,29 @@ namespace Tests
 			Assert.Equal(new DateTime(2024, 5, 9), changedTo);
 		}
 
+		[Fact]
+		public void CalendarMovesToTheNextMonthOnAPostedCode()
+		{
+			WebCalendar calendar = null;
+			DateTime movedTo = DateTime.MinValue;
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				calendar = new WebCalendar(); calendar.ID = "c"; calendar.BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget.DownLevel;
+				f.Controls.Add(calendar);
+				if (!p.IsPostBack) calendar.Layout.VisibleMonth = new DateTime(2024, 12, 1);
+				calendar.VisibleMonthChanged += (s, e) => movedTo = calendar.Layout.VisibleMonth;
+			};
+			string html = page.Run(UserAgent, null);
+			Assert.Contains("__doPostBack('c','351')", html);
+
+			page = new TestPage();
+			page.Build = p => { HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f); calendar = new WebCalendar(); calendar.ID = "c"; f.Controls.Add(calendar); calendar.VisibleMonthChanged += (s, e) => movedTo = calendar.Layout.VisibleMonth; };
+			page.Run(UserAgent, PostBack(html, "__EVENTTARGET=c&__EVENTARGUMENT=351"));
+			Assert.Equal(new DateTime(2025, 1, 1), movedTo);
+		}
+
 		/// <summary>
 		/// Runs a page with a date chooser for May 2024 that takes dates from the 5th to the 25th;
 		/// gives the page's HTML.

@@ -1192,6 +1192,11 @@ public class WebCalendar : CalendarBase,
 			
 			if ( raise )
 			{
+				// A postback event fires the events of what it changed at once.
+				if ( !CalendarLayout.EqualDay(this.postValue, this.oldValue) )
+					this.postChangeValue = PostChange.On;
+				if ( !CalendarLayout.EqualMonth(this.postVisMonth, this.oldVisMonth) )
+					this.postChangeVisibleMonth = PostChange.On;
 				((IPostBackDataHandler)this).RaisePostDataChangedEvent();
 			}
 			else
