@@ -182,3 +182,64 @@ namespace Infragistics.WebUI.WebSchedule
 		RangeStartDate
 	}
 }
+
+namespace Infragistics.WebUI.WebSchedule
+{
+	/// <summary>
+	/// Which day names the calendar's day header shows; WeekDays blanks the weekend's.
+	/// </summary>
+	public enum VisibleDays
+	{
+		AllDays,
+		WeekDays,
+		None
+	}
+
+	/// <summary>
+	/// The grid lines the calendar draws between its days.
+	/// </summary>
+	public enum GridLinesType
+	{
+		None
+	}
+
+	/// <summary>
+	/// How a date chooser writes its date: the culture's short or long date pattern.
+	/// </summary>
+	public enum DateFormat
+	{
+		Short,
+		Long
+	}
+
+	/// <summary>
+	/// What a date chooser's Value gives while no date is chosen: NotSet gives the text as it
+	/// stands.
+	/// </summary>
+	public enum NullValueRepresentation
+	{
+		NotSet,
+		Null,
+		DateTime_MinValue,
+		DBNull
+	}
+
+	/// <summary>
+	/// The sets of styles a calendar can be given at once.
+	/// </summary>
+	public enum CalendarStylePreset
+	{
+		Default
+	}
+
+	/// <summary>
+	/// How the calendar's previous and next month buttons show with a style preset.
+	/// </summary>
+	public enum CalendarPresetNextPrevFormat
+	{
+		Default
+	}
+
+	public delegate void ValueChangedHandler(object sender, ValueChangedEventArgs e);
+	public delegate void VisibleMonthChangedHandler(object sender, VisibleMonthChangedEventArgs e);
+}
