@@ -97,6 +97,67 @@ namespace Infragistics.WebUI.WebControls
 			RenderContents(output);
 		}
 
+		/// <summary>
+		/// The styles of the structure elements of the control, by name.
+		/// </summary>
+		protected internal readonly Hashtable Structures = new Hashtable();
+
+		/// <summary>
+		/// Adds the attributes of the style to the next tag: its classes and its own values.
+		/// </summary>
+		protected internal void RenderStyle(HtmlTextWriter writer, Style style)
+		{
+			RenderStyle(this, writer, style);
+		}
+
+		internal static void RenderStyle(SmartRenderer renderer, HtmlTextWriter writer, Style style)
+		{
+			if (style == null)
+				return;
+			Style own = new Style();
+			own.CopyFrom(style);
+			own.CssClass = renderer != null ? renderer.webAgent.GetStyleClassString(style) : style.CssClass;
+			own.AddAttributesToRender(writer, null);
+		}
+
+		/// <summary>
+		/// A new style holding the first style with the second laid over it.
+		/// </summary>
+		protected internal Style AppendStyle(Style style, Style over)
+		{
+			return AppendStyles(style, over);
+		}
+
+		/// <summary>
+		/// Appends the classes of the style as a script string.
+		/// </summary>
+		protected void RenderPropertyStyle(Style style, StringBuilder buffer)
+		{
+			buffer.Append(ToScript(style == null ? string.Empty : webAgent.GetStyleClassString(style)));
+		}
+
+		internal static Style AppendStyles(Style style, Style over)
+		{
+			if (over == null)
+				return style;
+			Style result = new Style();
+			if (style != null)
+				result.CopyFrom(style);
+			string css = result.CssClass;
+			result.Merge(over, false);
+			result.CssClass = JoinClasses(css, over.CssClass);
+			result.internalClass = JoinClasses(style == null ? null : style.internalClass, over.internalClass);
+			result.internalClassDefault = JoinClasses(style == null ? null : style.internalClassDefault, over.internalClassDefault);
+			return result;
+		}
+
+		private static string JoinClasses(string first, string second)
+		{
+			if (string.IsNullOrEmpty(first) || first == second)
+				return second == null ? string.Empty : second;
+			return string.IsNullOrEmpty(second) ? first : first + " " + second;
+		}
+
 		public virtual void RenderContents(HtmlTextWriter writer)
 		{
 		}
@@ -107,9 +168,7 @@ namespace Infragistics.WebUI.WebControls
 		/// </summary>
 		protected virtual void RenderControlProperties(ArrayList propertyList, StringBuilder buffer)
 		{
-			foreach (object property in propertyList)
-				buffer.Append(ToScript(property)).Append(',');
-			propertyList.Clear();
+			AppendProperties(propertyList, buffer);
 			SmartClientEvents events = ((IGetClientSideEvents)smartWebControl).GetClientSideEvents() as SmartClientEvents;
 			if (events != null)
 			{
@@ -123,13 +182,25 @@ namespace Infragistics.WebUI.WebControls
 		/// </summary>
 		protected virtual void RenderObjectProperties(ArrayList propertyObjectList, StringBuilder buffer)
 		{
+			AppendProperties(propertyObjectList, buffer);
 		}
 
 		/// <summary>
-		/// Adds the control's collections to the script buffer.
+		/// Adds the control's collections to the script buffer, each as an array.
 		/// </summary>
 		protected virtual void RenderCollectionProperties(ArrayList collectionList, StringBuilder buffer)
 		{
+			AppendProperties(collectionList, buffer);
+		}
+
+		/// <summary>
+		/// Appends each value of the list as a script value followed by a comma, and empties it.
+		/// </summary>
+		private static void AppendProperties(ArrayList list, StringBuilder buffer)
+		{
+			foreach (object property in list)
+				buffer.Append(ToScript(property)).Append(',');
+			list.Clear();
 		}
 
 		/// <summary>
@@ -199,6 +270,13 @@ namespace Infragistics.WebUI.WebControls
 				return System.Convert.ToString(value, CultureInfo.InvariantCulture);
 			if (value is System.Web.UI.WebControls.Style)
 				value = ((System.Web.UI.WebControls.Style)value).CssClass;
+			if (value is IList)
+			{
+				StringBuilder items = new StringBuilder("[");
+				foreach (object item in (IList)value)
+					items.Append(items.Length > 1 ? "," : "").Append(ToScript(item));
+				return items.Append(']').ToString();
+			}
 			return "\"" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "\"";
 		}
 	}
@@ -226,8 +304,34 @@ namespace Infragistics.WebUI.WebControls
 		[DefaultValue(""), NotifyParentProperty(true)]
 		public string AlternateText
 		{
-			get { return GetValue("AlternateText", string.Empty); }
+			get { return GetValue("AlternateText", DefaultAlternateText); }
 			set { SetValue("AlternateText", value == null ? string.Empty : value); }
+		}
+
+		/// <summary>
+		/// The alternate text while none is set; it is not kept in view state.
+		/// </summary>
+		[Browsable(false)]
+		public string DefaultAlternateText { get; set; } = string.Empty;
+
+		public bool ShouldSerialize()
+		{
+			return !IsEmpty;
+		}
+
+		/// <summary>
+		/// Writes the image as an img tag with its URL, size and alternate text.
+		/// </summary>
+		public void Render(System.Web.UI.HtmlTextWriter writer)
+		{
+			writer.AddAttribute(System.Web.UI.HtmlTextWriterAttribute.Src, Url);
+			writer.AddAttribute(System.Web.UI.HtmlTextWriterAttribute.Alt, AlternateText);
+			if (!Width.IsEmpty)
+				writer.AddStyleAttribute(System.Web.UI.HtmlTextWriterStyle.Width, Width.ToString(CultureInfo.InvariantCulture));
+			if (!Height.IsEmpty)
+				writer.AddStyleAttribute(System.Web.UI.HtmlTextWriterStyle.Height, Height.ToString(CultureInfo.InvariantCulture));
+			writer.RenderBeginTag(System.Web.UI.HtmlTextWriterTag.Img);
+			writer.RenderEndTag();
 		}
 
 		[NotifyParentProperty(true)]

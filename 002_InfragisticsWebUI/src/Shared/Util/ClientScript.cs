@@ -126,7 +126,7 @@ namespace Infragistics.WebUI.Shared.Util
 		/// page does not render its startup scripts, so the script is returned to be written with
 		/// the HTML.
 		/// </summary>
-		public static string RegisterScriptBlock(Control control, Type type, string key, StringBuilder script, bool addScriptTags, int priority)
+		public static string RegisterScriptBlock(Control control, Type type, string key, StringBuilder script, bool addScriptTags, int priority = 0)
 		{
 			Page page = control.Page;
 			if (page != null && !IsAsyncPostBack(page) && !IsInsideOfCallBack)
@@ -160,6 +160,14 @@ namespace Infragistics.WebUI.Shared.Util
 		}
 
 		/// <summary>
+		/// Whether the application names its own script folder, which then holds the images too.
+		/// </summary>
+		public static bool IsScriptDirectoryDefinedInConfig(Control control)
+		{
+			return !string.IsNullOrEmpty(GetJavaScriptDirectoryFromConfig());
+		}
+
+		/// <summary>
 		/// The script folder set for the application in the "infragistics.web" section, or null.
 		/// </summary>
 		public static string GetJavaScriptDirectoryFromConfig()
@@ -174,6 +182,14 @@ namespace Infragistics.WebUI.Shared.Util
 		public static string ResolveJavaScriptFileName(string fileName, Control control)
 		{
 			return ResolveUrl(fileName.Replace('\\', '/'), control);
+		}
+
+		/// <summary>
+		/// Resolves the folder of a style sheet against the control and ends it with a slash.
+		/// </summary>
+		public static string ResolveCSSDirectory(string directory, Control control)
+		{
+			return ResolveImageDirectory(directory, control);
 		}
 	}
 }

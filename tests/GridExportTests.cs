@@ -1,0 +1,77 @@
+using System.Data;
+using System.IO;
+using DocumentFormat.OpenXml.Packaging;
+using Infragistics.Documents.Word;
+using Infragistics.Web.UI.GridControls;
+using Xunit;
+
+namespace Tests
+{
+	public class GridExportTests
+	{
+		private static WebDataGrid BoundGrid()
+		{
+			DataTable table = new DataTable("Table");
+			table.Columns.Add("Id");
+			table.Columns.Add("Name");
+			table.Rows.Add("101", "User1");
+			table.Rows.Add("102", "User2");
+			WebDataGrid grid = new WebDataGrid();
+			grid.ID = "WebDataGrid1";
+			grid.DataSource = table;
+			grid.DataBind();
+			return grid;
+		}
+
+		/// <summary>
+		/// The document exporter has the report renderer write the grid's header and rows into a
+		/// grid of the report; a cancelled row stays out.
+		/// </summary>
+		[Fact]
+		public void DocumentExporterRendersGridRowsIntoReport()
+		{
+			WebDocumentExporter exporter = new WebDocumentExporter();
+			exporter.ExportMode = ExportMode.Generate;
+			exporter.RowExporting += delegate(object sender, DocumentRowExportingEventArgs e) { e.Cancel = e.Row != null && (string)e.Row.DataKey[0] == "102"; };
+			WebDataGrid grid = BoundGrid();
+			grid.DataKeyFields = "Id";
+			grid.DataBind();
+			exporter.Export(grid);
+
+			MemoryStream published = new MemoryStream();
+			exporter.Report.Publish(published, Infragistics.Documents.Reports.Report.FileFormat.PDF);
+			string text = System.Text.Encoding.UTF8.GetString(published.ToArray());
+			Assert.Contains("Id\tName", text);
+			Assert.Contains("101\tUser1", text);
+			Assert.DoesNotContain("User2", text);
+		}
+
+		/// <summary>
+		/// The Word exporter writes a bound grid's header and rows into a table of the document,
+		/// and the document saves as a .docx that holds their text.
+		/// </summary>
+		[Fact]
+		public void WordExporterWritesGridRowsToDocument()
+		{
+			WebDataGrid grid = BoundGrid();
+
+			WebWordExporter exporter = new WebWordExporter();
+			exporter.ExportMode = ExportMode.Generate;
+			int rowsExported = 0;
+			exporter.RowExported += delegate { rowsExported++; };
+			exporter.Export(grid);
+
+			Table exported = (Table)exporter.Document.ContentBlocks[0];
+			Assert.Equal(3, exported.Rows.Count);
+			Assert.Equal(3, rowsExported);
+			MemoryStream docx = new MemoryStream();
+			exporter.Document.Save(docx);
+			using (WordprocessingDocument document = WordprocessingDocument.Open(new MemoryStream(docx.ToArray()), false))
+			{
+				string text = document.MainDocumentPart.Document.Body.InnerText;
+				Assert.Contains("Name", text);
+				Assert.Contains("102User2", text);
+			}
+		}
+	}
+}
