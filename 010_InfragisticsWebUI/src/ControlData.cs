@@ -87,6 +87,23 @@ namespace Infragistics.Web.UI
 		}
 
 		/// <summary>
+		/// The caption of the field's header.
+		/// </summary>
+		public virtual Infragistics.Web.UI.GridControls.FieldCaption HeaderCaption
+		{
+			get { return null; }
+		}
+
+		/// <summary>
+		/// The collection of fields that holds this field.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public Infragistics.Web.UI.GridControls.FieldCollection OwnerCollection
+		{
+			get { return this.Owner as Infragistics.Web.UI.GridControls.FieldCollection; }
+		}
+
+		/// <summary>
 		/// The caption of the field's footer.
 		/// </summary>
 		public virtual Infragistics.Web.UI.GridControls.FieldCaption FooterCaption

@@ -351,7 +351,7 @@ namespace Infragistics.Web.UI.Design {
 		{
 			if (dsView.DataAdapter != null)
 			{
-				dsView.DataAdapter.Select(((Infragistics.Web.UI.Framework.Data.IDataBoundControl)Component).CreateDataSourceSelectArguments());
+				dsView.DataAdapter.Select(((IDataBoundControl)Component).CreateDataSourceSelectArguments());
 			}
 		}
 

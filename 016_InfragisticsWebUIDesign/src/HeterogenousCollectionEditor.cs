@@ -188,7 +188,7 @@ namespace Infragistics.Web.UI.Design
 				rgattrib[ typeof(ParentObjectTypeAttribute) ]	as ParentObjectTypeAttribute;
 			
 			if(parentType != null)
-				return parentType.Type;
+				return parentType.ParentType;
 
 			return null;
 		}

@@ -10,3 +10,12 @@ namespace Infragistics.Win.AppStyling.Designers { }
 namespace Infragistics.Web.UI.Design.EditorControls { }
 namespace Infragistics.WebUI.Design.EditorPickers { }
 namespace Infragistics.WebUI.Design.Win.Misc { }
+namespace Infragistics.Web.UI.Design.Util { }
+namespace Infragistics.Web.UI.Design.Collections { }
+namespace Infragistics.Web.Design.UI.ListControls { }
+namespace Infragistics.Web.UI.Design.UltraWebGrid { }
+namespace Infragistics.Design.Html { }
+namespace Infragistics.Web.UI.ComponentModel { }
+namespace Infragistics.Web.UI.Design.ComponentModel { }
+namespace Infragistics.Web.UI.DesignTime.Infragistics.Web.UI { }
+namespace Infragistics.Web.UI.GridControls.DesignTime { }

@@ -352,7 +352,7 @@ namespace Infragistics.Web.UI.Design
 			// designer won't ever exist at the same time, we can remove the cache built up from the last instance.
 			_schemaCache.Clear();
 
-			WebHierarchicalDataGrid grid = dataBoundControl as WebHierarchicalDataGrid;
+			WebHierarchicalDataGrid grid = this.ViewControl as WebHierarchicalDataGrid;
 
 			if (grid == null)
 			{

@@ -41,6 +41,14 @@ namespace System.Web.UI.Design
 			get { return this.Component as Control; }
 		}
 
+		/// <summary>
+		/// Whether the control that the design-time HTML is rendered from exists.
+		/// </summary>
+		public bool ViewControlCreated
+		{
+			get { return this.ViewControl != null; }
+		}
+
 		public virtual bool AllowResize
 		{
 			get { return true; }

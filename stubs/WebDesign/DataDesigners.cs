@@ -92,7 +92,7 @@ namespace System.Web.UI.Design
 				table.Columns.Add("Column0", typeof(string));
 				table.Columns.Add("Column1", typeof(int));
 			}
-			for (int row = 0; row < Math.Max(minimumRows, 5); row++)
+			for (int row = 0; row < minimumRows; row++)
 			{
 				DataRow values = table.NewRow();
 				foreach (DataColumn column in table.Columns)
@@ -271,17 +271,25 @@ namespace System.Web.UI.Design.WebControls
 			}
 		}
 
+		/// <summary>
+		/// The number of rows of sample data that the control is bound to.
+		/// </summary>
+		protected virtual int SampleRowCount
+		{
+			get { return 5; }
+		}
+
 		protected virtual IEnumerable GetDesignTimeDataSource()
 		{
 			bool isSampleData;
 			DesignerDataSourceView view = this.DesignerView;
-			IEnumerable data = view == null ? null : view.GetDesignTimeData(5, out isSampleData);
+			IEnumerable data = view == null ? null : view.GetDesignTimeData(this.SampleRowCount, out isSampleData);
 			return data ?? this.GetSampleDataSource();
 		}
 
 		protected virtual IEnumerable GetSampleDataSource()
 		{
-			return SampleData.Fill(new DataTable(), 5);
+			return SampleData.Fill(new DataTable(), this.SampleRowCount);
 		}
 
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)

@@ -16,11 +16,29 @@ namespace Infragistics.Win.Misc
 		public bool ShowFocusRect { get; set; }
 		public bool ShowOutline { get; set; }
 		public string StyleSetName { get; set; }
+		public System.Drawing.Size ImageSize { get; set; }
+		public bool UseAppStyling { get; set; }
+		public DefaultableBoolean UseOsThemes { get; set; }
+		public DefaultableBoolean UseFlatMode { get; set; }
+		public DefaultableBoolean UseHotTracking { get; set; }
+		public Appearance HotTrackAppearance { get; set; }
+		public Appearance PressedAppearance { get; set; }
 	}
 
 	public class UltraDropDownButton : UltraButton
 	{
 		public Control PopupItem { get; set; }
+		/// <summary>The key of the control that the popup item provider shows.</summary>
+		public string PopupItemKey { get; set; }
+		public UltraPopupControlContainer PopupItemProvider { get; set; }
+
+		/// <summary>Closes the drop-down: hides the popup control.</summary>
+		public void CloseUp()
+		{
+			Control popup = PopupItem ?? (PopupItemProvider == null ? null : PopupItemProvider.PopupControl);
+			if (popup != null)
+				popup.Hide();
+		}
 		public SplitButtonDisplayStyle Style { get; set; }
 	}
 
@@ -28,6 +46,7 @@ namespace Infragistics.Win.Misc
 	{
 		public Appearance Appearance { get; set; }
 		public bool WrapText { get; set; }
+		public string StyleSetName { get; set; }
 	}
 
 	public class UltraLabelEx : UltraLabel
@@ -41,6 +60,7 @@ namespace Infragistics.Win.Misc
 		public GroupBoxBorderStyle BorderStyle { get; set; }
 		public Appearance Appearance { get; set; }
 		public Appearance HeaderAppearance { get; set; }
+		public string StyleSetName { get; set; }
 	}
 
 	/// <summary>Shows a control as a drop-down under another.</summary>

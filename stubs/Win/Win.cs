@@ -45,6 +45,10 @@ namespace Infragistics.Win
 		public Margins ImageBackgroundStretchMargins { get; set; }
 		public Alpha ImageBackgroundAlpha { get; set; }
 		public Alpha BackColorAlpha { get; set; }
+		public Alpha BorderAlpha { get; set; }
+		public Alpha ForegroundAlpha { get; set; }
+		/// <summary>The properties that the resources set even at their defaults, '|' after each.</summary>
+		public string ForceApplyResources { get; set; }
 		public HAlign TextHAlign { get; set; }
 		public VAlign TextVAlign { get; set; }
 		public HAlign ImageHAlign { get; set; }
@@ -58,6 +62,12 @@ namespace Infragistics.Win
 	{
 		public Margins(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
 		public int Left, Top, Right, Bottom;
+	}
+
+	/// <summary>The edges of a background image that keep their size when it is stretched.</summary>
+	public class ImageBackgroundStretchMargins : Margins
+	{
+		public ImageBackgroundStretchMargins(int left, int top, int right, int bottom) : base(left, top, right, bottom) { }
 	}
 
 	/// <summary>The colours of the Office 2003 look.</summary>

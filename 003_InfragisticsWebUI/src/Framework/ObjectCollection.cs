@@ -80,13 +80,6 @@ namespace Infragistics.Web.UI.Framework
 			return _list.IndexOf(item);
 		}
 
-		public void Remove(ICollectionObject item)
-		{
-			int index = this.IndexOf(item);
-			if (index >= 0)
-				this.RemoveAt(index);
-		}
-
 		public void RemoveAt(int index)
 		{
 			ICollectionObject item = (ICollectionObject)_list[index];

@@ -470,4 +470,12 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 	}
+
+	/// <summary>
+	/// A bound field of true and false values, which the designer makes for a field of the data
+	/// of that type.
+	/// </summary>
+	public class BoundCheckBoxField : BoundDataField
+	{
+	}
 }

@@ -134,9 +134,10 @@ namespace Infragistics.Web.UI.GridControls
 			this.ControlMain = grid;
 		}
 
-		protected WebDataGrid Grid
+		public WebDataGrid Grid
 		{
 			get { return _grid ?? this.ControlMain as WebDataGrid; }
+			set { _grid = value; }
 		}
 
 		public ColumnSetting this[int index]

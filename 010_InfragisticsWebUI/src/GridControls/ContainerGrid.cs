@@ -24,9 +24,6 @@ namespace Infragistics.Web.UI.GridControls
 		private IBand _band;
 		private int _level;
 		private GroupedRecordCollection _groupedRows;
-		private ControlCollection _templates;
-		private ITemplate _emptyRowsTemplate;
-		private ITemplate _errorTemplate;
 		private bool _requireRecordsClear;
 
 		public ContainerGrid()
@@ -73,9 +70,9 @@ namespace Infragistics.Web.UI.GridControls
 			set { _level = value; }
 		}
 
-		public new GridRecordCollection Rows
+		public new ContainerGridRecordCollection Rows
 		{
-			get { return base.Rows; }
+			get { return (ContainerGridRecordCollection)base.Rows; }
 		}
 
 		public override string DataMember
@@ -149,29 +146,6 @@ namespace Infragistics.Web.UI.GridControls
 		public int GroupByExpansionTDWith
 		{
 			get { return 20; }
-		}
-
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		public ControlCollection Templates
-		{
-			get
-			{
-				if (_templates == null)
-					_templates = new ControlCollection(this);
-				return _templates;
-			}
-		}
-
-		public ITemplate EmptyRowsTemplate
-		{
-			get { return _emptyRowsTemplate; }
-			set { _emptyRowsTemplate = value; }
-		}
-
-		public ITemplate ErrorTemplate
-		{
-			get { return _errorTemplate; }
-			set { _errorTemplate = value; }
 		}
 
 		public ContainerGridClientEvents ClientEvents
@@ -283,10 +257,10 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		internal bool InitErrorTemplate(string message, string stackTrace)
 		{
-			if (_errorTemplate == null)
+			if (this.ErrorTemplate == null)
 				return false;
 			TemplateContainer container = new TemplateContainer(this);
-			_errorTemplate.InstantiateIn(container);
+			this.ErrorTemplate.InstantiateIn(container);
 			this.Controls.Add(container);
 			return true;
 		}
@@ -391,6 +365,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get { return base.ControlMain as ContainerGrid; }
 			set { base.ControlMain = value; }
+		}
+
+		public new ContainerGridRecord this[int index]
+		{
+			get { return (ContainerGridRecord)base[index]; }
 		}
 	}
 

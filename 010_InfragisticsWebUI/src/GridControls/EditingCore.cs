@@ -58,7 +58,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// The editor provider that the column's setting names, or null.
 		/// </summary>
-		public EditorProvider GetEditorProvider(string columnKey)
+		public EditorProviderBase GetEditorProvider(string columnKey)
 		{
 			ColumnEditSetting setting = ((IColumnSettings)this).ColumnSettings[columnKey] as ColumnEditSetting;
 			if (setting == null || setting.EditorID.Length == 0 || this.Grid == null)

@@ -10,7 +10,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// Hands out the control that edits the cells of the columns that name the provider; the
 	/// editor is the provider's child control, so it renders and posts back with the grid.
 	/// </summary>
-	public abstract class EditorProvider : Control
+	public abstract class EditorProviderBase : Control
 	{
 		private Control _editor;
 
@@ -35,7 +35,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// An editor provider whose editor is a <see cref="WebDropDown"/>.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class DropDownProvider : EditorProvider
+	public class DropDownProvider : EditorProviderBase
 	{
 		public WebDropDown EditorControl
 		{
@@ -51,11 +51,34 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The grid's editor providers, found by ID.
 	/// </summary>
-	public class EditorProviderCollection : List<EditorProvider>
+	[Infragistics.Web.UI.Framework.ElementType(typeof(EditorProviderBase))]
+	public class EditorProviderCollection : System.Collections.CollectionBase
 	{
-		public EditorProvider this[string id]
+		/// <summary>
+		/// The grid whose cells the providers edit.
+		/// </summary>
+		[Browsable(false)]
+		public Control Grid { get; set; }
+
+		public EditorProviderBase this[int index]
 		{
-			get { return this.Find(delegate(EditorProvider p) { return p.ID == id; }); }
+			get { return (EditorProviderBase)this.List[index]; }
+		}
+
+		public EditorProviderBase this[string id]
+		{
+			get
+			{
+				foreach (EditorProviderBase provider in this.List)
+					if (provider.ID == id)
+						return provider;
+				return null;
+			}
+		}
+
+		public void Add(EditorProviderBase provider)
+		{
+			this.List.Add(provider);
 		}
 	}
 }

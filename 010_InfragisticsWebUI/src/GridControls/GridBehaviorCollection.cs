@@ -8,9 +8,40 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// The behaviors that a grid or a behavior holds; each behavior knows the grid.
 	/// </summary>
-	public class GridBehaviorCollection : Collection<GridBehavior>, System.Web.UI.IStateManager
+	[Infragistics.Web.UI.Framework.ElementType(typeof(GridBehavior))]
+	public class GridBehaviorCollection : System.Collections.CollectionBase, System.Web.UI.IStateManager
 	{
 		private bool _tracking;
+
+		public GridBehavior this[int index]
+		{
+			get { return (GridBehavior)this.List[index]; }
+		}
+
+		public void Add(GridBehavior behavior)
+		{
+			this.List.Add(behavior);
+		}
+
+		public void Insert(int index, GridBehavior behavior)
+		{
+			this.List.Insert(index, behavior);
+		}
+
+		public void Remove(GridBehavior behavior)
+		{
+			this.List.Remove(behavior);
+		}
+
+		public bool Contains(GridBehavior behavior)
+		{
+			return this.List.Contains(behavior);
+		}
+
+		public int IndexOf(GridBehavior behavior)
+		{
+			return this.List.IndexOf(behavior);
+		}
 
 		bool System.Web.UI.IStateManager.IsTrackingViewState
 		{
@@ -56,10 +87,21 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		protected override void InsertItem(int index, GridBehavior item)
+		protected override void OnInsertComplete(int index, object value)
 		{
-			base.InsertItem(index, item);
-			item.SetGrid(_controlMain as WebDataGrid);
+			base.OnInsertComplete(index, value);
+			((GridBehavior)value).SetGrid(_controlMain as WebDataGrid);
+		}
+
+		/// <summary>
+		/// The behavior of the type, or null.
+		/// </summary>
+		public GridBehavior GetBehaviorByType(Type type)
+		{
+			foreach (GridBehavior behavior in this)
+				if (behavior.GetType() == type)
+					return behavior;
+			return null;
 		}
 
 		public T GetBehavior<T>() where T : GridBehavior

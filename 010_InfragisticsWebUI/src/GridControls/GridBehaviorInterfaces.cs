@@ -63,10 +63,21 @@ namespace Infragistics.Web.UI.GridControls
 	public sealed class GridBehaviorDesignerAttribute : Attribute
 	{
 		private string _designerTypeName;
+		private Type _designerType;
 
 		public GridBehaviorDesignerAttribute(string designerTypeName)
 		{
 			_designerTypeName = designerTypeName;
+		}
+
+		public GridBehaviorDesignerAttribute(Type designerType)
+		{
+			_designerType = designerType;
+		}
+
+		public Type DesignerType
+		{
+			get { return _designerType; }
 		}
 
 		public string DesignerTypeName

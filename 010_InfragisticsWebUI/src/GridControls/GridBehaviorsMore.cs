@@ -8,6 +8,26 @@ using Infragistics.Web.UI.Framework;
 namespace Infragistics.Web.UI.GridControls
 {
 	/// <summary>
+	/// What a click on a cell selects.
+	/// </summary>
+	public enum CellClickAction
+	{
+		Cell,
+		Row,
+		Column
+	}
+
+	/// <summary>
+	/// How many objects the user may select.
+	/// </summary>
+	public enum SelectType
+	{
+		None,
+		Single,
+		Multiple
+	}
+
+	/// <summary>
 	/// Selects rows; the client posts the keys of the selected rows, and a change raises the
 	/// grid's RowSelectionChanged.
 	/// </summary>
@@ -32,6 +52,20 @@ namespace Infragistics.Web.UI.GridControls
 					_autoPostBackFlags = new SelectionAutoPostBackFlags(this.IsTrackingViewState);
 				return _autoPostBackFlags;
 			}
+		}
+
+		[DefaultValue(CellClickAction.Cell)]
+		public CellClickAction CellClickAction
+		{
+			get { return (CellClickAction)this.GetValue("CellClickAction", (object)CellClickAction.Cell); }
+			set { this.SetValue("CellClickAction", value); }
+		}
+
+		[DefaultValue(SelectType.Multiple)]
+		public SelectType RowSelectType
+		{
+			get { return (SelectType)this.GetValue("RowSelectType", (object)SelectType.Multiple); }
+			set { this.SetValue("RowSelectType", value); }
 		}
 
 		[Browsable(false)]
@@ -194,14 +228,24 @@ namespace Infragistics.Web.UI.GridControls
 			_value = value;
 		}
 
+		/// <summary>
+		/// A filter of the grid whose column is still to be chosen.
+		/// </summary>
+		public ColumnFilter(WebDataGrid grid)
+			: this(string.Empty, FilterCondition.Equals, null)
+		{
+		}
+
 		public string ColumnKey
 		{
 			get { return _columnKey; }
+			set { _columnKey = value; }
 		}
 
 		public FilterCondition Condition
 		{
 			get { return _condition; }
+			set { _condition = value; }
 		}
 
 		public object Value
@@ -239,6 +283,10 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class ColumnFilters : List<ColumnFilter>
 	{
+		/// <summary>
+		/// The grid whose columns the filters filter.
+		/// </summary>
+		public WebDataGrid Grid { get; set; }
 	}
 
 	/// <summary>

@@ -192,7 +192,7 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		internal GridFieldCaption HeaderCaption
+		public override FieldCaption HeaderCaption
 		{
 			get { return this.Header; }
 		}
@@ -372,6 +372,17 @@ namespace Infragistics.Web.UI.GridControls
 		public bool Contains(ControlDataField item)
 		{
 			return this.IndexOf(item) >= 0;
+		}
+
+		/// <summary>
+		/// The key, or the key with the first number from 1 after it that no field has.
+		/// </summary>
+		public string ResolveUniqueKey(string key)
+		{
+			string unique = key;
+			for (int i = 1; this.FromKey(unique) != null; i++)
+				unique = key + i.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			return unique;
 		}
 
 		public ControlDataField FromKey(string key)

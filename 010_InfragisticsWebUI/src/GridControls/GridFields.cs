@@ -159,6 +159,12 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private GridFieldCollection _columns;
 
+		/// <summary>
+		/// The band of a hierarchical grid whose columns the group holds; null in a flat grid.
+		/// </summary>
+		[Browsable(false)]
+		public IBand Band { get; set; }
+
 		public bool HasColumns
 		{
 			get { return _columns != null && _columns.Count > 0; }

@@ -40,7 +40,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
 				writer.RenderBeginTag(HtmlTextWriterTag.Div);
-				foreach (EditorProvider provider in grid.EditorProviders)
+				foreach (EditorProviderBase provider in grid.EditorProviders)
 					provider.RenderControl(writer);
 				writer.RenderEndTag();
 			}

@@ -20,6 +20,17 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// A node of the grid's xml: the object it stands for, and the node after it.
 	/// </summary>
+	/// <summary>
+	/// An object that keeps the xml that describes it to the client.
+	/// </summary>
+	public interface IXPathDataNavigableObject
+	{
+		/// <summary>
+		/// Drops the xml, to be made again.
+		/// </summary>
+		void Reset();
+	}
+
 	public class XPathDataNavigable
 	{
 		private object _owner;
@@ -156,6 +167,27 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// Fixes columns so that they stay when the grid scrolls.
 	/// </summary>
+	/// <summary>
+	/// Copies and pastes cells; it needs activation, selection and editing, which the designer
+	/// turns on with it.
+	/// </summary>
+	public class Clipboard : GridBehavior
+	{
+		public override string Name
+		{
+			get { return "Clipboard"; }
+		}
+	}
+
+	/// <summary>
+	/// Marks an assembly whose behaviors and editor providers the grid designers offer beside the
+	/// grid's own.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Assembly)]
+	public sealed class WebDataGridExtensionAssemblyAttribute : Attribute
+	{
+	}
+
 	public class ColumnFixing : GridBehavior
 	{
 		private FixedColumnsInfo _fixedColumns = new FixedColumnsInfo();

@@ -100,16 +100,16 @@ namespace Infragistics.Web.UI.GridControls
 			_band = band;
 		}
 
-		[DefaultValue(false)]
-		public bool EnableColumnGrouping
+		[DefaultValue(DefaultableBoolean.NotSet)]
+		public DefaultableBoolean EnableColumnGrouping
 		{
-			get { return GetValue(EnableColumnGroupingProp, false); }
+			get { return GetValue(EnableColumnGroupingProp, DefaultableBoolean.NotSet); }
 			set { SetValue(EnableColumnGroupingProp, value); }
 		}
 
 		public virtual bool EnableColumnGroupingResolved
 		{
-			get { return this.EnableColumnGrouping; }
+			get { return this.EnableColumnGrouping == DefaultableBoolean.True; }
 		}
 
 		[Browsable(false)]

@@ -59,6 +59,11 @@ namespace Infragistics.Web.UI.GridControls
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Event)]
 	public sealed class BandEditorBrowsableAttribute : Attribute
 	{
+		/// <summary>
+		/// Marks a property that the bands editor shows.
+		/// </summary>
+		public static readonly BandEditorBrowsableAttribute Yes = new BandEditorBrowsableAttribute(true);
+
 		private bool _browsable;
 
 		public BandEditorBrowsableAttribute(bool browsable)

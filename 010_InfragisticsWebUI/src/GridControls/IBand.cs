@@ -120,6 +120,20 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
+	/// The behaviors of a hierarchical grid or of a band.
+	/// </summary>
+	public class BandBehaviors : Behaviors
+	{
+		/// <summary>
+		/// The band or hierarchical grid that holds the behaviors.
+		/// </summary>
+		public IBand Owner { get; set; }
+	}
+}
+
+namespace Infragistics.Web.UI
+{
+	/// <summary>
 	/// A control whose templates its users set: the rows' templates, and those shown when there
 	/// are no rows or binding fails.
 	/// </summary>
@@ -130,16 +144,5 @@ namespace Infragistics.Web.UI.GridControls
 		System.Web.UI.ITemplate EmptyRowsTemplate { get; set; }
 
 		System.Web.UI.ITemplate ErrorTemplate { get; set; }
-	}
-
-	/// <summary>
-	/// The behaviors of a hierarchical grid or of a band.
-	/// </summary>
-	public class BandBehaviors : Behaviors
-	{
-		/// <summary>
-		/// The band or hierarchical grid that holds the behaviors.
-		/// </summary>
-		public IBand Owner { get; set; }
 	}
 }

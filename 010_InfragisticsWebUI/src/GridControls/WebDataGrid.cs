@@ -17,7 +17,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	[UltraLicense("WebDataGrid")]
 	[ToolboxData("<{0}:WebDataGrid runat=server Width=\"400px\" Height=\"350px\" />")]
-	public class WebDataGrid : BaseGrid
+	public class WebDataGrid : BaseGrid, ITemplateCollection, IXPathDataNavigableObject
 	{
 		internal static readonly object EventRowUpdatingID = new object();
 		internal static readonly object EventRowUpdatedID = new object();
@@ -53,6 +53,9 @@ namespace Infragistics.Web.UI.GridControls
 
 		private DataGridAutoPostBackFlags _autoPostBackFlags;
 		private GridFieldCollection _columns;
+		private ControlCollection _templates;
+		private ITemplate _emptyRowsTemplate;
+		private ITemplate _errorTemplate;
 		private GridFieldCollection _fields;
 		private System.Collections.Hashtable _multiColFootersHash;
 		internal bool _connectdEditorProviders;
@@ -227,7 +230,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				if (_editorProviders == null)
-					_editorProviders = new EditorProviderCollection();
+					_editorProviders = new EditorProviderCollection { Grid = this };
 				return _editorProviders;
 			}
 		}
@@ -368,6 +371,11 @@ namespace Infragistics.Web.UI.GridControls
 			this.ClearFields();
 		}
 
+		void IXPathDataNavigableObject.Reset()
+		{
+			this.ResetXmlDueToColumnChanges();
+		}
+
 		internal bool IsViewStateLoaded
 		{
 			get { return this.RunBot.LoadViewStateCalledInternal; }
@@ -434,6 +442,76 @@ namespace Infragistics.Web.UI.GridControls
 		internal ControlDataField FindColumn(string key)
 		{
 			return this.Columns.FromKey(key);
+		}
+
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		public ControlCollection Templates
+		{
+			get
+			{
+				if (_templates == null)
+					_templates = new ControlCollection(this);
+				return _templates;
+			}
+		}
+
+		public ITemplate EmptyRowsTemplate
+		{
+			get { return _emptyRowsTemplate; }
+			set { _emptyRowsTemplate = value; }
+		}
+
+		public ITemplate ErrorTemplate
+		{
+			get { return _errorTemplate; }
+			set { _errorTemplate = value; }
+		}
+
+		/// <summary>
+		/// The width of a column whose own width isn't set.
+		/// </summary>
+		public Unit DefaultColumnWidth
+		{
+			get { object value = this.ViewState["DefaultColumnWidth"]; return value == null ? Unit.Empty : (Unit)value; }
+			set { this.ViewState["DefaultColumnWidth"] = value; }
+		}
+
+		/// <summary>
+		/// Adds a column of the key and header text, as the designer makes one for a field of the
+		/// data.
+		/// </summary>
+		public void AddColumn(ControlDataField column, string key, string headerText)
+		{
+			column.Key = key;
+			column.HeaderCaption.Text = headerText;
+			this.Columns.Add(column);
+		}
+
+		/// <summary>
+		/// Adds a shown field of the key and header text.
+		/// </summary>
+		public void AddField(ControlDataField field, string key, string headerText)
+		{
+			field.Key = key;
+			field.HeaderCaption.Text = headerText;
+			this.Fields.Add((GridField)field, false);
+		}
+
+		/// <summary>
+		/// Drops the columns and the shown fields, as a new schema replaces them.
+		/// </summary>
+		public void ClearLayout()
+		{
+			this.Columns.Clear();
+			this.ClearFields();
+		}
+
+		/// <summary>
+		/// Makes the shown fields again from the columns.
+		/// </summary>
+		public void FillFields()
+		{
+			this.EnsureFields(null);
 		}
 
 		/// <summary>
@@ -546,7 +624,7 @@ namespace Infragistics.Web.UI.GridControls
 		protected override void CreateChildControls()
 		{
 			base.CreateChildControls();
-			foreach (EditorProvider provider in this.EditorProviders)
+			foreach (EditorProviderBase provider in this.EditorProviders)
 				if (provider.Parent != this)
 					this.Controls.Add(provider);
 		}

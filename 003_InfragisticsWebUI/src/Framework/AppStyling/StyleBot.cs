@@ -145,6 +145,22 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		}
 
 		/// <summary>
+		/// Drops the style information read from the control, to be read again on use.
+		/// </summary>
+		public void ResetAppStyleInfo()
+		{
+			_info = null;
+		}
+
+		/// <summary>
+		/// Reads the style information of the control again, as the designer shows it changed.
+		/// </summary>
+		public void RefreshDesignTimeControl()
+		{
+			_info = _provider == null ? null : _provider.GetAppStyleInfo();
+		}
+
+		/// <summary>
 		/// The css class of the role of the index, or "" when the control has no such role.
 		/// </summary>
 		public string GetStyleClassString(int roleIndex)

@@ -7,15 +7,6 @@ using System.Web.UI.WebControls;
 namespace Infragistics.Web.UI.Framework.Data
 {
 	/// <summary>
-	/// A data-bound control as its designer sees it: the designer selects from the data source
-	/// with the control's own arguments.
-	/// </summary>
-	public interface IDataBoundControl
-	{
-		DataSourceSelectArguments CreateDataSourceSelectArguments();
-	}
-
-	/// <summary>
 	/// A control whose objects bind to a data source, given as an object or by the id of a data
 	/// source control; its data binding manager makes the objects.
 	/// </summary>
@@ -218,5 +209,17 @@ namespace Infragistics.Web.UI.Framework.Data
 			get { return this.RunBot.GetValue("RootDataMember", string.Empty) as string; }
 			set { this.RunBot.SetValue("RootDataMember", value); }
 		}
+	}
+}
+
+namespace Infragistics.Web.UI
+{
+	/// <summary>
+	/// A data-bound control as its designer sees it: the designer selects from the data source
+	/// with the control's own arguments.
+	/// </summary>
+	public interface IDataBoundControl
+	{
+		DataSourceSelectArguments CreateDataSourceSelectArguments();
 	}
 }
