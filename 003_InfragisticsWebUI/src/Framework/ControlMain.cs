@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -25,8 +26,9 @@ namespace Infragistics.Web.UI.Framework
 	/// </summary>
 	[ParseChildren(true)]
 	[PersistChildren(false)]
-	public abstract class ControlMain : WebControl, IControlMain, IScriptControl, IPostBackDataHandler, ICallbackEventHandler, INamingContainer
+	public abstract class ControlMain : WebControl, IControlMain, IScriptControl, IPostBackDataHandler, ICallbackEventHandler, INamingContainer, IControlDesignerAccessor
 	{
+		private HybridDictionary _designerData;
 		private RunBot _runBot;
 		private RendererBase _renderer;
 		private ClientEventsBase _clientEvents;
@@ -37,6 +39,33 @@ namespace Infragistics.Web.UI.Framework
 			: base(HtmlTextWriterTag.Div)
 		{
 		}
+
+		#region IControlDesignerAccessor
+
+		/// <summary>
+		/// What the designer host keeps about the control, and its state in design mode.
+		/// </summary>
+		IDictionary IControlDesignerAccessor.UserData
+		{
+			get { return _designerData ?? (_designerData = new HybridDictionary()); }
+		}
+
+		IDictionary IControlDesignerAccessor.GetDesignModeState()
+		{
+			return ((IControlDesignerAccessor)this).UserData;
+		}
+
+		void IControlDesignerAccessor.SetDesignModeState(IDictionary data)
+		{
+			foreach (System.Collections.DictionaryEntry entry in data)
+				((IControlDesignerAccessor)this).UserData[entry.Key] = entry.Value;
+		}
+
+		void IControlDesignerAccessor.SetOwnerControl(Control owner)
+		{
+		}
+
+		#endregion IControlDesignerAccessor
 
 		#region Bots
 

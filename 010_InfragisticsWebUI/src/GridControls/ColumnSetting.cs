@@ -43,6 +43,15 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _owner == null ? -1 : _owner.IndexOf(this); }
 		}
 
+		/// <summary>
+		/// The collection that holds the setting.
+		/// </summary>
+		[Browsable(false)]
+		public ColumnSettingCollection OwnerCollection
+		{
+			get { return _owner as ColumnSettingCollection; }
+		}
+
 		string ICollectionObject.GetObjectType()
 		{
 			return this.GetType().Name;
@@ -139,6 +148,11 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _grid ?? this.ControlMain as WebDataGrid; }
 			set { _grid = value; }
 		}
+
+		/// <summary>
+		/// The band of a hierarchical grid whose columns the settings are of.
+		/// </summary>
+		public IBand Band { get; set; }
 
 		public ColumnSetting this[int index]
 		{

@@ -38,6 +38,12 @@ namespace Infragistics.Web.UI.GridControls
 			_grid = grid;
 		}
 
+		/// <summary>
+		/// The collection that holds the behavior.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public GridBehaviorCollection OwnerCollection { get; internal set; }
+
 		public RunBot ControlRunBot
 		{
 			get { return _grid == null ? null : _grid.RunBot; }

@@ -91,6 +91,27 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			base.OnInsertComplete(index, value);
 			((GridBehavior)value).SetGrid(_controlMain as WebDataGrid);
+			((GridBehavior)value).OwnerCollection = this;
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			base.OnRemoveComplete(index, value);
+			((GridBehavior)value).OwnerCollection = null;
+		}
+
+		/// <summary>
+		/// What holds the behaviors: a grid, a band of a hierarchical grid, or a behavior.
+		/// </summary>
+		[Browsable(false)]
+		public object Owner
+		{
+			get { return this.OwnerObject; }
+		}
+
+		protected virtual object OwnerObject
+		{
+			get { return _controlMain; }
 		}
 
 		/// <summary>

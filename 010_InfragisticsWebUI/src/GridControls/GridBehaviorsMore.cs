@@ -287,6 +287,11 @@ namespace Infragistics.Web.UI.GridControls
 		/// The grid whose columns the filters filter.
 		/// </summary>
 		public WebDataGrid Grid { get; set; }
+
+		/// <summary>
+		/// The band of a hierarchical grid whose columns the filters filter.
+		/// </summary>
+		public IBand Band { get; set; }
 	}
 
 	/// <summary>
@@ -386,6 +391,11 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _grid; }
 			set { _grid = value; }
 		}
+
+		/// <summary>
+		/// The band of a hierarchical grid whose columns the summaries are of.
+		/// </summary>
+		public IBand Band { get; set; }
 
 		/// <summary>
 		/// The most summaries that one column has.
@@ -496,9 +506,9 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		public ObjectCollection OwnerCollection
+		public ColumnSummaryInfoCollection OwnerCollection
 		{
-			get { return _ownerCollection; }
+			get { return _ownerCollection as ColumnSummaryInfoCollection; }
 		}
 
 		public int Index

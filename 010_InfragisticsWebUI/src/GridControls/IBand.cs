@@ -127,7 +127,12 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// The band or hierarchical grid that holds the behaviors.
 		/// </summary>
-		public IBand Owner { get; set; }
+		public new IBand Owner { get; set; }
+
+		protected override object OwnerObject
+		{
+			get { return this.Owner; }
+		}
 	}
 }
 

@@ -23,7 +23,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// 	<para class="xmldocs">
 	/// Represents a Hierarchical Grid that presents tabular data from a hierarchical data source, such as a <see cref="T:System.Data.DataSet"/> or <see cref="T:Infragistics.Web.UI.DataSourceControls.WebHierarchicalDataSource"/>, and is used to display hierarchical data in tabular form and configure automatically populated relationships.</para>
 	/// </summary>
-	[Designer("Infragistics.Web.UI.Design.WebHierarchicalDataGridDesigner,Ixnelia.Web.Design.v17.2, Version=17.2.20172.1006, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.Web.UI.Design.WebHierarchicalDataGridDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebHierarchicalDataGrid runat=server Width=\"400px\" Height=\"350px\" />")]
 	[ToolboxBitmap(typeof(WebHierarchicalDataGrid), "WebHierarchicalDataGrid.png")]
 	[ValidationProperty("ValidationProperty")]

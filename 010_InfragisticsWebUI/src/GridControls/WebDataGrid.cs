@@ -16,6 +16,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// that its behaviors post back.
 	/// </summary>
 	[UltraLicense("WebDataGrid")]
+	[Designer("Infragistics.Web.UI.Design.WebDataGridDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebDataGrid runat=server Width=\"400px\" Height=\"350px\" />")]
 	public class WebDataGrid : BaseGrid, ITemplateCollection, IXPathDataNavigableObject
 	{
