@@ -89,6 +89,17 @@ namespace DesignHost
 				if (verb.Text == memberName) verb.Invoke();
 		}
 
+		/// <summary>
+		/// Edits a property of an object with its type editor, as the property grid does, and gives
+		/// back the value that the editor returns.
+		/// </summary>
+		public object EditValue(object instance, string propertyName)
+		{
+			PropertyDescriptor property = TypeDescriptor.GetProperties(instance)[propertyName];
+			System.Drawing.Design.UITypeEditor editor = (System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+			return editor.EditValue(new PropertyContext(this, instance, property), Host, property.GetValue(instance));
+		}
+
 		public void Dispose()
 		{
 			// Mono's component document designer doesn't implement Dispose.
@@ -115,6 +126,19 @@ namespace DesignHost
 			private readonly IServiceProvider services;
 			internal HostServices(IServiceProvider services) { this.services = services; }
 			public object GetService(Type type) { return type == VisualStudio.VsEnvironment.ServiceType ? VisualStudio.VsEnvironment.Instance : services.GetService(type); }
+		}
+
+		/// <summary>The property grid's context of a property being edited.</summary>
+		private class PropertyContext : ITypeDescriptorContext
+		{
+			private readonly DesignHost host;
+			internal PropertyContext(DesignHost host, object instance, PropertyDescriptor property) { this.host = host; Instance = instance; PropertyDescriptor = property; }
+			public IContainer Container { get { return host.Host.Container; } }
+			public object Instance { get; private set; }
+			public PropertyDescriptor PropertyDescriptor { get; private set; }
+			public object GetService(Type type) { return host.Host.GetService(type); }
+			public bool OnComponentChanging() { return true; }
+			public void OnComponentChanged() { }
 		}
 
 		private class UIService : IUIService

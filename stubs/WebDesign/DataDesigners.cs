@@ -81,6 +81,32 @@ namespace System.Web.UI.Design
 	}
 
 	/// <summary>
+	/// Sample data for controls shown at design time.
+	/// </summary>
+	public sealed class DesignTimeData
+	{
+		private DesignTimeData()
+		{
+		}
+
+		/// <summary>
+		/// A table of a text and a number column, with no rows.
+		/// </summary>
+		public static DataTable CreateDummyDataTable()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Column0", typeof(string));
+			table.Columns.Add("Column1", typeof(int));
+			return table;
+		}
+
+		public static IEnumerable GetDesignTimeDataSource(DataTable dataTable, int minimumRows)
+		{
+			return SampleData.Fill(dataTable, minimumRows);
+		}
+	}
+
+	/// <summary>
 	/// Rows of sample values for a table's columns: "abc" for text, the row number for numbers.
 	/// </summary>
 	internal static class SampleData
@@ -299,7 +325,7 @@ namespace System.Web.UI.Design.WebControls
 
 		protected void DataBind(Control dataBoundControl)
 		{
-			Bind(dataBoundControl, this.GetDesignTimeDataSource());
+			Bind(dataBoundControl ?? this.ViewControl, this.GetDesignTimeDataSource());
 		}
 
 	}
@@ -347,7 +373,7 @@ namespace System.Web.UI.Design.WebControls
 
 		protected void DataBind(Control dataBoundControl)
 		{
-			Bind(dataBoundControl, this.GetDesignTimeDataSource());
+			Bind(dataBoundControl ?? this.ViewControl, this.GetDesignTimeDataSource());
 		}
 
 	}

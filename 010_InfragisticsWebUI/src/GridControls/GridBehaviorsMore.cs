@@ -310,7 +310,7 @@ namespace Infragistics.Web.UI.GridControls
 			get { return BehaviorName; }
 		}
 
-		[Browsable(false)]
+		[Editor("Infragistics.Web.UI.Design.ColumnFilterItemCollectionTypeEditor," + AssemblyRef.Design, typeof(System.Drawing.Design.UITypeEditor))]
 		public ColumnFilters ColumnFilters
 		{
 			get { return _columnFilters; }
@@ -496,6 +496,7 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		[System.Web.UI.PersistenceMode(System.Web.UI.PersistenceMode.InnerProperty)]
+		[Editor("Infragistics.Web.UI.Design.SummaryItemCollectionTypeEditor," + AssemblyRef.Design, typeof(System.Drawing.Design.UITypeEditor))]
 		public Summaries Summaries
 		{
 			get

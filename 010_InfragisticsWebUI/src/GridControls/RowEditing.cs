@@ -256,7 +256,7 @@ namespace Infragistics.Web.UI.GridControls
 		[LocalizedDescription("LD_WDG_RE_ColumnSettings")]
 		[PersistenceMode(PersistenceMode.InnerProperty),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
-		Editor("Infragistics.Web.UI.Design.ColumnSettingCollectionTypeEditor,Ixnelia.Web.Design.v17.2" + ", Version=" + WidgetAssemblyConstants.CurrentAssemblyVersion + ", Culture=neutral, PublicKeyToken=" + WidgetAssemblyConstants.CurrentPublicKeyToken, typeof(UITypeEditor))]
+		Editor("Infragistics.Web.UI.Design.ColumnSettingCollectionTypeEditor," + AssemblyRef.Design, typeof(UITypeEditor))]
 		public EditingColumnSettings ColumnSettings
 		{
 			get

@@ -82,7 +82,7 @@ namespace Infragistics.Web.UI.GridControls
         [NotifyParentProperty(true)]
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        [Editor("Infragistics.Web.UI.Design.SummarySettingItemCollectionTypeEditor,Ixnelia.Web.Design.v17.2, Version=17.2.20172.1006, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Web.UI.Design.SummarySettingItemCollectionTypeEditor," + AssemblyRef.Design, typeof(UITypeEditor))]
         [LocalizedDescription("LD_P_SummarySettings")]
         public SummarySettings SummarySettings
         {

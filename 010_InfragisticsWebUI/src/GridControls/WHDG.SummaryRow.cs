@@ -336,7 +336,7 @@ namespace Infragistics.Web.UI.GridControls
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		[Editor("Infragistics.Web.UI.Design.ColumnSummaryItemCollectionTypeEditor,Ixnelia.Web.Design.v17.2, Version=17.2.20172.1006, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.Web.UI.Design.ColumnSummaryItemCollectionTypeEditor," + AssemblyRef.Design, typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedDescription("LD_P_ColumnSummaries")]
 		public ColumnSummaryInfoCollection ColumnSummaries
 		{
@@ -536,7 +536,7 @@ namespace Infragistics.Web.UI.GridControls
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		[Editor("Infragistics.Web.UI.Design.ColumnSettingCollectionTypeEditor,Ixnelia.Web.Design.v17.2, Version=17.2.20172.1006, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.Web.UI.Design.ColumnSettingCollectionTypeEditor," + AssemblyRef.Design, typeof(System.Drawing.Design.UITypeEditor))]
 		[LocalizedDescription("LD_P_FooterSummariesSettings")]		
 		public SummaryRowSettings ColumnSettings
 		{

@@ -1,0 +1,113 @@
+using System.Windows.Forms;
+using Infragistics.Web.UI.Design;
+using Infragistics.Web.UI.GridControls;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The grids' designers, designer forms and collection editors, run through the design host.
+	/// </summary>
+	public class FrameworkDesignGridTests
+	{
+		/// <summary>
+		/// Runs the designer form that the host shows: adds an item with its editor's add button,
+		/// lets the test edit the selected item, and presses OK.
+		/// </summary>
+		private static void AddItemAndOk(DesignHost.DesignHost host, string addButton, System.Action<TreeView> edit)
+		{
+			host.ShowDialog = form =>
+			{
+				form.Shown += delegate
+				{
+					TreeView tree = (TreeView)form.Controls.Find("treeView", true)[0];
+					if (addButton == "AddChild")
+						tree.SelectedNode = tree.Nodes[0];
+					((Button)form.Controls.Find(addButton, true)[0]).PerformClick();
+					edit(tree);
+					((Button)form.Controls.Find("Ok", true)[0]).PerformClick();
+				};
+				return form.ShowDialog();
+			};
+		}
+
+		[Fact]
+		public void GridDesignersRenderSampleRowsAndSetTheGrids()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataGrid grid = host.Add<WebDataGrid>("WebDataGrid1");
+				WebHierarchicalDataGrid hierarchical = host.Add<WebHierarchicalDataGrid>("WebHierarchicalDataGrid1");
+				Assert.IsType<WebDataGridDesigner>(host.Designer(grid));
+				host.SetAction(grid, "AutoGenerateColumns", false);
+				host.SetAction(hierarchical, "EnableRowGrouping", true);
+
+				Assert.False(grid.AutoGenerateColumns);
+				Assert.Equal(Infragistics.Web.UI.DefaultableBoolean.True, hierarchical.GroupingSettings.EnableColumnGrouping);
+				Assert.Contains("idx=\"4\"", host.Designer(grid).GetDesignTimeHtml());
+				Assert.Contains("role=\"grid\"", host.Designer(hierarchical).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void DesignerFormAddsATemplateToTheGridAndABandToTheHierarchicalGrid()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataGrid grid = host.Add<WebDataGrid>("WebDataGrid1");
+				WebHierarchicalDataGrid hierarchical = host.Add<WebHierarchicalDataGrid>("WebHierarchicalDataGrid1");
+				AddItemAndOk(host, "AddRoot", tree => { });
+				host.Invoke(grid, "OnEditTemplatesClick");
+				AddItemAndOk(host, "AddChild", tree => Assert.Equal(1, tree.Nodes.Count));
+				host.Invoke(hierarchical, "OnEditBandsClick");
+
+				Assert.Single(grid.Templates);
+				Assert.Single(hierarchical.Bands);
+			}
+		}
+
+		[Fact]
+		public void FilterSummaryAndSettingEditorsEditBothGrids()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataGrid grid = host.Add<WebDataGrid>("WebDataGrid1");
+				WebHierarchicalDataGrid hierarchical = host.Add<WebHierarchicalDataGrid>("WebHierarchicalDataGrid1");
+				AddItemAndOk(host, "AddRoot", tree =>
+				{
+					System.ComponentModel.PropertyDescriptor key = System.ComponentModel.TypeDescriptor.GetProperties(tree.SelectedNode.Tag)["ColumnKey"];
+					if (key != null)
+						key.SetValue(tree.SelectedNode.Tag, "Name");
+				});
+				grid.Columns.Add(new BoundDataField { Key = "Name" });
+				hierarchical.Columns.Add(new BoundDataField { Key = "Name" });
+				Filtering gridFiltering = new Filtering(), bandFiltering = new Filtering();
+				SummaryRow gridSummaries = new SummaryRow(), bandSummaries = new SummaryRow();
+				grid.Behaviors.Add(gridFiltering);
+				grid.Behaviors.Add(gridSummaries);
+				hierarchical.Behaviors.Add(bandFiltering);
+				hierarchical.Behaviors.Add(bandSummaries);
+
+				foreach (GridBehavior behavior in new GridBehavior[] { gridFiltering, bandFiltering })
+					host.EditValue(behavior, "ColumnFilters");
+				foreach (SummaryRow summaries in new[] { gridSummaries, bandSummaries })
+				{
+					host.EditValue(summaries, "ColumnSummaries");
+					host.EditValue(summaries, "ColumnSettings");
+					host.EditValue(summaries.ColumnSummaries[0], "Summaries");
+				}
+
+				Assert.Equal("Name", Assert.Single(gridFiltering.ColumnFilters).ColumnKey);
+				Assert.Equal("Name", Assert.Single(bandFiltering.ColumnFilters).ColumnKey);
+				foreach (SummaryRow summaries in new[] { gridSummaries, bandSummaries })
+				{
+					Assert.Single(summaries.ColumnSummaries[0].Summaries);
+					Assert.Equal("Name", summaries.ColumnSummaries[0].ColumnKey);
+					Assert.Equal(1, summaries.ColumnSettings.Count);
+				}
+			}
+		}
+	}
+}
