@@ -100,6 +100,15 @@ namespace Infragistics.Web.UI.GridControls
 			_band = band;
 		}
 
+		/// <summary>
+		/// The band or grid whose rows the settings group.
+		/// </summary>
+		[Browsable(false)]
+		public IBand Band
+		{
+			get { return _band; }
+		}
+
 		[DefaultValue(DefaultableBoolean.NotSet)]
 		public DefaultableBoolean EnableColumnGrouping
 		{
