@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Web.UI.Design;
 using Infragistics.Web.UI.GridControls;
@@ -64,6 +65,41 @@ namespace Tests
 
 				Assert.Single(grid.Templates);
 				Assert.Single(hierarchical.Bands);
+			}
+		}
+
+		[Fact]
+		public void BehaviorAndEditorProviderEditorsListAndAddTheirTypes()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataGrid grid = host.Add<WebDataGrid>("WebDataGrid1");
+				WebHierarchicalDataGrid hierarchical = host.Add<WebHierarchicalDataGrid>("WebHierarchicalDataGrid1");
+				host.ShowDialog = form =>
+				{
+					form.Shown += delegate
+					{
+						TreeView available = (TreeView)form.Controls.Find("tvAvailObjects", true)[0];
+						TreeNode[] sorting = available.Nodes.Find(typeof(Sorting).FullName, true);
+						if (sorting.Length > 0)
+							sorting[0].Checked = true;
+						else
+							foreach (TreeNode node in available.Nodes)
+								if (node.Tag == (object)typeof(DropDownProvider))
+									typeof(TreeView).GetMethod("OnNodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+										.Invoke(available, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+						((Button)form.Controls.Find("Ok", true)[0]).PerformClick();
+					};
+					return form.ShowDialog();
+				};
+				host.Invoke(grid, "OnEditBehaviors");
+				host.Invoke(grid, "OnEditEditorProviders");
+				host.Invoke(hierarchical, "OnEditEditorProviders");
+
+				Assert.NotNull(grid.Behaviors.Sorting);
+				Assert.IsType<DropDownProvider>(Assert.Single(grid.EditorProviders.Cast<EditorProviderBase>()));
+				Assert.IsType<DropDownProvider>(Assert.Single(hierarchical.EditorProviders.Cast<EditorProviderBase>()));
 			}
 		}
 

@@ -55,8 +55,10 @@ namespace Infragistics.Win.Misc
 		public string ToolTip { get; set; }
 	}
 
-	public class UltraGroupBox : GroupBox
+	public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public GroupBoxBorderStyle BorderStyle { get; set; }
 		public Appearance Appearance { get; set; }
 		public Appearance HeaderAppearance { get; set; }
