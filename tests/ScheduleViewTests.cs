@@ -173,11 +173,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void DateChooserRendersItsCalendarAndTakesAPostedDateInItsRange()
+		public void DateChooserRendersItsDropButtonAndCalendarPanelAndTakesAPostedDateInItsRange()
 		{
 			ArrayList events = new ArrayList();
 			WebDateChooser dc;
 			string html = RunDateChooser(null, out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);
+			Assert.Contains("id=\"dc_img\" src='", html);
+			Assert.Contains("<div id=\"dc_DrpPnl1\"", html);
 			Assert.Contains(">31</", html);
 
 			html = RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_hidden=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<DateChooser Value=\"2024x5x20\"/>"))), out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);

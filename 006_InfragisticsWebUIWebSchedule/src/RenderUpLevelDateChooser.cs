@@ -574,7 +574,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w(rp.Name);
 				w("_img\" ");
 			}
-			w("");
+			w("src='");
 			w(ImagePath(imagePath));
 			w("'");
 
