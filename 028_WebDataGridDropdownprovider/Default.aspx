@@ -2,7 +2,7 @@
 <%@ Register Assembly="WebUI" Namespace="Infragistics.Web.UI.GridControls" TagPrefix="ig" %>
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
-<head runat="server">
+<head>
     <title>WebDataGrid with a drop-down editor provider</title>
 </head>
 <body>
