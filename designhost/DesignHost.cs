@@ -1,7 +1,9 @@
+extern alias WebUI;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using ControlDesigner = System.Web.UI.Design.ControlDesigner;
+// The library's web designer base, which takes the place of Mono's unimplemented one.
+using ControlDesigner = WebUI::System.Web.UI.Design.ControlDesigner;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
