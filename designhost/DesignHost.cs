@@ -82,7 +82,8 @@ namespace DesignHost
 		{
 			DesignerActionList list;
 			DesignerActionMethodItem item = (DesignerActionMethodItem)ActionItem(component, memberName, out list);
-			if (item != null) { item.Invoke(); return; }
+			// Mono's DesignerActionMethodItem.Invoke isn't implemented: the method is called on its list.
+			if (item != null) { list.GetType().GetMethod(item.MemberName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(list, null); return; }
 			foreach (DesignerVerb verb in Designer(component).Verbs)
 				if (verb.Text == memberName) verb.Invoke();
 		}

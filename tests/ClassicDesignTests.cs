@@ -17,8 +17,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The classic design base under Mono: its web designer base class (HtmlControlDesigner) has
-	/// no working constructor there, so a designer is made without it, as far as the code allows.
+	/// The classic design base, its designers made by the design host example.
 	/// </summary>
 	public class ClassicDesignTests
 	{
@@ -29,46 +28,52 @@ namespace Tests
 			return button;
 		}
 
-		private static WebImageButtonDesigner DesignerOf(WebImageButton button)
-		{
-			return (WebImageButtonDesigner)FormatterServices.GetUninitializedObject(typeof(WebImageButtonDesigner));
-		}
-
 		[Fact]
-		public void ImageButtonActionListSetsTheButton()
+		public void ImageButtonDesignerRendersWhatItsActionListSets()
 		{
-			WebImageButton button = SitedButton("old");
-			Assert.Contains("WebImageButtonDesigner", ((DesignerAttribute)TypeDescriptor.GetAttributes(button)[typeof(DesignerAttribute)]).DesignerTypeName);
-			var list = new WebImageButtonDesigner.WebTextEditActionList(button, null);
-			DesignerActionItemCollection items = list.GetSortedActionItems();
-			TypeDescriptor.GetProperties(list)["Text"].SetValue(list, "Click me");
-			TypeDescriptor.GetProperties(list)["Image"].SetValue(list, "go.gif");
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebImageButton button = host.Add<WebImageButton>("WebImageButton1");
+				host.SetAction(button, "Text", "Click me");
+				host.SetAction(button, "Image", "go.gif");
 
-			Assert.Equal("Click me", button.Text);
-			Assert.Equal("go.gif", button.Appearance.Image.Url);
-			Assert.Contains(items.Cast<DesignerActionItem>(), i => i.DisplayName == "Pressed Image");
+				Assert.IsType<WebImageButtonDesigner>(host.Designer(button));
+				Assert.Equal("go.gif", button.Appearance.Image.Url);
+				Assert.Contains(">Click me</span>", host.Designer(button).GetDesignTimeHtml());
+			}
 		}
 
 		[Fact]
 		public void DesignerFormOpensAppliesAndCancels()
 		{
 			DesignHost.DesignHost.EnsureDisplay();
-			WebImageButton button = SitedButton("first");
-			using (var form = new WebImageButtonDesignerDialog(button, DesignerOf(button), "WebImageButton"))
+			using (var host = new DesignHost.DesignHost())
 			{
-				form.Show();
-				Application.DoEvents();
-				Button apply = (Button)typeof(DesignerBaseForm).GetField("cmdApply", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-				Button cancel = (Button)typeof(DesignerBaseForm).GetField("cmdCancel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+				WebImageButton button = host.Add<WebImageButton>("WebImageButton1");
+				button.Text = "first";
+				bool? applyEnabled = null;
+				host.ShowDialog = shown =>
+				{
+					DesignerBaseForm form = Assert.IsType<WebImageButtonDesignerDialog>(shown);
+					form.Show();
+					Application.DoEvents();
+					Button apply = (Button)typeof(DesignerBaseForm).GetField("cmdApply", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+					Button cancel = (Button)typeof(DesignerBaseForm).GetField("cmdCancel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 
-				button.Text = "applied";
-				form.MakeDirty();
-				apply.PerformClick();
-				Assert.False(apply.Enabled);
+					button.Text = "applied";
+					form.MakeDirty();
+					apply.PerformClick();
+					applyEnabled = apply.Enabled;
 
-				button.Text = "cancelled";
-				form.MakeDirty();
-				cancel.PerformClick();
+					button.Text = "cancelled";
+					form.MakeDirty();
+					cancel.PerformClick();
+					form.Dispose();
+					return DialogResult.Cancel;
+				};
+				host.Invoke(button, "QuickDesign");
+
+				Assert.False(applyEnabled);
 				Assert.Equal("applied", button.Text);
 			}
 		}

@@ -204,6 +204,14 @@ namespace System.Web.UI.Design
 	}
 
 	/// <summary>
+	/// The host's register of the page's tag prefixes, asked for by its type name.
+	/// </summary>
+	public interface IWebFormReferenceManager
+	{
+		string GetTagPrefix(Type objectType);
+	}
+
+	/// <summary>
 	/// The markup tag of the control in the page: its attributes, content and whether it changed.
 	/// </summary>
 	internal class DesignerTag : IControlDesignerTag
