@@ -1,34 +1,44 @@
 using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Windows.Forms;
-using Infragistics.WebUI.WebControls.Buttons;
 
 namespace DesignHost
 {
 	/// <summary>
-	/// Puts a WebImageButton on a design surface, shows its design-time HTML, its action items and
-	/// verbs, sets its text through the action list, and opens its quick design form.
+	/// Puts a control on a design surface (a WebImageButton, or the control whose type name is
+	/// given), shows its design-time HTML, its action items and verbs, and opens its quick design
+	/// form.
 	/// </summary>
 	public static class Program
 	{
+		private static readonly Type[] Controls =
+		{
+			typeof(Infragistics.WebUI.WebControls.Buttons.WebImageButton),
+			typeof(Infragistics.WebUI.WebHtmlEditor.WebHtmlEditor),
+		};
+
 		[STAThread]
 		public static int Main(string[] args)
 		{
 			DesignHost.EnsureDisplay();
+			Type type = Array.Find(Controls, t => Array.IndexOf(args, t.Name) >= 0) ?? Controls[0];
 			using (DesignHost host = new DesignHost())
 			{
-				WebImageButton button = host.Add<WebImageButton>("WebImageButton1");
-				Console.WriteLine("Designer: " + host.Designer(button).GetType().FullName);
-				host.SetAction(button, "Text", "Click me");
-				Console.WriteLine("Design-time HTML: " + host.Designer(button).GetDesignTimeHtml());
-				foreach (System.ComponentModel.Design.DesignerActionList list in host.Designer(button).ActionLists)
-					foreach (System.ComponentModel.Design.DesignerActionItem item in list.GetSortedActionItems())
+				IComponent control = host.Host.CreateComponent(type, type.Name + "1");
+				Console.WriteLine("Designer: " + host.Designer(control).GetType().FullName);
+				if (control is Infragistics.WebUI.WebControls.Buttons.WebImageButton)
+					host.SetAction(control, "Text", "Click me");
+				Console.WriteLine("Design-time HTML: " + host.Designer(control).GetDesignTimeHtml());
+				foreach (DesignerActionList list in host.Designer(control).ActionLists)
+					foreach (DesignerActionItem item in list.GetSortedActionItems())
 						Console.WriteLine("Action: " + item.DisplayName);
-				foreach (System.ComponentModel.Design.DesignerVerb verb in host.Designer(button).Verbs)
+				foreach (DesignerVerb verb in host.Designer(control).Verbs)
 					Console.WriteLine("Verb: " + verb.Text);
 				// The quick design form is shown until it is closed; with "--close" it closes by itself.
 				if (Array.IndexOf(args, "--close") >= 0)
 					host.ShowDialog = form => { form.Shown += delegate { form.Close(); }; return form.ShowDialog(); };
-				host.Invoke(button, "QuickDesign");
+				host.Invoke(control, "QuickDesign");
 			}
 			return 0;
 		}

@@ -36,6 +36,24 @@ namespace Infragistics.WebUI.WebHtmlEditor
 	}
 
 	/// <summary>
+	/// Opens the property builder on the general page for the editor that the designer edits.
+	/// </summary>
+	public class PropertyBuilder : System.Windows.Forms.Design.WindowsFormsComponentEditor
+	{
+		public override bool EditComponent(ITypeDescriptorContext context, object component, IWin32Window owner)
+		{
+			WebHtmlEditor editor = component as WebHtmlEditor;
+			if (editor == null)
+				return false;
+			using (PropertyBuilderForm form = new PropertyBuilderForm(editor, "General"))
+			{
+				System.Windows.Forms.Design.IUIService ui = editor.Site == null ? null : (System.Windows.Forms.Design.IUIService)editor.Site.GetService(typeof(System.Windows.Forms.Design.IUIService));
+				return (ui != null ? ui.ShowDialog(form) : form.ShowDialog(owner)) == DialogResult.OK;
+			}
+		}
+	}
+
+	/// <summary>
 	/// Edits the items of a menu.
 	/// </summary>
 	public class MenuItems : CollectionEditor

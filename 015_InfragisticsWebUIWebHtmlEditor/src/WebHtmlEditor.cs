@@ -21,6 +21,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 	[ToolboxData("<{0}:WebHtmlEditor runat=server></{0}:WebHtmlEditor>")]
 	[ParseChildren(true)]
 	[PersistChildren(false)]
+	[Designer(typeof(Infragistics.WebUI.WebHtmlEditor.Design.WebHtmlEditorDesigner))]
 	public class WebHtmlEditor : WebControl, INamingContainer, IPostBackDataHandler
 	{
 		internal const string UploadField = "iged_upload_field";
