@@ -1,9 +1,8 @@
-extern alias WebUI;
+extern alias webui;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-// The library's web designer base, which takes the place of Mono's unimplemented one.
-using ControlDesigner = WebUI::System.Web.UI.Design.ControlDesigner;
+using ControlDesigner = webui::System.Web.UI.Design.ControlDesigner;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
@@ -82,8 +81,9 @@ namespace DesignHost
 		{
 			DesignerActionList list;
 			DesignerActionMethodItem item = (DesignerActionMethodItem)ActionItem(component, memberName, out list);
-			// Mono's DesignerActionMethodItem.Invoke isn't implemented: the method is called on its list.
-			if (item != null) { list.GetType().GetMethod(item.MemberName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(list, null); return; }
+			// Mono doesn't implement DesignerActionMethodItem.Invoke: the list's method is called by
+			// its name, as the smart-tag panel does.
+			if (item != null) { list.GetType().GetMethod(item.MemberName).Invoke(list, null); return; }
 			foreach (DesignerVerb verb in Designer(component).Verbs)
 				if (verb.Text == memberName) verb.Invoke();
 		}
