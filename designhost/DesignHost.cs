@@ -25,7 +25,19 @@ namespace DesignHost
 			ServiceContainer services = new ServiceContainer();
 			services.AddService(typeof(IUIService), new UIService(this));
 			surface = new DesignSurface(services);
-			Host.CreateComponent(typeof(DesignPage), "Page");
+			System.Web.UI.Page page = (System.Web.UI.Page)Host.CreateComponent(typeof(DesignPage), "Page");
+			// The page is initialized as the designer's page is, so the controls put on the surface,
+			// which become the page's, take their Init when they are added.
+			typeof(System.Web.UI.Control).GetMethod("InitRecursive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { null });
+			((IComponentChangeService)surface.GetService(typeof(IComponentChangeService))).ComponentAdded += (sender, e) =>
+			{
+				System.Web.UI.Control control = e.Component as System.Web.UI.Control;
+				if (control == null || control == page)
+					return;
+				// A control's ID is its name on the surface.
+				control.ID = e.Component.Site.Name;
+				page.Controls.Add(control);
+			};
 		}
 
 		/// <summary>

@@ -16,6 +16,8 @@ namespace DesignHost
 		{
 			typeof(Infragistics.WebUI.WebControls.Buttons.WebImageButton),
 			typeof(Infragistics.WebUI.WebHtmlEditor.WebHtmlEditor),
+			typeof(Infragistics.WebUI.WebSchedule.WebMonthView),
+			typeof(Infragistics.WebUI.Data.WebScheduleGenericDataProvider),
 		};
 
 		[STAThread]
@@ -38,7 +40,9 @@ namespace DesignHost
 				// The quick design form is shown until it is closed; with "--close" it closes by itself.
 				if (Array.IndexOf(args, "--close") >= 0)
 					host.ShowDialog = form => { form.Shown += delegate { form.Close(); }; return form.ShowDialog(); };
-				host.Invoke(control, "QuickDesign");
+				// As the designer host does, an error of the designer is shown, not thrown.
+				try { host.Invoke(control, "QuickDesign"); }
+				catch (System.Reflection.TargetInvocationException e) { Console.Error.WriteLine("Quick design: " + e.InnerException.Message); }
 			}
 			return 0;
 		}

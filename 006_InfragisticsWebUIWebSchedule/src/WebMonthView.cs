@@ -31,7 +31,7 @@ namespace Infragistics.WebUI.WebSchedule
 	[DefaultEvent("")]
 	[ToolboxData("<{0}:WebMonthView runat='server'></{0}:WebMonthView>")]
 	[ToolboxBitmap(typeof(WebMonthView), "WebMonthView.png")]
-	[Designer ("Infragistics.WebUI.WebSchedule.Design.WebMonthViewDesigner," + AssemblyRef.Design)]
+	[Designer ("Infragistics.WebUI.WebSchedule.Design.DayOrientedScheduleViewDesigner," + AssemblyRef.Design)]
     [UltraLicense("WebMonthView")]
     public class WebMonthView : DayOrientedScheduleView, ISmartCallbackRender
     {

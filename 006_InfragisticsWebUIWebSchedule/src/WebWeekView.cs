@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.WebSchedule
 	[System.ComponentModel.DefaultProperty("WebScheduleInfoID")]
 	[System.ComponentModel.DefaultEvent("")]
 	[ParseChildren(true)]
-	[Designer("Infragistics.WebUI.WebSchedule.Design.WebWeekViewDesigner,Ixnelia.WebUI.WebSchedule.v16.2.Design, Version=16.2.20162.1023, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.WebUI.WebSchedule.Design.DayOrientedScheduleViewDesigner," + Infragistics.WebUI.Shared.AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebWeekView runat='server'></{0}:WebWeekView>")]
 	[ToolboxBitmap(typeof(WebWeekView),"WebWeekView.png")]
 	internal class WebWeekView : DayOrientedScheduleView, ISmartCallbackRender

@@ -112,6 +112,19 @@ namespace Infragistics.WebUI.WebScheduleDataProvider.Design
 			// Uses the site name as the label, so the control must be sited when this runs.
 			return string.Format( sTemplate, cssBuilder.ToString(), imageUri, imageBackUri, imageBackRightUri, Component.Site.Name );
 		}
+
+        public override DesignerActionListCollection ActionLists
+        {
+            get
+            {
+                if (this.actionLists == null)
+                {
+                    this.actionList = new WebScheduleDataProviderActionList(this.Component, new EventHandler(this.OnQuickDesignClick));
+                    this.actionLists = new DesignerActionListCollection(new DesignerActionList[] { this.actionList });
+                }
+                return this.actionLists;
+            }
+        }
 		#endregion
 
 		#region WebScheduleDataProviderActionList

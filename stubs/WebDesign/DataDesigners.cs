@@ -208,6 +208,16 @@ namespace System.Web.UI.Design.WebControls
 		protected void CreateDataSource()
 		{
 		}
+
+		/// <summary>
+		/// Shows the host's wizard that makes a data source control of the type and gives its ID;
+		/// this host has no such wizard, so none is made and the ID is empty.
+		/// </summary>
+		public static System.Windows.Forms.DialogResult ShowCreateDataSourceDialog(ControlDesigner controlDesigner, Type dataSourceType, bool configure, out string dataSourceID)
+		{
+			dataSourceID = string.Empty;
+			return System.Windows.Forms.DialogResult.Cancel;
+		}
 	}
 
 	public class DataBoundControlDesigner : BaseDataBoundControlDesigner

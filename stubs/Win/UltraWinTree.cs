@@ -60,6 +60,7 @@ namespace Infragistics.Win.UltraWinTree
 		public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
 		public UltraTreeNode Add(string text) { return Add(new UltraTreeNode(null, text)); }
 		public void AddRange(UltraTreeNode[] range) { nodes.AddRange(range); }
+		public void Insert(int index, UltraTreeNode node) { nodes.Insert(index, node); }
 		public void Remove(UltraTreeNode node) { nodes.Remove(node); }
 		public void Clear() { nodes.Clear(); }
 		public bool Exists(string key) { return nodes.ContainsKey(key); }

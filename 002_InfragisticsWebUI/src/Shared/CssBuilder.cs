@@ -773,7 +773,7 @@ namespace Infragistics.WebUI.Shared
 					// or lookup failure throws here.
 					if (System.Web.HttpContext.Current == null)
 					{
-                        string strAssembly = "Ixnelia.WebUI.Design.v16.2, Version=16.2.20162.1023, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+                        string strAssembly = AssemblyRef.Design;
 						// Use the partial name to accommodate running applications from .net core, where the full name is not identified even on debug
 						Assembly infragisticsDesignAssembly = Assembly.LoadWithPartialName(strAssembly);
                         Type appMgrType = infragisticsDesignAssembly.GetType("Infragistics.WebUI.Shared.AppStyling.AppStylingManagerDesign");

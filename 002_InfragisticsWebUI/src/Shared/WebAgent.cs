@@ -569,7 +569,7 @@ namespace Infragistics.WebUI.Shared
 				// In the designer the design assembly is loaded by name and the control is added
 				// to the design-time manager through reflection; a missing assembly, type or
 				// method ends in a null reference exception.
-				Assembly uiDesign = Assembly.LoadWithPartialName("Ixnelia.WebUI.Design.v16.2, Version=16.2.20162.1023, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb");
+				Assembly uiDesign = Assembly.LoadWithPartialName(AssemblyRef.Design);
 				Type appStyleType = uiDesign.GetType("Infragistics.WebUI.Shared.AppStyling.AppStylingManagerDesign");
 
 				MethodInfo mi = appStyleType.GetMethod("AddControl", 
@@ -1217,7 +1217,7 @@ namespace Infragistics.WebUI.Shared
 		{
 			if (IsDesignMode == false) return;
 			Assembly uiDesign = 
-				Assembly.LoadWithPartialName("Ixnelia.WebUI.Design.v16.2, Version=16.2.20162.1023, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb");
+				Assembly.LoadWithPartialName(AssemblyRef.Design);
 			Type appStyleType = 
 				uiDesign.GetType("Infragistics.WebUI.Shared.AppStyling.AppStylingManagerDesign");
 			MethodInfo mi = appStyleType.GetMethod("UpdateAllDesignControls",

@@ -9,6 +9,7 @@ namespace Infragistics.WebUI.Data
 	/// Fills a WebScheduleInfo with its activities and resources, and stores the activities that
 	/// its views add, change and remove.
 	/// </summary>
+	[Designer(typeof(Infragistics.WebUI.WebScheduleDataProvider.Design.WebScheduleDataProviderDesigner))]
 	public abstract class WebScheduleDataProviderBase : WebControl
 	{
 		/// <summary>

@@ -91,7 +91,15 @@ namespace Infragistics.WebUI.Design
             /// <summary>
             /// All Objects
             /// </summary>
-			AllObjects
+			AllObjects,
+            /// <summary>
+            /// A page that a derived form adds
+            /// </summary>
+			Form,
+            /// <summary>
+            /// A node that selects no page of the base form
+            /// </summary>
+			Simple
 		}
 
 		#endregion //NodeInfo And NodeType Stuff
