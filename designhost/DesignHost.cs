@@ -111,10 +111,17 @@ namespace DesignHost
 		[Designer(typeof(PageDesigner), typeof(IRootDesigner))]
 		public class DesignPage : System.Web.UI.Page { }
 
-		private class PageDesigner : ComponentDesigner, IRootDesigner
+		private class PageDesigner : webui::System.Web.UI.Design.WebFormsRootDesigner, IRootDesigner
 		{
 			public ViewTechnology[] SupportedTechnologies { get { return new ViewTechnology[] { ViewTechnology.Default }; } }
 			public object GetView(ViewTechnology technology) { return null; }
+			// The host has no document: no register directives and no script blocks in it.
+			public override System.Web.UI.Design.WebFormsReferenceManager ReferenceManager { get { return null; } }
+			public override string AddControlToDocument(System.Web.UI.Control newControl, System.Web.UI.Control referenceControl, System.Web.UI.Design.ControlLocation location) { return null; }
+			public override void RemoveControlFromDocument(System.Web.UI.Control control) { }
+			public override void AddClientScriptToDocument(System.Web.UI.Design.ClientScriptItem scriptItem) { }
+			public override void RemoveClientScriptFromDocument(string clientScriptId) { }
+			public override System.Web.UI.Design.ClientScriptItemCollection GetClientScriptsInDocument() { return new System.Web.UI.Design.ClientScriptItemCollection(new System.Web.UI.Design.ClientScriptItem[0]); }
 		}
 
 		private class UIService : IUIService

@@ -18,6 +18,7 @@ namespace DesignHost
 			typeof(Infragistics.WebUI.WebHtmlEditor.WebHtmlEditor),
 			typeof(Infragistics.WebUI.WebSchedule.WebMonthView),
 			typeof(Infragistics.WebUI.Data.WebScheduleGenericDataProvider),
+			typeof(Infragistics.WebUI.UltraWebGauge.UltraGauge),
 		};
 
 		[STAThread]

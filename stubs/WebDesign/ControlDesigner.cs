@@ -129,6 +129,25 @@ namespace System.Web.UI.Design
 		{
 		}
 
+		/// <summary>
+		/// Paints the control on the view when it asks for custom paint; the host's view calls it.
+		/// </summary>
+		protected virtual void OnPaint(System.Windows.Forms.PaintEventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// The designer of the page being designed.
+		/// </summary>
+		protected WebFormsRootDesigner RootDesigner
+		{
+			get
+			{
+				IDesignerHost host = (IDesignerHost)this.GetService(typeof(IDesignerHost));
+				return host == null || host.RootComponent == null ? null : host.GetDesigner(host.RootComponent) as WebFormsRootDesigner;
+			}
+		}
+
 		protected virtual void OnControlResize()
 		{
 		}
@@ -190,6 +209,25 @@ namespace System.Web.UI.Design
 					transaction.Cancel();
 			}
 		}
+	}
+
+	/// <summary>
+	/// The designer of the page being designed: the document that controls and script blocks are
+	/// added to, and its register of tag prefixes. The host gives it.
+	/// </summary>
+	public abstract class WebFormsRootDesigner : ComponentDesigner
+	{
+		public abstract WebFormsReferenceManager ReferenceManager { get; }
+
+		public abstract string AddControlToDocument(Control newControl, Control referenceControl, ControlLocation location);
+
+		public abstract void RemoveControlFromDocument(Control control);
+
+		public abstract void AddClientScriptToDocument(ClientScriptItem scriptItem);
+
+		public abstract void RemoveClientScriptFromDocument(string clientScriptId);
+
+		public abstract ClientScriptItemCollection GetClientScriptsInDocument();
 	}
 
 	public class HtmlControlDesigner : ComponentDesigner

@@ -42,8 +42,10 @@ namespace Infragistics.Win.UltraWinEditors
 	}
 
 	/// <summary>A colour box: the colour's name is its text; a change raises ColorChanged.</summary>
-	public class UltraColorPicker : TextBox
+	public class UltraColorPicker : TextBox, System.ComponentModel.ISupportInitialize
 	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
 		private Color color = Color.Empty;
 		public event EventHandler ColorChanged;
 		public Color Color

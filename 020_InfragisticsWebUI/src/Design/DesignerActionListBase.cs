@@ -45,6 +45,14 @@ namespace Infragistics.WebUI.Design
 
 		#endregion // Constructor
 
+		/// <summary>
+		/// The services of the component's site; Mono's action list gives none of them.
+		/// </summary>
+		public new object GetService(Type serviceType)
+		{
+			return this.Component == null || this.Component.Site == null ? null : this.Component.Site.GetService(serviceType);
+		}
+
 		#region Base class implementaion
 
 		/// <summary>

@@ -626,6 +626,15 @@ namespace Infragistics.WebUI.Design
 				this.nodeManagePresets.BringIntoView();
 			}
 
+			/// <summary>
+			/// A derived form's presets button: shows the presets page.
+			/// </summary>
+			protected void cmdPresets_Click(object sender, System.EventArgs e)
+			{
+				this.nodePresets.Selected = true;
+				this.nodePresets.BringIntoView();
+			}
+
 			#endregion //Manage Presets Tab Events
 
 

@@ -67,6 +67,17 @@ namespace Infragistics.UltraGauge.Design
 			_GaugeWizardVerb = new DesignerVerb(SR.GetString("UltraGauge_Wizard"), new EventHandler(VerbGaugeWizard));
 		}
 
+		public override DesignerActionListCollection ActionLists
+		{
+			get
+			{
+				if (this._ActionLists == null)
+					this._ActionLists = new DesignerActionListCollection(new DesignerActionList[] { new WebGaugeDesignerActionList(this.Component, new EventHandler(this.OnQuickDesignClick)) });
+				return this._ActionLists;
+			}
+		}
+		private DesignerActionListCollection _ActionLists;
+
 		protected override Infragistics.WebUI.Design.SmartControlDesignerForm CreateQuickDesigner()
 		{
 			return new WebGaugeDesignerForm(Component as UltraGauge, this);
