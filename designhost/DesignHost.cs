@@ -25,7 +25,9 @@ namespace DesignHost
 			ServiceContainer services = new ServiceContainer();
 			services.AddService(typeof(IUIService), new UIService(this));
 			surface = new DesignSurface(services);
-			System.Web.UI.Page page = (System.Web.UI.Page)Host.CreateComponent(typeof(DesignPage), "Page");
+			// The page is loaded as the designer loads a document; after it, the host is no longer loading.
+			surface.BeginLoad(typeof(DesignPage));
+			System.Web.UI.Page page = (System.Web.UI.Page)Host.RootComponent;
 			// The page is initialized as the designer's page is, so the controls put on the surface,
 			// which become the page's, take their Init when they are added.
 			typeof(System.Web.UI.Control).GetMethod("InitRecursive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { null });

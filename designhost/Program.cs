@@ -19,6 +19,7 @@ namespace DesignHost
 			typeof(Infragistics.WebUI.WebSchedule.WebMonthView),
 			typeof(Infragistics.WebUI.Data.WebScheduleGenericDataProvider),
 			typeof(Infragistics.WebUI.UltraWebGauge.UltraGauge),
+			typeof(Infragistics.WebUI.UltraWebCalcManager.UltraWebCalcManager),
 		};
 
 		[STAThread]

@@ -428,7 +428,8 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 			if ( rtf == null )
 				return null;
 
-			if (rtf.IsHandleCreated)
+			// The rich edit messages are Windows'; elsewhere the Text property gives the text.
+			if (rtf.IsHandleCreated && Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				try
 				{
@@ -461,7 +462,7 @@ namespace Infragistics.WebUI.UltraWebCalcManager.Design
 			if ( rtf == null )
 				return -1;
 
-			if (rtf.IsHandleCreated)
+			if (rtf.IsHandleCreated && Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				try
 				{

@@ -5,6 +5,13 @@ namespace System.Web.UI.Design
 {
 	public abstract class TemplatedControlDesigner : ControlDesigner
 	{
+		/// <summary>
+		/// Whether the host's view edits one of the control's templates; this host has no such view.
+		/// </summary>
+		public bool InTemplateMode
+		{
+			get { return false; }
+		}
 	}
 }
 

@@ -1,6 +1,7 @@
 // Stand-in for the maker's Windows Forms control suite (Infragistics.Win.UltraWinToolbars): a
 // toolbars manager whose keyed tools are menu items; clicking one raises ToolClick.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -144,17 +145,32 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Color ImageTransparentColor { get; set; }
 		public int ShowFullMenusDelay { get; set; }
 
-		/// <summary>The keyed popup menu becomes the control's context menu.</summary>
+		/// <summary>
+		/// The keyed popup menu becomes the control's context menu; when the manager is being
+		/// initialized, once its tools are all added.
+		/// </summary>
 		public void SetContextMenuUltra(Control control, string key)
 		{
-			control.ContextMenuStrip = ((PopupMenuTool)tools[key]).ContextMenu();
+			if (initializing)
+				contextMenus[control] = key;
+			else
+				control.ContextMenuStrip = ((PopupMenuTool)tools[key]).ContextMenu();
 		}
+
+		private bool initializing;
+		private readonly Dictionary<Control, string> contextMenus = new Dictionary<Control, string>();
 
 		internal void OnToolClick(ToolBase tool) { if (ToolClick != null) ToolClick(this, new ToolClickEventArgs(tool)); }
 		internal void OnBeforeToolDropdown(ToolBase tool) { if (BeforeToolDropdown != null) BeforeToolDropdown(this, new BeforeToolDropdownEventArgs(tool)); }
 
-		void ISupportInitialize.BeginInit() { }
-		void ISupportInitialize.EndInit() { }
+		void ISupportInitialize.BeginInit() { initializing = true; }
+		void ISupportInitialize.EndInit()
+		{
+			initializing = false;
+			foreach (KeyValuePair<Control, string> menu in contextMenus)
+				SetContextMenuUltra(menu.Key, menu.Value);
+			contextMenus.Clear();
+		}
 	}
 
 	public class UltraToolbarsDockArea : Panel

@@ -99,8 +99,10 @@ namespace Infragistics.Win.UltraWinTree
 		public void BringIntoView() { EnsureVisible(); }
 	}
 
-	public class UltraTree : TreeView
+	public class UltraTree : TreeView, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 		private readonly Override treeOverride = new Override();
 		private SelectedNodesCollection selected = new SelectedNodesCollection();
 		private bool selecting;

@@ -29,6 +29,10 @@ namespace Infragistics.WebUI.CalcEngine
 	/// </summary>
 	public interface IUltraCalcFormula
 	{
+		bool HasSyntaxError { get; }
+
+		/// <summary>What is wrong with the formula's syntax; null when nothing is.</summary>
+		string SyntaxError { get; }
 	}
 
 	/// <summary>
