@@ -24,7 +24,8 @@ namespace DesignHost
 		{
 			ServiceContainer services = new ServiceContainer();
 			services.AddService(typeof(IUIService), new UIService(this));
-			surface = new DesignSurface(services);
+			services.AddService(typeof(System.Web.UI.Design.IWebApplication), VisualStudio.WebApplication.Instance);
+			surface = new DesignSurface(new HostServices(services));
 			// The page is loaded as the designer loads a document; after it, the host is no longer loading.
 			surface.BeginLoad(typeof(DesignPage));
 			System.Web.UI.Page page = (System.Web.UI.Page)Host.RootComponent;
@@ -124,6 +125,17 @@ namespace DesignHost
 			public override void AddClientScriptToDocument(System.Web.UI.Design.ClientScriptItem scriptItem) { }
 			public override void RemoveClientScriptFromDocument(string clientScriptId) { }
 			public override System.Web.UI.Design.ClientScriptItemCollection GetClientScriptsInDocument() { return new System.Web.UI.Design.ClientScriptItemCollection(new System.Web.UI.Design.ClientScriptItem[0]); }
+		}
+
+		/// <summary>
+		/// The host's services, and Visual Studio's automation object, which the designers ask for by
+		/// its class id (a service container takes only instances of the type it is asked for).
+		/// </summary>
+		private class HostServices : IServiceProvider
+		{
+			private readonly IServiceProvider services;
+			internal HostServices(IServiceProvider services) { this.services = services; }
+			public object GetService(Type type) { return type == VisualStudio.VsEnvironment.ServiceType ? VisualStudio.VsEnvironment.Instance : services.GetService(type); }
 		}
 
 		private class UIService : IUIService

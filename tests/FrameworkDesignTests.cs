@@ -1,5 +1,8 @@
 extern alias webui;
+using System;
 using System.ComponentModel.Design;
+using System.IO;
+using System.Xml;
 using System.Linq;
 using Label = System.Web.UI.WebControls.Label;
 using Orientation = System.Web.UI.WebControls.Orientation;
@@ -8,7 +11,9 @@ using Control = System.Windows.Forms.Control;
 using Infragistics.Web.UI;
 using Infragistics.Web.UI.DataSourceControls;
 using Infragistics.Web.UI.Design;
+using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.LayoutControls;
+using Infragistics.Web.UI.NavigationControls;
 using Xunit;
 using DesignerRegionCollection = webui::System.Web.UI.Design.DesignerRegionCollection;
 
@@ -109,6 +114,95 @@ namespace Tests
 				host.Invoke(tab, "OnEditTabsClick");
 
 				Assert.Equal("New Tab", Assert.Single(tab.Tabs.Cast<ContentTabItem>()).Text);
+			}
+		}
+
+		[Fact]
+		public void EditorDesignersSetTheirControls()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebNumericEditor numeric = host.Add<WebNumericEditor>("WebNumericEditor1");
+				WebSlider slider = host.Add<WebSlider>("WebSlider1");
+				WebMonthCalendar calendar = host.Add<WebMonthCalendar>("WebMonthCalendar1");
+				host.SetAction(numeric, "NumericDataMode", NumericDataMode.Int);
+				host.SetAction(slider, "MaxValue", "50");
+				host.SetAction(calendar, "SelectionType", CalendarSelectionType.Multiple);
+
+				Assert.Equal(NumericDataMode.Int, numeric.DataMode);
+				Assert.Equal(50.0, slider.MaxValue);
+				Assert.Equal(CalendarSelectionType.Multiple, calendar.SelectionType);
+				Assert.Contains("<input", host.Designer(numeric).GetDesignTimeHtml());
+				Assert.Contains(DateTime.Today.Year.ToString(), host.Designer(calendar).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void DataTreeDesignerRendersTheTreeAndSetsDragDrop()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataTree tree = host.Add<WebDataTree>("WebDataTree1");
+				tree.Nodes.Add("Root");
+				host.SetAction(tree, "EnableDragDrop", true);
+
+				Assert.True(tree.DragDropSettings.EnableDragDrop);
+				Assert.Contains("Root", host.Designer(tree).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void CaptchaDesignerRegistersItsImageHandlerOnce()
+		{
+			string site = Site("<configuration><system.web /></configuration>");
+			using (var host = new DesignHost.DesignHost())
+			{
+				host.Add<WebCaptcha>("WebCaptcha1");
+				host.Add<WebCaptcha>("WebCaptcha2");
+			}
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(site, "web.config"));
+			XmlElement handler = (XmlElement)doc.SelectSingleNode("/configuration/system.web/httpHandlers/add");
+			Assert.Equal("WebCaptchaImage.axd", handler.GetAttribute("path"));
+			Assert.NotNull(Type.GetType(handler.GetAttribute("type") + ", WebUI"));
+			Assert.Equal(1, doc.SelectNodes("//httpHandlers/add").Count);
+		}
+
+		/// <summary>
+		/// A web site in a new folder with the web.config given, its page open in the designer.
+		/// </summary>
+		private static string Site(string config)
+		{
+			string site = Path.Combine(Path.GetTempPath(), "site" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(site);
+			File.WriteAllText(Path.Combine(site, "web.config"), config);
+			File.WriteAllText(Path.Combine(site, "Default.aspx"), "");
+			VisualStudio.VsEnvironment.Instance.Open(Path.Combine(site, "Default.aspx"));
+			return site;
+		}
+
+		[Fact]
+		public void ConfigSettingsWriteTheStyleSetAndReadTheExtensionAssemblies()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			string config = Path.Combine(Site("<configuration><system.web /></configuration>"), "web.config");
+
+			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Office", "~/styles/");
+			XmlDocument doc = new XmlDocument();
+			doc.Load(config);
+			XmlElement section = (XmlElement)doc.SelectSingleNode("/configuration/infragistics.web");
+			Assert.Equal("infragistics.web", doc.SelectSingleNode("/configuration/configSections/section/@name").Value);
+			Assert.Equal("Office", section.GetAttribute("styleSetName"));
+			Assert.Equal("~/styles/", section.GetAttribute("styleSetPath"));
+			Assert.Equal("true", section.GetAttribute("enableAppStyling"));
+
+			string assembly = typeof(FrameworkDesignTests).Assembly.Location;
+			section.SetAttribute("extensionAssemblies", assembly + ";" + Path.Combine(Path.GetDirectoryName(config), "missing.dll"));
+			doc.Save(config);
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebTab tab = host.Add<WebTab>("WebTab1");
+				Assert.Equal(new[] { typeof(FrameworkDesignTests).Assembly }, new ConfigWebSettings(tab).GetExtensionAssemblies());
 			}
 		}
 

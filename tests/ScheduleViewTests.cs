@@ -14,13 +14,6 @@ namespace Tests
 	{
 		private const string UserAgent = "Mozilla/5.0 (Windows NT 6.1; Trident/7.0; rv:11.0) like Gecko";
 
-		private static Hashtable Row(string key, string subject, DateTime start, double minutes)
-		{
-			Hashtable row = new Hashtable();
-			row["Key"] = key; row["Subject"] = subject; row["StartDateTimeUtc"] = start; row["Duration"] = minutes; row["ResourceKey"] = "";
-			return row;
-		}
-
 		/// <summary>
 		/// Runs a page holding a schedule info over a store of activities and the view; gives
 		/// the page's HTML.
@@ -59,62 +52,150 @@ namespace Tests
 			return id + "=1&" + id + "_Data=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<Data>" + xml + "</Data>"));
 		}
 
+		// The views show an appointment as an element with its key ("key" or "ig_key").
 		private static readonly Hashtable[] Week = {
-			Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30),
-			Row("2", "Review", new DateTime(2024, 5, 9, 14, 0, 0), 60) };
+			ScheduleInfoTests.Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30),
+			ScheduleInfoTests.Row("2", "Review", new DateTime(2024, 5, 9, 14, 0, 0), 60) };
 
 		[Fact]
 		public void DayViewRendersItsDayAndMovesToAPostedDay()
 		{
 			WebDayView view = new WebDayView();
 			string html = RunPage(view, null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			System.IO.File.WriteAllText("/tmp/day.html", html);
-			Assert.Contains("Standup", html);
+			Assert.Contains("key=\"1\"", html);
 			Assert.Contains("uie=\"LABL18\"", html);
-			Assert.DoesNotContain("Review", html);
+			Assert.DoesNotContain("key=\"2\"", html);
 
 			html = RunPage(new WebDayView(), PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")), null, Week);
-			System.IO.File.WriteAllText("/tmp/day2.html", html);
-			Assert.Contains("Review", html);
-			Assert.DoesNotContain("Standup", html);
+			Assert.Contains("key=\"2\"", html);
+			Assert.DoesNotContain("key=\"1\"", html);
 		}
 
 		[Fact]
 		public void WeekViewRendersItsWeekAndMovesToTheNextWeek()
 		{
 			string html = RunPage(new WebWeekView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			System.IO.File.WriteAllText("/tmp/week.html", html);
-			Assert.Contains("Standup", html);
-			Assert.DoesNotContain("Review", html);
+			Assert.Contains("key=\"1\"", html);
+			Assert.DoesNotContain("key=\"2\"", html);
 
 			html = RunPage(new WebWeekView(), PostBack(html, "__EVENTTARGET=v&__EVENTARGUMENT=NextWeek"), null, Week);
-			System.IO.File.WriteAllText("/tmp/week2.html", html);
-			Assert.Contains("Review", html);
-			Assert.DoesNotContain("Standup", html);
+			Assert.Contains("key=\"2\"", html);
+			Assert.DoesNotContain("key=\"1\"", html);
 		}
 
 		[Fact]
 		public void MonthViewRendersItsMonthAndMovesToAPostedMonth()
 		{
-			Hashtable[] rows = { Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30), Row("2", "Review", new DateTime(2024, 6, 20, 14, 0, 0), 60) };
+			Hashtable[] rows = { ScheduleInfoTests.Row("1", "Standup", new DateTime(2024, 5, 1, 9, 0, 0), 30), ScheduleInfoTests.Row("2", "Review", new DateTime(2024, 6, 20, 14, 0, 0), 60) };
 			string html = RunPage(new WebMonthView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), rows);
-			System.IO.File.WriteAllText("/tmp/month.html", html);
-			Assert.Contains("Standup", html);
-			Assert.DoesNotContain("Review", html);
+			Assert.Contains("key=\"1\"", html);
+			Assert.DoesNotContain("key=\"2\"", html);
 
 			html = RunPage(new WebMonthView(), PostBack(html, "__EVENTTARGET=&" + Data("v", "<ControlState CurrentMonth=\"2024:6:1\"/>") + "&" + Data("si", "<ControlState ActiveDayUtc=\"2024-06-03T00:00:00Z\"/>")), null, rows);
-			System.IO.File.WriteAllText("/tmp/month2.html", html);
-			Assert.Contains("Review", html);
-			Assert.DoesNotContain("Standup", html);
+			Assert.Contains("key=\"2\"", html);
+			Assert.DoesNotContain("key=\"1\"", html);
 		}
 
 		[Fact]
 		public void CalendarViewRendersItsMonthWithTheDaysThatHaveActivities()
 		{
 			string html = RunPage(new WebCalendarView(), null, si => si.ActiveDayUtc = new SmartDate(new DateTime(2024, 5, 1)), Week);
-			System.IO.File.WriteAllText("/tmp/cal.html", html);
 			Assert.Contains(">31</td>", html);
 			Assert.Contains("[[2024,5,1],[2024,5,9]]", html);
+		}
+
+		[Fact]
+		public void CalendarRendersAMonthAndTakesAPostedSelection()
+		{
+			WebCalendar calendar = null;
+			DateTime changedTo = DateTime.MinValue;
+			Action<TestPage> build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				calendar = new WebCalendar(); calendar.ID = "c"; f.Controls.Add(calendar);
+				calendar.ValueChanged += (s, e) => changedTo = calendar.SelectedDate;
+			};
+			TestPage page = new TestPage();
+			page.Build = p => { build(p); if (!p.IsPostBack) calendar.Layout.VisibleMonth = new DateTime(2024, 5, 1); };
+			string html = page.Run(UserAgent, null);
+			Assert.Contains(">31</", html);
+
+			page = new TestPage();
+			page.Build = build;
+			html = page.Run(UserAgent, PostBack(html, "__EVENTTARGET=&c=109"));
+			Assert.Equal(new DateTime(2024, 5, 9), changedTo);
+		}
+
+		[Fact]
+		public void CalendarMovesToTheNextMonthOnAPostedCode()
+		{
+			WebCalendar calendar = null;
+			DateTime movedTo = DateTime.MinValue;
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				calendar = new WebCalendar(); calendar.ID = "c"; calendar.BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget.DownLevel;
+				f.Controls.Add(calendar);
+				if (!p.IsPostBack) calendar.Layout.VisibleMonth = new DateTime(2024, 12, 1);
+				calendar.VisibleMonthChanged += (s, e) => movedTo = calendar.Layout.VisibleMonth;
+			};
+			string html = page.Run(UserAgent, null);
+			Assert.Contains("__doPostBack('c','351')", html);
+
+			page = new TestPage();
+			page.Build = p => { HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f); calendar = new WebCalendar(); calendar.ID = "c"; f.Controls.Add(calendar); calendar.VisibleMonthChanged += (s, e) => movedTo = calendar.Layout.VisibleMonth; };
+			page.Run(UserAgent, PostBack(html, "__EVENTTARGET=c&__EVENTARGUMENT=351"));
+			Assert.Equal(new DateTime(2025, 1, 1), movedTo);
+		}
+
+		/// <summary>
+		/// Runs a page with a date chooser for May 2024 that takes dates from the 5th to the 25th;
+		/// gives the page's HTML.
+		/// </summary>
+		private static string RunDateChooser(string form, out WebDateChooser chooser, Infragistics.WebUI.WebControls.BrowserTarget target, ArrayList events)
+		{
+			WebDateChooser dc = null;
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				dc = new WebDateChooser(); dc.ID = "dc"; dc.BrowserTarget = target;
+				dc.MinDate = new DateTime(2024, 5, 5); dc.MaxDate = new DateTime(2024, 5, 25);
+				f.Controls.Add(dc);
+				if (!p.IsPostBack) dc.Value = new DateTime(2024, 5, 10);
+				dc.ValueChanged += (s, e) => events.Add(dc.Value);
+				dc.InvalidDateEntered += (s, e) => events.Add(e.Reason);
+			};
+			string html = page.Run(UserAgent, form);
+			chooser = dc;
+			return html;
+		}
+
+		[Fact]
+		public void DateChooserRendersItsCalendarAndTakesAPostedDateInItsRange()
+		{
+			ArrayList events = new ArrayList();
+			WebDateChooser dc;
+			string html = RunDateChooser(null, out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);
+			Assert.Contains(">31</", html);
+
+			html = RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_hidden=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<DateChooser Value=\"2024x5x20\"/>"))), out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 20), dc.Value);
+			Assert.Equal(new object[] { new DateTime(2024, 5, 20) }, events.ToArray());
+		}
+
+		[Fact]
+		public void DateChooserRefusesAPostedDateOutOfRangeAndATextThatIsNoDate()
+		{
+			ArrayList events = new ArrayList();
+			WebDateChooser dc;
+			string html = RunDateChooser(null, out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
+			RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_input=" + HttpUtility.UrlEncode("5/30/2024")), out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 10), dc.Value);
+			RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_input=soon"), out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 10), dc.Value);
+			Assert.Equal(new object[] { WebDateChooser.InvalidDate.DateOutOfRange, WebDateChooser.InvalidDate.ImproperDateFormat }, events.ToArray());
 		}
 	}
 }

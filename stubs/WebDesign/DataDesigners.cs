@@ -92,7 +92,7 @@ namespace System.Web.UI.Design
 				table.Columns.Add("Column0", typeof(string));
 				table.Columns.Add("Column1", typeof(int));
 			}
-			for (int row = 0; row < Math.Max(minimumRows, 5); row++)
+			for (int row = 0; row < minimumRows; row++)
 			{
 				DataRow values = table.NewRow();
 				foreach (DataColumn column in table.Columns)
@@ -180,7 +180,7 @@ namespace System.Web.UI.Design.WebControls
 		{
 			try
 			{
-				this.DataBind((BaseDataBoundControl)this.ViewControl);
+				this.DataBind(this.ViewControl as BaseDataBoundControl);
 			}
 			catch (Exception e)
 			{
@@ -190,6 +190,31 @@ namespace System.Web.UI.Design.WebControls
 		}
 
 		protected abstract void DataBind(BaseDataBoundControl dataBoundControl);
+
+		/// <summary>
+		/// Binds a control to design-time data through its DataSource property for the DataBind
+		/// call, with its DataSourceID put aside; a control that isn't a BaseDataBoundControl is
+		/// bound this way too.
+		/// </summary>
+		internal static void Bind(Control control, object data)
+		{
+			if (data == null)
+				return;
+			Reflection.PropertyInfo source = control.GetType().GetProperty("DataSource");
+			Reflection.PropertyInfo sourceID = control.GetType().GetProperty("DataSourceID");
+			object id = sourceID.GetValue(control, null);
+			sourceID.SetValue(control, string.Empty, null);
+			source.SetValue(control, data, null);
+			try
+			{
+				control.DataBind();
+			}
+			finally
+			{
+				source.SetValue(control, null, null);
+				sourceID.SetValue(control, id, null);
+			}
+		}
 
 		protected virtual void OnDataSourceChanged(bool forceUpdateView)
 		{
@@ -256,35 +281,37 @@ namespace System.Web.UI.Design.WebControls
 			}
 		}
 
+		/// <summary>
+		/// The number of rows of sample data that the control is bound to.
+		/// </summary>
+		protected virtual int SampleRowCount
+		{
+			get { return 5; }
+		}
+
 		protected virtual IEnumerable GetDesignTimeDataSource()
 		{
 			bool isSampleData;
 			DesignerDataSourceView view = this.DesignerView;
-			IEnumerable data = view == null ? null : view.GetDesignTimeData(5, out isSampleData);
+			IEnumerable data = view == null ? null : view.GetDesignTimeData(this.SampleRowCount, out isSampleData);
 			return data ?? this.GetSampleDataSource();
 		}
 
 		protected virtual IEnumerable GetSampleDataSource()
 		{
-			return SampleData.Fill(new DataTable(), 5);
+			return SampleData.Fill(new DataTable(), this.SampleRowCount);
 		}
 
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)
 		{
-			IEnumerable data = this.GetDesignTimeDataSource();
-			string id = dataBoundControl.DataSourceID;
-			dataBoundControl.DataSourceID = string.Empty;
-			dataBoundControl.DataSource = data;
-			try
-			{
-				dataBoundControl.DataBind();
-			}
-			finally
-			{
-				dataBoundControl.DataSource = null;
-				dataBoundControl.DataSourceID = id;
-			}
+			this.DataBind((Control)dataBoundControl ?? this.ViewControl);
 		}
+
+		protected void DataBind(Control dataBoundControl)
+		{
+			Bind(dataBoundControl, this.GetDesignTimeDataSource());
+		}
+
 	}
 
 	public class HierarchicalDataBoundControlDesigner : BaseDataBoundControlDesigner
@@ -325,21 +352,13 @@ namespace System.Web.UI.Design.WebControls
 
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)
 		{
-			IHierarchicalEnumerable data = this.GetDesignTimeDataSource();
-			if (data == null)
-				return;
-			string id = dataBoundControl.DataSourceID;
-			dataBoundControl.DataSourceID = string.Empty;
-			dataBoundControl.DataSource = data;
-			try
-			{
-				dataBoundControl.DataBind();
-			}
-			finally
-			{
-				dataBoundControl.DataSource = null;
-				dataBoundControl.DataSourceID = id;
-			}
+			this.DataBind((Control)dataBoundControl ?? this.ViewControl);
 		}
+
+		protected void DataBind(Control dataBoundControl)
+		{
+			Bind(dataBoundControl, this.GetDesignTimeDataSource());
+		}
+
 	}
 }

@@ -284,7 +284,7 @@ namespace Infragistics.UltraGauge.Design
                 {
                     // Reflection chain: ActiveDocument, then ProjectItem, then Collection, then
                     // AddFromFileCopy with the temp path.
-                    object doc = typeEnvironmentData.InvokeMember("ActiveDocument", GetProp, null, vsEnvironmentData, new Object[] { });
+                    object doc = vsEnvironmentData.GetType().InvokeMember("ActiveDocument", GetProp, null, vsEnvironmentData, new Object[] { });
 
                     object projItem = doc.GetType().InvokeMember("ProjectItem", GetProp, null, doc, new Object[] { });
                     object projItemCol = projItem.GetType().InvokeMember("Collection", GetProp, null, projItem, new Object[] { });

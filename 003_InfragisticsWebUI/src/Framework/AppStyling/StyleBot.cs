@@ -117,7 +117,7 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 	/// Gives the css classes of a control's elements: the class of the element's role, built from
 	/// the control's prefix and the role's name, then the class that the user set.
 	/// </summary>
-	public class StyleBot
+	public partial class StyleBot
 	{
 		private Control _control;
 		private IProvideAppStyling _provider;
@@ -142,6 +142,22 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 					_info = _provider.GetAppStyleInfo();
 				return _info;
 			}
+		}
+
+		/// <summary>
+		/// Drops the style information read from the control, to be read again on use.
+		/// </summary>
+		public void ResetAppStyleInfo()
+		{
+			_info = null;
+		}
+
+		/// <summary>
+		/// Reads the style information of the control again, as the designer shows it changed.
+		/// </summary>
+		public void RefreshDesignTimeControl()
+		{
+			_info = _provider == null ? null : _provider.GetAppStyleInfo();
 		}
 
 		/// <summary>
