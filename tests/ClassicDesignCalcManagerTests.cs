@@ -67,23 +67,11 @@ namespace Tests
 					return form.DialogResult;
 				});
 
-				formula.SetValue(settings, editor.EditValue(new Context(settings), dialogs, settings.Formula));
+				formula.SetValue(settings, editor.EditValue(new EditorContext(settings), dialogs, settings.Formula));
 
 				Assert.Contains("')' is missing", brokenStatus);
 				Assert.Equal("sum([Price], 2) * 3", settings.Formula);
 			}
-		}
-
-		private class Context : ITypeDescriptorContext
-		{
-			private readonly object instance;
-			public Context(object instance) { this.instance = instance; }
-			public object Instance { get { return instance; } }
-			public IContainer Container { get { return null; } }
-			public PropertyDescriptor PropertyDescriptor { get { return null; } }
-			public void OnComponentChanged() { }
-			public bool OnComponentChanging() { return true; }
-			public object GetService(Type serviceType) { return null; }
 		}
 
 		/// <summary>The property grid's dialog service, doing what the test does with the dialog.</summary>

@@ -66,7 +66,7 @@ namespace Tests
 				var editor = Assert.IsType<WebScheduleDataProviderIDEditor>(property.GetEditor(typeof(UITypeEditor)));
 				var pick = new PickingEditorService("WebScheduleInfo2");
 
-				object value = editor.EditValue(new Context(list), pick, provider.WebScheduleInfoID);
+				object value = editor.EditValue(new EditorContext(list), pick, provider.WebScheduleInfoID);
 				property.SetValue(list, value);
 
 				Assert.Equal(new[] { "WebScheduleInfo1", "WebScheduleInfo2" }, pick.Listed);
@@ -74,18 +74,6 @@ namespace Tests
 				Assert.Equal("WebScheduleInfo2", provider.WebScheduleInfoID);
 				Assert.Contains(">WebScheduleGenericDataProvider1</div>", host.Designer(provider).GetDesignTimeHtml());
 			}
-		}
-
-		private class Context : ITypeDescriptorContext
-		{
-			private readonly object instance;
-			public Context(object instance) { this.instance = instance; }
-			public object Instance { get { return instance; } }
-			public IContainer Container { get { return null; } }
-			public PropertyDescriptor PropertyDescriptor { get { return null; } }
-			public void OnComponentChanged() { }
-			public bool OnComponentChanging() { return true; }
-			public object GetService(Type serviceType) { return null; }
 		}
 
 		/// <summary>
@@ -108,5 +96,20 @@ namespace Tests
 			public void CloseDropDown() { }
 			public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
 		}
+	}
+
+	/// <summary>
+	/// The property grid's context of a type editor: the object whose property it edits.
+	/// </summary>
+	internal class EditorContext : ITypeDescriptorContext
+	{
+		private readonly object instance;
+		public EditorContext(object instance) { this.instance = instance; }
+		public object Instance { get { return instance; } }
+		public IContainer Container { get { return null; } }
+		public PropertyDescriptor PropertyDescriptor { get { return null; } }
+		public void OnComponentChanged() { }
+		public bool OnComponentChanging() { return true; }
+		public object GetService(Type serviceType) { return null; }
 	}
 }
