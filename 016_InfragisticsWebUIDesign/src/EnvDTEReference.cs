@@ -67,7 +67,7 @@ namespace Infragistics.Web.UI.Design
                         pit = p.ProjectItems;
                         if (pit != null)
                         {
-                            foreach (ProjectItem i in pit)
+                            foreach (EnvDTE.ProjectItem i in pit)
                             {
                                 s = i.Name;
                                 if (s.EndsWith(".cs"))
@@ -105,7 +105,7 @@ namespace Infragistics.Web.UI.Design
 
                     if (pit != null)
                     {
-                        foreach (ProjectItem i in pit)
+                        foreach (EnvDTE.ProjectItem i in pit)
                         {
                             sProjectItemName = i.Name;
                             if (sProjectItemName.Equals("web.config", StringComparison.InvariantCultureIgnoreCase))
@@ -144,7 +144,7 @@ namespace Infragistics.Web.UI.Design
                 object o = null;
                 // ActiveDocument and its Path are read late-bound through reflection. The result
                 // is an empty string when there is no document or no path.
-                o = envType.InvokeMember("ActiveDocument", BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance, null, envDte, new object[] { });
+                o = envDte.GetType().InvokeMember("ActiveDocument", BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance, null, envDte, new object[] { });
                 if (o != null)
                 {
                     sActiveDocumentPath = o.GetType().InvokeMember("Path", BindingFlags.GetProperty | BindingFlags.Public | BindingFlags.Instance, null, o, new object[] { }) as string;

@@ -60,6 +60,7 @@ namespace Infragistics.Win.UltraWinTree
 		public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
 		public UltraTreeNode Add(string text) { return Add(new UltraTreeNode(null, text)); }
 		public void AddRange(UltraTreeNode[] range) { nodes.AddRange(range); }
+		public void Insert(int index, UltraTreeNode node) { nodes.Insert(index, node); }
 		public void Remove(UltraTreeNode node) { nodes.Remove(node); }
 		public void Clear() { nodes.Clear(); }
 		public bool Exists(string key) { return nodes.ContainsKey(key); }
@@ -98,8 +99,10 @@ namespace Infragistics.Win.UltraWinTree
 		public void BringIntoView() { EnsureVisible(); }
 	}
 
-	public class UltraTree : TreeView
+	public class UltraTree : TreeView, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 		private readonly Override treeOverride = new Override();
 		private SelectedNodesCollection selected = new SelectedNodesCollection();
 		private bool selecting;

@@ -17,6 +17,7 @@ namespace Infragistics.Web.UI.DataSourceControls
 	/// </summary>
 	[ParseChildren(true)]
 	[PersistChildren(false)]
+	[Designer("Infragistics.Web.UI.Design.HierarchicalDataSourceDesigner," + AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebHierarchicalDataSource runat=\"server\"></{0}:WebHierarchicalDataSource>")]
 	public class WebHierarchicalDataSource : HierarchicalDataSourceControl, IControlMain, IDataSource
 	{
@@ -38,6 +39,13 @@ namespace Infragistics.Web.UI.DataSourceControls
 		{
 			get { return _dataRelations; }
 		}
+
+		/// <summary>
+		/// The id of a data source control that the designer's data source wizard made last.
+		/// </summary>
+		[Browsable(false)]
+		[DefaultValue("")]
+		public string DataSourceID { get; set; } = string.Empty;
 
 		#region IControlMain
 
@@ -142,6 +150,17 @@ namespace Infragistics.Web.UI.DataSourceControls
 					ids.Add(view.ID);
 			}
 			return ids;
+		}
+
+		/// <summary>
+		/// The views that no relation has as a child of another view.
+		/// </summary>
+		public List<DataView> GetRootDataViews()
+		{
+			List<DataView> views = new List<DataView>();
+			foreach (string id in this.GetRootDataViewIDs())
+				views.Add(_dataViews.FindByID(id));
+			return views;
 		}
 
 		/// <summary>

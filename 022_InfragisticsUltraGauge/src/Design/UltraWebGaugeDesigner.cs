@@ -67,6 +67,17 @@ namespace Infragistics.UltraGauge.Design
 			_GaugeWizardVerb = new DesignerVerb(SR.GetString("UltraGauge_Wizard"), new EventHandler(VerbGaugeWizard));
 		}
 
+		public override DesignerActionListCollection ActionLists
+		{
+			get
+			{
+				if (this._ActionLists == null)
+					this._ActionLists = new DesignerActionListCollection(new DesignerActionList[] { new WebGaugeDesignerActionList(this.Component, new EventHandler(this.OnQuickDesignClick)) });
+				return this._ActionLists;
+			}
+		}
+		private DesignerActionListCollection _ActionLists;
+
 		protected override Infragistics.WebUI.Design.SmartControlDesignerForm CreateQuickDesigner()
 		{
 			return new WebGaugeDesignerForm(Component as UltraGauge, this);
@@ -273,7 +284,7 @@ namespace Infragistics.UltraGauge.Design
                 {
                     // Reflection chain: ActiveDocument, then ProjectItem, then Collection, then
                     // AddFromFileCopy with the temp path.
-                    object doc = typeEnvironmentData.InvokeMember("ActiveDocument", GetProp, null, vsEnvironmentData, new Object[] { });
+                    object doc = vsEnvironmentData.GetType().InvokeMember("ActiveDocument", GetProp, null, vsEnvironmentData, new Object[] { });
 
                     object projItem = doc.GetType().InvokeMember("ProjectItem", GetProp, null, doc, new Object[] { });
                     object projItemCol = projItem.GetType().InvokeMember("Collection", GetProp, null, projItem, new Object[] { });
