@@ -76,6 +76,36 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void ProviderQuickDesignOpensOnTheFeaturePickerAndApplies()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebScheduleGenericDataProvider provider = host.Add<WebScheduleGenericDataProvider>("WebScheduleGenericDataProvider1");
+				provider.WebScheduleInfoID = "first";
+				bool? applyEnabled = null;
+				host.ShowDialog = shown =>
+				{
+					DesignerBaseForm form = Assert.IsType<DataProviderDesignerForm>(shown);
+					form.Show();
+					Application.DoEvents();
+					Assert.NotNull(form.Controls.Find("FeaturePicker", true).SingleOrDefault());
+					Button apply = (Button)typeof(DesignerBaseForm).GetField("cmdApply", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+					provider.WebScheduleInfoID = "applied";
+					form.MakeDirty();
+					apply.PerformClick();
+					applyEnabled = apply.Enabled;
+					form.Dispose();
+					return DialogResult.OK;
+				};
+				host.Invoke(provider, "QuickDesign");
+
+				Assert.False(applyEnabled);
+				Assert.Equal("applied", provider.WebScheduleInfoID);
+			}
+		}
+
 		/// <summary>
 		/// The property grid's drop-down: notes the listed IDs and clicks the one given.
 		/// </summary>

@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Infragistics.WebUI.Shared;
+using Infragistics.WebUI.WebControls;
 using Infragistics.WebUI.WebSchedule;
 
 namespace Infragistics.WebUI.Data
@@ -10,7 +12,7 @@ namespace Infragistics.WebUI.Data
 	/// its views add, change and remove.
 	/// </summary>
 	[Designer(typeof(Infragistics.WebUI.WebScheduleDataProvider.Design.WebScheduleDataProviderDesigner))]
-	public abstract class WebScheduleDataProviderBase : WebControl
+	public abstract class WebScheduleDataProviderBase : SmartWebControl
 	{
 		/// <summary>
 		/// The ID of the WebScheduleInfo this provider serves.
@@ -43,6 +45,21 @@ namespace Infragistics.WebUI.Data
 			WebScheduleInfo info = WebScheduleInfo;
 			if (info != null)
 				info.DataProvider = this;
+		}
+
+		protected override SmartRenderer CreateRenderer()
+		{
+			return new DataProviderRenderer(this, WebAgent);
+		}
+
+		/// <summary>
+		/// A provider is not seen on the page: its renderer has no styles and writes nothing.
+		/// </summary>
+		private class DataProviderRenderer : SmartRenderer
+		{
+			public DataProviderRenderer(SmartWebControl provider, WebAgent webAgent) : base(provider, webAgent)
+			{
+			}
 		}
 
 		/// <summary>
