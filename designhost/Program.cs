@@ -20,6 +20,7 @@ namespace DesignHost
 			typeof(Infragistics.WebUI.Data.WebScheduleGenericDataProvider),
 			typeof(Infragistics.WebUI.UltraWebGauge.UltraGauge),
 			typeof(Infragistics.WebUI.UltraWebCalcManager.UltraWebCalcManager),
+			typeof(Infragistics.WebUI.UltraWebChart.UltraChart),
 		};
 
 		[STAThread]

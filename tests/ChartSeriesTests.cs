@@ -20,6 +20,11 @@ namespace Tests
 			{
 				this.Invalidated++;
 			}
+
+			public object GetProperty(string path) { throw new NotSupportedException(); }
+			public void SetProperty(string path, object value) { throw new NotSupportedException(); }
+			public Infragistics.UltraChart.Resources.Appearance.ChartAppearance GetChartAppearance(ChartAppearanceTypes type) { throw new NotSupportedException(); }
+			public object GetComponentInfo() { throw new NotSupportedException(); }
 		}
 
 		private static DataTable Table(params object[] columnsThenRows)

@@ -29,6 +29,7 @@ namespace Infragistics.UltraChart.Design
 {
 	using UltraChart = Infragistics.WebUI.UltraWebChart.UltraChart;
 	using TreeNode = System.Windows.Forms.TreeNode;
+	using Rectangle = System.Drawing.Rectangle;
 
 	public class UltraWebChartDesigner : DataBoundControlDesigner
 	{
@@ -39,7 +40,7 @@ namespace Infragistics.UltraChart.Design
 		private static DateTime _LastWizard = DateTime.MinValue;
 		private bool			_FirstTime = true;
 
-		Infragistics.WebUI.Design.DesignerHelper	helper;
+		Infragistics.Web.UI.jQuery.Design.DesignerHelper	helper;
 		private bool		referencesAdded;
 		private System.ComponentModel.Design.DesignerActionListCollection _ActionLists;
 
@@ -249,7 +250,7 @@ namespace Infragistics.UltraChart.Design
 				try
 				{
 					refMgr.RegisterTagPrefix(typeof(Annotation));
-					refMgr.RegisterTagPrefix(typeof(Infragistics.UltraChart.Data.GanttSeries));
+					refMgr.RegisterTagPrefix(typeof(Infragistics.UltraChart.Data.Series.GanttSeries));
 				}
 				catch (NotSupportedException)
 				{
@@ -485,7 +486,7 @@ namespace Infragistics.UltraChart.Design
 
 				if(DTEObj != null)
 				{
-					object ActiveDocument = DTEType.InvokeMember("ActiveDocument", 
+					object ActiveDocument = DTEObj.GetType().InvokeMember("ActiveDocument", 
 						System.Reflection.BindingFlags.Instance | 
 						System.Reflection.BindingFlags.GetProperty |
 						System.Reflection.BindingFlags.Public, 

@@ -6,8 +6,11 @@ using System.Windows.Forms;
 
 namespace Infragistics.Shared
 {
-	public class UltraPropPagePropertyGrid : PropertyGrid
+	public class UltraPropPagePropertyGrid : PropertyGrid, IServiceProvider
 	{
+		/// <summary>The services of the grid's site.</summary>
+		object IServiceProvider.GetService(Type serviceType) { return GetService(serviceType); }
+
 		/// <summary>Shows the component's properties.</summary>
 		public void Initialize(IComponent component) { SelectedObject = component; }
 	}

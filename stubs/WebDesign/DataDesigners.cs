@@ -302,6 +302,14 @@ namespace System.Web.UI.Design.WebControls
 			return SampleData.Fill(new DataTable(), this.SampleRowCount);
 		}
 
+		/// <summary>
+		/// Whether the smart tag offers the data source picker; this host has none to offer.
+		/// </summary>
+		protected virtual bool UseDataSourcePickerActionList
+		{
+			get { return true; }
+		}
+
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)
 		{
 			this.DataBind((Control)dataBoundControl ?? this.ViewControl);

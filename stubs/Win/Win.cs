@@ -95,6 +95,11 @@ namespace Infragistics.Win
 
 	public class ValueListItemsCollection : System.Collections.ObjectModel.Collection<ValueListItem>
 	{
+		public ValueListItem Add(object dataValue)
+		{
+			return Add(dataValue, dataValue.ToString());
+		}
+
 		public ValueListItem Add(object dataValue, string displayText)
 		{
 			ValueListItem item = new ValueListItem(dataValue, displayText);

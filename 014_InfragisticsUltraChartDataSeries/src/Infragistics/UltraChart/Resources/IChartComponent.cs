@@ -11,6 +11,20 @@ namespace Infragistics.UltraChart.Resources
 		/// Drops the given level of the chart's drawing cache.
 		/// </summary>
 		void Invalidate(CacheLevel level);
+
+		/// <summary>
+		/// The value at the end of a dotted path of the chart's properties, such as "Legend.Visible".
+		/// </summary>
+		object GetProperty(string path);
+
+		void SetProperty(string path, object value);
+
+		Infragistics.UltraChart.Resources.Appearance.ChartAppearance GetChartAppearance(ChartAppearanceTypes type);
+
+		/// <summary>
+		/// The names of the properties that don't apply to the chart as it is set.
+		/// </summary>
+		object GetComponentInfo();
 	}
 
 	/// <summary>
