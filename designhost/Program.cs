@@ -30,6 +30,10 @@ namespace DesignHost
 			Type type = Array.Find(Controls, t => Array.IndexOf(args, t.Name) >= 0) ?? Controls[0];
 			using (DesignHost host = new DesignHost())
 			{
+				// A designer's forms (the quick design form, a new chart's wizard) are shown until they
+				// are closed; with "--close" they close by themselves.
+				if (Array.IndexOf(args, "--close") >= 0)
+					host.ShowDialog = form => { form.Shown += delegate { form.Close(); }; return form.ShowDialog(); };
 				IComponent control = host.Host.CreateComponent(type, type.Name + "1");
 				Console.WriteLine("Designer: " + host.Designer(control).GetType().FullName);
 				if (control is Infragistics.WebUI.WebControls.Buttons.WebImageButton)
@@ -40,9 +44,6 @@ namespace DesignHost
 						Console.WriteLine("Action: " + item.DisplayName);
 				foreach (DesignerVerb verb in host.Designer(control).Verbs)
 					Console.WriteLine("Verb: " + verb.Text);
-				// The quick design form is shown until it is closed; with "--close" it closes by itself.
-				if (Array.IndexOf(args, "--close") >= 0)
-					host.ShowDialog = form => { form.Shown += delegate { form.Close(); }; return form.ShowDialog(); };
 				// As the designer host does, an error of the designer is shown, not thrown.
 				try { host.Invoke(control, "QuickDesign"); }
 				catch (System.Reflection.TargetInvocationException e) { Console.Error.WriteLine("Quick design: " + e.InnerException.Message); }
