@@ -207,7 +207,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public bool ZeroAligned { get; set; }
 		public bool UseRowLabelsColumn { get; set; }
 		public int RowLabelsColumn { get; set; }
-		/// <summary>Takes the data source's rows; the stand-in draws no data.</summary>
+		/// <summary>The stand-in draws no data, so binding keeps nothing of it.</summary>
 		public void DataBind() { }
 	}
 
