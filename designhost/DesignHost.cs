@@ -26,7 +26,21 @@ namespace DesignHost
 			services.AddService(typeof(IUIService), new UIService(this));
 			services.AddService(typeof(System.Web.UI.Design.IWebApplication), VisualStudio.WebApplication.Instance);
 			surface = new DesignSurface(new HostServices(services));
-			Host.CreateComponent(typeof(DesignPage), "Page");
+			// The page is loaded as the designer loads a document; after it, the host is no longer loading.
+			surface.BeginLoad(typeof(DesignPage));
+			System.Web.UI.Page page = (System.Web.UI.Page)Host.RootComponent;
+			// The page is initialized as the designer's page is, so the controls put on the surface,
+			// which become the page's, take their Init when they are added.
+			typeof(System.Web.UI.Control).GetMethod("InitRecursive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { null });
+			((IComponentChangeService)surface.GetService(typeof(IComponentChangeService))).ComponentAdded += (sender, e) =>
+			{
+				System.Web.UI.Control control = e.Component as System.Web.UI.Control;
+				if (control == null || control == page)
+					return;
+				// A control's ID is its name on the surface.
+				control.ID = e.Component.Site.Name;
+				page.Controls.Add(control);
+			};
 		}
 
 		/// <summary>
@@ -111,10 +125,17 @@ namespace DesignHost
 		[Designer(typeof(PageDesigner), typeof(IRootDesigner))]
 		public class DesignPage : System.Web.UI.Page { }
 
-		private class PageDesigner : ComponentDesigner, IRootDesigner
+		private class PageDesigner : webui::System.Web.UI.Design.WebFormsRootDesigner, IRootDesigner
 		{
 			public ViewTechnology[] SupportedTechnologies { get { return new ViewTechnology[] { ViewTechnology.Default }; } }
 			public object GetView(ViewTechnology technology) { return null; }
+			// The host has no document: no register directives and no script blocks in it.
+			public override System.Web.UI.Design.WebFormsReferenceManager ReferenceManager { get { return null; } }
+			public override string AddControlToDocument(System.Web.UI.Control newControl, System.Web.UI.Control referenceControl, System.Web.UI.Design.ControlLocation location) { return null; }
+			public override void RemoveControlFromDocument(System.Web.UI.Control control) { }
+			public override void AddClientScriptToDocument(System.Web.UI.Design.ClientScriptItem scriptItem) { }
+			public override void RemoveClientScriptFromDocument(string clientScriptId) { }
+			public override System.Web.UI.Design.ClientScriptItemCollection GetClientScriptsInDocument() { return new System.Web.UI.Design.ClientScriptItemCollection(new System.Web.UI.Design.ClientScriptItem[0]); }
 		}
 
 		/// <summary>

@@ -259,6 +259,16 @@ namespace System.Web.UI.Design.WebControls
 		protected void CreateDataSource()
 		{
 		}
+
+		/// <summary>
+		/// Shows the host's wizard that makes a data source control of the type and gives its ID;
+		/// this host has no such wizard, so none is made and the ID is empty.
+		/// </summary>
+		public static System.Windows.Forms.DialogResult ShowCreateDataSourceDialog(ControlDesigner controlDesigner, Type dataSourceType, bool configure, out string dataSourceID)
+		{
+			dataSourceID = string.Empty;
+			return System.Windows.Forms.DialogResult.Cancel;
+		}
 	}
 
 	public class DataBoundControlDesigner : BaseDataBoundControlDesigner
@@ -316,6 +326,14 @@ namespace System.Web.UI.Design.WebControls
 		protected virtual IEnumerable GetSampleDataSource()
 		{
 			return SampleData.Fill(new DataTable(), this.SampleRowCount);
+		}
+
+		/// <summary>
+		/// Whether the smart tag offers the data source picker; this host has none to offer.
+		/// </summary>
+		protected virtual bool UseDataSourcePickerActionList
+		{
+			get { return true; }
 		}
 
 		protected override void DataBind(BaseDataBoundControl dataBoundControl)

@@ -91,7 +91,15 @@ namespace Infragistics.WebUI.Design
             /// <summary>
             /// All Objects
             /// </summary>
-			AllObjects
+			AllObjects,
+            /// <summary>
+            /// A page that a derived form adds
+            /// </summary>
+			Form,
+            /// <summary>
+            /// A node that selects no page of the base form
+            /// </summary>
+			Simple
 		}
 
 		#endregion //NodeInfo And NodeType Stuff
@@ -616,6 +624,15 @@ namespace Infragistics.WebUI.Design
 			{
 				this.nodeManagePresets.Selected = true;
 				this.nodeManagePresets.BringIntoView();
+			}
+
+			/// <summary>
+			/// A derived form's presets button: shows the presets page.
+			/// </summary>
+			protected void cmdPresets_Click(object sender, System.EventArgs e)
+			{
+				this.nodePresets.Selected = true;
+				this.nodePresets.BringIntoView();
 			}
 
 			#endregion //Manage Presets Tab Events

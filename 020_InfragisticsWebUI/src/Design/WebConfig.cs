@@ -97,7 +97,7 @@ namespace Infragistics.WebUI.Design
 					// Finally we can Invoke the members
 					// we want to on the object using BindingFlags just
 					// like normal .NET reflection
-					object result = t.InvokeMember("ActiveDocument", BindingFlags.GetProperty |BindingFlags.Instance| BindingFlags.Public ,null, service, new object[0]);
+					object result = service.GetType().InvokeMember("ActiveDocument", BindingFlags.GetProperty |BindingFlags.Instance| BindingFlags.Public ,null, service, new object[0]);
 					if (result != null) 
 					{
 						Type f = result.GetType();

@@ -272,7 +272,7 @@ namespace Infragistics.WebUI.WebHtmlEditor.Design
             string activeDocumentPath = null;
             if (GetDTE(provider) != null)
             {
-                object docObject = envType.InvokeMember("ActiveDocument", BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty, null, envDte, new object[] { });
+                object docObject = envDte.GetType().InvokeMember("ActiveDocument", BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty, null, envDte, new object[] { });
                 if (docObject != null)
                 {
                     Type docObjectType = docObject.GetType();
