@@ -81,9 +81,11 @@ namespace Tests
 					form.Shown += delegate
 					{
 						TreeView available = (TreeView)form.Controls.Find("tvAvailObjects", true)[0];
-						TreeNode[] sorting = available.Nodes.Find(typeof(Sorting).FullName, true);
-						if (sorting.Length > 0)
-							sorting[0].Checked = true;
+						TreeNode[] behavior = available.Nodes.Find(typeof(Sorting).FullName, true);
+						if (behavior.Length == 0)
+							behavior = available.Nodes.Find(typeof(EditingCore).FullName, true);
+						if (behavior.Length > 0)
+							behavior[0].Checked = true;
 						else
 							foreach (TreeNode node in available.Nodes)
 								if (node.Tag == (object)typeof(DropDownProvider))
@@ -94,10 +96,12 @@ namespace Tests
 					return form.ShowDialog();
 				};
 				host.Invoke(grid, "OnEditBehaviors");
+				host.Invoke(hierarchical, "OnEditBehaviorsClick");
 				host.Invoke(grid, "OnEditEditorProviders");
 				host.Invoke(hierarchical, "OnEditEditorProviders");
 
 				Assert.NotNull(grid.Behaviors.Sorting);
+				Assert.IsType<EditingCore>(Assert.Single(hierarchical.Behaviors.Cast<GridBehavior>()));
 				Assert.IsType<DropDownProvider>(Assert.Single(grid.EditorProviders.Cast<EditorProviderBase>()));
 				Assert.IsType<DropDownProvider>(Assert.Single(hierarchical.EditorProviders.Cast<EditorProviderBase>()));
 			}

@@ -91,7 +91,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// The behavior under which the editing behaviors stand: it applies the rows that the client
 	/// posts as changed, added or deleted to the data source and raises the grid's row events.
 	/// </summary>
-	public class EditingCore : GridBehavior, IEditingBehavior
+	public class EditingCore : GridBehavior, IEditingBehavior, IHierarchicalBehavior
 	{
 		internal const string BehaviorName = "EditingCore";
 
