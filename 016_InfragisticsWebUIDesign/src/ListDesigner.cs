@@ -3,6 +3,7 @@ using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Design;
 using Infragistics.Web.UI.ListControls;
+using ListControl = Infragistics.Web.UI.ListControls.ListControl;
 
 namespace Infragistics.Web.UI.Design
 {

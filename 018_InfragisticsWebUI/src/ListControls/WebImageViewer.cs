@@ -11,7 +11,7 @@ namespace Infragistics.Web.UI.ListControls
 	/// <summary>
 	/// An image of the image viewer.
 	/// </summary>
-	public class ImageItem : CollectionUIObject
+	public class ImageItem : ListItem
 	{
 		private const int ImageUrlID = 0;
 		private const int AltTextID = 1;
@@ -43,9 +43,9 @@ namespace Infragistics.Web.UI.ListControls
 	/// <summary>
 	/// The images of the image viewer.
 	/// </summary>
-	public class ImageItemCollection : ObjectCollection
+	public class ImageItemCollection : ListItemCollection
 	{
-		public ImageItem this[int index]
+		public new ImageItem this[int index]
 		{
 			get { return (ImageItem)this.InnerList[index]; }
 		}
@@ -106,37 +106,25 @@ namespace Infragistics.Web.UI.ListControls
 	/// selected index back.
 	/// </summary>
 	[ToolboxData("<{0}:WebImageViewer runat=\"server\" Width=\"400px\" Height=\"150px\"></{0}:WebImageViewer>")]
-	public class WebImageViewer : FlatDataBoundControl
+	[Designer("Infragistics.Web.UI.Design.ImageViewerDesigner," + AssemblyRef.Design)]
+	public class WebImageViewer : ListControl
 	{
 		private const int SelectedIndexID = 0;
-
-		private ImageItemCollection _items;
-		private ImageItemBinding _imageItemBinding;
 
 		public event EventHandler SelectedIndexChanged;
 
 		public event ImageItemEventHandler ItemBound;
 
 		[PersistenceMode(PersistenceMode.InnerProperty)]
-		public ImageItemCollection Items
+		public new ImageItemCollection Items
 		{
-			get
-			{
-				if (_items == null)
-				{
-					_items = new ImageItemCollection();
-					_items.ControlMain = this;
-					if (this.IsTrackingViewState)
-						((IStateManager)_items).TrackViewState();
-				}
-				return _items;
-			}
+			get { return (ImageItemCollection)base.Items; }
 		}
 
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		public ImageItemBinding ImageItemBinding
 		{
-			get { return _imageItemBinding ?? (_imageItemBinding = new ImageItemBinding()); }
+			get { return (ImageItemBinding)this.ItemBinding; }
 		}
 
 		[DefaultValue(-1)]
@@ -168,9 +156,14 @@ namespace Infragistics.Web.UI.ListControls
 				this.ItemBound(this, e);
 		}
 
-		protected override void ClearDataItems()
+		protected internal override ObjectCollection CreateItemsCollection(CollectionUIObject item)
 		{
-			this.Items.Clear();
+			return new ImageItemCollection();
+		}
+
+		protected override Infragistics.Web.UI.Framework.Data.DataBinding CreateDataBinding()
+		{
+			return new ImageItemBinding();
 		}
 
 		protected override DataBindingManager CreateDataBindingManager(WebControl control)
@@ -191,22 +184,6 @@ namespace Infragistics.Web.UI.ListControls
 		protected override RendererBase CreateRenderer()
 		{
 			return new ImageViewerRenderer();
-		}
-
-		protected override void TrackViewState()
-		{
-			base.TrackViewState();
-			((IStateManager)this.Items).TrackViewState();
-		}
-
-		protected override object SaveAdditionalViewState()
-		{
-			return ((IStateManager)this.Items).SaveViewState();
-		}
-
-		protected override void LoadAdditionalViewState(object savedState)
-		{
-			((IStateManager)this.Items).LoadViewState(savedState);
 		}
 
 		/// <summary>

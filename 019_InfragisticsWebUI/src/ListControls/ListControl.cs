@@ -7,6 +7,7 @@ using System.Data;
 using Infragistics.Web.UI.Framework.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Web.UI;
+using DataBinding = Infragistics.Web.UI.Framework.Data.DataBinding;
 
 namespace Infragistics.Web.UI.ListControls
 {
@@ -120,7 +121,7 @@ namespace Infragistics.Web.UI.ListControls
 
             // The resolved source is kept in a field so later steps can reach the object that was
             // actually bound.
-            this._currentDataSource = this.GetDataSourceObject();
+            this._currentDataSource = this.GetDataSource();
             this.DataBindingManager.DataBind(this._currentDataSource);
             // Flags are cleared only after binding succeeds; an exception from the manager leaves
             // the control still needing a bind.

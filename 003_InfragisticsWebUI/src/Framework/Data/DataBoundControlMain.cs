@@ -196,6 +196,13 @@ namespace Infragistics.Web.UI.Framework.Data
 	/// </summary>
 	public abstract class FlatDataBoundControl : DataBoundControlMain
 	{
+		/// <summary>
+		/// Makes the collection of the control's items; none for a control that holds no items.
+		/// </summary>
+		protected internal virtual ObjectCollection CreateItemsCollection(CollectionUIObject item)
+		{
+			return null;
+		}
 	}
 
 	/// <summary>
