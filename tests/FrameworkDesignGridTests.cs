@@ -149,5 +149,42 @@ namespace Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void ColumnEditorListsAndAddsColumnsOfTheGridAndABand()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataGrid grid = host.Add<WebDataGrid>("WebDataGrid1");
+				WebHierarchicalDataGrid hierarchical = host.Add<WebHierarchicalDataGrid>("WebHierarchicalDataGrid1");
+				Band band = new Band { Key = "Children" };
+				hierarchical.Bands.Add(band);
+				grid.Columns.Add(new BoundDataField { Key = "Name" });
+				band.Columns.Add(new BoundDataField { Key = "Name" });
+				var listed = new System.Collections.Generic.List<string>();
+				host.ShowDialog = form =>
+				{
+					form.Shown += delegate
+					{
+						TreeView available = (TreeView)form.Controls.Find("treeViewAvailableFields", true)[0];
+						ListView selected = (ListView)form.Controls.Find("listViewSelectedFields", true)[0];
+						listed.Add(selected.Items[0].Text);
+						available.SelectedNode = available.Nodes.Find("unboundField", false)[0];
+						((Button)form.Controls.Find("buttonAdd", true)[0]).PerformClick();
+						selected.Items[1].Selected = true;
+						((GridField)((PropertyGrid)form.Controls.Find("propertyGrid", true)[0]).SelectedObject).Width = System.Web.UI.WebControls.Unit.Pixel(70);
+						((Button)form.Controls.Find("Ok", true)[0]).PerformClick();
+					};
+					return form.ShowDialog();
+				};
+				host.Invoke(grid, "OnEditColumns");
+				host.EditValue(band, "Columns");
+
+				Assert.Equal(new[] { "Name", "Name" }, listed);
+				Assert.Equal(70, Assert.IsType<UnboundField>(grid.Columns[1]).Width.Value);
+				Assert.Equal(70, Assert.IsType<UnboundField>(band.Columns[1]).Width.Value);
+			}
+		}
 	}
 }

@@ -771,13 +771,15 @@ namespace Infragistics.Web.UI.Design
             this.treeViewAvailableFields.HideSelection = false;
             this.treeViewAvailableFields.ImageList = this.icons;
             this.treeViewAvailableFields.Name = "treeViewAvailableFields";
+            // The kind nodes are built here, their texts read from the resources: Mono's serialized
+            // TreeNode keeps no Name, and the editor finds the kinds by their names.
             this.treeViewAvailableFields.Nodes.AddRange( new System.Windows.Forms.TreeNode[] {
-            ( (System.Windows.Forms.TreeNode)( resources.GetObject( "treeViewAvailableFields.Nodes" ) ) ),
-            ( (System.Windows.Forms.TreeNode)( resources.GetObject( "treeViewAvailableFields.Nodes1" ) ) ),
-            ( (System.Windows.Forms.TreeNode)( resources.GetObject( "treeViewAvailableFields.Nodes2" ) ) ),
-            ( (System.Windows.Forms.TreeNode)( resources.GetObject( "treeViewAvailableFields.Nodes3" ) ) ),
-            ( (System.Windows.Forms.TreeNode)( resources.GetObject( "treeViewAvailableFields.Nodes4" ) ) ),
-            ( (System.Windows.Forms.TreeNode)( resources.GetObject( "treeViewAvailableFields.Nodes5" ) ) )} );
+            new System.Windows.Forms.TreeNode( resources.GetString( "treeViewAvailableFields.Nodes" ), (int)ColumnIcons.BoundField, (int)ColumnIcons.BoundField ) { Name = "boundField" },
+            new System.Windows.Forms.TreeNode( resources.GetString( "treeViewAvailableFields.Nodes1" ), (int)ColumnIcons.TemplateField, (int)ColumnIcons.TemplateField ) { Name = "templateField" },
+            new System.Windows.Forms.TreeNode( resources.GetString( "treeViewAvailableFields.Nodes2" ), (int)ColumnIcons.BoundCheckbox, (int)ColumnIcons.BoundCheckbox ) { Name = "boundCheckBoxField" },
+            new System.Windows.Forms.TreeNode( resources.GetString( "treeViewAvailableFields.Nodes3" ), (int)ColumnIcons.Unbound, (int)ColumnIcons.Unbound ) { Name = "unboundField" },
+            new System.Windows.Forms.TreeNode( resources.GetString( "treeViewAvailableFields.Nodes4" ), (int)ColumnIcons.UnboundCheckbox, (int)ColumnIcons.UnboundCheckbox ) { Name = "unboundCheckBoxField" },
+            new System.Windows.Forms.TreeNode( resources.GetString( "treeViewAvailableFields.Nodes5" ), (int)ColumnIcons.GroupField, (int)ColumnIcons.GroupField ) { Name = "groupField" }} );
             // 
             // icons
             // 
