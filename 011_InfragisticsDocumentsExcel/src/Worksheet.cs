@@ -56,16 +56,6 @@ namespace Infragistics.Documents.Excel
 		public int Index { get { return this.index; } }
 
 		/// <summary>
-		/// Returns the value of the cell in the zero-based column, or null.
-		/// </summary>
-		public object GetCellValue(int columnIndex)
-		{
-			object value;
-			this.cellValues.TryGetValue(columnIndex, out value);
-			return value;
-		}
-
-		/// <summary>
 		/// Sets the value of the cell in the zero-based column.
 		/// </summary>
 		public void SetCellValue(int columnIndex, object value)

@@ -31,30 +31,16 @@ namespace System.Web.UI.Design
 	{
 		private readonly ControlDesigner _designer;
 		private readonly string _name;
-		private readonly object _templatedObject;
-		private readonly string _propertyName;
 
 		public TemplateDefinition(ControlDesigner designer, string name, object templatedObject, string templatePropertyName)
 		{
 			_designer = designer;
 			_name = name;
-			_templatedObject = templatedObject;
-			_propertyName = templatePropertyName;
 		}
 
 		public string Name
 		{
 			get { return _name; }
-		}
-
-		public object TemplatedObject
-		{
-			get { return _templatedObject; }
-		}
-
-		public string TemplatePropertyName
-		{
-			get { return _propertyName; }
 		}
 
 		public bool SupportsDataBinding { get; set; }

@@ -89,13 +89,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		public void AddRange(ToolBase[] tools) { foreach (ToolBase t in tools) Add(t); }
 		public bool Exists(string key) { foreach (ToolBase t in this) if (t.Key == key) return true; return false; }
-		public ToolBase AddTool(string key)
-		{
-			UltraToolbarsManager manager = owner as UltraToolbarsManager ?? ((ToolBase)owner).Manager;
-			ToolBase tool = manager.Tools[key].CopyTool();
-			Add(tool);
-			return tool;
-		}
 		protected override void InsertItem(int index, ToolBase item)
 		{
 			base.InsertItem(index, item);
@@ -120,14 +113,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolStripMenuItem item = new ToolStripMenuItem(tool.SharedProps.Caption);
 			item.Click += delegate { tool.Manager.OnToolClick(tool); };
 			return item;
-		}
-		internal static ToolBase CopyTool(this ToolBase tool)
-		{
-			ToolBase copy = tool is PopupMenuTool ? (ToolBase)new PopupMenuTool(tool.Key) : new ButtonTool(tool.Key);
-			copy.SharedProps.Caption = tool.SharedProps.Caption;
-			copy.SharedProps.Tag = tool.SharedProps.Tag;
-			copy.Manager = tool.Manager;
-			return copy;
 		}
 	}
 

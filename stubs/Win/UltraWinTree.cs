@@ -45,7 +45,6 @@ namespace Infragistics.Win.UltraWinTree
 		public Appearance NodeAppearance { get { return nodeAppearance; } }
 		public Appearance SelectedNodeAppearance { get { return selectedNodeAppearance; } }
 		public int NodeSpacingBefore { get; set; }
-		public int NodeSpacingAfter { get; set; }
 	}
 
 	/// <summary>The child nodes of a tree or a node.</summary>

@@ -43,16 +43,12 @@ namespace Infragistics.Win
 		public object ImageBackground { get; set; }
 		public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
 		public Margins ImageBackgroundStretchMargins { get; set; }
-		public Alpha ImageBackgroundAlpha { get; set; }
-		public Alpha BackColorAlpha { get; set; }
 		public Alpha BorderAlpha { get; set; }
 		public Alpha ForegroundAlpha { get; set; }
 		/// <summary>The properties that the resources set even at their defaults, '|' after each.</summary>
 		public string ForceApplyResources { get; set; }
 		public HAlign TextHAlign { get; set; }
 		public VAlign TextVAlign { get; set; }
-		public HAlign ImageHAlign { get; set; }
-		public VAlign ImageVAlign { get; set; }
 		public TextTrimming TextTrimming { get; set; }
 		public FontData FontData { get { return fontData; } }
 		public object Cursor { get; set; }

@@ -54,17 +54,6 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get { return this.Name; }
 		}
-
-		/// <summary>
-		/// The editor provider that the column's setting names, or null.
-		/// </summary>
-		public EditorProviderBase GetEditorProvider(string columnKey)
-		{
-			ColumnEditSetting setting = ((IColumnSettings)this).ColumnSettings[columnKey] as ColumnEditSetting;
-			if (setting == null || setting.EditorID.Length == 0 || this.Grid == null)
-				return null;
-			return this.Grid.EditorProviders[setting.EditorID];
-		}
 	}
 
 	/// <summary>

@@ -37,11 +37,6 @@ namespace Infragistics.Web.UI.GridControls
 	[ToolboxItem(false)]
 	public class DropDownProvider : EditorProviderBase
 	{
-		public WebDropDown EditorControl
-		{
-			get { return (WebDropDown)this.GetEditor(); }
-		}
-
 		protected override Control CreateEditor()
 		{
 			return new WebDropDown();

@@ -157,12 +157,6 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal event EventHandler GridFieldChanged;
 
-		protected void OnGridFieldChanged()
-		{
-			if (this.GridFieldChanged != null)
-				this.GridFieldChanged(this, EventArgs.Empty);
-		}
-
 		private const string WidthProp = "GF0";
 
 		[DefaultValue(typeof(System.Web.UI.WebControls.Unit), "")]
