@@ -2,6 +2,7 @@ using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using Infragistics.Web.UI.EditorControls;
 using Infragistics.Web.UI.Framework.Persistence;
 using Xunit;
 
@@ -46,6 +47,18 @@ namespace Tests
 			Assert.Equal("Ada", name.Text);
 			Assert.Equal(12, name.Columns);
 			Assert.Equal("", secret.Text);
+		}
+
+		[Fact]
+		public void TextEditorSavesAndLoadsBack()
+		{
+			string xml = PersistenceManager.GetInstance().SavePage(PageWith(new WebTextEditor { ID = "te1", Text = "Ada", MaxLength = 9 })).ToXml();
+
+			WebTextEditor editor = new WebTextEditor { ID = "te1" };
+			PersistenceManager.GetInstance().LoadPage(PageWith(editor), PersistenceData.FromXml(xml));
+			Assert.Equal("Ada", editor.Text);
+			Assert.Equal(9, editor.MaxLength);
+			Assert.Equal(SelectionOnFocus.NotSet, editor.SelectionOnFocus);
 		}
 	}
 }

@@ -265,9 +265,7 @@ namespace Infragistics.Web.UI.EditorControls
 		NotifyParentProperty(true)]
 		public virtual SelectionOnFocus SelectionOnFocus 
 		{
-			// The stored default is 3, while the DefaultValue attribute names
-			// SelectionOnFocus.NotSet.
-			get { return (SelectionOnFocus)RunBot.GetValue(SelectionOnFocusID, 3); }
+			get { return (SelectionOnFocus)RunBot.GetValue(SelectionOnFocusID, (int)SelectionOnFocus.NotSet); }
 			set { RunBot.SetValue(SelectionOnFocusID, (int)value); } 
 		}
 
