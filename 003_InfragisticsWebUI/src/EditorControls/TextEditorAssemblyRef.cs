@@ -1,3 +1,8 @@
+using System.Web.UI;
+
+[assembly: WebResource(Infragistics.Web.UI.FrameworkAssemblyRef.SharedScriptFolder + "." + Infragistics.Web.UI.FrameworkAssemblyRef.Animation, "text/javascript")]
+[assembly: WebResource(Infragistics.Web.UI.EditorControls.TextEditorAssemblyRef.TextEditorFolder + "." + Infragistics.Web.UI.EditorControls.TextEditorAssemblyRef.TextEditorBehavior, "text/javascript")]
+
 namespace Infragistics.Web.UI.EditorControls
 {		
 	/// <summary>
