@@ -130,5 +130,39 @@ namespace Tests
 			Match island = Regex.Match(page, "<tr mkr=\"rowIsland\">.*?</table>", RegexOptions.Singleline);
 			Assert.Contains("<td>102</td><td>11/09/1980</td><td>Daniel</td>", island.Value);
 		}
+
+		/// <summary>
+		/// A page of the 027 app, written for this test only, declares a week view over a schedule
+		/// info whose activities come from an XML data source; the week of 1 May 2024 shows the
+		/// appointment of that day and not the one a week later.
+		/// </summary>
+		[Fact]
+		public void WeekViewDeclaredInMarkupShowsItsAppointments()
+		{
+			string file = Path.Combine(_host.Root, "027_InfragisticsWHDG", "WeekView.aspx");
+			File.WriteAllText(file, "<%@ Page Language=\"C#\" %>\n" +
+				"<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.WebUI.WebSchedule\" TagPrefix=\"ig\" %>\n" +
+				"<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.WebUI.Data\" TagPrefix=\"igd\" %>\n" +
+				"<script runat=\"server\">void Page_Load(object s, EventArgs e) { si.ActiveDayUtc = new Infragistics.WebUI.Shared.SmartDate(new DateTime(2024, 5, 1)); }</script>\n" +
+				"<html><body><form id=\"f\" runat=\"server\">\n" +
+				"<asp:XmlDataSource ID=\"acts\" runat=\"server\" XPath=\"a/r\"><Data><a>" +
+				"<r Key=\"1\" Subject=\"Standup\" StartDateTimeUtc=\"2024-05-01 09:00\" Duration=\"30\" ResourceKey=\"\" />" +
+				"<r Key=\"2\" Subject=\"Review\" StartDateTimeUtc=\"2024-05-09 14:00\" Duration=\"60\" ResourceKey=\"\" /></a></Data></asp:XmlDataSource>\n" +
+				"<ig:WebScheduleInfo ID=\"si\" runat=\"server\" TimeZoneOffset=\"00:00:00\" />\n" +
+				"<igd:WebScheduleGenericDataProvider ID=\"dp\" runat=\"server\" WebScheduleInfoID=\"si\" ActivityDataSourceID=\"acts\" />\n" +
+				"<ig:WebWeekView ID=\"v\" runat=\"server\" WebScheduleInfoID=\"si\" />\n" +
+				"</form></body></html>\n");
+			try
+			{
+				string page = _host.Get("/whdg/WeekView.aspx", new CookieContainer());
+				Assert.Contains("key=\"1\"", page);
+				Assert.Contains("Standup", page);
+				Assert.DoesNotContain("Review", page);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }

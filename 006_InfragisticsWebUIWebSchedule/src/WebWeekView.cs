@@ -19,7 +19,7 @@ namespace Infragistics.WebUI.WebSchedule
 	[Designer("Infragistics.WebUI.WebSchedule.Design.DayOrientedScheduleViewDesigner," + Infragistics.WebUI.Shared.AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebWeekView runat='server'></{0}:WebWeekView>")]
 	[ToolboxBitmap(typeof(WebWeekView),"WebWeekView.png")]
-	internal class WebWeekView : DayOrientedScheduleView, ISmartCallbackRender
+	public class WebWeekView : DayOrientedScheduleView, ISmartCallbackRender
 	{
 		private const string DefaultJavaScriptFileName = "";
 		private const string DefaultStyleSheetFileName = "";

@@ -7,7 +7,7 @@ namespace Infragistics.WebUI.WebSchedule
 	/// <summary>
 	/// Contains the properties for client-side event management.
 	/// </summary>
-	internal class WebWeekViewClientEvents : Infragistics.WebUI.WebControls.SmartClientEvents
+	public class WebWeekViewClientEvents : Infragistics.WebUI.WebControls.SmartClientEvents
 	{
 		/// <summary>
 		/// The index of each name in this array is the key used by the property below it, so the
