@@ -44,6 +44,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DownLevelPaneShowsATextBoxThatComesFirstInIt()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => AddTab(p, BrowserTarget.DownLevel).Tabs.GetTab(0).ContentPane.Controls.AddAt(0, new TextBox { ID = "name" });
+			string html = page.Run(TridentUserAgent, null);
+			Assert.Matches("cellpadding=\"0\"><tr><td>\\s*<input type=\"text\" name=\"t1\\$_ctl0\\$name\"", html);
+			Assert.Matches("pane one</span>\\s*</td></tr></table>", html);
+		}
+
+		[Fact]
 		public void PostedClientStateSelectsATabAndRaisesTabClick()
 		{
 			TestPage page = new TestPage();

@@ -492,7 +492,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
                 this.w      ("\"");
             }
 
-            this.wl("");
+            this.wl("><tr><td>");
             
             if (tab == null)
             {
@@ -556,7 +556,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
             
             // close the table.        
             iwl("");
-            iwl("</table>");
+            iwl("</td></tr></table>");
             this.outdent();
             iwl("</td></tr>");
  
