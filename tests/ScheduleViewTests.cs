@@ -13,6 +13,8 @@ namespace Tests
 	public class ScheduleViewTests
 	{
 		private const string UserAgent = "Mozilla/5.0 (Windows NT 6.1; Trident/7.0; rv:11.0) like Gecko";
+		// Under Mono only unknown agents and bots are down-level browsers.
+		private const string BotUserAgent = "Mozilla/5.0 (compatible; Googlebot/2.1; +http://www.google.com/bot.html)";
 
 		/// <summary>
 		/// Runs a page holding a schedule info over a store of activities and the view; gives
@@ -149,11 +151,31 @@ namespace Tests
 			Assert.Equal(new DateTime(2025, 1, 1), movedTo);
 		}
 
+		[Fact]
+		public void CalendarSelectsTheFirstOfTheNextMonthClickedAfterMovingToIt()
+		{
+			DateTime changedTo = DateTime.MinValue;
+			Func<TestPage> page = () => new TestPage { Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				WebCalendar calendar = new WebCalendar(); calendar.ID = "c"; f.Controls.Add(calendar);
+				if (!p.IsPostBack) calendar.SelectedDate = new DateTime(2024, 3, 15);
+				calendar.ValueChanged += (s, e) => changedTo = calendar.SelectedDate;
+			} };
+			string html = page().Run(BotUserAgent, null);
+			html = page().Run(BotUserAgent, PostBack(html, "__EVENTTARGET=c&__EVENTARGUMENT=351"));
+			Assert.Contains("__doPostBack('c','101')", html);
+			Assert.Contains("April", html);
+
+			page().Run(BotUserAgent, PostBack(html, "__EVENTTARGET=c&__EVENTARGUMENT=101"));
+			Assert.Equal(new DateTime(2024, 4, 1), changedTo);
+		}
+
 		/// <summary>
 		/// Runs a page with a date chooser for May 2024 that takes dates from the 5th to the 25th;
 		/// gives the page's HTML.
 		/// </summary>
-		private static string RunDateChooser(string form, out WebDateChooser chooser, Infragistics.WebUI.WebControls.BrowserTarget target, ArrayList events)
+		private static string RunDateChooser(string form, out WebDateChooser chooser, Infragistics.WebUI.WebControls.BrowserTarget target, ArrayList events, string userAgent = UserAgent)
 		{
 			WebDateChooser dc = null;
 			TestPage page = new TestPage();
@@ -167,7 +189,7 @@ namespace Tests
 				dc.ValueChanged += (s, e) => events.Add(dc.Value);
 				dc.InvalidDateEntered += (s, e) => events.Add(e.Reason);
 			};
-			string html = page.Run(UserAgent, form);
+			string html = page.Run(userAgent, form);
 			chooser = dc;
 			return html;
 		}
@@ -183,6 +205,21 @@ namespace Tests
 			Assert.Contains(">31</", html);
 
 			html = RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_hidden=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode("<DateChooser Value=\"2024x5x20\"/>"))), out dc, Infragistics.WebUI.WebControls.BrowserTarget.UpLevel, events);
+			Assert.Equal(new DateTime(2024, 5, 20), dc.Value);
+			Assert.Equal(new object[] { new DateTime(2024, 5, 20) }, events.ToArray());
+		}
+
+		[Fact]
+		public void DateChooserRaisesValueChangedForADayPickedInItsDownLevelCalendar()
+		{
+			ArrayList events = new ArrayList();
+			WebDateChooser dc;
+			Infragistics.WebUI.WebControls.BrowserTarget target = Infragistics.WebUI.WebControls.BrowserTarget.ClientSide;
+			string html = RunDateChooser(null, out dc, target, events, BotUserAgent);
+			html = RunDateChooser(PostBack(html, "__EVENTTARGET=dc&__EVENTARGUMENT=ToggleDropDown&dc_input=" + HttpUtility.UrlEncode("5/10/2024")), out dc, target, events, BotUserAgent);
+			Assert.Contains("__doPostBack('dc$DrpPnl1$DP_CAL_ID_1','120')", html);
+
+			RunDateChooser(PostBack(html, "__EVENTTARGET=" + HttpUtility.UrlEncode("dc$DrpPnl1$DP_CAL_ID_1") + "&__EVENTARGUMENT=120&dc_input=" + HttpUtility.UrlEncode("5/10/2024")), out dc, target, events, BotUserAgent);
 			Assert.Equal(new DateTime(2024, 5, 20), dc.Value);
 			Assert.Equal(new object[] { new DateTime(2024, 5, 20) }, events.ToArray());
 		}

@@ -1260,9 +1260,9 @@ public class WebCalendar : CalendarBase,
 				else if ( i > 100 && i < 132 ) 
 				{	// current month
 					i -= 100;
-					// Clicking the day that is already the visible month's day changes nothing, so
-					// no change is reported.
-					if ( i == day ) 
+					// Clicking the day that is already selected in the visible month changes
+					// nothing, so no change is reported.
+					if ( CalendarLayout.EqualMonth(this.Layout.SelectedDate, dt) && i == this.Layout.SelectedDate.Day ) 
 						return false;
 					day = i;
 				}

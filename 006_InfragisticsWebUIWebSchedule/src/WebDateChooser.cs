@@ -1483,7 +1483,10 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			if (this.IsDownLevel)
 			{
+				object old = this.Value;
 				this.Value = e.Value;
+				if (!AreEqual(old, this.Value) && OnValueChanged(this.Value, old))
+					this.Value = old;
 				if (this.AutoCloseUp)
 					this.ShowDropDown = false;
 			}
