@@ -30,6 +30,7 @@ namespace Tests
 			public override RefBase BaseParent { get { return parent; } }
 			public override string AbsoluteName { get { return parent == null ? "//" + name : base.AbsoluteName; } }
 			public override bool IsDataReference { get { return index >= 0; } }
+			public override UltraCalcValue Value { get { return new UltraCalcValue(index + 2.25); } }
 			protected override RefBase FindRoot() { return parent == null ? this : base.FindRoot(); }
 
 			public override IUltraCalcReference FindItem(string name, int index, bool isRelative)
@@ -70,6 +71,21 @@ namespace Tests
 			Assert.Equal(RefTuple.RefType.Parent, relative[0].Type);
 			Assert.Equal(RefTuple.RefScope.RelativeIndex, relative.LastTuple.Scope);
 			Assert.Equal("../Rows(+1)", relative.ToString());
+		}
+
+		[Fact]
+		public void CreatedReferenceReadsItsCellsValue()
+		{
+			Node root = new Node("Grid", -1, null);
+			Assert.Equal(4.25, ((RefBase)root.CreateReference("//Grid/Rows(2)")).Value.Value);
+		}
+
+		[Fact]
+		public void MalformedReferenceGivesItsMessage()
+		{
+			Node root = new Node("Grid", -1, null);
+			UltraCalcReferenceError error = (UltraCalcReferenceError)root.CreateReference("//Grid/Rows(2");
+			Assert.Equal("Infragistics.WebUI.CalcEngine.RefParser: the reference \"Rows(2\" is malformed.", error.Message);
 		}
 	}
 }

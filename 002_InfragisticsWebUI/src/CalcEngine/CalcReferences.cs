@@ -242,6 +242,14 @@ namespace Infragistics.WebUI.CalcEngine
 
 		public override object Context { get { return reference.Context; } }
 
+		public override UltraCalcValue Value
+		{
+			get { return reference.Value; }
+			set { reference.Value = value; }
+		}
+
+		public override IUltraCalcFormula Formula { get { return reference.Formula; } }
+
 
 		public override IUltraCalcReference FindItem(string name) { return reference.FindItem(name); }
 
