@@ -51,6 +51,7 @@ namespace Tests
 			string html = page.Run(TridentUserAgent, null);
 			Assert.Matches("cellpadding=\"0\"><tr><td>\\s*<input type=\"text\" name=\"t1\\$_ctl0\\$name\"", html);
 			Assert.Matches("pane one</span>\\s*</td></tr></table>", html);
+			Assert.Matches("<tr><td>\\s*<table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\\s*<tr>", html);
 		}
 
 		[Fact]

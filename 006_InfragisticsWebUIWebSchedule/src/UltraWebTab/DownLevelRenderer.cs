@@ -289,7 +289,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
                     {
 
 
-                        iwl("");
+                        iwl("<tr><td>");
                         this.indent(); // indent all inner items.
                     
                         iwl("<table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");
