@@ -213,6 +213,112 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SortingOrdersTheRowsByThePostedColumnAndRaisesColumnSorted()
+		{
+			SortingEventArgs sorted = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Sorting());
+				grid.ColumnSorted += delegate(object sender, SortingEventArgs e) { sorted = e; };
+			}, "{\"Sorting\":[[\"Name\",2]]}", null);
+			Assert.Equal("Name", sorted.Column.Key);
+			Assert.Equal(SortDirection.Descending, sorted.SortDirection);
+			Assert.True(html.IndexOf("User4") < html.IndexOf("User1"));
+		}
+
+		[Fact]
+		public void PagingShowsThePostedPageWithAPagerAndRaisesPageIndexChanged()
+		{
+			PagingEventArgs paged = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Paging { PageSize = 3 });
+				grid.PageIndexChanged += delegate(object sender, PagingEventArgs e) { paged = e; };
+			}, "{\"Paging\":1}", null);
+			Assert.Equal(1, paged.NewPageIndex);
+			Assert.Contains("<td>User4</td>", html);
+			Assert.DoesNotContain("<td>User3</td>", html);
+			Assert.Contains("<a idx=\"0\">1</a><span idx=\"1\">2</span>", html);
+		}
+
+		[Fact]
+		public void ColumnResizingSetsThePostedWidthAndRaisesColumnResized()
+		{
+			ColumnResizingEventArgs resized = null;
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new ColumnResizing());
+				grid.ColumnResized += delegate(object sender, ColumnResizingEventArgs e) { resized = e; };
+			}, "{\"ColumnResizing\":[[\"Name\",\"120px\"]]}", null);
+			Assert.Equal("Name", resized.Column.Key);
+			Assert.True(resized.PreviousWidths[0].IsEmpty);
+			Assert.Contains("key=\"Name\" style=\"width:120px;\"", html);
+		}
+
+		[Fact]
+		public void ColumnFixingShowsAPostedLeftColumnFirstAndCountsIt()
+		{
+			ColumnFixing fixing = new ColumnFixing();
+			string html = PostBack(delegate(WebDataGrid grid) { grid.Behaviors.Add(fixing); }, "{\"ColumnFixing\":[[\"Name\",\"Left\"]]}", null);
+			Assert.Equal(1, fixing.FixedColumns.LeftFixedCount);
+			Assert.Equal(0, fixing.FixedColumns.RightFixedCount);
+			Assert.Contains("<td>User1</td><td>101</td><td>Y</td>", html);
+		}
+
+		[Fact]
+		public void RowSelectorsNumberTheRowsOnFromTheShownPage()
+		{
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new RowSelectors { RowNumbering = true });
+				grid.Behaviors.Add(new Paging { PageSize = 2 });
+			}, "{\"Paging\":1}", null);
+			Assert.Contains("<th>3</th><td>103</td>", html);
+			Assert.Contains("<th>4</th><td>104</td>", html);
+		}
+
+		[Fact]
+		public void RowEditingTemplateRendersItsFieldsAfterTheGrid()
+		{
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				RowEditingTemplate template = new RowEditingTemplate();
+				template.Template = new System.Web.UI.CompiledTemplateBuilder(delegate(System.Web.UI.Control container)
+				{
+					container.Controls.Add(new System.Web.UI.WebControls.TextBox { ID = "NameBox" });
+				});
+				AddEditing(grid, template);
+			}, "{}", null);
+			Assert.Contains("<div id=\"WebDataGrid1_ret\" style=\"position:absolute;display:none;\">", html);
+			Assert.Contains("name=\"WebDataGrid1$ret$NameBox\"", html);
+			Assert.True(html.IndexOf("</table>") < html.IndexOf("NameBox"));
+		}
+
+		[Fact]
+		public void SummaryCountsOnlyTheFilteredRowsWithItsLabel()
+		{
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Filtering());
+				grid.Behaviors.Add(new SummaryRow());
+			}, "{\"Filtering\":[[\"NewUser\",\"Equals\",\"Y\"]]}", "[[\"SummaryRow\",\"AddSum\",null,\"Name\",[{\"val\":0,\"name\":\"\"}]]]");
+			Assert.Contains("<td>Count = 3</td>", html);
+		}
+
+		[Fact]
+		public void SummaryRefusesASumOfATextColumnWithItsMessage()
+		{
+			Exception error = Record.Exception(delegate
+			{
+				PostBack(delegate(WebDataGrid grid) { grid.Behaviors.Add(new SummaryRow()); },
+					"{}", "[[\"SummaryRow\",\"AddSum\",null,\"Name\",[{\"val\":3,\"name\":\"\"}]]]");
+			});
+			while (error.InnerException != null)
+				error = error.InnerException;
+			Assert.Equal("A Sum summary can't be taken of the column Name, whose type is System.String.", error.Message);
+		}
+
+		[Fact]
 		public void FilterConditionsCompareTextAndTypedValues()
 		{
 			Assert.True(new ColumnFilter("Name", FilterCondition.Contains, "user").Matches("User2"));

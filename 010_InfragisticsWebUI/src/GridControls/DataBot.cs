@@ -84,6 +84,9 @@ namespace Infragistics.Web.UI.GridControls
 			DataRecordCollection records = view.DataAdapter.Select(DataSourceSelectArguments.Empty);
 			DataFieldCollection schema = view.DataAdapter.Schema;
 			grid.EnsureFields(schema);
+			Behaviors behaviors = grid.Behaviors;
+			if (behaviors.Sorting != null && behaviors.Sorting.Enabled)
+				behaviors.Sorting.Sort(records);
 			string[] keyFields = grid.DataKeyFields.Length == 0 ? new string[0] : grid.DataKeyFields.Split(',');
 			foreach (DataRecord record in records)
 			{
@@ -99,8 +102,10 @@ namespace Infragistics.Web.UI.GridControls
 				grid.Rows.Add(row);
 				this.BindRow(row, row.Index);
 			}
-			if (grid.Behaviors.Filtering != null)
-				grid.Behaviors.Filtering.ApplyFilters();
+			if (behaviors.Filtering != null)
+				behaviors.Filtering.ApplyFilters();
+			if (behaviors.Paging != null && behaviors.Paging.Enabled)
+				behaviors.Paging.ApplyPaging();
 			grid.BehaviorEvents.OnDataBound(grid);
 		}
 
@@ -166,7 +171,7 @@ namespace Infragistics.Web.UI.GridControls
 			return DataBindingManager.GetRecords(_grid.DataSource, new Infragistics.Web.UI.Framework.Data.DataBinding { DataMember = _grid.DataMember }) as DataView;
 		}
 
-		private string FieldName(string columnKey)
+		internal string FieldName(string columnKey)
 		{
 			BoundDataField field = _grid.Fields.FromKey(columnKey) as BoundDataField;
 			return field == null ? columnKey : field.DataFieldName;

@@ -115,6 +115,21 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
+		/// The editing behaviors take their part in the grid with the editing core.
+		/// </summary>
+		protected override void OnLoad()
+		{
+			foreach (GridBehavior behavior in this.Behaviors)
+				behavior.Load();
+		}
+
+		protected override void OnUnload()
+		{
+			foreach (GridBehavior behavior in this.Behaviors)
+				behavior.Unload();
+		}
+
+		/// <summary>
 		/// Keeps the posted changes: each is [kind, key, values] with kind "Update", "Add" or
 		/// "Delete", the row's data key and the values by column key.
 		/// </summary>

@@ -213,6 +213,12 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		[Browsable(false)]
+		public ColumnResizing ColumnResizing
+		{
+			get { return this.GetBehavior<ColumnResizing>(); }
+		}
+
+		[Browsable(false)]
 		public RowSelectors RowSelectors
 		{
 			get { return this.GetBehavior<RowSelectors>(); }
@@ -238,7 +244,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		internal int GetRecordOffsetIndex(Behaviors behaviors)
 		{
-			return 0;
+			Paging paging = behaviors.Paging;
+			return paging == null || !paging.Enabled ? 0 : paging.PageIndex * paging.PageSize;
 		}
 	}
 }

@@ -3,7 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
+using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
+using Infragistics.Web.UI.Framework.Data;
 
 namespace Infragistics.Web.UI.GridControls
 {
@@ -134,40 +137,169 @@ namespace Infragistics.Web.UI.GridControls
 			ControlDataField field = this.Grid.Fields.FromKey(posted[0] as string);
 			if (field == null)
 				return;
-			List<ControlDataField> order = new List<ControlDataField>();
-			VisibleItemsEnumerator enumerator = ((IVisibleItemsEnumerable)this.Grid.Fields).GetEnumerator();
-			while (enumerator.MoveNext())
-				order.Add((ControlDataField)enumerator.Current);
+			List<ControlDataField> order = GetVisibleOrder(this.Grid);
 			int previous = order.IndexOf(field);
 			order.Remove(field);
 			order.Insert(Math.Min(Convert.ToInt32(posted[1], CultureInfo.InvariantCulture), order.Count), field);
+			SetVisibleOrder(this.Grid, order);
+			this.Grid.OnColumnMoved(new ColumnMovingEventArgs(field, previous));
+		}
+
+		/// <summary>
+		/// The grid's fields in the order they are shown.
+		/// </summary>
+		internal static List<ControlDataField> GetVisibleOrder(WebDataGrid grid)
+		{
+			List<ControlDataField> order = new List<ControlDataField>();
+			VisibleItemsEnumerator enumerator = ((IVisibleItemsEnumerable)grid.Fields).GetEnumerator();
+			while (enumerator.MoveNext())
+				order.Add((ControlDataField)enumerator.Current);
+			return order;
+		}
+
+		/// <summary>
+		/// Shows the fields, and the columns they copy, in the order given.
+		/// </summary>
+		internal static void SetVisibleOrder(WebDataGrid grid, List<ControlDataField> order)
+		{
 			for (int i = 0; i < order.Count; i++)
 			{
 				order[i].VisibleIndex = i;
-				ControlDataField column = this.Grid.Columns.FromKey(order[i].Key);
+				ControlDataField column = grid.Columns.FromKey(order[i].Key);
 				if (column != null)
 					column.VisibleIndex = i;
 			}
-			this.Grid.OnColumnMoved(new ColumnMovingEventArgs(field, previous));
 		}
 	}
 
 	/// <summary>
-	/// Sorts the rows by a column.
+	/// A column that sorts the rows, and its direction.
+	/// </summary>
+	public class SortedColumnInfo
+	{
+		private string _columnKey;
+		private SortDirection _sortDirection;
+
+		public SortedColumnInfo(string columnKey, SortDirection sortDirection)
+		{
+			_columnKey = columnKey;
+			_sortDirection = sortDirection;
+		}
+
+		public string ColumnKey
+		{
+			get { return _columnKey; }
+		}
+
+		public SortDirection SortDirection
+		{
+			get { return _sortDirection; }
+		}
+	}
+
+	/// <summary>
+	/// Sorts the rows by the columns that the client posts, the first foremost; the sorted
+	/// columns are kept across postbacks, and each posted column raises ColumnSorted.
 	/// </summary>
 	public class Sorting : GridBehavior
 	{
+		internal const string BehaviorName = "Sorting";
+
+		private const string SortedKeysProp = "SO0";
+		private const string SortedDirectionsProp = "SO1";
+
+		private object[] _posted;
+
 		public override string Name
 		{
-			get { return "Sorting"; }
+			get { return BehaviorName; }
+		}
+
+		[Browsable(false)]
+		public List<SortedColumnInfo> SortedColumns
+		{
+			get
+			{
+				string[] keys = (string[])this.GetValue(SortedKeysProp, new string[0]);
+				int[] directions = (int[])this.GetValue(SortedDirectionsProp, new int[0]);
+				List<SortedColumnInfo> columns = new List<SortedColumnInfo>();
+				for (int i = 0; i < keys.Length; i++)
+					columns.Add(new SortedColumnInfo(keys[i], (SortDirection)directions[i]));
+				return columns;
+			}
+		}
+
+		/// <summary>
+		/// Each entry is [columnKey, direction], the direction a SortDirection value.
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedSort()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null)
+				return;
+			List<string> keys = new List<string>();
+			List<int> directions = new List<int>();
+			List<SortingEventArgs> sorted = new List<SortingEventArgs>();
+			foreach (object entry in posted)
+			{
+				object[] column = entry as object[];
+				GridField field = column == null || column.Length < 2 ? null : this.Grid.Fields.FromKey(column[0] as string) as GridField;
+				if (field == null)
+					continue;
+				SortDirection direction = (SortDirection)Convert.ToInt32(column[1], CultureInfo.InvariantCulture);
+				if (direction != SortDirection.None)
+				{
+					keys.Add(field.Key);
+					directions.Add((int)direction);
+				}
+				sorted.Add(new SortingEventArgs(field, direction));
+			}
+			this.SetValue(SortedKeysProp, keys.ToArray());
+			this.SetValue(SortedDirectionsProp, directions.ToArray());
+			this.Grid.RequiresDataBindingInternal = true;
+			foreach (SortingEventArgs e in sorted)
+				this.Grid.OnColumnSorted(e);
+		}
+
+		/// <summary>
+		/// Puts the records in the order of the sorted columns; records that compare equal keep
+		/// their order.
+		/// </summary>
+		internal void Sort(DataRecordCollection records)
+		{
+			List<SortedColumnInfo> columns = this.SortedColumns;
+			if (columns.Count == 0)
+				return;
+			IEnumerable<DataRecord> ordered = new List<DataRecord>(records);
+			for (int i = columns.Count - 1; i >= 0; i--)
+			{
+				string name = this.Grid.DataBot.FieldName(columns[i].ColumnKey);
+				int sign = columns[i].SortDirection == SortDirection.Descending ? -1 : 1;
+				ordered = ordered.OrderBy(record => record[name], Comparer<object>.Create((x, y) => sign * DataBot.Compare(x, y)));
+			}
+			List<DataRecord> result = ordered.ToList();
+			records.Clear();
+			foreach (DataRecord record in result)
+				records.Add(record);
 		}
 	}
 
 	/// <summary>
-	/// Shows the rows a page at a time.
+	/// Shows the rows a page at a time, with a pager row of the page numbers; the client posts
+	/// the index of the page to show, and a change raises PageIndexChanged.
 	/// </summary>
 	public class Paging : GridBehavior
 	{
+		internal const string BehaviorName = "Paging";
+
+		private object[] _posted;
+
 		[DefaultValue(0)]
 		public int PageIndex
 		{
@@ -182,20 +314,100 @@ namespace Infragistics.Web.UI.GridControls
 			set { SetValue("PG1", value); }
 		}
 
+		/// <summary>
+		/// The number of pages that the bound rows fill.
+		/// </summary>
+		[Browsable(false)]
+		public int PageCount { get; private set; }
+
 		public override string Name
 		{
-			get { return "Paging"; }
+			get { return BehaviorName; }
+		}
+
+		/// <summary>
+		/// The posted page index.
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedPage()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null || posted.Length == 0)
+				return;
+			int previous = this.PageIndex;
+			int index = Convert.ToInt32(posted[0], CultureInfo.InvariantCulture);
+			if (index == previous)
+				return;
+			this.PageIndex = index;
+			this.Grid.RequiresDataBindingInternal = true;
+			this.Grid.OnPageIndexChanged(new PagingEventArgs(previous, index));
+		}
+
+		/// <summary>
+		/// Counts the pages of the grid's rows and keeps only the rows of the current page.
+		/// </summary>
+		internal void ApplyPaging()
+		{
+			GridRecordCollection rows = this.Grid.Rows;
+			this.PageCount = (rows.Count + this.PageSize - 1) / this.PageSize;
+			int first = this.PageIndex * this.PageSize;
+			for (int i = rows.Count - 1; i >= 0; i--)
+				if (i < first || i >= first + this.PageSize)
+					rows.RemoveAt(i);
 		}
 	}
 
 	/// <summary>
-	/// Lets the user resize columns.
+	/// Lets the user resize columns; the client posts the new widths, which the columns take
+	/// before the grid raises ColumnResized.
 	/// </summary>
 	public class ColumnResizing : GridBehavior
 	{
+		internal const string BehaviorName = "ColumnResizing";
+
+		private object[] _posted;
+
 		public override string Name
 		{
-			get { return "ColumnResizing"; }
+			get { return BehaviorName; }
+		}
+
+		/// <summary>
+		/// Each entry is [columnKey, width].
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedWidths()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null)
+				return;
+			List<GridField> resized = new List<GridField>();
+			List<Unit> previousWidths = new List<Unit>();
+			foreach (object entry in posted)
+			{
+				object[] width = entry as object[];
+				GridField field = width == null || width.Length < 2 ? null : this.Grid.Fields.FromKey(width[0] as string) as GridField;
+				if (field == null)
+					continue;
+				resized.Add(field);
+				previousWidths.Add(field.Width);
+				field.Width = Unit.Parse(Convert.ToString(width[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+				GridField column = this.Grid.Columns.FromKey(field.Key) as GridField;
+				if (column != null)
+					column.Width = field.Width;
+			}
+			if (resized.Count > 0)
+				this.Grid.OnColumnResized(new ColumnResizingEventArgs(resized[0], resized.ToArray(), previousWidths.ToArray()));
 		}
 	}
 
@@ -343,6 +555,8 @@ namespace Infragistics.Web.UI.GridControls
 				return;
 			_columnFilters = filters;
 			this.ApplyFilters();
+			if (this.Grid.Behaviors.Paging != null)
+				this.Grid.RequiresDataBindingInternal = true;
 			this.Grid.OnDataFiltered(new FilteredEventArgs(filters));
 		}
 
@@ -354,6 +568,7 @@ namespace Infragistics.Web.UI.GridControls
 			WebDataGrid grid = this.Grid;
 			if (_columnFilters.Count == 0)
 				return;
+			DataSourceAdapter adapter = grid.GetDataView().DataAdapter;
 			for (int i = grid.Rows.Count - 1; i >= 0; i--)
 			{
 				GridRecord row = grid.Rows[i];
@@ -363,6 +578,8 @@ namespace Infragistics.Web.UI.GridControls
 					if (field != null && !filter.Matches(row.Items[field.Index].Value))
 					{
 						grid.Rows.RemoveAt(i);
+						if (adapter.EnableSummariesFilter)
+							adapter.Records.Remove(adapter.Records.FirstOrDefault(record => record.DataItem == row.DataItem));
 						break;
 					}
 				}

@@ -34,8 +34,10 @@ namespace Infragistics.Web.UI.GridControls
 			for (int i = 0; i < grid.Rows.Count; i++)
 				this.RenderRow(writer, grid, grid.Rows[i]);
 			writer.RenderEndTag();
+			this.RenderPager(writer, grid);
 			this.RenderSummaries(writer, grid);
 			writer.RenderEndTag();
+			grid.BehaviorEvents.OnAfterGridRender(grid, new RenderEventArgs(writer));
 			if (grid.EditorProviders.Count > 0)
 			{
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
@@ -51,13 +53,17 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			writer.RenderBeginTag(HtmlTextWriterTag.Thead);
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			if (HasRowSelectors(grid))
+				RenderCell(writer, HtmlTextWriterTag.Th, string.Empty);
 			foreach (ControlDataField field in VisibleFields(grid))
 			{
 				if (field.Hidden)
 					continue;
 				writer.AddAttribute("key", field.Key);
-				writer.RenderBeginTag(HtmlTextWriterTag.Th);
 				GridField gridField = field as GridField;
+				if (gridField != null && !gridField.Width.IsEmpty)
+					writer.AddStyleAttribute(HtmlTextWriterStyle.Width, gridField.Width.ToString());
+				writer.RenderBeginTag(HtmlTextWriterTag.Th);
 				string text = gridField == null || gridField.Header.Text.Length == 0 ? field.Key : gridField.Header.Text;
 				writer.WriteEncodedText(text);
 				writer.RenderEndTag();
@@ -72,6 +78,11 @@ namespace Infragistics.Web.UI.GridControls
 			if (row.DataKey != null)
 				writer.AddAttribute("key", WebDataGrid.JavaScriptSerializer.Serialize(row.DataKey));
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			if (HasRowSelectors(grid))
+			{
+				int number = row.RenderIndex + 1 + grid.Behaviors.GetRecordOffsetIndex(grid.Behaviors);
+				RenderCell(writer, HtmlTextWriterTag.Th, grid.Behaviors.RowSelectors.RowNumbering ? number.ToString() : string.Empty);
+			}
 			foreach (ControlDataField field in VisibleFields(grid))
 			{
 				GridRecordItem item = row.Items[field.Index];
@@ -130,6 +141,8 @@ namespace Infragistics.Web.UI.GridControls
 				return;
 			writer.RenderBeginTag(HtmlTextWriterTag.Tfoot);
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			if (HasRowSelectors(grid))
+				RenderCell(writer, HtmlTextWriterTag.Td, string.Empty);
 			foreach (ControlDataField field in VisibleFields(grid))
 			{
 				if (field.Hidden)
@@ -140,6 +153,41 @@ namespace Infragistics.Web.UI.GridControls
 						writer.WriteEncodedText(Convert.ToString(attribute.Value));
 				writer.RenderEndTag();
 			}
+			writer.RenderEndTag();
+			writer.RenderEndTag();
+		}
+
+		private static bool HasRowSelectors(WebDataGrid grid)
+		{
+			return grid.Behaviors.RowSelectors != null && grid.Behaviors.RowSelectors.Enabled;
+		}
+
+		private static void RenderCell(HtmlTextWriter writer, HtmlTextWriterTag tag, string text)
+		{
+			writer.RenderBeginTag(tag);
+			writer.WriteEncodedText(text);
+			writer.RenderEndTag();
+		}
+
+		/// <summary>
+		/// Renders the pager row: the number of each page, the current one not a link.
+		/// </summary>
+		private void RenderPager(HtmlTextWriter writer, WebDataGrid grid)
+		{
+			Paging paging = grid.Behaviors.Paging;
+			if (paging == null || !paging.Enabled || paging.PageCount < 2)
+				return;
+			writer.AddAttribute(RendererBase.ClientAttributeMarker, "pager");
+			writer.RenderBeginTag(HtmlTextWriterTag.Tbody);
+			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+			writer.AddAttribute(HtmlTextWriterAttribute.Colspan, (grid.Fields.Count + (HasRowSelectors(grid) ? 1 : 0)).ToString());
+			writer.RenderBeginTag(HtmlTextWriterTag.Td);
+			for (int i = 0; i < paging.PageCount; i++)
+			{
+				writer.AddAttribute("idx", i.ToString());
+				RenderCell(writer, i == paging.PageIndex ? HtmlTextWriterTag.Span : HtmlTextWriterTag.A, (i + 1).ToString());
+			}
+			writer.RenderEndTag();
 			writer.RenderEndTag();
 			writer.RenderEndTag();
 		}

@@ -165,9 +165,6 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// Fixes columns so that they stay when the grid scrolls.
-	/// </summary>
-	/// <summary>
 	/// Copies and pastes cells; it needs activation, selection and editing, which the designer
 	/// turns on with it.
 	/// </summary>
@@ -188,13 +185,52 @@ namespace Infragistics.Web.UI.GridControls
 	{
 	}
 
+	/// <summary>
+	/// Fixes columns at the left or right of the grid: the client posts the columns and their
+	/// sides, and the fixed columns are shown first or last, as the summary row lays them out.
+	/// </summary>
 	public class ColumnFixing : GridBehavior
 	{
+		internal const string BehaviorName = "ColumnFixing";
+
 		private FixedColumnsInfo _fixedColumns = new FixedColumnsInfo();
+		private object[] _posted;
 
 		public override string Name
 		{
-			get { return "ColumnFixing"; }
+			get { return BehaviorName; }
+		}
+
+		/// <summary>
+		/// Each entry is [columnKey, "Left" or "Right"].
+		/// </summary>
+		protected override void LoadClientCollections(object[] data)
+		{
+			_posted = data;
+		}
+
+		internal void ProcessPostedFixing()
+		{
+			object[] posted = _posted;
+			_posted = null;
+			if (posted == null)
+				return;
+			List<ControlDataField> left = new List<ControlDataField>();
+			List<ControlDataField> right = new List<ControlDataField>();
+			foreach (object entry in posted)
+			{
+				object[] column = entry as object[];
+				ControlDataField field = column == null || column.Length < 2 ? null : this.Grid.Fields.FromKey(column[0] as string);
+				if (field != null)
+					(string.Equals(column[1] as string, "Right", StringComparison.OrdinalIgnoreCase) ? right : left).Add(field);
+			}
+			List<ControlDataField> order = ColumnMoving.GetVisibleOrder(this.Grid);
+			order.RemoveAll(field => left.Contains(field) || right.Contains(field));
+			order.InsertRange(0, left);
+			order.AddRange(right);
+			ColumnMoving.SetVisibleOrder(this.Grid, order);
+			_fixedColumns.LeftFixedCount = _fixedColumns.LeftFixedDataCols = left.Count;
+			_fixedColumns.RightFixedCount = _fixedColumns.RightFixedDataCols = right.Count;
 		}
 
 		[Browsable(false)]

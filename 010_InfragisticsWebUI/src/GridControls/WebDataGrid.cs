@@ -643,8 +643,16 @@ namespace Infragistics.Web.UI.GridControls
 		protected override void RaisePostDataChangedEvent()
 		{
 			Behaviors behaviors = this.Behaviors;
+			if (behaviors.Sorting != null)
+				behaviors.Sorting.ProcessPostedSort();
 			if (behaviors.Filtering != null)
 				behaviors.Filtering.ProcessPostedFilters();
+			if (behaviors.Paging != null)
+				behaviors.Paging.ProcessPostedPage();
+			if (behaviors.ColumnResizing != null)
+				behaviors.ColumnResizing.ProcessPostedWidths();
+			if (behaviors.ColumnFixing != null)
+				behaviors.ColumnFixing.ProcessPostedFixing();
 			if (behaviors.Activation != null)
 				behaviors.Activation.ProcessPostedActiveCell();
 			if (behaviors.Selection != null)
@@ -658,7 +666,42 @@ namespace Infragistics.Web.UI.GridControls
 		protected override void OnLoad(EventArgs e)
 		{
 			this.Behaviors.LoadBehaviors();
+			foreach (GridBehavior behavior in this.Behaviors)
+				InstantiateTemplates(behavior);
 			base.OnLoad(e);
+		}
+
+		/// <summary>
+		/// Instantiates the templates of a template behavior, or of the editing core's behaviors.
+		/// </summary>
+		private static void InstantiateTemplates(GridBehavior behavior)
+		{
+			ITemplateBehavior templateBehavior = behavior as ITemplateBehavior;
+			if (templateBehavior != null)
+				templateBehavior.InstantiateTemplates();
+			EditingCore editing = behavior as EditingCore;
+			if (editing != null)
+				foreach (GridBehavior child in editing.Behaviors)
+					InstantiateTemplates(child);
+		}
+
+		/// <summary>
+		/// The behaviors keep their state (the sorted columns, the page) across postbacks.
+		/// </summary>
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			((IStateManager)this.Behaviors).TrackViewState();
+		}
+
+		protected override object SaveAdditionalViewState()
+		{
+			return ((IStateManager)this.Behaviors).SaveViewState();
+		}
+
+		protected override void LoadAdditionalViewState(object savedState)
+		{
+			((IStateManager)this.Behaviors).LoadViewState(savedState);
 		}
 
 		protected override void OnPreRender(EventArgs e)
@@ -759,6 +802,45 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			add { this.GridEvents.AddHandler(EventDataFilteredID, value); }
 			remove { this.GridEvents.RemoveHandler(EventDataFilteredID, value); }
+		}
+
+		public event ColumnSortedHandler ColumnSorted
+		{
+			add { this.GridEvents.AddHandler(EventColumnSortedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventColumnSortedID, value); }
+		}
+
+		public event PageIndexChangedHandler PageIndexChanged
+		{
+			add { this.GridEvents.AddHandler(EventPageChangedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventPageChangedID, value); }
+		}
+
+		public event ColumnResizedEventHandler ColumnResized
+		{
+			add { this.GridEvents.AddHandler(EventColumnResizedID, value); }
+			remove { this.GridEvents.RemoveHandler(EventColumnResizedID, value); }
+		}
+
+		internal void OnColumnSorted(SortingEventArgs e)
+		{
+			ColumnSortedHandler handler = (ColumnSortedHandler)this.GridEvents[EventColumnSortedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnPageIndexChanged(PagingEventArgs e)
+		{
+			PageIndexChangedHandler handler = (PageIndexChangedHandler)this.GridEvents[EventPageChangedID];
+			if (handler != null)
+				handler(this, e);
+		}
+
+		internal void OnColumnResized(ColumnResizingEventArgs e)
+		{
+			ColumnResizedEventHandler handler = (ColumnResizedEventHandler)this.GridEvents[EventColumnResizedID];
+			if (handler != null)
+				handler(this, e);
 		}
 
 		internal void OnActiveCellChanged(ActiveCellEventArgs e)
@@ -904,7 +986,7 @@ namespace Infragistics.Web.UI.GridControls
 				{
 					GridBehavior behavior = this.FindBehavior(grid, entry.Key);
 					if (behavior != null)
-						behavior.LoadPostedState(entry.Value as object[]);
+						behavior.LoadPostedState(entry.Value as object[] ?? (entry.Value == null ? null : new object[] { entry.Value }));
 				}
 			}
 			if (this.TransactionLists == null)
