@@ -35,7 +35,7 @@ namespace Tests
 		/// Posts the behaviors' state (and actions) to a page with a grid bound to four users,
 		/// and gives back the rendered page.
 		/// </summary>
-		private static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions)
+		private static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions, string viewState = "")
 		{
 			TestPage page = new TestPage();
 			page.Build = delegate(TestPage p)
@@ -53,7 +53,7 @@ namespace Tests
 				grid.DataBind();
 			};
 			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
-			return page.Run(UserAgent, "__EVENTTARGET=&WebDataGrid1=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			return page.Run(UserAgent, "__EVENTTARGET=&WebDataGrid1=&__VIEWSTATE=" + HttpUtility.UrlEncode(viewState) + "&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
 		}
 
 		[Fact]
@@ -223,6 +223,19 @@ namespace Tests
 			}, "{\"Sorting\":[[\"Name\",2]]}", null);
 			Assert.Equal("Name", sorted.Column.Key);
 			Assert.Equal(SortDirection.Descending, sorted.SortDirection);
+			Assert.True(html.IndexOf("User4") < html.IndexOf("User1"));
+		}
+
+		[Fact]
+		public void SortingKeepsItsColumnsAcrossPostbacks()
+		{
+			string first = PostBack(delegate(WebDataGrid grid) { grid.Behaviors.Add(new Sorting()); }, "{\"Sorting\":[[\"Name\",2]]}", null);
+			string viewState = HttpUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(first, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value);
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Sorting());
+				grid.Load += delegate { grid.DataBind(); };
+			}, "{}", null, viewState);
 			Assert.True(html.IndexOf("User4") < html.IndexOf("User1"));
 		}
 

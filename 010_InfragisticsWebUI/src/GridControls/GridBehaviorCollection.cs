@@ -92,6 +92,8 @@ namespace Infragistics.Web.UI.GridControls
 			base.OnInsertComplete(index, value);
 			((GridBehavior)value).SetGrid(_controlMain as WebDataGrid);
 			((GridBehavior)value).OwnerCollection = this;
+			if (_tracking)
+				((System.Web.UI.IStateManager)value).TrackViewState();
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
