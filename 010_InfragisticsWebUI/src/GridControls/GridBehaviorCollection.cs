@@ -92,6 +92,8 @@ namespace Infragistics.Web.UI.GridControls
 			base.OnInsertComplete(index, value);
 			((GridBehavior)value).SetGrid(_controlMain as WebDataGrid);
 			((GridBehavior)value).OwnerCollection = this;
+			if (_tracking)
+				((System.Web.UI.IStateManager)value).TrackViewState();
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
@@ -213,6 +215,12 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		[Browsable(false)]
+		public ColumnResizing ColumnResizing
+		{
+			get { return this.GetBehavior<ColumnResizing>(); }
+		}
+
+		[Browsable(false)]
 		public RowSelectors RowSelectors
 		{
 			get { return this.GetBehavior<RowSelectors>(); }
@@ -238,7 +246,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		internal int GetRecordOffsetIndex(Behaviors behaviors)
 		{
-			return 0;
+			Paging paging = behaviors.Paging;
+			return paging == null || !paging.Enabled ? 0 : paging.PageIndex * paging.PageSize;
 		}
 	}
 }
