@@ -37,12 +37,9 @@ namespace Tests
 		/// </summary>
 		private static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions)
 		{
-			TestPage page = new TestPage();
-			page.Build = delegate(TestPage p)
+			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
+			return PostBack(delegate(HtmlForm form)
 			{
-				HtmlForm form = new HtmlForm();
-				form.ID = "f";
-				p.Controls.Add(form);
 				WebDataGrid grid = new WebDataGrid();
 				grid.ID = "WebDataGrid1";
 				form.Controls.Add(grid);
@@ -51,9 +48,23 @@ namespace Tests
 				grid.DataMember = "Table";
 				grid.DataKeyFields = "Id";
 				grid.DataBind();
+			}, "__EVENTTARGET=&WebDataGrid1=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+		}
+
+		/// <summary>
+		/// Posts the form to a page whose form the grid is added to.
+		/// </summary>
+		private static string PostBack(Action<HtmlForm> addGrid, string posted)
+		{
+			TestPage page = new TestPage();
+			page.Build = delegate(TestPage p)
+			{
+				HtmlForm form = new HtmlForm();
+				form.ID = "f";
+				p.Controls.Add(form);
+				addGrid(form);
 			};
-			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
-			return page.Run(UserAgent, "__EVENTTARGET=&WebDataGrid1=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			return page.Run(UserAgent, posted);
 		}
 
 		[Fact]
@@ -219,6 +230,76 @@ namespace Tests
 			Assert.True(new ColumnFilter("Id", FilterCondition.GreaterThan, "9").Matches(10));
 			Assert.False(new ColumnFilter("Id", FilterCondition.Equals, "10").Matches(11));
 			Assert.True(new ColumnFilter("Name", FilterCondition.StartsWith, "us").Matches("User1"));
+		}
+
+		private static DataSet Shops()
+		{
+			DataSet set = new DataSet();
+			DataTable shops = set.Tables.Add("Shop");
+			shops.Columns.Add("Id");
+			shops.Columns.Add("Name");
+			shops.Rows.Add("1", "North");
+			shops.Rows.Add("2", "South");
+			shops.PrimaryKey = new DataColumn[] { shops.Columns["Id"] };
+			DataTable items = set.Tables.Add("Item");
+			items.Columns.Add("Id");
+			items.Columns.Add("ShopId");
+			items.Columns.Add("Name");
+			items.Rows.Add("11", "1", "Pen");
+			items.Rows.Add("12", "1", "Ink");
+			items.Rows.Add("21", "2", "Cup");
+			items.PrimaryKey = new DataColumn[] { items.Columns["Id"] };
+			set.Relations.Add(shops.Columns["Id"], items.Columns["ShopId"]);
+			return set;
+		}
+
+		/// <summary>
+		/// Posts the hierarchical grid's additional state to a page with the grid bound to shops
+		/// and their items, and gives back the rendered page.
+		/// </summary>
+		private static string PostBackHierarchical(Action<WebHierarchicalDataGrid> setUp, string extra)
+		{
+			string state = "[[[],null,[]],[]," + extra + "]";
+			return PostBack(delegate(HtmlForm form)
+			{
+				WebHierarchicalDataGrid grid = new WebHierarchicalDataGrid();
+				grid.ID = "WebHierarchicalDataGrid1";
+				form.Controls.Add(grid);
+				setUp(grid);
+				grid.DataSource = Shops();
+				grid.DataMember = "Shop";
+				grid.DataBind();
+			}, "__EVENTTARGET=&WebHierarchicalDataGrid1=&WebHierarchicalDataGrid1%24ctl00=&WebHierarchicalDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+		}
+
+		[Fact]
+		public void HierarchicalGridFiltersItsRootBandThroughItsEvents()
+		{
+			FilteredEventArgs filtered = null;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.Behaviors.Add(new Filtering());
+				grid.DataFiltered += delegate(object sender, FilteredEventArgs e) { filtered = e; };
+			}, "{\"Filtering\":[[\"Name\",\"Equals\",\"South\"]]}");
+			Assert.NotNull(filtered);
+			Assert.Contains("<td>South</td>", html);
+			Assert.DoesNotContain("<td>North</td>", html);
+		}
+
+		[Fact]
+		public void HierarchicalGridUpdatesAChildRowThroughItsBandsEditing()
+		{
+			RowUpdatingEventArgs updating = null;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				Band band = new Band();
+				band.DataMember = "Item";
+				band.Behaviors.Add(new EditingCore());
+				grid.Bands.Add(band);
+				grid.RowUpdating += delegate(object sender, RowUpdatingEventArgs e) { updating = e; };
+			}, "{\"rowIslands\":[[[[\"1\"]],{\"EditingCore\":[[\"Update\",[\"12\"],{\"Name\":\"Ink jar\"}]]}]]}");
+			Assert.Equal("Ink", updating.OldValues["Name"]);
+			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
 		}
 	}
 }

@@ -111,7 +111,8 @@ namespace Tests
 
 		/// <summary>
 		/// Page 027: the Root rows render with their Children1 rows below them, hidden until the
-		/// posted state expands PeterK's, and Button1 posts back without error.
+		/// posted state expands PeterK's, which stays expanded over the next postback, and Button1
+		/// posts back without error.
 		/// </summary>
 		[Fact]
 		public void HierarchicalGridPageRendersChildRowsAndExpandsPostedRow()
@@ -129,6 +130,14 @@ namespace Tests
 			Assert.Equal(3, Regex.Matches(page, "mkr=\"rowIsland\" style=\"display:none;\"").Count);
 			Match island = Regex.Match(page, "<tr mkr=\"rowIsland\">.*?</table>", RegexOptions.Singleline);
 			Assert.Contains("<td>102</td><td>11/09/1980</td><td>Daniel</td>", island.Value);
+
+			// PeterK's row stays open over the next postback, until a post collapses it.
+			fields.Remove("WebHierarchicalDataGrid1_clientState");
+			page = _host.PostBack("/whdg/Default.aspx", page, cookies, fields);
+			Assert.Equal(3, Regex.Matches(page, "mkr=\"rowIsland\" style=\"display:none;\"").Count);
+			fields["WebHierarchicalDataGrid1_clientState"] = "[[[],null,[]],[],{\"collapse\":[[[\"102\"]]]}]";
+			page = _host.PostBack("/whdg/Default.aspx", page, cookies, fields);
+			Assert.Equal(4, Regex.Matches(page, "mkr=\"rowIsland\" style=\"display:none;\"").Count);
 		}
 	}
 }

@@ -30,11 +30,30 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
+		/// <summary>
+		/// The grid of the hierarchical grid's root rows has the hierarchical grid's behaviors; a
+		/// row island has copies of its band's.
+		/// </summary>
 		public ContainerGrid(WebHierarchicalDataGrid owner, ContainerGridRecord parentRow, IBand band)
 		{
 			_owner = owner;
 			_parentRow = parentRow;
 			_band = band;
+			if (owner != null && parentRow == null)
+				this.BehaviorsInternal = owner.Behaviors;
+			else if (band != null && band.BandHasBehaviors)
+				CopyBehaviors(band.Behaviors, this.Behaviors);
+		}
+
+		private static void CopyBehaviors(GridBehaviorCollection behaviors, GridBehaviorCollection copies)
+		{
+			foreach (GridBehavior behavior in behaviors)
+			{
+				GridBehavior copy = (GridBehavior)behavior.Clone();
+				copies.Add(copy);
+				if (behavior is EditingCore)
+					CopyBehaviors(((EditingCore)behavior).Behaviors, ((EditingCore)copy).Behaviors);
+			}
 		}
 
 		#region Properties
@@ -174,9 +193,29 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _band != null ? _band.AutoGenerateColumns : base.GenerateColumns; }
 		}
 
+		/// <summary>
+		/// A row island raises its behaviors' events through the hierarchical grid's events, which
+		/// the grid of the root rows holds.
+		/// </summary>
+		internal override System.ComponentModel.EventHandlerList GridEvents
+		{
+			get { return _owner != null && _parentRow != null ? _owner.GridView.GridEvents : base.GridEvents; }
+		}
+
 		#endregion
 
 		#region Methods
+
+		/// <summary>
+		/// Hands the grid's behaviors their posted entries, { behavior: data }, and applies them
+		/// as the grid's own posted state is applied.
+		/// </summary>
+		internal void LoadBehaviorsState(object state, bool apply)
+		{
+			((GridBot)this.RunBot).LoadBehaviorsState(state);
+			if (apply)
+				this.RaisePostDataChangedEvent();
+		}
 
 		protected override ClientEventsBase CreateClientEvents()
 		{
@@ -205,10 +244,13 @@ namespace Infragistics.Web.UI.GridControls
 
 		/// <summary>
 		/// Binds the rows, then gives each row a row island for each child band, bound to its
-		/// child rows and expanded down to the hierarchical grid's InitialExpandDepth.
+		/// child rows and expanded down to the hierarchical grid's InitialExpandDepth; rows that
+		/// were expanded before a rebinding stay expanded.
 		/// </summary>
 		public override void DataBind()
 		{
+			List<string> expanded = new List<string>();
+			this.VisitExpandedRows(new List<object>(), expanded, false);
 			_requireRecordsClear = false;
 			foreach (ContainerGridRecord row in this.Rows)
 				foreach (ContainerGrid island in row.RowIslands)
@@ -232,6 +274,43 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				row.Expanded = _owner.InitialExpandDepth > _level;
 			}
+			if (expanded.Count > 0)
+				this.VisitExpandedRows(new List<object>(), expanded, true);
+		}
+
+		/// <summary>
+		/// Adds to the paths the path of each expanded row with keys, of the grid and of the row
+		/// islands below it, as the client posts it; or, with set, expands the rows whose paths
+		/// are among them and collapses the others.
+		/// </summary>
+		internal void VisitExpandedRows(List<object> path, ICollection<string> paths, bool set)
+		{
+			foreach (ContainerGridRecord row in this.Rows)
+			{
+				if (row.DataKey == null)
+					continue;
+				path.Add(row.DataKey);
+				string rowPath = JavaScriptSerializer.Serialize(path);
+				if (set)
+					row.Expanded = paths.Contains(rowPath);
+				else if (row.Expanded)
+					paths.Add(rowPath);
+				foreach (ContainerGrid island in row.RowIslands)
+					island.VisitExpandedRows(path, paths, set);
+				path.RemoveAt(path.Count - 1);
+			}
+		}
+
+		/// <summary>
+		/// The grid's data comes through the hierarchical grid, so a change to it rebinds the grid
+		/// though the grid holds no data source of its own; its expanded rows stay expanded.
+		/// </summary>
+		protected override void EnsureDataBound()
+		{
+			if (this.RequiresDataBinding && _owner != null)
+				this.DataBind();
+			else
+				base.EnsureDataBound();
 		}
 
 		public override ControlDataRecord CreateRecord()
@@ -340,6 +419,10 @@ namespace Infragistics.Web.UI.GridControls
 			return changed || (_owner != null && _parentRow == null);
 		}
 
+		/// <summary>
+		/// The grid of the root rows lets the hierarchical grid load its posted state, which
+		/// holds the root band's behavior entries, then applies its behaviors' posted state.
+		/// </summary>
 		void IPostBackDataHandler.RaisePostDataChangedEvent()
 		{
 			this.RunBot.HandleRaisePostDataChangedEvent();
@@ -348,6 +431,7 @@ namespace Infragistics.Web.UI.GridControls
 				_owner.raisePostDataChangedEventChildCounter++;
 				((IPostBackDataHandler)_owner).RaisePostDataChangedEvent();
 			}
+			this.RaisePostDataChangedEvent();
 		}
 
 		#endregion
@@ -502,10 +586,13 @@ namespace Infragistics.Web.UI.GridControls
 
 	/// <summary>
 	/// The run bot of the hierarchical grid: the posted state expands and collapses rows, each
-	/// named by the path of its row keys from the root.
+	/// named by the path of its row keys from the root, over the rows kept expanded from the last
+	/// request; it holds the root band's behavior entries, and those of a row's row islands.
 	/// </summary>
 	public class HierarchicalGridBot : RunBot
 	{
+		private bool _expansionRestored;
+
 		public HierarchicalGridBot(IControlMain control)
 			: base(control)
 		{
@@ -528,12 +615,33 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// { "expand": [path, ...], "collapse": [path, ...] }, each path an array of row keys.
+		/// The rows expanded when the grid last rendered are expanded again, the others collapsed,
+		/// before the posted state loads.
+		/// </summary>
+		protected internal override void HandleRaisePostDataChangedEvent()
+		{
+			this.RestoreExpandedRows();
+			base.HandleRaisePostDataChangedEvent();
+		}
+
+		private void RestoreExpandedRows()
+		{
+			WebHierarchicalDataGrid grid = this.Control as WebHierarchicalDataGrid;
+			if (_expansionRestored || grid == null || grid.ExpandedRowPaths == null)
+				return;
+			_expansionRestored = true;
+			grid.GridView.VisitExpandedRows(new List<object>(), new HashSet<string>(grid.ExpandedRowPaths), true);
+		}
+
+		/// <summary>
+		/// { "expand": [path, ...], "collapse": [path, ...], behavior: data, ...,
+		/// "rowIslands": [[path, { behavior: data, ... }], ...] }, each path an array of row keys.
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
 			IDictionary<string, object> rows = state as IDictionary<string, object>;
 			WebHierarchicalDataGrid grid = this.Control as WebHierarchicalDataGrid;
+			this.RestoreExpandedRows();
 			if (rows == null || grid == null)
 				return;
 			object paths;
@@ -556,6 +664,15 @@ namespace Infragistics.Web.UI.GridControls
 						row.Expanded = false;
 						grid.OnEventRowCollapsed(row);
 					}
+				}
+			grid.GridView.LoadBehaviorsState(rows, false);
+			if (rows.TryGetValue("rowIslands", out paths))
+				foreach (object[] entry in (object[])paths)
+				{
+					ContainerGridRecord row = grid.GridView.FindRow((object[])entry[0], 0);
+					if (row != null)
+						foreach (ContainerGrid island in row.RowIslands)
+							island.LoadBehaviorsState(entry[1], true);
 				}
 		}
 	}

@@ -3647,6 +3647,12 @@ namespace Infragistics.Web.UI.GridControls
 			this.savingViewState = true;
 
 			ArrayList viewStateArray = new ArrayList();
+			if (_gridView != null)
+			{
+				List<string> expanded = new List<string>();
+				_gridView.VisitExpandedRows(new List<object>(), expanded, false);
+				this.ExpandedRowPaths = expanded.ToArray();
+			}
 
 			viewStateArray.Add(base.SaveViewState());
 			viewStateArray.Add(_columnsCollection != null ? ((IStateManager)this.Columns).SaveViewState() : null);
@@ -3678,6 +3684,16 @@ namespace Infragistics.Web.UI.GridControls
 		#endregion
 
 		internal bool SourceIsDSOrWHDS { get; set; }
+
+		/// <summary>
+		/// The paths of the rows expanded when the grid last rendered, kept until a post collapses
+		/// them.
+		/// </summary>
+		internal string[] ExpandedRowPaths
+		{
+			get { return (string[])this.ViewState["ExpandedRows"]; }
+			set { this.ViewState["ExpandedRows"] = value; }
+		}
 		void IBand.OnLoad()
 		{
 		}

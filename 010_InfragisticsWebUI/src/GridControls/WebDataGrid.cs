@@ -220,6 +220,7 @@ namespace Infragistics.Web.UI.GridControls
 		internal Behaviors BehaviorsInternal
 		{
 			get { return this.Behaviors; }
+			set { _behaviors = value; }
 		}
 
 		/// <summary>
@@ -411,7 +412,7 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		internal EventHandlerList GridEvents
+		internal virtual EventHandlerList GridEvents
 		{
 			get
 			{
@@ -894,19 +895,10 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
-			IDictionary<string, object> behaviorsState = state as IDictionary<string, object>;
 			WebDataGrid grid = this.Control as WebDataGrid;
 			if (grid == null)
 				return;
-			if (behaviorsState != null)
-			{
-				foreach (KeyValuePair<string, object> entry in behaviorsState)
-				{
-					GridBehavior behavior = this.FindBehavior(grid, entry.Key);
-					if (behavior != null)
-						behavior.LoadPostedState(entry.Value as object[]);
-				}
-			}
+			this.LoadBehaviorsState(state);
 			if (this.TransactionLists == null)
 				return;
 			foreach (object entry in this.TransactionLists)
@@ -915,6 +907,22 @@ namespace Infragistics.Web.UI.GridControls
 				GridBehavior behavior = action == null || action.Length < 2 ? null : this.FindBehavior(grid, action[0] as string);
 				if (behavior != null)
 					behavior.PerformAction((string)action[1], action.Length > 2 ? action[2] : null, action.Length > 3 ? action[3] : null, action.Length > 4 ? action[4] : null);
+			}
+		}
+
+		/// <summary>
+		/// Hands each behavior named in the state, { name: data }, its posted data.
+		/// </summary>
+		internal void LoadBehaviorsState(object state)
+		{
+			IDictionary<string, object> behaviorsState = state as IDictionary<string, object>;
+			if (behaviorsState == null)
+				return;
+			foreach (KeyValuePair<string, object> entry in behaviorsState)
+			{
+				GridBehavior behavior = this.FindBehavior((WebDataGrid)this.Control, entry.Key);
+				if (behavior != null)
+					behavior.LoadPostedState(entry.Value as object[]);
 			}
 		}
 
