@@ -257,7 +257,7 @@ namespace Tests
 		/// Posts the hierarchical grid's additional state to a page with the grid bound to shops
 		/// and their items, and gives back the rendered page.
 		/// </summary>
-		private static string PostBackHierarchical(Action<WebHierarchicalDataGrid> setUp, string extra)
+		internal static string PostBackHierarchical(Action<WebHierarchicalDataGrid> setUp, string extra)
 		{
 			string state = "[[[],null,[]],[]," + extra + "]";
 			return PostBack(delegate(HtmlForm form)

@@ -73,5 +73,56 @@ namespace Tests
 				Assert.Contains("102User2", text);
 			}
 		}
+
+		/// <summary>
+		/// An export made on the postback that carries an edit holds the edited row, though the
+		/// grid rebinds to its edits only before it renders.
+		/// </summary>
+		[Fact]
+		public void WordExportOfHierarchicalGridHoldsEditPostedWithIt()
+		{
+			WebWordExporter exporter = new WebWordExporter();
+			exporter.ExportMode = ExportMode.Generate;
+			GridBehaviorTests.PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.Behaviors.Add(new EditingCore());
+				grid.Page.PreRender += delegate { exporter.Export(grid); };
+			}, "{\"EditingCore\":[[\"Update\",[\"2\"],{\"Name\":\"East\"}]]}");
+
+			MemoryStream docx = new MemoryStream();
+			exporter.Document.Save(docx);
+			using (WordprocessingDocument document = WordprocessingDocument.Open(new MemoryStream(docx.ToArray()), false))
+			{
+				string text = document.MainDocumentPart.Document.Body.InnerText;
+				Assert.Contains("East", text);
+				Assert.DoesNotContain("South", text);
+			}
+		}
+
+		/// <summary>
+		/// With AllDataInDataSource the document export holds the child rows of collapsed rows.
+		/// </summary>
+		[Fact]
+		public void DocumentExportOfAllDataHoldsChildRowsOfCollapsedRows()
+		{
+			WebDocumentExporter exporter = new WebDocumentExporter();
+			exporter.ExportMode = ExportMode.Generate;
+			bool collapsed = false;
+			GridBehaviorTests.PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.Page.PreRender += delegate
+				{
+					collapsed = !grid.GridView.Rows[0].Expanded && !grid.GridView.Rows[1].Expanded;
+					exporter.Export(grid);
+				};
+			}, "{}");
+
+			Assert.True(collapsed);
+			MemoryStream published = new MemoryStream();
+			exporter.Report.Publish(published, Infragistics.Documents.Reports.Report.FileFormat.PDF);
+			string text = System.Text.Encoding.UTF8.GetString(published.ToArray());
+			Assert.Contains("21\t2\tCup", text);
+			Assert.Contains("12\t1\tInk", text);
+		}
 	}
 }

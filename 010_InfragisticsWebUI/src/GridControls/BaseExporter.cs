@@ -138,13 +138,21 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Notes whether the grid shows a part of its rows at a time; the grid holds all its
-		/// rows here, so the export takes them as they are.
+		/// Notes whether the grid shows a part of its rows at a time, and rebinds the grid where
+		/// edits posted with the export wait for it, so the export holds them. With
+		/// AllDataInDataSource a hierarchical grid's rows are all expanded, so every row island
+		/// is exported.
 		/// </summary>
-		protected void RebindToAllData(ref bool virtualScrolling, ref bool virtualPaging, VirtualScrolling scroller, Paging pager)
+		protected void RebindToAllData(WebControl grid, ref bool virtualScrolling, ref bool virtualPaging, VirtualScrolling scroller, Paging pager)
 		{
 			virtualScrolling = scroller != null && scroller.Enabled;
 			virtualPaging = pager != null && pager.Enabled;
+			WebHierarchicalDataGrid hierarchicalGrid = grid as WebHierarchicalDataGrid;
+			WebDataGrid flatGrid = hierarchicalGrid == null ? grid as WebDataGrid : hierarchicalGrid.GridView;
+			if (flatGrid != null)
+				flatGrid.EnsureDataBoundInternal();
+			if (hierarchicalGrid != null && this.DataExportMode == DataExportMode.AllDataInDataSource)
+				hierarchicalGrid.ExpandAll();
 		}
 
 		protected void RestoreBinding(bool virtualScrolling, bool virtualPaging, VirtualScrolling scroller, Paging pager)

@@ -303,14 +303,20 @@ namespace Infragistics.Web.UI.GridControls
 
 		/// <summary>
 		/// The grid's data comes through the hierarchical grid, so a change to it rebinds the grid
-		/// though the grid holds no data source of its own; its expanded rows stay expanded.
+		/// though the grid holds no data source of its own; its expanded rows stay expanded. Else
+		/// its row islands that wait for a rebinding rebind.
 		/// </summary>
 		protected override void EnsureDataBound()
 		{
 			if (this.RequiresDataBinding && _owner != null)
+			{
 				this.DataBind();
-			else
-				base.EnsureDataBound();
+				return;
+			}
+			base.EnsureDataBound();
+			foreach (ContainerGridRecord row in this.Rows)
+				foreach (ContainerGrid island in row.RowIslands)
+					island.EnsureDataBound();
 		}
 
 		public override ControlDataRecord CreateRecord()

@@ -1242,7 +1242,7 @@ namespace Infragistics.Web.UI.GridControls
             Paging virtualPager = grid.Behaviors.GetBehavior<Paging>();
             // Virtual scrolling and paging are switched to full data for the export and restored
             // by RestoreBinding at the end.
-            RebindToAllData(ref virtualScrolling, ref virtualPaging, virtualScroller, virtualPager);
+            RebindToAllData(grid, ref virtualScrolling, ref virtualPaging, virtualScroller, virtualPager);
 
             showRowSelector = grid.Behaviors != null && grid.Behaviors.RowSelectors != null && grid.Behaviors.RowSelectors.Enabled;
 
@@ -1962,7 +1962,7 @@ namespace Infragistics.Web.UI.GridControls
             bool virtualScrolling = false;
             VirtualScrolling virtualScroller = grid.Behaviors.GetBehavior<VirtualScrolling>();
             Paging virtualPager = grid.Behaviors.GetBehavior<Paging>();
-            RebindToAllData(ref virtualScrolling, ref virtualPaging, virtualScroller, virtualPager);
+            RebindToAllData(grid, ref virtualScrolling, ref virtualPaging, virtualScroller, virtualPager);
            
             // Exporting all data needs every child level bound. A depth of -1 with records cleared
             // forces a full rebind when virtual paging or scrolling had limited it. ExpandAll then

@@ -68,8 +68,8 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Renders each grid into a section of the report, then sends the published report
-		/// unless the export only generates it.
+		/// Renders each grid, rebound to the data it exports, into a section of the report, then
+		/// sends the published report unless the export only generates it.
 		/// </summary>
 		public override void Export(params WebControl[] grids)
 		{
@@ -80,6 +80,9 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				if (!(grid is WebDataGrid || grid is WebHierarchicalDataGrid))
 					continue;
+				bool virtualScrolling = false;
+				bool virtualPaging = false;
+				this.RebindToAllData(grid, ref virtualScrolling, ref virtualPaging, null, null);
 				StyleSheet styleSheet = null;
 				if (this.EnableStylesExport)
 				{
