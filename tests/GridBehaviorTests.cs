@@ -301,5 +301,21 @@ namespace Tests
 			Assert.Equal("Ink", updating.OldValues["Name"]);
 			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
 		}
+
+		[Fact]
+		public void HierarchicalGridGroupsItsRootBandByAPostedColumn()
+		{
+			List<string> groups = new List<string>();
+			GroupedColumnsChangedEventArgs changed = null;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.GroupingSettings.EnableColumnGrouping = Infragistics.Web.UI.DefaultableBoolean.True;
+				grid.GroupedColumnsChanged += delegate(object sender, GroupedColumnsChangedEventArgs e) { changed = e; };
+				grid.GroupedRowInitialized += delegate(object sender, GroupedRowEventArgs e) { groups.Add(e.Row.Text); };
+			}, "{\"Grouping\":[[\"Name\",2]]}");
+			Assert.Equal(GroupByChangeAction.Group, changed.Action);
+			Assert.Equal(new string[] { "South", "North" }, groups.ToArray());
+			Assert.Matches("grpRow\">\\s*<td colspan=\"2\">South</td>\\s*</tr><tr[^>]*>\\s*<td>2</td>(?s:.*)grpRow\">\\s*<td colspan=\"2\">North", html);
+		}
 	}
 }

@@ -276,6 +276,64 @@ namespace Infragistics.Web.UI.GridControls
 			}
 			if (expanded.Count > 0)
 				this.VisitExpandedRows(new List<object>(), expanded, true);
+			this.GroupRows();
+		}
+
+		/// <summary>
+		/// Applies the behaviors' posted state, then groups the rows that remain.
+		/// </summary>
+		protected override void RaisePostDataChangedEvent()
+		{
+			base.RaisePostDataChangedEvent();
+			this.GroupRows();
+		}
+
+		/// <summary>
+		/// When the band groups its rows by columns, puts them under a grouped row for each
+		/// distinct value of the first grouped column, in its sort direction, and those of each
+		/// group under the next column's; each grouped row raises GroupedRowInitialized.
+		/// </summary>
+		internal void GroupRows()
+		{
+			_groupedRows = null;
+			if (_owner == null || _band == null || !_band.GroupingSettings.EnableColumnGroupingResolved)
+				return;
+			List<GroupedColumn> columns = _band.GroupingSettings.GroupedColumns;
+			if (columns.Count == 0 || columns.Exists(delegate(GroupedColumn column) { return this.Fields.FromKey(column.ColumnKey) == null; }))
+				return;
+			List<GridRecord> rows = new List<GridRecord>();
+			foreach (GridRecord row in this.Rows)
+				rows.Add(row);
+			this.GroupRows(this.GroupedRows, rows, columns, 0);
+		}
+
+		private void GroupRows(GroupedRecordCollection groups, List<GridRecord> rows, List<GroupedColumn> columns, int level)
+		{
+			int index = this.Fields.FromKey(columns[level].ColumnKey).Index;
+			int direction = columns[level].SortDirection == GroupingSortDirection.Descending ? -1 : 1;
+			Comparison<GridRecord> comparison = delegate(GridRecord x, GridRecord y)
+			{
+				int compared = DataBot.Compare(x.Items[index].Value, y.Items[index].Value) * direction;
+				return compared != 0 ? compared : x.Index.CompareTo(y.Index);
+			};
+			rows.Sort(comparison);
+			GroupedRecord group = null;
+			foreach (GridRecord row in rows)
+			{
+				if (group == null || DataBot.Compare(group.RowList[0].Items[index].Value, row.Items[index].Value) != 0)
+				{
+					group = new GroupedRecord { Text = Convert.ToString(row.Items[index].Value) };
+					groups.Add(group);
+				}
+				group.RowList.Add(row);
+			}
+			foreach (GroupedRecord grouped in groups)
+			{
+				grouped.ChildGroupRows.Owner = this;
+				if (level + 1 < columns.Count)
+					this.GroupRows(grouped.ChildGroupRows, grouped.RowList, columns, level + 1);
+				_owner.OnEventGroupedRowInitialized(this, grouped);
+			}
 		}
 
 		/// <summary>
@@ -671,6 +729,8 @@ namespace Infragistics.Web.UI.GridControls
 						grid.OnEventRowCollapsed(row);
 					}
 				}
+			if (rows.TryGetValue("Grouping", out paths))
+				LoadGrouping(grid, (object[])paths);
 			grid.GridView.LoadBehaviorsState(rows, false);
 			if (rows.TryGetValue("rowIslands", out paths))
 				foreach (object[] entry in (object[])paths)
@@ -680,6 +740,42 @@ namespace Infragistics.Web.UI.GridControls
 						foreach (ContainerGrid island in row.RowIslands)
 							island.LoadBehaviorsState(entry[1], true);
 				}
+		}
+
+		/// <summary>
+		/// [[columnKey, direction], ...], direction 1 ascending and 2 descending: the root band's
+		/// grouped columns as they are to be. A change raises GroupedColumnsChanging, which may
+		/// cancel it, then GroupedColumnsChanged; the first column grouped or ungrouped names it,
+		/// else the first that moved or changed its direction.
+		/// </summary>
+		private static void LoadGrouping(WebHierarchicalDataGrid grid, object[] posted)
+		{
+			List<GroupedColumn> columns = new List<GroupedColumn>();
+			foreach (object[] entry in posted)
+				columns.Add(new GroupedColumn((string)entry[0], Convert.ToInt32(entry[1]) == 2 ? GroupingSortDirection.Descending : GroupingSortDirection.Ascending));
+			List<GroupedColumn> grouped = grid.GroupingSettings.GroupedColumns;
+			Predicate<GroupedColumn> notGrouped = delegate(GroupedColumn column) { return !grouped.Exists(delegate(GroupedColumn g) { return g.ColumnKey == column.ColumnKey; }); };
+			Predicate<GroupedColumn> notPosted = delegate(GroupedColumn column) { return !columns.Exists(delegate(GroupedColumn c) { return c.ColumnKey == column.ColumnKey; }); };
+			List<GroupedColumn> effected = columns.FindAll(notGrouped);
+			GroupByChangeAction action = GroupByChangeAction.Group;
+			int index = -1;
+			if (effected.Count == 0)
+			{
+				effected = grouped.FindAll(notPosted);
+				action = GroupByChangeAction.Ungroup;
+			}
+			for (int i = 0; effected.Count == 0 && i < columns.Count; i++)
+				if (columns[i].ColumnKey != grouped[i].ColumnKey || columns[i].SortDirection != grouped[i].SortDirection)
+				{
+					effected.Add(columns[i]);
+					action = columns[i].ColumnKey != grouped[i].ColumnKey ? GroupByChangeAction.ChangeIndex : GroupByChangeAction.ChangeSortDirection;
+					index = i;
+				}
+			if (effected.Count == 0 || grid.OnGroupedColumnsChanging(grid, action, effected.ToArray(), index))
+				return;
+			grouped.Clear();
+			grouped.AddRange(columns);
+			grid.OnGroupedColumnsChanged(grid, action);
 		}
 	}
 }

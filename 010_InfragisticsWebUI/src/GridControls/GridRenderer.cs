@@ -31,8 +31,12 @@ namespace Infragistics.Web.UI.GridControls
 			this.RenderHeader(writer, grid);
 			RenderAttributes(writer, grid.Rows.GetAttributes());
 			writer.RenderBeginTag(HtmlTextWriterTag.Tbody);
-			for (int i = 0; i < grid.Rows.Count; i++)
-				this.RenderRow(writer, grid, grid.Rows[i]);
+			ContainerGrid container = grid as ContainerGrid;
+			if (container != null && container.HasGroupedRows)
+				this.RenderGroupedRows(writer, grid, container.GroupedRows);
+			else
+				for (int i = 0; i < grid.Rows.Count; i++)
+					this.RenderRow(writer, grid, grid.Rows[i]);
 			writer.RenderEndTag();
 			this.RenderSummaries(writer, grid);
 			writer.RenderEndTag();
@@ -85,6 +89,29 @@ namespace Infragistics.Web.UI.GridControls
 			ContainerGridRecord parent = row as ContainerGridRecord;
 			if (parent != null)
 				this.RenderRowIslands(writer, parent);
+		}
+
+		/// <summary>
+		/// Renders a row for each group of a hierarchical grid's grouped rows, its text across the
+		/// grid's columns, followed by its child groups or its rows.
+		/// </summary>
+		private void RenderGroupedRows(HtmlTextWriter writer, WebDataGrid grid, GroupedRecordCollection groups)
+		{
+			foreach (GroupedRecord group in groups)
+			{
+				writer.AddAttribute(RendererBase.ClientAttributeMarker, "grpRow");
+				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
+				writer.AddAttribute(HtmlTextWriterAttribute.Colspan, grid.Fields.Count.ToString());
+				writer.RenderBeginTag(HtmlTextWriterTag.Td);
+				writer.WriteEncodedText(group.Text);
+				writer.RenderEndTag();
+				writer.RenderEndTag();
+				if (group.HasChildGroupRows)
+					this.RenderGroupedRows(writer, grid, group.ChildGroupRows);
+				else
+					foreach (GridRecord row in group.RowList)
+						this.RenderRow(writer, grid, row);
+			}
 		}
 
 		/// <summary>

@@ -26,6 +26,13 @@ namespace Infragistics.Web.UI.GridControls
 		private string _columnKey;
 		private GroupingSortDirection _sortDirection;
 
+		/// <summary>
+		/// A grouped column as markup declares it.
+		/// </summary>
+		public GroupedColumn()
+		{
+		}
+
 		public GroupedColumn(string columnKey, GroupingSortDirection sortDirection)
 		{
 			_columnKey = columnKey;
@@ -35,11 +42,13 @@ namespace Infragistics.Web.UI.GridControls
 		public string ColumnKey
 		{
 			get { return _columnKey; }
+			set { _columnKey = value; }
 		}
 
 		public GroupingSortDirection SortDirection
 		{
 			get { return _sortDirection; }
+			set { _sortDirection = value; }
 		}
 	}
 
@@ -121,7 +130,7 @@ namespace Infragistics.Web.UI.GridControls
 			get { return this.EnableColumnGrouping == DefaultableBoolean.True; }
 		}
 
-		[Browsable(false)]
+		[PersistenceMode(PersistenceMode.InnerProperty)]
 		public List<GroupedColumn> GroupedColumns
 		{
 			get { return _groupedColumns; }
@@ -249,6 +258,7 @@ namespace Infragistics.Web.UI.GridControls
 	public class GroupedRecord : GridRecord
 	{
 		private readonly List<GridRecord> _rows = new List<GridRecord>();
+		private System.Collections.IEnumerator _rowsEnumerator;
 		private GroupedRecordCollection _childGroupRows;
 
 		/// <summary>
@@ -257,11 +267,21 @@ namespace Infragistics.Web.UI.GridControls
 		public string Text { get; set; }
 
 		/// <summary>
-		/// The data rows of the group.
+		/// The data rows of the group, through one enumerator that its readers reset.
 		/// </summary>
 		public System.Collections.IEnumerator Rows
 		{
-			get { return _rows.GetEnumerator(); }
+			get
+			{
+				if (_rowsEnumerator == null)
+					_rowsEnumerator = ((System.Collections.IEnumerable)_rows).GetEnumerator();
+				return _rowsEnumerator;
+			}
+		}
+
+		internal List<GridRecord> RowList
+		{
+			get { return _rows; }
 		}
 
 		public bool HasChildGroupRows
