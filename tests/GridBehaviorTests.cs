@@ -317,5 +317,19 @@ namespace Tests
 			Assert.Equal(new string[] { "South", "North" }, groups.ToArray());
 			Assert.Matches("grpRow\">\\s*<td colspan=\"2\">South</td>\\s*</tr><tr[^>]*>\\s*<td>2</td>(?s:.*)grpRow\">\\s*<td colspan=\"2\">North", html);
 		}
+
+		[Fact]
+		public void CancelledGroupingChangeLeavesTheRowsUngrouped()
+		{
+			bool changed = false;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.GroupingSettings.EnableColumnGrouping = Infragistics.Web.UI.DefaultableBoolean.True;
+				grid.GroupedColumnsChanging += delegate(object sender, GroupedColumnsChangingEventArgs e) { e.Cancel = e.EffectedColumns[0].ColumnKey == "Name"; };
+				grid.GroupedColumnsChanged += delegate { changed = true; };
+			}, "{\"Grouping\":[[\"Name\",1]]}");
+			Assert.False(changed);
+			Assert.DoesNotContain("grpRow", html);
+		}
 	}
 }

@@ -382,9 +382,14 @@ namespace Infragistics.Web.UI.GridControls
 			return new ContainerGridRecord();
 		}
 
+		/// <summary>
+		/// Drops the grid's behaviors; those of the grid of the root rows are the hierarchical
+		/// grid's own, and stay.
+		/// </summary>
 		internal void DeleteBehaviors()
 		{
-			this.Behaviors.Clear();
+			if (_owner == null || _parentRow != null)
+				this.Behaviors.Clear();
 		}
 
 		internal void CopyClientEventsToRunBot()
