@@ -331,5 +331,24 @@ namespace Tests
 			Assert.False(changed);
 			Assert.DoesNotContain("grpRow", html);
 		}
+
+		/// <summary>
+		/// Load on demand needs keys on a band with child bands; binding without them fails with
+		/// the framework's message.
+		/// </summary>
+		[Fact]
+		public void BandWithChildBandsAndNoKeysFailsWithItsMessage()
+		{
+			DataSet set = Shops();
+			set.Relations.Clear();
+			set.Tables["Item"].Constraints.Clear();
+			set.Tables["Shop"].PrimaryKey = null;
+			set.Relations.Add(set.Tables["Shop"].Columns["Id"], set.Tables["Item"].Columns["ShopId"]);
+			WebHierarchicalDataGrid grid = new WebHierarchicalDataGrid();
+			grid.DataSource = set;
+			grid.DataMember = "Shop";
+			Exception error = Assert.ThrowsAny<Exception>(delegate { grid.DataBind(); });
+			Assert.Contains("DataKeyFields", error.Message);
+		}
 	}
 }
