@@ -37,12 +37,9 @@ namespace Tests
 		/// </summary>
 		private static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions, string viewState = "")
 		{
-			TestPage page = new TestPage();
-			page.Build = delegate(TestPage p)
+			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
+			return PostBack(delegate(HtmlForm form)
 			{
-				HtmlForm form = new HtmlForm();
-				form.ID = "f";
-				p.Controls.Add(form);
 				WebDataGrid grid = new WebDataGrid();
 				grid.ID = "WebDataGrid1";
 				form.Controls.Add(grid);
@@ -51,9 +48,23 @@ namespace Tests
 				grid.DataMember = "Table";
 				grid.DataKeyFields = "Id";
 				grid.DataBind();
+			}, "__EVENTTARGET=&WebDataGrid1=&__VIEWSTATE=" + HttpUtility.UrlEncode(viewState) + "&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+		}
+
+		/// <summary>
+		/// Posts the form to a page whose form the grid is added to.
+		/// </summary>
+		private static string PostBack(Action<HtmlForm> addGrid, string posted)
+		{
+			TestPage page = new TestPage();
+			page.Build = delegate(TestPage p)
+			{
+				HtmlForm form = new HtmlForm();
+				form.ID = "f";
+				p.Controls.Add(form);
+				addGrid(form);
 			};
-			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
-			return page.Run(UserAgent, "__EVENTTARGET=&WebDataGrid1=&__VIEWSTATE=" + HttpUtility.UrlEncode(viewState) + "&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			return page.Run(UserAgent, posted);
 		}
 
 		[Fact]
@@ -338,6 +349,125 @@ namespace Tests
 			Assert.True(new ColumnFilter("Id", FilterCondition.GreaterThan, "9").Matches(10));
 			Assert.False(new ColumnFilter("Id", FilterCondition.Equals, "10").Matches(11));
 			Assert.True(new ColumnFilter("Name", FilterCondition.StartsWith, "us").Matches("User1"));
+		}
+
+		private static DataSet Shops()
+		{
+			DataSet set = new DataSet();
+			DataTable shops = set.Tables.Add("Shop");
+			shops.Columns.Add("Id");
+			shops.Columns.Add("Name");
+			shops.Rows.Add("1", "North");
+			shops.Rows.Add("2", "South");
+			shops.PrimaryKey = new DataColumn[] { shops.Columns["Id"] };
+			DataTable items = set.Tables.Add("Item");
+			items.Columns.Add("Id");
+			items.Columns.Add("ShopId");
+			items.Columns.Add("Name");
+			items.Rows.Add("11", "1", "Pen");
+			items.Rows.Add("12", "1", "Ink");
+			items.Rows.Add("21", "2", "Cup");
+			items.PrimaryKey = new DataColumn[] { items.Columns["Id"] };
+			set.Relations.Add(shops.Columns["Id"], items.Columns["ShopId"]);
+			return set;
+		}
+
+		/// <summary>
+		/// Posts the hierarchical grid's additional state to a page with the grid bound to shops
+		/// and their items, and gives back the rendered page.
+		/// </summary>
+		internal static string PostBackHierarchical(Action<WebHierarchicalDataGrid> setUp, string extra)
+		{
+			string state = "[[[],null,[]],[]," + extra + "]";
+			return PostBack(delegate(HtmlForm form)
+			{
+				WebHierarchicalDataGrid grid = new WebHierarchicalDataGrid();
+				grid.ID = "WebHierarchicalDataGrid1";
+				form.Controls.Add(grid);
+				setUp(grid);
+				grid.DataSource = Shops();
+				grid.DataMember = "Shop";
+				grid.DataBind();
+			}, "__EVENTTARGET=&WebHierarchicalDataGrid1=&WebHierarchicalDataGrid1%24ctl00=&WebHierarchicalDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+		}
+
+		[Fact]
+		public void HierarchicalGridFiltersItsRootBandThroughItsEvents()
+		{
+			FilteredEventArgs filtered = null;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.Behaviors.Add(new Filtering());
+				grid.DataFiltered += delegate(object sender, FilteredEventArgs e) { filtered = e; };
+			}, "{\"Filtering\":[[\"Name\",\"Equals\",\"South\"]]}");
+			Assert.NotNull(filtered);
+			Assert.Contains("<td>South</td>", html);
+			Assert.DoesNotContain("<td>North</td>", html);
+		}
+
+		[Fact]
+		public void HierarchicalGridUpdatesAChildRowThroughItsBandsEditing()
+		{
+			RowUpdatingEventArgs updating = null;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				Band band = new Band();
+				band.DataMember = "Item";
+				band.Behaviors.Add(new EditingCore());
+				grid.Bands.Add(band);
+				grid.RowUpdating += delegate(object sender, RowUpdatingEventArgs e) { updating = e; };
+			}, "{\"rowIslands\":[[[[\"1\"]],{\"EditingCore\":[[\"Update\",[\"12\"],{\"Name\":\"Ink jar\"}]]}]]}");
+			Assert.Equal("Ink", updating.OldValues["Name"]);
+			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
+		}
+
+		[Fact]
+		public void HierarchicalGridGroupsItsRootBandByAPostedColumn()
+		{
+			List<string> groups = new List<string>();
+			GroupedColumnsChangedEventArgs changed = null;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.GroupingSettings.EnableColumnGrouping = Infragistics.Web.UI.DefaultableBoolean.True;
+				grid.GroupedColumnsChanged += delegate(object sender, GroupedColumnsChangedEventArgs e) { changed = e; };
+				grid.GroupedRowInitialized += delegate(object sender, GroupedRowEventArgs e) { groups.Add(e.Row.Text); };
+			}, "{\"Grouping\":[[\"Name\",2]]}");
+			Assert.Equal(GroupByChangeAction.Group, changed.Action);
+			Assert.Equal(new string[] { "South", "North" }, groups.ToArray());
+			Assert.Matches("grpRow\">\\s*<td colspan=\"2\">South</td>\\s*</tr><tr[^>]*>\\s*<td>2</td>(?s:.*)grpRow\">\\s*<td colspan=\"2\">North", html);
+		}
+
+		[Fact]
+		public void CancelledGroupingChangeLeavesTheRowsUngrouped()
+		{
+			bool changed = false;
+			string html = PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				grid.GroupingSettings.EnableColumnGrouping = Infragistics.Web.UI.DefaultableBoolean.True;
+				grid.GroupedColumnsChanging += delegate(object sender, GroupedColumnsChangingEventArgs e) { e.Cancel = e.EffectedColumns[0].ColumnKey == "Name"; };
+				grid.GroupedColumnsChanged += delegate { changed = true; };
+			}, "{\"Grouping\":[[\"Name\",1]]}");
+			Assert.False(changed);
+			Assert.DoesNotContain("grpRow", html);
+		}
+
+		/// <summary>
+		/// Load on demand needs keys on a band with child bands; binding without them fails with
+		/// the framework's message.
+		/// </summary>
+		[Fact]
+		public void BandWithChildBandsAndNoKeysFailsWithItsMessage()
+		{
+			DataSet set = Shops();
+			set.Relations.Clear();
+			set.Tables["Item"].Constraints.Clear();
+			set.Tables["Shop"].PrimaryKey = null;
+			set.Relations.Add(set.Tables["Shop"].Columns["Id"], set.Tables["Item"].Columns["ShopId"]);
+			WebHierarchicalDataGrid grid = new WebHierarchicalDataGrid();
+			grid.DataSource = set;
+			grid.DataMember = "Shop";
+			Exception error = Assert.ThrowsAny<Exception>(delegate { grid.DataBind(); });
+			Assert.Contains("DataKeyFields", error.Message);
 		}
 	}
 }

@@ -30,11 +30,31 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
+		/// <summary>
+		/// The grid of the hierarchical grid's root rows has the hierarchical grid's behaviors at run
+		/// time (in the designer they stay the hierarchical grid's alone, as its editors take them);
+		/// a row island has copies of its band's.
+		/// </summary>
 		public ContainerGrid(WebHierarchicalDataGrid owner, ContainerGridRecord parentRow, IBand band)
 		{
 			_owner = owner;
 			_parentRow = parentRow;
 			_band = band;
+			if (owner != null && parentRow == null && (owner.Site == null || !owner.Site.DesignMode))
+				this.BehaviorsInternal = owner.Behaviors;
+			else if (band != null && band.BandHasBehaviors)
+				CopyBehaviors(band.Behaviors, this.Behaviors);
+		}
+
+		private static void CopyBehaviors(GridBehaviorCollection behaviors, GridBehaviorCollection copies)
+		{
+			foreach (GridBehavior behavior in behaviors)
+			{
+				GridBehavior copy = (GridBehavior)behavior.Clone();
+				copies.Add(copy);
+				if (behavior is EditingCore)
+					CopyBehaviors(((EditingCore)behavior).Behaviors, ((EditingCore)copy).Behaviors);
+			}
 		}
 
 		#region Properties
@@ -174,9 +194,29 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _band != null ? _band.AutoGenerateColumns : base.GenerateColumns; }
 		}
 
+		/// <summary>
+		/// A row island raises its behaviors' events through the hierarchical grid's events, which
+		/// the grid of the root rows holds.
+		/// </summary>
+		internal override System.ComponentModel.EventHandlerList GridEvents
+		{
+			get { return _owner != null && _parentRow != null ? _owner.GridView.GridEvents : base.GridEvents; }
+		}
+
 		#endregion
 
 		#region Methods
+
+		/// <summary>
+		/// Hands the grid's behaviors their posted entries, { behavior: data }, and applies them
+		/// as the grid's own posted state is applied.
+		/// </summary>
+		internal void LoadBehaviorsState(object state, bool apply)
+		{
+			((GridBot)this.RunBot).LoadBehaviorsState(state);
+			if (apply)
+				this.RaisePostDataChangedEvent();
+		}
 
 		protected override ClientEventsBase CreateClientEvents()
 		{
@@ -205,10 +245,13 @@ namespace Infragistics.Web.UI.GridControls
 
 		/// <summary>
 		/// Binds the rows, then gives each row a row island for each child band, bound to its
-		/// child rows and expanded down to the hierarchical grid's InitialExpandDepth.
+		/// child rows and expanded down to the hierarchical grid's InitialExpandDepth; rows that
+		/// were expanded before a rebinding stay expanded.
 		/// </summary>
 		public override void DataBind()
 		{
+			List<string> expanded = new List<string>();
+			this.VisitExpandedRows(new List<object>(), expanded, false);
 			_requireRecordsClear = false;
 			foreach (ContainerGridRecord row in this.Rows)
 				foreach (ContainerGrid island in row.RowIslands)
@@ -232,6 +275,107 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				row.Expanded = _owner.InitialExpandDepth > _level;
 			}
+			if (expanded.Count > 0)
+				this.VisitExpandedRows(new List<object>(), expanded, true);
+			this.GroupRows();
+		}
+
+		/// <summary>
+		/// Applies the behaviors' posted state, then groups the rows that remain.
+		/// </summary>
+		protected override void RaisePostDataChangedEvent()
+		{
+			base.RaisePostDataChangedEvent();
+			this.GroupRows();
+		}
+
+		/// <summary>
+		/// When the band groups its rows by columns, puts them under a grouped row for each
+		/// distinct value of the first grouped column, in its sort direction, and those of each
+		/// group under the next column's; each grouped row raises GroupedRowInitialized.
+		/// </summary>
+		internal void GroupRows()
+		{
+			_groupedRows = null;
+			if (_owner == null || _band == null || !_band.GroupingSettings.EnableColumnGroupingResolved)
+				return;
+			List<GroupedColumn> columns = _band.GroupingSettings.GroupedColumns;
+			if (columns.Count == 0 || columns.Exists(delegate(GroupedColumn column) { return this.Fields.FromKey(column.ColumnKey) == null; }))
+				return;
+			List<GridRecord> rows = new List<GridRecord>();
+			foreach (GridRecord row in this.Rows)
+				rows.Add(row);
+			this.GroupRows(this.GroupedRows, rows, columns, 0);
+		}
+
+		private void GroupRows(GroupedRecordCollection groups, List<GridRecord> rows, List<GroupedColumn> columns, int level)
+		{
+			int index = this.Fields.FromKey(columns[level].ColumnKey).Index;
+			int direction = columns[level].SortDirection == GroupingSortDirection.Descending ? -1 : 1;
+			Comparison<GridRecord> comparison = delegate(GridRecord x, GridRecord y)
+			{
+				int compared = DataBot.Compare(x.Items[index].Value, y.Items[index].Value) * direction;
+				return compared != 0 ? compared : x.Index.CompareTo(y.Index);
+			};
+			rows.Sort(comparison);
+			GroupedRecord group = null;
+			foreach (GridRecord row in rows)
+			{
+				if (group == null || DataBot.Compare(group.RowList[0].Items[index].Value, row.Items[index].Value) != 0)
+				{
+					group = new GroupedRecord { Text = Convert.ToString(row.Items[index].Value) };
+					groups.Add(group);
+				}
+				group.RowList.Add(row);
+			}
+			foreach (GroupedRecord grouped in groups)
+			{
+				grouped.ChildGroupRows.Owner = this;
+				if (level + 1 < columns.Count)
+					this.GroupRows(grouped.ChildGroupRows, grouped.RowList, columns, level + 1);
+				_owner.OnEventGroupedRowInitialized(this, grouped);
+			}
+		}
+
+		/// <summary>
+		/// Adds to the paths the path of each expanded row with keys, of the grid and of the row
+		/// islands below it, as the client posts it; or, with set, expands the rows whose paths
+		/// are among them and collapses the others.
+		/// </summary>
+		internal void VisitExpandedRows(List<object> path, ICollection<string> paths, bool set)
+		{
+			foreach (ContainerGridRecord row in this.Rows)
+			{
+				if (row.DataKey == null)
+					continue;
+				path.Add(row.DataKey);
+				string rowPath = JavaScriptSerializer.Serialize(path);
+				if (set)
+					row.Expanded = paths.Contains(rowPath);
+				else if (row.Expanded)
+					paths.Add(rowPath);
+				foreach (ContainerGrid island in row.RowIslands)
+					island.VisitExpandedRows(path, paths, set);
+				path.RemoveAt(path.Count - 1);
+			}
+		}
+
+		/// <summary>
+		/// The grid's data comes through the hierarchical grid, so a change to it rebinds the grid
+		/// though the grid holds no data source of its own; its expanded rows stay expanded. Else
+		/// its row islands that wait for a rebinding rebind.
+		/// </summary>
+		protected override void EnsureDataBound()
+		{
+			if (this.RequiresDataBinding && _owner != null)
+			{
+				this.DataBind();
+				return;
+			}
+			base.EnsureDataBound();
+			foreach (ContainerGridRecord row in this.Rows)
+				foreach (ContainerGrid island in row.RowIslands)
+					island.EnsureDataBound();
 		}
 
 		public override ControlDataRecord CreateRecord()
@@ -239,9 +383,14 @@ namespace Infragistics.Web.UI.GridControls
 			return new ContainerGridRecord();
 		}
 
+		/// <summary>
+		/// Drops the grid's behaviors; those of the grid of the root rows are the hierarchical
+		/// grid's own, and stay.
+		/// </summary>
 		internal void DeleteBehaviors()
 		{
-			this.Behaviors.Clear();
+			if (_owner == null || _parentRow != null)
+				this.Behaviors.Clear();
 		}
 
 		internal void CopyClientEventsToRunBot()
@@ -340,6 +489,10 @@ namespace Infragistics.Web.UI.GridControls
 			return changed || (_owner != null && _parentRow == null);
 		}
 
+		/// <summary>
+		/// The grid of the root rows lets the hierarchical grid load its posted state, which
+		/// holds the root band's behavior entries, then applies its behaviors' posted state.
+		/// </summary>
 		void IPostBackDataHandler.RaisePostDataChangedEvent()
 		{
 			this.RunBot.HandleRaisePostDataChangedEvent();
@@ -348,6 +501,7 @@ namespace Infragistics.Web.UI.GridControls
 				_owner.raisePostDataChangedEventChildCounter++;
 				((IPostBackDataHandler)_owner).RaisePostDataChangedEvent();
 			}
+			this.RaisePostDataChangedEvent();
 		}
 
 		#endregion
@@ -502,10 +656,13 @@ namespace Infragistics.Web.UI.GridControls
 
 	/// <summary>
 	/// The run bot of the hierarchical grid: the posted state expands and collapses rows, each
-	/// named by the path of its row keys from the root.
+	/// named by the path of its row keys from the root, over the rows kept expanded from the last
+	/// request; it holds the root band's behavior entries, and those of a row's row islands.
 	/// </summary>
 	public class HierarchicalGridBot : RunBot
 	{
+		private bool _expansionRestored;
+
 		public HierarchicalGridBot(IControlMain control)
 			: base(control)
 		{
@@ -528,12 +685,33 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// { "expand": [path, ...], "collapse": [path, ...] }, each path an array of row keys.
+		/// The rows expanded when the grid last rendered are expanded again, the others collapsed,
+		/// before the posted state loads.
+		/// </summary>
+		protected internal override void HandleRaisePostDataChangedEvent()
+		{
+			this.RestoreExpandedRows();
+			base.HandleRaisePostDataChangedEvent();
+		}
+
+		private void RestoreExpandedRows()
+		{
+			WebHierarchicalDataGrid grid = this.Control as WebHierarchicalDataGrid;
+			if (_expansionRestored || grid == null || grid.ExpandedRowPaths == null)
+				return;
+			_expansionRestored = true;
+			grid.GridView.VisitExpandedRows(new List<object>(), new HashSet<string>(grid.ExpandedRowPaths), true);
+		}
+
+		/// <summary>
+		/// { "expand": [path, ...], "collapse": [path, ...], behavior: data, ...,
+		/// "rowIslands": [[path, { behavior: data, ... }], ...] }, each path an array of row keys.
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
 			IDictionary<string, object> rows = state as IDictionary<string, object>;
 			WebHierarchicalDataGrid grid = this.Control as WebHierarchicalDataGrid;
+			this.RestoreExpandedRows();
 			if (rows == null || grid == null)
 				return;
 			object paths;
@@ -557,6 +735,53 @@ namespace Infragistics.Web.UI.GridControls
 						grid.OnEventRowCollapsed(row);
 					}
 				}
+			if (rows.TryGetValue("Grouping", out paths))
+				LoadGrouping(grid, (object[])paths);
+			grid.GridView.LoadBehaviorsState(rows, false);
+			if (rows.TryGetValue("rowIslands", out paths))
+				foreach (object[] entry in (object[])paths)
+				{
+					ContainerGridRecord row = grid.GridView.FindRow((object[])entry[0], 0);
+					if (row != null)
+						foreach (ContainerGrid island in row.RowIslands)
+							island.LoadBehaviorsState(entry[1], true);
+				}
+		}
+
+		/// <summary>
+		/// [[columnKey, direction], ...], direction 1 ascending and 2 descending: the root band's
+		/// grouped columns as they are to be. A change raises GroupedColumnsChanging, which may
+		/// cancel it, then GroupedColumnsChanged; the first column grouped or ungrouped names it,
+		/// else the first that moved or changed its direction.
+		/// </summary>
+		private static void LoadGrouping(WebHierarchicalDataGrid grid, object[] posted)
+		{
+			List<GroupedColumn> columns = new List<GroupedColumn>();
+			foreach (object[] entry in posted)
+				columns.Add(new GroupedColumn((string)entry[0], Convert.ToInt32(entry[1]) == 2 ? GroupingSortDirection.Descending : GroupingSortDirection.Ascending));
+			List<GroupedColumn> grouped = grid.GroupingSettings.GroupedColumns;
+			Predicate<GroupedColumn> notGrouped = delegate(GroupedColumn column) { return !grouped.Exists(delegate(GroupedColumn g) { return g.ColumnKey == column.ColumnKey; }); };
+			Predicate<GroupedColumn> notPosted = delegate(GroupedColumn column) { return !columns.Exists(delegate(GroupedColumn c) { return c.ColumnKey == column.ColumnKey; }); };
+			List<GroupedColumn> effected = columns.FindAll(notGrouped);
+			GroupByChangeAction action = GroupByChangeAction.Group;
+			int index = -1;
+			if (effected.Count == 0)
+			{
+				effected = grouped.FindAll(notPosted);
+				action = GroupByChangeAction.Ungroup;
+			}
+			for (int i = 0; effected.Count == 0 && i < columns.Count; i++)
+				if (columns[i].ColumnKey != grouped[i].ColumnKey || columns[i].SortDirection != grouped[i].SortDirection)
+				{
+					effected.Add(columns[i]);
+					action = columns[i].ColumnKey != grouped[i].ColumnKey ? GroupByChangeAction.ChangeIndex : GroupByChangeAction.ChangeSortDirection;
+					index = i;
+				}
+			if (effected.Count == 0 || grid.OnGroupedColumnsChanging(grid, action, effected.ToArray(), index))
+				return;
+			grouped.Clear();
+			grouped.AddRange(columns);
+			grid.OnGroupedColumnsChanged(grid, action);
 		}
 	}
 }
