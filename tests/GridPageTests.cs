@@ -18,6 +18,7 @@ namespace Tests
 	{
 		public readonly string Root;
 		public readonly int Port;
+		private readonly System.Collections.Generic.List<string> _pages = new System.Collections.Generic.List<string>();
 
 		public GridPageHost()
 		{
@@ -74,8 +75,21 @@ namespace Tests
 				return reader.ReadToEnd();
 		}
 
+		/// <summary>
+		/// Serves a test's markup as a page of the 027 app until the host stops; gives its path.
+		/// </summary>
+		public string AddPage(string name, string markup)
+		{
+			string file = Path.Combine(Root, "027_InfragisticsWHDG", name + ".aspx");
+			File.WriteAllText(file, "<%@ Page Language=\"C#\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.LayoutControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.NavigationControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.ListControls\" TagPrefix=\"ig\" %>\n<html><body><form id=\"f\" runat=\"server\"><asp:ScriptManager ID=\"sm\" runat=\"server\" />" + markup + "</form></body></html>");
+			_pages.Add(file);
+			return "/whdg/" + name + ".aspx";
+		}
+
 		public void Dispose()
 		{
+			foreach (string file in _pages)
+				File.Delete(file);
 			Run("host/stop", "");
 		}
 	}

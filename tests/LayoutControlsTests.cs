@@ -8,9 +8,15 @@ using Xunit;
 
 namespace Tests
 {
-	public class LayoutControlsTests
+	public class LayoutControlsTests : IClassFixture<GridPageHost>
 	{
 		private const string UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) Gecko/20100101 Firefox/115.0";
+		private readonly GridPageHost _host;
+
+		public LayoutControlsTests(GridPageHost host)
+		{
+			_host = host;
+		}
 
 		private static T AddToForm<T>(TestPage page, T control) where T : Control
 		{
@@ -70,6 +76,28 @@ namespace Tests
 			Assert.Equal(2, tab.SelectedIndex);
 			Assert.Equal(new[] { "Three", "One", "Two" }, tab.GetTabsInOrder().ConvertAll(t => t.Text).ToArray());
 			Assert.True(html.IndexOf(">Three</span>") < html.IndexOf(">One</span>"));
+		}
+
+		/// <summary>
+		/// A page in the host: a tab's content in markup, directly or in its Template, renders in
+		/// its pane, and again after a postback that selects the second tab.
+		/// </summary>
+		[Fact]
+		public void TabContentFromMarkupRendersAndStaysAcrossPostbacks()
+		{
+			string path = _host.AddPage("TabMarkup", "<ig:WebTab runat=\"server\" ID=\"t1\"><Tabs>"
+				+ "<ig:ContentTabItem Text=\"A\"><b>direct</b><asp:Label runat=\"server\" ID=\"l1\" Text=\"one\" /></ig:ContentTabItem>"
+				+ "<ig:ContentTabItem Text=\"B\"><Template><i>template</i></Template></ig:ContentTabItem></Tabs></ig:WebTab>");
+			System.Net.CookieContainer cookies = new System.Net.CookieContainer();
+			string html = _host.Get(path, cookies);
+			Assert.Contains("<b>direct</b><span id=\"t1_l1\">one</span>", html);
+			Assert.Contains("<div style=\"display:none;\">\n\t\t<i>template</i>", html.Replace("\r", ""));
+
+			System.Collections.Specialized.NameValueCollection fields = new System.Collections.Specialized.NameValueCollection();
+			fields["t1_clientState"] = "[[[1],null,[]],[],null]";
+			html = _host.PostBack(path, html, cookies, fields).Replace("\r", "");
+			Assert.Contains("<div style=\"display:none;\">\n\t\t<b>direct</b><span id=\"t1_l1\">one</span>", html);
+			Assert.Contains("<i>template</i>", html);
 		}
 
 		[Fact]

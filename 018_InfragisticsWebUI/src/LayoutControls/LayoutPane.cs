@@ -238,10 +238,11 @@ namespace Infragistics.Web.UI.LayoutControls
 	}
 
 	/// <summary>
-	/// A pane that shows its child controls, its template, or the page at its content url.
+	/// A pane that shows its child controls, its template, or the page at its content url. Its
+	/// content in markup, in a Template tag or without one, is its template.
 	/// </summary>
-	[ParseChildren(false)]
-	[PersistChildren(true)]
+	[ParseChildren(true, "Template")]
+	[PersistChildren(false)]
 	public class ContentPane : LayoutPane
 	{
 		private ITemplate _template;
@@ -290,10 +291,13 @@ namespace Infragistics.Web.UI.LayoutControls
 		}
 
 		/// <summary>
-		/// Builds the content again from the template or the user control.
+		/// Builds the content again from the template or the user control; a pane with neither
+		/// keeps the controls it has.
 		/// </summary>
 		internal void InstantiateContent()
 		{
+			if (_template == null && this.UserControlUrl.Length == 0)
+				return;
 			this.Controls.Clear();
 			this.CreateChildControls();
 			this.ChildControlsCreated = true;
