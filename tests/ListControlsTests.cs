@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
+using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Infragistics.Web.UI.ListControls;
 using Xunit;
@@ -56,6 +58,46 @@ namespace Tests
 			Assert.Equal(1, selections);
 			Assert.Equal(1, posted.SelectedIndex);
 			Assert.Contains("<img class=\"selected\" src=\"/img/b.png\" alt=\"second\" />", html);
+		}
+
+		/// <summary>
+		/// The select method of the image viewer's object data source: three images.
+		/// </summary>
+		private static int _selects;
+
+		public static DataTable Images()
+		{
+			_selects++;
+			DataTable table = new DataTable();
+			table.Columns.Add("Url");
+			table.Columns.Add("Name");
+			foreach (string name in new[] { "a", "b", "c" })
+				table.Rows.Add("/img/" + name + ".png", name);
+			return table;
+		}
+
+		[Fact]
+		public void ImageViewerBoundThroughDataSourceIDKeepsItsItemsOverPostbacks()
+		{
+			Action<TestPage> build = p =>
+			{
+				WebImageViewer viewer = AddViewer(p);
+				ObjectDataSource source = new ObjectDataSource(typeof(ListControlsTests).AssemblyQualifiedName, "Images");
+				source.ID = "o1";
+				viewer.Parent.Controls.Add(source);
+				viewer.DataSourceID = "o1";
+			};
+			_selects = 0;
+			TestPage page = new TestPage { Build = build };
+			string html = page.Run(UserAgent, null);
+			for (int postback = 0; postback < 2; postback++)
+			{
+				Assert.Equal(3, Regex.Matches(html, "<img ").Count);
+				html = new TestPage { Build = build }.Run(UserAgent, LayoutControlsTests.Post(html, "v1", "[[[null],null,[]],[],null]"));
+			}
+			Assert.Equal(3, Regex.Matches(html, "<img ").Count);
+			Assert.Contains("<img src=\"/img/c.png\" alt=\"c\" />", html);
+			Assert.Equal(1, _selects);
 		}
 	}
 }

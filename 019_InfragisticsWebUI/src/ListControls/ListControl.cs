@@ -119,6 +119,7 @@ namespace Infragistics.Web.UI.ListControls
                 return;
             }
 
+            this.ClearDataItems();
             // The resolved source is kept in a field so later steps can reach the object that was
             // actually bound.
             this._currentDataSource = this.GetDataSource();

@@ -17,6 +17,7 @@ namespace Infragistics.Web.UI.Framework.Data
 		private DataBindingCollection _dataBindings;
 		private bool _requiresDataBinding;
 		private bool _isDataBound;
+		private bool _initialized;
 
 		/// <summary>
 		/// Raised once the control's objects are bound.
@@ -44,7 +45,8 @@ namespace Infragistics.Web.UI.Framework.Data
 			set
 			{
 				this.RunBot.SetValue("DataSourceID", value);
-				_requiresDataBinding = true;
+				if (_initialized)
+					_requiresDataBinding = true;
 			}
 		}
 
@@ -111,10 +113,7 @@ namespace Infragistics.Web.UI.Framework.Data
 			string id = this.DataSourceID;
 			if (id.Length == 0)
 				return this.DataSource;
-			Control owner = this.NamingContainer ?? this.Page;
-			Control control = owner == null ? null : owner.FindControl(id);
-			if (control == null && this.Page != null)
-				control = this.Page.FindControl(id);
+			Control control = this.FindDataSourceControl(id);
 			if (control == null)
 				throw new System.Web.HttpException("No data source control has the id " + id);
 			IHierarchicalDataSource hierarchical = control as IHierarchicalDataSource;
@@ -126,6 +125,15 @@ namespace Infragistics.Web.UI.Framework.Data
 			IEnumerable data = null;
 			source.GetView(this.DataMember).Select(this.CreateDataSourceSelectArguments(), delegate(IEnumerable result) { data = result; });
 			return data;
+		}
+
+		private Control FindDataSourceControl(string id)
+		{
+			Control owner = this.NamingContainer ?? this.Page;
+			Control control = owner == null ? null : owner.FindControl(id);
+			if (control == null && this.Page != null)
+				control = this.Page.FindControl(id);
+			return control;
 		}
 
 		public override void DataBind()
@@ -182,6 +190,38 @@ namespace Infragistics.Web.UI.Framework.Data
 
 		public virtual void ClearTemplates()
 		{
+		}
+
+		/// <summary>
+		/// A control binds on the first request, or each request when it keeps no view state, and
+		/// whenever its data source control reports a change; else its objects come from view state.
+		/// </summary>
+		protected override void OnInit(EventArgs e)
+		{
+			base.OnInit(e);
+			if (this.Page != null)
+				this.Page.PreLoad += delegate { this.Initialize(); };
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			this.Initialize();
+			base.OnLoad(e);
+		}
+
+		private void Initialize()
+		{
+			if (_initialized)
+				return;
+			_initialized = true;
+			if (this.Page != null && (!this.Page.IsPostBack || !this.IsViewStateEnabled))
+				_requiresDataBinding = true;
+			Control control = this.DataSourceID.Length == 0 ? null : this.FindDataSourceControl(this.DataSourceID);
+			IHierarchicalDataSource hierarchical = control as IHierarchicalDataSource;
+			if (hierarchical != null)
+				hierarchical.DataSourceChanged += delegate { _requiresDataBinding = true; };
+			else if (control is IDataSource)
+				((IDataSource)control).GetView(this.DataMember).DataSourceViewChanged += delegate { _requiresDataBinding = true; };
 		}
 
 		protected override void OnPreRender(EventArgs e)
