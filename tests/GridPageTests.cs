@@ -76,14 +76,23 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Serves a test's markup as a page of the 027 app until the host stops; gives its path.
+		/// Serves a test's markup in a form as a page of the 027 app until the host stops; gives
+		/// its path.
 		/// </summary>
 		public string AddPage(string name, string markup)
 		{
-			string file = Path.Combine(Root, "027_InfragisticsWHDG", name + ".aspx");
-			File.WriteAllText(file, "<%@ Page Language=\"C#\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.LayoutControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.NavigationControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.ListControls\" TagPrefix=\"ig\" %>\n<html><body><form id=\"f\" runat=\"server\"><asp:ScriptManager ID=\"sm\" runat=\"server\" />" + markup + "</form></body></html>");
+			return AddFile(name + ".aspx", "<%@ Page Language=\"C#\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.LayoutControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.NavigationControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.ListControls\" TagPrefix=\"ig\" %>\n<html><body><form id=\"f\" runat=\"server\"><asp:ScriptManager ID=\"sm\" runat=\"server\" />" + markup + "</form></body></html>");
+		}
+
+		/// <summary>
+		/// Puts a file into the 027 app until the host stops; gives its path.
+		/// </summary>
+		public string AddFile(string name, string content)
+		{
+			string file = Path.Combine(Root, "027_InfragisticsWHDG", name);
+			File.WriteAllText(file, content);
 			_pages.Add(file);
-			return "/whdg/" + name + ".aspx";
+			return "/whdg/" + name;
 		}
 
 		public void Dispose()

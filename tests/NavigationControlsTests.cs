@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
+using System.Net;
 using System.Web;
+using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.NavigationControls;
@@ -9,9 +12,15 @@ using Xunit;
 
 namespace Tests
 {
-	public class NavigationControlsTests
+	public class NavigationControlsTests : IClassFixture<GridPageHost>
 	{
 		private const string UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) Gecko/20100101 Firefox/115.0";
+		private readonly GridPageHost _host;
+
+		public NavigationControlsTests(GridPageHost host)
+		{
+			_host = host;
+		}
 
 		/// <summary>
 		/// Two categories with their items, related by the category id.
@@ -173,6 +182,75 @@ namespace Tests
 			Assert.NotNull(click);
 			Assert.True(click.IsExplorerBarItem());
 			Assert.Equal("Banana", ((ExplorerBarItem)click.Item).Text);
+		}
+
+		[Fact]
+		public void ExplorerBarReplacesItsGroupsWhenItsTreeBindsAgain()
+		{
+			Func<TestPage, WebExplorerBar> build = p =>
+			{
+				WebExplorerBar bar = AddToForm(p, new WebExplorerBar { ID = "eb1" });
+				bar.DataBindings.Add(new ExplorerBarItemBinding { TextField = "Name" });
+				bar.DataSource = Catalog();
+				return bar;
+			};
+			string html = new TestPage { Build = p => build(p) }.Run(UserAgent, null);
+			WebExplorerBar posted = null;
+			new TestPage { Build = p => posted = build(p) }.Run(UserAgent, LayoutControlsTests.Post(html, "eb1", "[[],[],null]"));
+			Assert.Equal(2, posted.Groups.Count);
+		}
+
+		[Fact]
+		public void DataTreeBindsTheFieldsOfAnXmlDataSource()
+		{
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				XmlDataSource source = AddToForm(p, new XmlDataSource { ID = "x1", XPath = "/menu/item", Data = "<menu><item title=\"Fruit\"><item title=\"Apple\" /></item><item title=\"Leek\" /></menu>" });
+				WebDataTree tree = new WebDataTree { ID = "t1", DataSourceID = "x1" };
+				tree.DataBindings.Add(new DataTreeNodeBinding { TextField = "title" });
+				source.Parent.Controls.Add(tree);
+			};
+			string html = page.Run(UserAgent, null);
+			Assert.Contains(">Fruit</a>", html);
+			Assert.Contains("<li adr=\"0.0\"><a href=\"#\">Apple</a></li>", html);
+			Assert.Contains(">Leek</a>", html);
+		}
+
+		/// <summary>
+		/// A page in the host: the tree's AutoPostBackFlags in markup compile and make a node's
+		/// click post back.
+		/// </summary>
+		[Fact]
+		public void DataTreeTakesItsAutoPostBackFlagsFromMarkup()
+		{
+			string path = _host.AddPage("TreeFlags", "<ig:WebDataTree runat=\"server\" ID=\"t1\"><AutoPostBackFlags NodeClick=\"On\" />"
+				+ "<Nodes><ig:DataTreeNode Text=\"A\" /></Nodes></ig:WebDataTree>");
+			string html = _host.Get(path, new CookieContainer());
+			Assert.Contains("onclick=\"__doPostBack(&#39;t1&#39;,&#39;NodeClick:0:0&#39;);return false;\">A</a>", html);
+		}
+
+		/// <summary>
+		/// A page in the host: an explorer bar over a SiteMapDataSource keeps its two groups over a
+		/// postback that selects Pear, which it shows selected and raises.
+		/// </summary>
+		[Fact]
+		public void ExplorerBarOverASiteMapKeepsItsGroupsAndThePostedSelection()
+		{
+			_host.AddFile("Web.sitemap", "<siteMap xmlns=\"http://schemas.microsoft.com/AspNet/SiteMap-File-1.0\"><siteMapNode url=\"~/Default.aspx\" title=\"Home\">"
+				+ "<siteMapNode url=\"~/a.aspx\" title=\"Fruit\"><siteMapNode url=\"~/a1.aspx\" title=\"Apple\" /><siteMapNode url=\"~/a2.aspx\" title=\"Pear\" /></siteMapNode>"
+				+ "<siteMapNode url=\"~/b.aspx\" title=\"Vegetables\"><siteMapNode url=\"~/b1.aspx\" title=\"Leek\" /></siteMapNode></siteMapNode></siteMap>");
+			string path = _host.AddPage("ExplorerBarSiteMap", "<script runat=\"server\">void Selected(object s, ExplorerBarItemSelectedEventArgs e) { l1.Text = \"selected \" + e.NewSelectedItem.Text; }</script>"
+				+ "<asp:SiteMapDataSource ID=\"s1\" runat=\"server\" ShowStartingNode=\"false\" /><asp:Label ID=\"l1\" runat=\"server\" />"
+				+ "<ig:WebExplorerBar runat=\"server\" ID=\"eb1\" DataSourceID=\"s1\" OnItemSelected=\"Selected\"><DataBindings><ig:ExplorerBarItemBinding TextField=\"Title\" /></DataBindings></ig:WebExplorerBar>");
+			CookieContainer cookies = new CookieContainer();
+			string html = _host.Get(path, cookies);
+			NameValueCollection fields = new NameValueCollection();
+			fields["eb1$tree_clientState"] = "[[null,null,[[[[null,null,true],null,[[[[],null,[]],[[null,true],null,[]]]]],[[],null,[]]]]],[],null]";
+			html = _host.PostBack(path, html, cookies, fields);
+			Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(html, "class=\"igeb_GroupLabel\"").Count);
+			Assert.Contains("<li adr=\"0.1\" class=\"igeb_Item igeb_ItemSelected\">", html);
+			Assert.Contains("<span id=\"l1\">selected Pear</span>", html);
 		}
 	}
 }

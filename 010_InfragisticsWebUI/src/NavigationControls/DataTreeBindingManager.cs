@@ -97,7 +97,7 @@ namespace Infragistics.Web.UI.NavigationControls
 				if (hierarchy != null)
 				{
 					IHierarchyData data = hierarchy.GetHierarchyData(record);
-					item = data.Item;
+					item = data;
 					member = data.Type;
 					if (data.HasChildren)
 						children = data.GetChildren();

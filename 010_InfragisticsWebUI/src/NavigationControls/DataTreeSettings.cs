@@ -49,6 +49,10 @@ namespace Infragistics.Web.UI.NavigationControls
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class DataTreeAutoPostBackFlags : ObjectBase
 	{
+		public DataTreeAutoPostBackFlags()
+		{
+		}
+
 		public DataTreeAutoPostBackFlags(bool trackViewState)
 			: base(trackViewState)
 		{

@@ -509,8 +509,14 @@ namespace Infragistics.Web.UI.NavigationControls
             OnDataBound(e);
         }
 
+        /// <summary>
+        /// The tree clears its nodes as it binds again (but for a populate callback), so the
+        /// groups made from them go as well.
+        /// </summary>
         private void InternalTree_DataBinding(object sender, EventArgs e)
         {
+            if (!InternalTree.IsInsideCallback || !InternalTree.IsInternalDataBinding)
+                Groups.Clear();
             OnDataBinding(e);
         }
 
