@@ -99,5 +99,23 @@ namespace Tests
 			Assert.Contains("<img src=\"/img/c.png\" alt=\"c\" />", html);
 			Assert.Equal(1, _selects);
 		}
+
+		[Fact]
+		public void DropDownKeepsItsItemsAndTakesThePostedValue()
+		{
+			Func<TestPage, WebDropDown> build = p =>
+			{
+				HtmlForm form = new HtmlForm { ID = "f" };
+				p.Controls.Add(form);
+				WebDropDown drop = new WebDropDown { ID = "d1", TextField = "Name", ValueField = "Url" };
+				form.Controls.Add(drop);
+				return drop;
+			};
+			string html = new TestPage { Build = p => build(p).DataSource = Images() }.Run(UserAgent, null);
+			WebDropDown posted = null;
+			html = new TestPage { Build = p => posted = build(p) }.Run(UserAgent, LayoutControlsTests.Post(html, "d1", "[]") + "&d1_value=%2Fimg%2Fb.png");
+			Assert.Equal("/img/b.png", posted.CurrentValue);
+			Assert.Contains("<option value=\"/img/a.png\">a</option><option value=\"/img/b.png\" selected=\"selected\">b</option><option value=\"/img/c.png\">c</option>", html);
+		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Web;
 using System.Web.UI;
@@ -41,7 +42,44 @@ namespace Infragistics.Web.UI.ListControls
 
 		protected override RunBot CreateRunBot()
 		{
-			return new RunBot(this);
+			return new DropDownBot(this);
+		}
+
+		/// <summary>
+		/// The drop-down's items stay in its view state, so a postback shows them unbound.
+		/// </summary>
+		protected override object SaveAdditionalViewState()
+		{
+			return _items.Count == 0 ? null : new ArrayList(_items);
+		}
+
+		protected override void LoadAdditionalViewState(object savedState)
+		{
+			ArrayList items = savedState as ArrayList;
+			if (items == null)
+				return;
+			_items.Clear();
+			foreach (Pair item in items)
+				_items.Add(item);
+		}
+
+		/// <summary>
+		/// Takes the value that the select element posts as the drop-down's current value.
+		/// </summary>
+		private class DropDownBot : RunBot
+		{
+			public DropDownBot(WebDropDown dropDown)
+				: base(dropDown)
+			{
+			}
+
+			protected internal override bool HandleLoadPostData(string postDataKey, NameValueCollection postCollection)
+			{
+				string value = postCollection[postDataKey + "_value"];
+				if (value != null)
+					((WebDropDown)this.Control).CurrentValue = value;
+				return base.HandleLoadPostData(postDataKey, postCollection);
+			}
 		}
 
 		protected override RendererBase CreateRenderer()
