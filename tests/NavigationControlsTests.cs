@@ -252,5 +252,18 @@ namespace Tests
 			Assert.Contains("<li adr=\"0.1\" class=\"igeb_Item igeb_ItemSelected\">", html);
 			Assert.Contains("<span id=\"l1\">selected Pear</span>", html);
 		}
+
+		/// <summary>
+		/// The framework's strings: a refused setting gives its message, the tree its tool tips.
+		/// </summary>
+		[Fact]
+		public void RefusedSettingsGiveTheirMessages()
+		{
+			WebExplorerBar bar = new WebExplorerBar();
+			Assert.Equal("This button has no pressed image; PressedImageUrl cannot be set.", Assert.Throws<NotSupportedException>(() => bar.ExpandButton.PressedImageUrl = "p.png").Message);
+			Infragistics.Web.UI.ListControls.WebImageViewer viewer = new Infragistics.Web.UI.ListControls.WebImageViewer { ID = "v1", DataSource = Catalog(), DataSourceID = "o1" };
+			Assert.Equal("Control 'v1' has both DataSource and DataSourceID set; set only one of them.", Assert.Throws<InvalidOperationException>(() => viewer.DataBind()).Message);
+			Assert.Equal("Expand", new WebDataTree().ExpandImageToolTip);
+		}
 	}
 }
