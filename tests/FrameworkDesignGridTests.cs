@@ -51,6 +51,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GridDesignerShowsSampleValuesInABoundColumn()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDataGrid grid = host.Add<WebDataGrid>("WebDataGrid1");
+				grid.AutoGenerateColumns = false;
+				grid.Columns.Add(new BoundDataField { Key = "Column0" });
+
+				string html = host.Designer(grid).GetDesignTimeHtml();
+
+				Assert.Equal(5, FrameworkDesignTests.CountOf(html, ">abc<"));
+			}
+		}
+
+		[Fact]
 		public void DesignerFormAddsATemplateToTheGridAndABandToTheHierarchicalGrid()
 		{
 			DesignHost.DesignHost.EnsureDisplay();

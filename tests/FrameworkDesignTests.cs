@@ -206,7 +206,7 @@ namespace Tests
 			}
 		}
 
-		private static int CountOf(string text, string part)
+		internal static int CountOf(string text, string part)
 		{
 			return (text.Length - text.Replace(part, "").Length) / part.Length;
 		}

@@ -96,6 +96,10 @@ namespace Infragistics.Web.UI.Framework.Data
 		internal IEnumerable SelectItems(string viewName, DataSourceSelectArguments arguments)
 		{
 			object source = _dataSource;
+			// Another data source object (a designer's sample data) gives its items unwrapped.
+			DataSourceObject inner = source as DataSourceObject;
+			if (inner != null)
+				return inner.SelectItems(viewName, arguments);
 			IDataSource control = source as IDataSource;
 			if (control != null)
 			{
