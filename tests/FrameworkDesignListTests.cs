@@ -12,6 +12,19 @@ namespace Tests
 	public class FrameworkDesignListTests
 	{
 		[Fact]
+		public void EmptyImageViewerShowsItsPlaceholder()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebImageViewer viewer = host.Add<WebImageViewer>("WebImageViewer1");
+
+				string html = host.Designer(viewer).GetDesignTimeHtml();
+
+				Assert.StartsWith("<div id=\"WebImageViewer1\"", html);
+			}
+		}
+
+		[Fact]
 		public void ImageViewerDesignerAddsAnImageThroughItsItemEditorAndShowsIt()
 		{
 			DesignHost.DesignHost.EnsureDisplay();

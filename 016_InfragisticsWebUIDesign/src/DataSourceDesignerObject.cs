@@ -81,11 +81,9 @@ namespace Infragistics.Web.UI.Design
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // Returns null rather than an empty enumerator when no view or adapter exists, so a
-            // foreach over this object then throws.
             if ( this.dataSourceObjectView == null || this.dataSourceObjectView.DataAdapter == null )
             {
-                return null;
+                return Enumerable.Empty<object>().GetEnumerator();
             }
 
             return this.dataSourceObjectView.DataAdapter.Records.GetEnumerator();
