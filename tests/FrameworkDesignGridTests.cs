@@ -66,6 +66,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void HierarchicalGridDesignerShowsAGridWithAChildBand()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebHierarchicalDataGrid grid = host.Add<WebHierarchicalDataGrid>("WebHierarchicalDataGrid1");
+				grid.Bands.Add(new Band { Key = "Children" });
+				// Load on demand wants the parent's keys: the bind fails until they are set.
+				string failed = host.Designer(grid).GetDesignTimeHtml();
+				grid.DataKeyFields = "Column1";
+
+				string html = host.Designer(grid).GetDesignTimeHtml();
+
+				Assert.DoesNotContain("role=\"grid\"", failed);
+				Assert.Contains("id=\"WebHierarchicalDataGrid1_ctl00_ci_0_Children\"", html);
+				Assert.Equal(6 * 5, FrameworkDesignTests.CountOf(html, "<td>abc</td>"));
+			}
+		}
+
+		[Fact]
 		public void DesignerFormAddsATemplateToTheGridAndABandToTheHierarchicalGrid()
 		{
 			DesignHost.DesignHost.EnsureDisplay();

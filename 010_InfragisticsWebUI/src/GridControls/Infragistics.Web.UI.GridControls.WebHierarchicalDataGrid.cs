@@ -613,6 +613,7 @@ namespace Infragistics.Web.UI.GridControls
 			}
 			catch (Exception ex)
 			{
+				_dataBinding = false;
 				// The inner exception's stack trace is preferred, because it points at the
 				// original failure rather than the wrapper.
 				string stackTrace = ex.StackTrace;
@@ -728,7 +729,7 @@ namespace Infragistics.Web.UI.GridControls
 						bool propDescConsideration = false;
 						PropertyDescriptorCollection propDescriptors = null;
 						// An ITypedList source exposes its item properties through descriptors.
-						// Any other source is read through reflection on each item's runtime type.
+						// Any other source is read through each item's type descriptor.
 						if (currentSource is ITypedList)
 						{
 							propDescConsideration = true;
@@ -759,7 +760,7 @@ namespace Infragistics.Web.UI.GridControls
 									continue;
 								}
 
-								if (DataBot.Compare(currentSourceType.GetProperty(fieldKey).GetValue(item, null),
+								if (DataBot.Compare(TypeDescriptor.GetProperties(item)[fieldKey].GetValue(item),
 									keyChain[1 + keyChainIndex + keyFieldsCount]) != 0)
 								{
 									match = false;
