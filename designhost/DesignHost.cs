@@ -20,6 +20,11 @@ namespace DesignHost
 		/// <summary>What the host does with a dialog a designer shows; by default it is shown modally.</summary>
 		public Func<Form, DialogResult> ShowDialog = form => form.ShowDialog();
 
+		static DesignHost()
+		{
+			TypeDescriptor.AddProvider(new DefaultDesignerProvider(), typeof(System.Web.UI.Control));
+		}
+
 		public DesignHost()
 		{
 			ServiceContainer services = new ServiceContainer();
@@ -119,6 +124,31 @@ namespace DesignHost
 			// Mono's component document designer doesn't implement Dispose.
 			try { surface.Dispose(); }
 			catch (NotImplementedException) { }
+		}
+
+		/// <summary>
+		/// Gives a control with no designer of its own, whose designer is then one of System.Design's
+		/// (Mono's throw from their constructors), the web designer stand-in's ControlDesigner, as
+		/// Visual Studio gives the default one.
+		/// </summary>
+		private class DefaultDesignerProvider : TypeDescriptionProvider
+		{
+			internal DefaultDesignerProvider() : base(TypeDescriptor.GetProvider(typeof(System.Web.UI.Control))) { }
+			public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance) { return new Descriptor(base.GetTypeDescriptor(objectType, instance)); }
+
+			private class Descriptor : CustomTypeDescriptor
+			{
+				internal Descriptor(ICustomTypeDescriptor parent) : base(parent) { }
+				public override AttributeCollection GetAttributes()
+				{
+					AttributeCollection attributes = base.GetAttributes();
+					DesignerAttribute designer = (DesignerAttribute)attributes[typeof(DesignerAttribute)];
+					Type type = designer == null ? null : Type.GetType(designer.DesignerTypeName);
+					if (type == null || type.Assembly.GetName().Name != "System.Design")
+						return attributes;
+					return AttributeCollection.FromExisting(attributes, new DesignerAttribute(typeof(ControlDesigner)));
+				}
+			}
 		}
 
 		/// <summary>The page being designed: the root of the surface, whose designer is the root designer.</summary>

@@ -1,3 +1,4 @@
+extern alias webui;
 using System;
 using System.Collections;
 using System.Linq;
@@ -40,6 +41,17 @@ namespace Tests
 				Assert.IsType<WebImageButtonDesigner>(host.Designer(button));
 				Assert.Equal("go.gif", button.Appearance.Image.Url);
 				Assert.Contains(">Click me</span>", host.Designer(button).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void ControlWithNoDesignerOfItsOwnGetsTheDefaultOne()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				var tab = host.Add<Infragistics.WebUI.WebSchedule.UltraWebTab.UltraWebTab>("UltraWebTab1");
+
+				Assert.Equal(typeof(webui::System.Web.UI.Design.ControlDesigner), host.Designer(tab).GetType());
 			}
 		}
 
