@@ -118,6 +118,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AddDataViewDialogAddsOneViewOnOk()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebHierarchicalDataSource source = host.Add<WebHierarchicalDataSource>("WebHierarchicalDataSource1");
+				host.Add<System.Web.UI.WebControls.SqlDataSource>("SqlDataSource1");
+				host.ShowDialog = form =>
+				{
+					form.Shown += delegate { ((Button)form.Controls.Find("Ok", true)[0]).PerformClick(); };
+					return form.ShowDialog();
+				};
+				((IDesignerBase)host.Designer(source)).InvokeDesignerEditor(ComponentEditorCommand.AddDataView, null);
+
+				Assert.Equal("SqlDataSource1", Assert.Single(source.DataViews.Cast<Infragistics.Web.UI.DataSourceControls.DataView>()).DataSourceID);
+			}
+		}
+
+		[Fact]
 		public void EditorDesignersSetTheirControls()
 		{
 			using (var host = new DesignHost.DesignHost())

@@ -34,11 +34,10 @@ namespace Infragistics.Web.UI.Design
 		}
 
 		/// <summary>
-		/// Hooks up the OK button of the parent dialog, as the relationship editor does.
+		/// The dialog's OK button applies the changes through ApplyChanges: nothing more to hook up.
 		/// </summary>
 		public void InitializeEvents()
 		{
-			((ParentForm as DesignerFormBase).Controls.Find("Ok", true)[0] as Button).Click += delegate { ApplyChanges(); };
 		}
 
 		private void LoadDataViews()
