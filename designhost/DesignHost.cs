@@ -153,7 +153,12 @@ namespace DesignHost
 
 		/// <summary>The page being designed: the root of the surface, whose designer is the root designer.</summary>
 		[Designer(typeof(PageDesigner), typeof(IRootDesigner))]
-		public class DesignPage : System.Web.UI.Page { }
+		public class DesignPage : System.Web.UI.Page
+		{
+			// The designer's page takes no postbacks: as in Visual Studio, its controls register no
+			// events for validation (Mono's page would refuse them outside its own Render).
+			public DesignPage() { EnableEventValidation = false; }
+		}
 
 		private class PageDesigner : webui::System.Web.UI.Design.WebFormsRootDesigner, IRootDesigner
 		{

@@ -157,6 +157,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CaptchaDesignerRendersTheCaptcha()
+		{
+			Site("<configuration><system.web /></configuration>");
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebCaptcha captcha = host.Add<WebCaptcha>("WebCaptcha1");
+
+				string html = host.Designer(captcha).GetDesignTimeHtml();
+
+				Assert.Contains("<input", html);
+			}
+		}
+
+		[Fact]
 		public void DataTreeDesignerRendersTheTreeAndSetsDragDrop()
 		{
 			using (var host = new DesignHost.DesignHost())
