@@ -237,6 +237,10 @@ namespace Tests
 				WebTab tab = host.Add<WebTab>("WebTab1");
 				Assert.Equal(new[] { typeof(FrameworkDesignTests).Assembly }, new ConfigWebSettings(tab).GetExtensionAssemblies());
 			}
+			// The site's web.config is written again once the extension assemblies are read.
+			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Default", "~/styles/");
+			doc.Load(config);
+			Assert.Equal("Default", ((XmlElement)doc.SelectSingleNode("/configuration/infragistics.web")).GetAttribute("styleSetName"));
 		}
 
 		internal static int CountOf(string text, string part)

@@ -85,7 +85,8 @@ namespace Infragistics.Web.UI.Design
 
                 XmlDocument doc = new XmlDocument();
 
-                XmlTextReader reader = new XmlTextReader(_appStylingManager.WebConfigPath + @"/web.config");
+                using (XmlTextReader reader = new XmlTextReader(_appStylingManager.WebConfigPath + @"/web.config"))
+                {
 
                 reader.WhitespaceHandling = WhitespaceHandling.All;
 
@@ -93,6 +94,7 @@ namespace Infragistics.Web.UI.Design
                 reader.XmlResolver = null;
 
                 doc.Load(reader);
+                }
 
                 XmlNode node;
 
