@@ -51,6 +51,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DayAndCalendarViewsDropWithTheScheduleViewDesigner()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebDayView day = host.Add<WebDayView>("WebDayView1");
+				WebCalendarView calendar = host.Add<WebCalendarView>("WebCalendarView1");
+
+				Assert.IsType<DayOrientedScheduleViewDesigner>(host.Designer(day));
+				Assert.IsType<DayOrientedScheduleViewDesigner>(host.Designer(calendar));
+				Assert.Contains("class=\"igdv_Control\"", host.Designer(day).GetDesignTimeHtml());
+				Assert.Contains("class=\"igcv_CalendarViewFrame\"", host.Designer(calendar).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
 		public void ProviderDesignerRendersItsNameAndItsIdEditorPicksAScheduleInfoOfThePage()
 		{
 			DesignHost.DesignHost.EnsureDisplay();

@@ -23,7 +23,7 @@ namespace Infragistics.WebUI.WebSchedule
 	[UltraLicense( "WebCalendarView" )]
 	[ToolboxData( "<{0}:WebCalendarView runat=server></{0}:WebCalendarView>" )]
 	[ToolboxBitmap( typeof( WebCalendarView ), "WebCalendarView.png" )]
-	[Designer("Infragistics.WebUI.WebSchedule.Design.WebCalendarViewDesigner,Ixnelia.WebUI.WebSchedule.v16.2.Design, Version=16.2.20162.1023, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.WebUI.WebSchedule.Design.DayOrientedScheduleViewDesigner," + Infragistics.WebUI.Shared.AssemblyRef.Design)]
 	[ DefaultProperty( "WebScheduleInfoID" )]
 	public class WebCalendarView : WebScheduleViewBase,
 		INamingContainer,

@@ -30,7 +30,7 @@ namespace Infragistics.WebUI.WebSchedule
 	[DefaultProperty("WebScheduleInfoID")]
 	[DefaultEvent("")]
 	[ParseChildren(true)]
-	[Designer("Infragistics.WebUI.WebSchedule.Design.WebDayViewDesigner,Ixnelia.WebUI.WebSchedule.v16.2.Design, Version=16.2.20162.1023, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
+	[Designer("Infragistics.WebUI.WebSchedule.Design.DayOrientedScheduleViewDesigner," + Infragistics.WebUI.Shared.AssemblyRef.Design)]
 	[ToolboxData("<{0}:WebDayView runat=server></{0}:WebDayView>")]
 	[ToolboxBitmap(typeof(WebDayView), "WebDayView.png")]
 	public class WebDayView : WebScheduleViewBase,
