@@ -171,6 +171,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SmartTagItemsAreLabelled()
+		{
+			Site("<configuration><system.web /></configuration>");
+			using (var host = new DesignHost.DesignHost())
+			{
+				var controls = new System.ComponentModel.IComponent[] { host.Add<WebMonthCalendar>("WebMonthCalendar1"), host.Add<WebSplitter>("WebSplitter1"),
+					host.Add<Infragistics.Web.UI.GridControls.WebDataGrid>("WebDataGrid1"), host.Add<Infragistics.Web.UI.GridControls.WebHierarchicalDataGrid>("WebHierarchicalDataGrid1"), host.Add<WebCaptcha>("WebCaptcha1") };
+
+				var labels = controls.SelectMany(c => host.Designer(c).ActionLists.Cast<DesignerActionList>().SelectMany(l => l.GetSortedActionItems().Cast<DesignerActionItem>())).Select(i => i.DisplayName).ToList();
+
+				Assert.Contains("First Day Of Week", labels);
+				Assert.Contains("Edit Bands...", labels);
+				Assert.DoesNotContain(labels, string.IsNullOrEmpty);
+			}
+		}
+
+		[Fact]
 		public void DataTreeDesignerRendersTheTreeAndSetsDragDrop()
 		{
 			using (var host = new DesignHost.DesignHost())
