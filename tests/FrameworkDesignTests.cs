@@ -188,6 +188,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ExplorerBarAndWordExporterDropWithTheirDesigners()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebExplorerBar bar = host.Add<WebExplorerBar>("WebExplorerBar1");
+				var exporter = host.Add<Infragistics.Web.UI.GridControls.WebWordExporter>("WebWordExporter1");
+				host.SetAction(exporter, "DownloadName", "Report");
+
+				Assert.IsType<ExplorerBarDesigner>(host.Designer(bar));
+				string html = host.Designer(bar).GetDesignTimeHtml();
+				// The sample data: three groups of three items.
+				Assert.Equal(3, CountOf(html, "<li adr=\"2."));
+				Assert.Equal(12, CountOf(html, "<li adr="));
+				Assert.Equal("Report", exporter.DownloadName);
+				Assert.Contains("WebWordExporter1", host.Designer(exporter).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
 		public void DataTreeDesignerRendersTheTreeAndSetsDragDrop()
 		{
 			using (var host = new DesignHost.DesignHost())

@@ -86,6 +86,15 @@ namespace Infragistics.Web.UI.NavigationControls
 			}
 		}
 
+		/// <summary>
+		/// Whether this object has items under it.
+		/// </summary>
+		[Browsable(false)]
+		public bool HasChildren
+		{
+			get { return this.TreeNode.HasChildren; }
+		}
+
 		[Browsable(false)]
 		public int Level
 		{
@@ -255,6 +264,11 @@ namespace Infragistics.Web.UI.NavigationControls
 		{
 		}
 
+		public ExplorerBarGroup(string text)
+		{
+			this.Text = text;
+		}
+
 		/// <summary>
 		/// The height of the group's items' area; empty for the bar's height.
 		/// </summary>
@@ -275,6 +289,15 @@ namespace Infragistics.Web.UI.NavigationControls
 		public ExplorerBarGroupCollection(WebExplorerBar owner)
 		{
 			_owner = owner;
+		}
+
+		/// <summary>
+		/// The explorer bar of the groups.
+		/// </summary>
+		[Browsable(false)]
+		public WebExplorerBar Owner
+		{
+			get { return (WebExplorerBar)_owner; }
 		}
 
 		public new ExplorerBarGroup this[int index]
