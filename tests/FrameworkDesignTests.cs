@@ -207,6 +207,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MonthCalendarDesignerShowsWhatItsSmartTagSets()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebMonthCalendar calendar = host.Add<WebMonthCalendar>("WebMonthCalendar1");
+				host.SetAction(calendar, "FirstDayOfWeek", System.Web.UI.WebControls.FirstDayOfWeek.Monday);
+				host.SetAction(calendar, "ShowFooter", true);
+				host.SetAction(calendar, "EnableWeekNumbers", true);
+				host.SetAction(calendar, "ShowHeader", false);
+
+				string html = host.Designer(calendar).GetDesignTimeHtml();
+
+				Assert.Matches("<tr>\\s*<th></th><th>Mon</th>", html);
+				Assert.Contains("mkr=\"week\"", html);
+				Assert.Contains("mkr=\"footer\"", html);
+				Assert.DoesNotContain("mkr=\"title\"", html);
+			}
+		}
+
+		[Fact]
 		public void DataTreeDesignerRendersTheTreeAndSetsDragDrop()
 		{
 			using (var host = new DesignHost.DesignHost())
