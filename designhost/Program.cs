@@ -21,6 +21,16 @@ namespace DesignHost
 			typeof(Infragistics.WebUI.UltraWebGauge.UltraGauge),
 			typeof(Infragistics.WebUI.UltraWebCalcManager.UltraWebCalcManager),
 			typeof(Infragistics.WebUI.UltraWebChart.UltraChart),
+			typeof(Infragistics.Web.UI.GridControls.WebDataGrid),
+			typeof(Infragistics.Web.UI.GridControls.WebHierarchicalDataGrid),
+			typeof(Infragistics.Web.UI.ListControls.WebImageViewer),
+			typeof(Infragistics.Web.UI.EditorControls.WebMonthCalendar),
+			typeof(Infragistics.Web.UI.EditorControls.WebCaptcha),
+			typeof(Infragistics.Web.UI.NavigationControls.WebExplorerBar),
+			typeof(Infragistics.Web.UI.GridControls.WebWordExporter),
+			typeof(Infragistics.WebUI.WebSchedule.WebDayView),
+			typeof(Infragistics.WebUI.WebSchedule.WebCalendarView),
+			typeof(Infragistics.WebUI.WebSchedule.UltraWebTab.UltraWebTab),
 		};
 
 		[STAThread]

@@ -140,6 +140,9 @@ namespace VisualStudio
 
 		public Configuration OpenWebConfiguration(bool isReadOnly)
 		{
+			// With no document open there is no web site, so no web.config.
+			if (VsEnvironment.Instance.ActiveDocument == null)
+				return null;
 			return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Folder, "web.config") }, ConfigurationUserLevel.None);
 		}
 
