@@ -62,6 +62,10 @@ namespace Tests
 				Assert.IsType<DayOrientedScheduleViewDesigner>(host.Designer(calendar));
 				Assert.Contains("class=\"igdv_Control\"", host.Designer(day).GetDesignTimeHtml());
 				Assert.Contains("class=\"igcv_CalendarViewFrame\"", host.Designer(calendar).GetDesignTimeHtml());
+				DesignHost.DesignHost.EnsureDisplay();
+				host.ShowDialog = form => { Assert.IsType<DayOrientedScheduleViewDesignerForm>(form).Dispose(); return DialogResult.Cancel; };
+				host.Invoke(day, "QuickDesign");
+				host.Invoke(calendar, "QuickDesign");
 			}
 		}
 

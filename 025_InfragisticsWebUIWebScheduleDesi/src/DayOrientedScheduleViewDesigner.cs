@@ -14,21 +14,21 @@ namespace Infragistics.WebUI.WebSchedule.Design
 	/// </summary>
 	public class DayOrientedScheduleViewDesigner : SmartControlDesigner
 	{
-		private DayOrientedScheduleView dayorientedscheduleview;
+		private WebScheduleViewBase dayorientedscheduleview;
 				
 		#region Constructor/Destructors
 		public DayOrientedScheduleViewDesigner() : base ()
 		{
 			// Caches the component as it is at construction time. CreateQuickDesigner reads
 			// base.Component again when the dialog is built.
-			this.dayorientedscheduleview = ((DayOrientedScheduleView) base.Component );
+			this.dayorientedscheduleview = ((WebScheduleViewBase) base.Component );
 		}
 		#endregion
 
 		protected override SmartControlDesignerForm CreateQuickDesigner()
 		{
 			// The caption is fixed, and the same component is passed to the feature picker page.
-			return new DayOrientedScheduleViewDesignerForm( ( DayOrientedScheduleView ) base.Component, this, "DayOrientedScheduleView" );
+			return new DayOrientedScheduleViewDesignerForm( ( WebScheduleViewBase ) base.Component, this, "DayOrientedScheduleView" );
 		}
 
 

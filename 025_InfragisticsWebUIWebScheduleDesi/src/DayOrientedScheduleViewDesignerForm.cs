@@ -15,7 +15,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 	/// </summary>
 	public class DayOrientedScheduleViewDesignerForm : SmartControlDesignerForm
 	{
-		private DayOrientedScheduleView dayorientedscheduleview;
+		private WebScheduleViewBase dayorientedscheduleview;
 
 		// Custom objects that will be added on top of the default provided objects
 		private Infragistics.Win.UltraWinTree.UltraTreeNode featurePicker;
@@ -25,7 +25,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 		}
 
 		
-		public DayOrientedScheduleViewDesignerForm( DayOrientedScheduleView smartWebControl, SmartControlDesigner smartControlDesigner, string caption ) : base ( (SmartWebControl) smartWebControl, smartControlDesigner, caption )
+		public DayOrientedScheduleViewDesignerForm( WebScheduleViewBase smartWebControl, SmartControlDesigner smartControlDesigner, string caption ) : base ( (SmartWebControl) smartWebControl, smartControlDesigner, caption )
 		{
 
 			// set pointer to the schedule view object

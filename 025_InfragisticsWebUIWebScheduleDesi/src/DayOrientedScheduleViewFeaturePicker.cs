@@ -13,7 +13,7 @@ namespace Infragistics.WebUI.WebSchedule.Design
 	{
 		private System.ComponentModel.Container components = null;
 		
-		public DayOrientedScheduleViewFeaturePicker( SmartControlDesignerForm smartControlDesignerForm, DayOrientedScheduleView dayorientedscheduleview ) : base ( smartControlDesignerForm, dayorientedscheduleview )
+		public DayOrientedScheduleViewFeaturePicker( SmartControlDesignerForm smartControlDesignerForm, WebScheduleViewBase dayorientedscheduleview ) : base ( smartControlDesignerForm, dayorientedscheduleview )
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
