@@ -118,6 +118,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AddDataViewDialogAddsOneViewOnOk()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebHierarchicalDataSource source = host.Add<WebHierarchicalDataSource>("WebHierarchicalDataSource1");
+				host.Add<System.Web.UI.WebControls.SqlDataSource>("SqlDataSource1");
+				host.ShowDialog = form =>
+				{
+					form.Shown += delegate { ((Button)form.Controls.Find("Ok", true)[0]).PerformClick(); };
+					return form.ShowDialog();
+				};
+				((IDesignerBase)host.Designer(source)).InvokeDesignerEditor(ComponentEditorCommand.AddDataView, null);
+
+				Assert.Equal("SqlDataSource1", Assert.Single(source.DataViews.Cast<Infragistics.Web.UI.DataSourceControls.DataView>()).DataSourceID);
+			}
+		}
+
+		[Fact]
 		public void EditorDesignersSetTheirControls()
 		{
 			using (var host = new DesignHost.DesignHost())
@@ -134,6 +153,76 @@ namespace Tests
 				Assert.Equal(CalendarSelectionType.Multiple, calendar.SelectionType);
 				Assert.Contains("<input", host.Designer(numeric).GetDesignTimeHtml());
 				Assert.Contains(DateTime.Today.Year.ToString(), host.Designer(calendar).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void CaptchaDesignerRendersTheCaptcha()
+		{
+			Site("<configuration><system.web /></configuration>");
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebCaptcha captcha = host.Add<WebCaptcha>("WebCaptcha1");
+
+				string html = host.Designer(captcha).GetDesignTimeHtml();
+
+				Assert.Contains("<input", html);
+			}
+		}
+
+		[Fact]
+		public void SmartTagItemsAreLabelled()
+		{
+			Site("<configuration><system.web /></configuration>");
+			using (var host = new DesignHost.DesignHost())
+			{
+				var controls = new System.ComponentModel.IComponent[] { host.Add<WebMonthCalendar>("WebMonthCalendar1"), host.Add<WebSplitter>("WebSplitter1"),
+					host.Add<Infragistics.Web.UI.GridControls.WebDataGrid>("WebDataGrid1"), host.Add<Infragistics.Web.UI.GridControls.WebHierarchicalDataGrid>("WebHierarchicalDataGrid1"), host.Add<WebCaptcha>("WebCaptcha1") };
+
+				var labels = controls.SelectMany(c => host.Designer(c).ActionLists.Cast<DesignerActionList>().SelectMany(l => l.GetSortedActionItems().Cast<DesignerActionItem>())).Select(i => i.DisplayName).ToList();
+
+				Assert.Contains("First Day Of Week", labels);
+				Assert.Contains("Edit Bands...", labels);
+				Assert.DoesNotContain(labels, string.IsNullOrEmpty);
+			}
+		}
+
+		[Fact]
+		public void ExplorerBarAndWordExporterDropWithTheirDesigners()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebExplorerBar bar = host.Add<WebExplorerBar>("WebExplorerBar1");
+				var exporter = host.Add<Infragistics.Web.UI.GridControls.WebWordExporter>("WebWordExporter1");
+				host.SetAction(exporter, "DownloadName", "Report");
+
+				Assert.IsType<ExplorerBarDesigner>(host.Designer(bar));
+				string html = host.Designer(bar).GetDesignTimeHtml();
+				// The sample data: three groups of three items.
+				Assert.Equal(3, CountOf(html, "<li adr=\"2."));
+				Assert.Equal(12, CountOf(html, "<li adr="));
+				Assert.Equal("Report", exporter.DownloadName);
+				Assert.Contains("WebWordExporter1", host.Designer(exporter).GetDesignTimeHtml());
+			}
+		}
+
+		[Fact]
+		public void MonthCalendarDesignerShowsWhatItsSmartTagSets()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebMonthCalendar calendar = host.Add<WebMonthCalendar>("WebMonthCalendar1");
+				host.SetAction(calendar, "FirstDayOfWeek", System.Web.UI.WebControls.FirstDayOfWeek.Monday);
+				host.SetAction(calendar, "ShowFooter", true);
+				host.SetAction(calendar, "EnableWeekNumbers", true);
+				host.SetAction(calendar, "ShowHeader", false);
+
+				string html = host.Designer(calendar).GetDesignTimeHtml();
+
+				Assert.Matches("<tr>\\s*<th></th><th>Mon</th>", html);
+				Assert.Contains("mkr=\"week\"", html);
+				Assert.Contains("mkr=\"footer\"", html);
+				Assert.DoesNotContain("mkr=\"title\"", html);
 			}
 		}
 
@@ -204,9 +293,13 @@ namespace Tests
 				WebTab tab = host.Add<WebTab>("WebTab1");
 				Assert.Equal(new[] { typeof(FrameworkDesignTests).Assembly }, new ConfigWebSettings(tab).GetExtensionAssemblies());
 			}
+			// The site's web.config is written again once the extension assemblies are read.
+			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Default", "~/styles/");
+			doc.Load(config);
+			Assert.Equal("Default", ((XmlElement)doc.SelectSingleNode("/configuration/infragistics.web")).GetAttribute("styleSetName"));
 		}
 
-		private static int CountOf(string text, string part)
+		internal static int CountOf(string text, string part)
 		{
 			return (text.Length - text.Replace(part, "").Length) / part.Length;
 		}
