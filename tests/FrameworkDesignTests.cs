@@ -201,6 +201,8 @@ namespace Tests
 				// The sample data: three groups of three items.
 				Assert.Equal(3, CountOf(html, "<li adr=\"2."));
 				Assert.Equal(12, CountOf(html, "<li adr="));
+				Assert.Contains("<span class=\"igeb_GroupLabel\">Group 3</span>", html);
+				Assert.Equal(3, CountOf(html, "<span class=\"igeb_ItemLabel\">Item 3</span>"));
 				Assert.Equal("Report", exporter.DownloadName);
 				Assert.Contains("WebWordExporter1", host.Designer(exporter).GetDesignTimeHtml());
 			}

@@ -138,6 +138,9 @@ namespace Infragistics.Web.UI.NavigationControls
 			if (binding is ExplorerBarItemBinding)
 				nodeBinding = (DataTreeNodeBinding)(ExplorerBarItemBinding)binding;
 			ApplyBinding(nodeBinding ?? binding, node, record);
+			// A hierarchy item bound by no text field gives its own text, as an asp:TreeView takes it.
+			if (record is IHierarchyData && (nodeBinding == null || nodeBinding.TextField.Length == 0))
+				node.Text = record.ToString();
 			if (nodeBinding == null)
 				return;
 			if (node.Text.Length == 0)
