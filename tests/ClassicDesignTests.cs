@@ -52,6 +52,8 @@ namespace Tests
 				var tab = host.Add<Infragistics.WebUI.WebSchedule.UltraWebTab.UltraWebTab>("UltraWebTab1");
 
 				Assert.Equal(typeof(webui::System.Web.UI.Design.ControlDesigner), host.Designer(tab).GetType());
+				// Its demo tabs, drawn with its strings.
+				Assert.Contains(">DemoTab3</td>", host.Designer(tab).GetDesignTimeHtml());
 			}
 		}
 
