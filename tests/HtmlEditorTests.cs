@@ -45,6 +45,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void HtmlButtonModeButtonsShowTheirLabels()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p).ButtonMode = ButtonMode.HTML;
+			string html = page.Run(Firefox, null);
+			Assert.Contains("<input type=\"button\" value=\"Bold\"", html);
+			Assert.Contains("<input type=\"button\" value=\"Insert Table\"", html);
+			Assert.DoesNotContain("<input type=\"button\" value=\"\"", html);
+		}
+
+		[Fact]
+		public void FontNameListShowsEachFont()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p);
+			string html = page.Run(Firefox, null);
+			Assert.Contains(">Font</td>", html);
+			Assert.Contains("font-family:Arial;\">Arial</td>", html);
+			Assert.Contains("font-family:Courier New;\">Courier New</td>", html);
+		}
+
+		[Fact]
 		public void FindReplaceInsertRuleAndTextDialogsRenderWithTheirFields()
 		{
 			TestPage page = new TestPage();

@@ -37,11 +37,11 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		private DialogStyle _DialogStyle = new DialogStyle(false);
 		private MenuStyle _MenuStyle = new MenuStyle(false);
 		private BaseStyle _DropDownStyle = new BaseStyle(false);
-		private StringArrayList _FontNameList = new StringArrayList("Arial,Courier New,Garamond,Sans Serif,Tahoma,Times New Roman,Verdana,Wingdings".Replace(',', '\n'));
-		private StringArrayList _FontSizeList = new StringArrayList("1\n2\n3\n4\n5\n6\n7");
+		private StringArrayList _FontNameList = new StringArrayList("Arial,Courier New,Garamond,Sans Serif,Tahoma,Times New Roman,Verdana,Wingdings");
+		private StringArrayList _FontSizeList = new StringArrayList("1,2,3,4,5,6,7");
 		private StringValueCollection _FontFormattingList = new StringValueCollection("Normal=<p>&Heading 1=<h1>&Heading 2=<h2>&Heading 3=<h3>&Formatted=<pre>");
 		private StringValueCollection _FontStyleList = new StringValueCollection("Bold=font-weight:bold&Italic=font-style:italic&Underline=text-decoration:underline");
-		private StringArrayList _SpecialCharacterList = new StringArrayList("&copy;\n&reg;\n&trade;\n&euro;\n&pound;\n&yen;\n&sect;\n&para;\n&deg;");
+		private StringArrayList _SpecialCharacterList = new StringArrayList("&copy;,&reg;,&trade;,&euro;,&pound;,&yen;,&sect;,&para;,&deg;");
 		private ArrayList _dialogs = new ArrayList();
 		private LocalizationResolver _resolver;
 
