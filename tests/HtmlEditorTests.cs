@@ -112,5 +112,20 @@ namespace Tests
 			Assert.Contains("Files of this type may not be uploaded.", html);
 			Assert.False(File.Exists(Path.Combine(folder, "page.aspx")));
 		}
+
+		[Fact]
+		public void SecondUploadOfOneNameReportsAndLoadsTheNewFile()
+		{
+			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uploads21");
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
+
+			Upload("/uploads21", "pic.gif");
+			string html = Upload("/uploads21", "pic.gif");
+			Assert.True(File.Exists(Path.Combine(folder, "pic(1).gif")));
+			Assert.Contains("File pic(1).gif successfully uploaded.", html);
+			Assert.Contains("iged_loadImg('/uploads21/pic(1).gif');", html);
+		}
 	}
 }

@@ -1060,8 +1060,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 						tempLocal += (new FileInfo(file.FileName)).Name;
                         tempLocal = GetUniqueFilepath(tempLocal);
 						file.SaveAs(tempLocal);
-						_UploadedFileName = (new FileInfo(file.FileName)).Name;
-                        _UserMessage = "File " + (new FileInfo(file.FileName)).Name + " successfully uploaded.";
+						_UploadedFileName = (new FileInfo(tempLocal)).Name;
+                        _UserMessage = "File " + _UploadedFileName + " successfully uploaded.";
 					}
 					catch (Exception e)
 					{
