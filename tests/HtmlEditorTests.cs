@@ -67,6 +67,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SpellCheckEditorsTextWindowHasSpellcheckOn()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => { WebHtmlEditor editor = AddEditor(p); editor.EnableSpellCheck = true; editor.Text = "<b>Hi</b>"; };
+			string html = page.Run(Firefox, null);
+			Assert.Contains("<iframe srcdoc=\"&lt;body bgcolor=&#39;White&#39; style=&#39;font-family:sans-serif;font-size:10pt;&#39; spellcheck=&#39;True&#39;>&lt;b>Hi&lt;/b>&lt;/body>\"", html);
+		}
+
+		[Fact]
 		public void FindReplaceInsertRuleAndTextDialogsRenderWithTheirFields()
 		{
 			TestPage page = new TestPage();

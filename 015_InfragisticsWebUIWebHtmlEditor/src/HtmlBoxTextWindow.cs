@@ -279,6 +279,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				sb.Append(">");
 				sb.Append(htmlEditor.RealText).Append("</body>");
                 htmlEditor.clientText = sb.ToString();
+				// The frame's document takes the body from the frame's srcdoc attribute.
+				writer.AddAttribute("srcdoc", htmlEditor.clientText);
                 if (IsTransparent)
 					writer.AddAttribute("ALLOWTRANSPARENCY","true");
 
