@@ -22,6 +22,13 @@ namespace Tests
 			return editor;
 		}
 
+		private static string Render(Action<WebHtmlEditor> set)
+		{
+			TestPage page = new TestPage();
+			page.Build = p => set(AddEditor(p));
+			return page.Run(Firefox, null);
+		}
+
 		[Fact]
 		public void EditorRendersItsToolbarTextWindowAndMenusAndTakesThePostedHtml()
 		{
@@ -47,9 +54,7 @@ namespace Tests
 		[Fact]
 		public void HtmlButtonModeButtonsShowTheirLabels()
 		{
-			TestPage page = new TestPage();
-			page.Build = p => AddEditor(p).ButtonMode = ButtonMode.HTML;
-			string html = page.Run(Firefox, null);
+			string html = Render(editor => editor.ButtonMode = ButtonMode.HTML);
 			Assert.Contains("<input type=\"button\" value=\"Bold\"", html);
 			Assert.Contains("<input type=\"button\" value=\"Insert Table\"", html);
 			Assert.DoesNotContain("<input type=\"button\" value=\"\"", html);
@@ -58,9 +63,7 @@ namespace Tests
 		[Fact]
 		public void FontNameListShowsEachFont()
 		{
-			TestPage page = new TestPage();
-			page.Build = p => AddEditor(p);
-			string html = page.Run(Firefox, null);
+			string html = Render(editor => { });
 			Assert.Contains(">Font</td>", html);
 			Assert.Contains("font-family:Arial;\">Arial</td>", html);
 			Assert.Contains("font-family:Courier New;\">Courier New</td>", html);
@@ -69,10 +72,19 @@ namespace Tests
 		[Fact]
 		public void SpellCheckEditorsTextWindowHasSpellcheckOn()
 		{
-			TestPage page = new TestPage();
-			page.Build = p => { WebHtmlEditor editor = AddEditor(p); editor.EnableSpellCheck = true; editor.Text = "<b>Hi</b>"; };
-			string html = page.Run(Firefox, null);
+			string html = Render(editor => { editor.EnableSpellCheck = true; editor.Text = "<b>Hi</b>"; });
 			Assert.Contains("<iframe srcdoc=\"&lt;body bgcolor=&#39;White&#39; style=&#39;font-family:sans-serif;font-size:10pt;&#39; spellcheck=&#39;True&#39;>&lt;b>Hi&lt;/b>&lt;/body>\"", html);
+		}
+
+		[Fact]
+		public void InsertTableDialogShowsItsFields()
+		{
+			string html = Render(editor => { });
+			Assert.Matches("<div igf=\"t\"[^>]*>\\s*Insert Table\\s*</div><table igf=\"d\"", html);
+			Assert.Contains("<label for=\"iged_it_r\">Rows:</label></td><td><input type=\"text\" id=\"iged_it_r\" size=\"10\" value=\"2\" />", html);
+			Assert.Contains("<label for=\"iged_it_c\">Columns:</label></td><td><input type=\"text\" id=\"iged_it_c\" size=\"10\" value=\"2\" />", html);
+			Assert.Contains("onclick=\"iged_act(&#39;InsertTable&#39;,iged_el(&#39;iged_it_r&#39;).value,iged_el(&#39;iged_it_c&#39;).value,", html);
+			Assert.Contains("onclick=\"iged_closePop(&#39;InsertTable&#39;)\" type=\"button\" value=\"Cancel\"", html);
 		}
 
 		[Fact]

@@ -125,8 +125,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		}
 
 		/// <summary>
-		/// The built-in dialog for InternalDialogType, a child of this dialog; null for the table
-		/// dialogs and when no type is set.
+		/// The built-in dialog for InternalDialogType, a child of this dialog; null when no type is
+		/// set.
 		/// </summary>
 		internal BaseChildControl InternalDialog
 		{
@@ -141,6 +141,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
 					case InternalDialogType.InsertBookmark: dialog = _InternalDialog as InsertBookmarkDialog ?? new InsertBookmarkDialog(owner); break;
 					case InternalDialogType.SpecialCharacterPicker: dialog = _InternalDialog as SpecialCharacterPicker ?? new SpecialCharacterPicker(owner); break;
 					case InternalDialogType.Text: dialog = _InternalDialog as TextDialog ?? new TextDialog(owner); break;
+					case InternalDialogType.InsertTable:
+					case InternalDialogType.ModifyTable:
+					case InternalDialogType.CellProperties: dialog = _InternalDialog as TableDialog ?? new TableDialog(owner); break;
 				}
 				if (dialog != _InternalDialog)
 				{
