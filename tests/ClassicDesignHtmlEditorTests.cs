@@ -38,6 +38,29 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void PropertyBuilderShowsItsCaptions()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			string[] captions = null;
+			bool sameLine = false;
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebHtmlEditor editor = host.Add<WebHtmlEditor>("WebHtmlEditor1");
+				host.ShowDialog = form =>
+				{
+					form.Show();
+					Application.DoEvents();
+					captions = new[] { "cmdTextWindow", "chkGeneralReadOnly", "cmdGeneralEditList", "lblGeneralUploads" }.Select(name => form.Controls.Find(name, true)[0].Text).ToArray();
+					sameLine = form.Controls.Find("lblGeneralUploads", true)[0].Parent == form.Controls.Find("txtGeneralUploads", true)[0].Parent;
+					return DialogResult.Cancel;
+				};
+				host.Invoke(editor, "QuickDesign");
+			}
+			Assert.Equal(new[] { "Text Window", "Read only", "Edit List...", "Uploaded files directory:" }, captions);
+			Assert.True(sameLine);
+		}
+
 		/// <summary>
 		/// With the suite's style files installed and a web site open whose toolbar images are
 		/// missing, the designer asks through ImportDefaultStyleSet and copies them into the site.

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -82,7 +84,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				{
 					control.Name = field.Name;
 					if (control is ButtonBase || control is Label)
-						control.Text = field.Name.Substring(3);
+					{
+						control.Text = resource.GetString(field.Name + ".Text");
+						control.AutoSize = true;
+					}
 				}
 			}
 			InitMenuTypes();
@@ -181,14 +186,48 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				FlowLayoutPanel flow = new FlowLayoutPanel();
 				flow.Dock = DockStyle.Fill;
 				flow.AutoScroll = true;
+				flow.FlowDirection = FlowDirection.TopDown;
+				flow.WrapContents = false;
 				pages[i].Controls.Add(flow);
+				// one line a name after the prefix: its caption (lbl<name>, made from the resources
+				// where no field holds it), its field, then its button
+				List<string> names = new List<string>();
+				Dictionary<string, List<Control>> lines = new Dictionary<string, List<Control>>();
 				foreach (FieldInfo field in typeof(PropertyBuilderForm).GetFields(fields))
 				{
 					Control control = field.GetValue(this) as Control;
 					string name = field.Name.TrimStart("abcdefghijklmnopqrstuvwxyz".ToCharArray());
-					if (control != null && control.Parent == null && Array.IndexOf(pageButtons, control) < 0 && !(control is Panel)
-						&& name.StartsWith(prefixes[i], StringComparison.OrdinalIgnoreCase))
-						flow.Controls.Add(control);
+					if (control == null || control.Parent != null || Array.IndexOf(pageButtons, control) >= 0 || control is Panel
+						|| !name.StartsWith(prefixes[i], StringComparison.OrdinalIgnoreCase))
+						continue;
+					if (!lines.ContainsKey(name))
+					{
+						names.Add(name);
+						lines[name] = new List<Control>();
+					}
+					lines[name].Add(control);
+				}
+				foreach (string name in names)
+				{
+					FlowLayoutPanel line = new FlowLayoutPanel();
+					line.AutoSize = true;
+					line.WrapContents = false;
+					string caption = resource.GetString("lbl" + name + ".Text");
+					if (!lines[name].Exists(c => c is Label) && caption != null)
+					{
+						Label label = new Label();
+						label.Name = "lbl" + name;
+						label.Text = caption;
+						label.AutoSize = true;
+						lines[name].Add(label);
+					}
+					foreach (Control control in lines[name].OrderBy(c => c is Label ? 0 : c is Button ? 2 : 1))
+					{
+						if (control is Label)
+							control.Padding = new Padding(0, 4, 0, 0);
+						line.Controls.Add(control);
+					}
+					flow.Controls.Add(line);
 				}
 				Controls.Add(pages[i]);
 			}
