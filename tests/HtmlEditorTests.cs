@@ -22,6 +22,13 @@ namespace Tests
 			return editor;
 		}
 
+		private static string Render(Action<WebHtmlEditor> set)
+		{
+			TestPage page = new TestPage();
+			page.Build = p => set(AddEditor(p));
+			return page.Run(Firefox, null);
+		}
+
 		[Fact]
 		public void EditorRendersItsToolbarTextWindowAndMenusAndTakesThePostedHtml()
 		{
@@ -42,6 +49,42 @@ namespace Tests
 			Assert.Equal("<P>Hi<BR>there</P>", editor.Text);
 			Assert.Equal("<html><p>Hi<br/>there</p></html>", new XHTMLConverter(editor.Text).Convert());
 			Assert.Equal("<html>&#224;&#955;&#957;&#178;</html>", new XHTMLConverter("&agrave;&lambda;&nu;&sup2;").Convert());
+		}
+
+		[Fact]
+		public void HtmlButtonModeButtonsShowTheirLabels()
+		{
+			string html = Render(editor => editor.ButtonMode = ButtonMode.HTML);
+			Assert.Contains("<input type=\"button\" value=\"Bold\"", html);
+			Assert.Contains("<input type=\"button\" value=\"Insert Table\"", html);
+			Assert.DoesNotContain("<input type=\"button\" value=\"\"", html);
+		}
+
+		[Fact]
+		public void FontNameListShowsEachFont()
+		{
+			string html = Render(editor => { });
+			Assert.Contains(">Font</td>", html);
+			Assert.Contains("font-family:Arial;\">Arial</td>", html);
+			Assert.Contains("font-family:Courier New;\">Courier New</td>", html);
+		}
+
+		[Fact]
+		public void SpellCheckEditorsTextWindowHasSpellcheckOn()
+		{
+			string html = Render(editor => { editor.EnableSpellCheck = true; editor.Text = "<b>Hi</b>"; });
+			Assert.Contains("<iframe srcdoc=\"&lt;body bgcolor=&#39;White&#39; style=&#39;font-family:sans-serif;font-size:10pt;&#39; spellcheck=&#39;True&#39;>&lt;b>Hi&lt;/b>&lt;/body>\"", html);
+		}
+
+		[Fact]
+		public void InsertTableDialogShowsItsFields()
+		{
+			string html = Render(editor => { });
+			Assert.Matches("<div igf=\"t\"[^>]*>\\s*Insert Table\\s*</div><table igf=\"d\"", html);
+			Assert.Contains("<label for=\"iged_it_r\">Rows:</label></td><td><input type=\"text\" id=\"iged_it_r\" size=\"10\" value=\"2\" />", html);
+			Assert.Contains("<label for=\"iged_it_c\">Columns:</label></td><td><input type=\"text\" id=\"iged_it_c\" size=\"10\" value=\"2\" />", html);
+			Assert.Contains("onclick=\"iged_act(&#39;InsertTable&#39;,iged_el(&#39;iged_it_r&#39;).value,iged_el(&#39;iged_it_c&#39;).value,", html);
+			Assert.Contains("onclick=\"iged_closePop(&#39;InsertTable&#39;)\" type=\"button\" value=\"Cancel\"", html);
 		}
 
 		[Fact]
@@ -89,6 +132,21 @@ namespace Tests
 			html = Upload("/uploads10", "page.aspx");
 			Assert.Contains("Files of this type may not be uploaded.", html);
 			Assert.False(File.Exists(Path.Combine(folder, "page.aspx")));
+		}
+
+		[Fact]
+		public void SecondUploadOfOneNameReportsAndLoadsTheNewFile()
+		{
+			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uploads21");
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
+
+			Upload("/uploads21", "pic.gif");
+			string html = Upload("/uploads21", "pic.gif");
+			Assert.True(File.Exists(Path.Combine(folder, "pic(1).gif")));
+			Assert.Contains("File pic(1).gif successfully uploaded.", html);
+			Assert.Contains("iged_loadImg('/uploads21/pic(1).gif');", html);
 		}
 	}
 }
