@@ -135,6 +135,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void WindowsMediaUploadDialogShowsItsTitle()
+		{
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p);
+			Assert.Contains("<b>Upload Windows Media</b>", page.Run(Firefox, "iged_upload_field=InsertWindowsMedia"));
+		}
+
+		[Fact]
 		public void SecondUploadOfOneNameReportsAndLoadsTheNewFile()
 		{
 			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uploads21");

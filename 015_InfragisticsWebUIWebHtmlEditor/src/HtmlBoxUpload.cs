@@ -665,6 +665,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
                     sc.Add("DialogUploadFlashQuality", Resolver["DialogUploadFlashQuality"]);
                     sc.Add("DialogUploadFlashTitle", Resolver["DialogUploadFlashTitle"]);
                     sc.Add("DialogUploadImageTitle", Resolver["DialogUploadImageTitle"]);
+                    sc.Add("DialogUploadMediaTitle", Resolver["DialogUploadMediaTitle"]);
                     sc.Add("DialogUploadMaxSizeMessage", Resolver["DialogUploadMaxSizeMessage"]);
                     sc.Add("DialogUploadPreview", Resolver["DialogUploadPreview"]);
                     sc.Add("DialogUploadSource", Resolver["DialogUploadSource"]);
