@@ -330,6 +330,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SummaryStaysOverAPostbackThatFilters()
+		{
+			string first = PostBack(delegate(WebDataGrid grid) { grid.Behaviors.Add(new Filtering()); grid.Behaviors.Add(new SummaryRow()); },
+				"{}", "[[\"SummaryRow\",\"AddSum\",null,\"Name\",[{\"val\":0,\"name\":\"\"}]]]");
+			string viewState = HttpUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(first, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value);
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Filtering());
+				grid.Behaviors.Add(new SummaryRow());
+				grid.Load += delegate { grid.DataBind(); };
+			}, "{\"Filtering\":[[\"NewUser\",\"Equals\",\"Y\"]]}", null, viewState);
+			Assert.Contains("<td>Count = 3</td>", html);
+		}
+
+		[Fact]
 		public void SummaryRefusesASumOfATextColumnWithItsMessage()
 		{
 			Exception error = Record.Exception(delegate

@@ -751,6 +751,23 @@ namespace Infragistics.Web.UI.GridControls
 
 		void ICollectionObject.SetDirty()
 		{
+			foreach (string key in this.ViewState.Keys)
+				this.ViewState.SetItemDirty(key, true);
+		}
+
+		/// <summary>
+		/// The column's key and its summaries, so that they stay over postbacks.
+		/// </summary>
+		protected override object SaveViewState()
+		{
+			return new System.Web.UI.Pair(base.SaveViewState(), ((System.Web.UI.IStateManager)this.Summaries).SaveViewState());
+		}
+
+		protected override void LoadViewState(object savedState)
+		{
+			System.Web.UI.Pair state = (System.Web.UI.Pair)savedState;
+			base.LoadViewState(state.First);
+			((System.Web.UI.IStateManager)this.Summaries).LoadViewState(state.Second);
 		}
 	}
 }
