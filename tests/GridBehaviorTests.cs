@@ -344,6 +344,39 @@ namespace Tests
 			Assert.Contains("<td>Count = 3</td>", html);
 		}
 
+		/// <summary>
+		/// The select method of an object data source: the four users.
+		/// </summary>
+		public static DataTable UsersTable()
+		{
+			return Users().Tables[0];
+		}
+
+		/// <summary>
+		/// A grid bound through DataSourceID binds its rows on a postback before the posted sort
+		/// applies to them.
+		/// </summary>
+		[Fact]
+		public void GridBoundThroughDataSourceIDSortsOnAPostback()
+		{
+			SortingEventArgs sorted = null;
+			string state = "[[[],null,[]],[],{\"Sorting\":[[\"Name\",2]]}]";
+			string html = PostBack(delegate(HtmlForm form)
+			{
+				System.Web.UI.WebControls.ObjectDataSource source = new System.Web.UI.WebControls.ObjectDataSource(typeof(GridBehaviorTests).AssemblyQualifiedName, "UsersTable");
+				source.ID = "o1";
+				form.Controls.Add(source);
+				WebDataGrid grid = new WebDataGrid();
+				grid.ID = "WebDataGrid1";
+				form.Controls.Add(grid);
+				grid.Behaviors.Add(new Sorting());
+				grid.ColumnSorted += delegate(object sender, SortingEventArgs e) { sorted = e; };
+				grid.DataSourceID = "o1";
+			}, "__EVENTTARGET=&WebDataGrid1=&__VIEWSTATE=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			Assert.NotNull(sorted);
+			Assert.True(html.IndexOf("User4") > 0 && html.IndexOf("User4") < html.IndexOf("User1"));
+		}
+
 		[Fact]
 		public void SummaryRefusesASumOfATextColumnWithItsMessage()
 		{

@@ -636,13 +636,19 @@ namespace Infragistics.Web.UI.GridControls
 			base.OnInit(e);
 			_initialized = true;
 			this.EnsureChildControls();
+			// The grid keeps no rows in view state, so one bound through DataSourceID binds on
+			// each request.
+			if (this.Page != null && !this.EnableDataViewState)
+				this.Page.PreLoad += delegate { this.RequiresDataBinding = this.DataSourceID.Length > 0 || this.RequiresDataBinding; };
 		}
 
 		/// <summary>
-		/// Applies the changes that the behaviors took from the posted client state.
+		/// Applies the changes that the behaviors took from the posted client state to the bound
+		/// rows.
 		/// </summary>
 		protected override void RaisePostDataChangedEvent()
 		{
+			this.EnsureDataBound();
 			Behaviors behaviors = this.Behaviors;
 			if (behaviors.Sorting != null)
 				behaviors.Sorting.ProcessPostedSort();
