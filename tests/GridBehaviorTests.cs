@@ -469,6 +469,47 @@ namespace Tests
 			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
 		}
 
+		private static DataSet _shops;
+
+		/// <summary>
+		/// The select method of an object data source: the shops of the running test.
+		/// </summary>
+		public static DataSet SelectShops()
+		{
+			return _shops;
+		}
+
+		/// <summary>
+		/// A hierarchical grid bound through DataSourceID binds its rows on a postback before its
+		/// posted state loads onto them, so a child row's posted edit applies.
+		/// </summary>
+		[Fact]
+		public void HierarchicalGridBoundThroughDataSourceIDUpdatesAPostedChildRow()
+		{
+			_shops = Shops();
+			Action<HtmlForm> addGrid = delegate(HtmlForm form)
+			{
+				System.Web.UI.WebControls.ObjectDataSource source = new System.Web.UI.WebControls.ObjectDataSource(typeof(GridBehaviorTests).AssemblyQualifiedName, "SelectShops");
+				source.ID = "o1";
+				form.Controls.Add(source);
+				WebHierarchicalDataGrid grid = new WebHierarchicalDataGrid();
+				grid.ID = "WebHierarchicalDataGrid1";
+				form.Controls.Add(grid);
+				Band band = new Band();
+				band.DataMember = "Item";
+				band.DataKeyFields = "Id";
+				band.Behaviors.Add(new EditingCore());
+				grid.Bands.Add(band);
+				grid.DataKeyFields = "Id";
+				grid.DataMember = "Shop";
+				grid.DataSourceID = "o1";
+			};
+			string viewState = System.Text.RegularExpressions.Regex.Match(PostBack(addGrid, null), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+			string state = "[[[],null,[]],[],{\"rowIslands\":[[[[\"1\"]],{\"EditingCore\":[[\"Update\",[\"12\"],{\"Name\":\"Ink jar\"}]]}]]}]";
+			string html = PostBack(addGrid, "__EVENTTARGET=&__VIEWSTATE=" + HttpUtility.UrlEncode(HttpUtility.HtmlDecode(viewState)) + "&WebHierarchicalDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
+		}
+
 		[Fact]
 		public void HierarchicalGridGroupsItsRootBandByAPostedColumn()
 		{

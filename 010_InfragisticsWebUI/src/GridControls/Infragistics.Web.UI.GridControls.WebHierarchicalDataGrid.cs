@@ -420,6 +420,13 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
+			// Without its data in view state, a grid bound through DataSourceID binds again on a
+			// postback, before its posted state (expanded rows, edits) loads onto its rows.
+			if (!DesignMode && Page != null && Page.IsPostBack && this.DataSourceID.Length > 0 && !this.EnableDataViewState)
+			{
+				this.RequiresDataBinding = true;
+				this.EnsureDataBound();
+			}
 			base.OnLoad(e);
 			if (!DesignMode)
 			{
@@ -671,7 +678,7 @@ namespace Infragistics.Web.UI.GridControls
 			if (this.DataSource == null)
 				dsSource = GetDataSource() as IDataSource;
 
-			if (dsSource == null && this.DataSource == null)
+			if (dsSource == null && this.DataSource == null && this.DataSourceID.Length == 0)
 				return null;
 
 			DataSourceObject dataSourceObject = CreateDataSourceObject(dataMember);
@@ -804,7 +811,8 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				else
 				{
-					dataSourceObject.DataSource = this.DataSource;
+					// Bound through DataSourceID, the grid's rows are what its data source selects.
+					dataSourceObject.DataSource = this.DataSource ?? this.GetDataSource();
 				}
 			}
 			else
