@@ -330,6 +330,54 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SummaryStaysOverAPostbackThatFilters()
+		{
+			string first = PostBack(delegate(WebDataGrid grid) { grid.Behaviors.Add(new Filtering()); grid.Behaviors.Add(new SummaryRow()); },
+				"{}", "[[\"SummaryRow\",\"AddSum\",null,\"Name\",[{\"val\":0,\"name\":\"\"}]]]");
+			string viewState = HttpUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(first, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value);
+			string html = PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new Filtering());
+				grid.Behaviors.Add(new SummaryRow());
+				grid.Load += delegate { grid.DataBind(); };
+			}, "{\"Filtering\":[[\"NewUser\",\"Equals\",\"Y\"]]}", null, viewState);
+			Assert.Contains("<td>Count = 3</td>", html);
+		}
+
+		/// <summary>
+		/// The select method of an object data source: the four users.
+		/// </summary>
+		public static DataTable UsersTable()
+		{
+			return Users().Tables[0];
+		}
+
+		/// <summary>
+		/// A grid bound through DataSourceID binds its rows on a postback before the posted sort
+		/// applies to them.
+		/// </summary>
+		[Fact]
+		public void GridBoundThroughDataSourceIDSortsOnAPostback()
+		{
+			SortingEventArgs sorted = null;
+			string state = "[[[],null,[]],[],{\"Sorting\":[[\"Name\",2]]}]";
+			string html = PostBack(delegate(HtmlForm form)
+			{
+				System.Web.UI.WebControls.ObjectDataSource source = new System.Web.UI.WebControls.ObjectDataSource(typeof(GridBehaviorTests).AssemblyQualifiedName, "UsersTable");
+				source.ID = "o1";
+				form.Controls.Add(source);
+				WebDataGrid grid = new WebDataGrid();
+				grid.ID = "WebDataGrid1";
+				form.Controls.Add(grid);
+				grid.Behaviors.Add(new Sorting());
+				grid.ColumnSorted += delegate(object sender, SortingEventArgs e) { sorted = e; };
+				grid.DataSourceID = "o1";
+			}, "__EVENTTARGET=&WebDataGrid1=&__VIEWSTATE=&WebDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
+			Assert.NotNull(sorted);
+			Assert.True(html.IndexOf("User4") > 0 && html.IndexOf("User4") < html.IndexOf("User1"));
+		}
+
+		[Fact]
 		public void SummaryRefusesASumOfATextColumnWithItsMessage()
 		{
 			Exception error = Record.Exception(delegate
@@ -418,6 +466,47 @@ namespace Tests
 				grid.RowUpdating += delegate(object sender, RowUpdatingEventArgs e) { updating = e; };
 			}, "{\"rowIslands\":[[[[\"1\"]],{\"EditingCore\":[[\"Update\",[\"12\"],{\"Name\":\"Ink jar\"}]]}]]}");
 			Assert.Equal("Ink", updating.OldValues["Name"]);
+			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
+		}
+
+		private static DataSet _shops;
+
+		/// <summary>
+		/// The select method of an object data source: the shops of the running test.
+		/// </summary>
+		public static DataSet SelectShops()
+		{
+			return _shops;
+		}
+
+		/// <summary>
+		/// A hierarchical grid bound through DataSourceID binds its rows on a postback before its
+		/// posted state loads onto them, so a child row's posted edit applies.
+		/// </summary>
+		[Fact]
+		public void HierarchicalGridBoundThroughDataSourceIDUpdatesAPostedChildRow()
+		{
+			_shops = Shops();
+			Action<HtmlForm> addGrid = delegate(HtmlForm form)
+			{
+				System.Web.UI.WebControls.ObjectDataSource source = new System.Web.UI.WebControls.ObjectDataSource(typeof(GridBehaviorTests).AssemblyQualifiedName, "SelectShops");
+				source.ID = "o1";
+				form.Controls.Add(source);
+				WebHierarchicalDataGrid grid = new WebHierarchicalDataGrid();
+				grid.ID = "WebHierarchicalDataGrid1";
+				form.Controls.Add(grid);
+				Band band = new Band();
+				band.DataMember = "Item";
+				band.DataKeyFields = "Id";
+				band.Behaviors.Add(new EditingCore());
+				grid.Bands.Add(band);
+				grid.DataKeyFields = "Id";
+				grid.DataMember = "Shop";
+				grid.DataSourceID = "o1";
+			};
+			string viewState = System.Text.RegularExpressions.Regex.Match(PostBack(addGrid, null), "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+			string state = "[[[],null,[]],[],{\"rowIslands\":[[[[\"1\"]],{\"EditingCore\":[[\"Update\",[\"12\"],{\"Name\":\"Ink jar\"}]]}]]}]";
+			string html = PostBack(addGrid, "__EVENTTARGET=&__VIEWSTATE=" + HttpUtility.UrlEncode(HttpUtility.HtmlDecode(viewState)) + "&WebHierarchicalDataGrid1_clientState=" + HttpUtility.UrlEncode(state));
 			Assert.Contains("<td>12</td><td>1</td><td>Ink jar</td>", html);
 		}
 
