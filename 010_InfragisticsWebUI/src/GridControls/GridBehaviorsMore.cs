@@ -173,31 +173,6 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// A column that sorts the rows, and its direction.
-	/// </summary>
-	public class SortedColumnInfo
-	{
-		private string _columnKey;
-		private SortDirection _sortDirection;
-
-		public SortedColumnInfo(string columnKey, SortDirection sortDirection)
-		{
-			_columnKey = columnKey;
-			_sortDirection = sortDirection;
-		}
-
-		public string ColumnKey
-		{
-			get { return _columnKey; }
-		}
-
-		public SortDirection SortDirection
-		{
-			get { return _sortDirection; }
-		}
-	}
-
-	/// <summary>
 	/// Sorts the rows by the columns that the client posts, the first foremost; the sorted
 	/// columns are kept across postbacks, and each posted column raises ColumnSorted.
 	/// </summary>
@@ -213,20 +188,6 @@ namespace Infragistics.Web.UI.GridControls
 		public override string Name
 		{
 			get { return BehaviorName; }
-		}
-
-		[Browsable(false)]
-		public List<SortedColumnInfo> SortedColumns
-		{
-			get
-			{
-				string[] keys = (string[])this.GetValue(SortedKeysProp, new string[0]);
-				int[] directions = (int[])this.GetValue(SortedDirectionsProp, new int[0]);
-				List<SortedColumnInfo> columns = new List<SortedColumnInfo>();
-				for (int i = 0; i < keys.Length; i++)
-					columns.Add(new SortedColumnInfo(keys[i], (SortDirection)directions[i]));
-				return columns;
-			}
 		}
 
 		/// <summary>
@@ -273,14 +234,15 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		internal void Sort(DataRecordCollection records)
 		{
-			List<SortedColumnInfo> columns = this.SortedColumns;
-			if (columns.Count == 0)
+			string[] keys = (string[])this.GetValue(SortedKeysProp, new string[0]);
+			int[] directions = (int[])this.GetValue(SortedDirectionsProp, new int[0]);
+			if (keys.Length == 0)
 				return;
 			IEnumerable<DataRecord> ordered = new List<DataRecord>(records);
-			for (int i = columns.Count - 1; i >= 0; i--)
+			for (int i = keys.Length - 1; i >= 0; i--)
 			{
-				string name = this.Grid.DataBot.FieldName(columns[i].ColumnKey);
-				int sign = columns[i].SortDirection == SortDirection.Descending ? -1 : 1;
+				string name = this.Grid.DataBot.FieldName(keys[i]);
+				int sign = (SortDirection)directions[i] == SortDirection.Descending ? -1 : 1;
 				ordered = ordered.OrderBy(record => record[name], Comparer<object>.Create((x, y) => sign * DataBot.Compare(x, y)));
 			}
 			List<DataRecord> result = ordered.ToList();
