@@ -81,7 +81,7 @@ namespace Tests
 		/// </summary>
 		public string AddPage(string name, string markup)
 		{
-			return AddFile(name + ".aspx", "<%@ Page Language=\"C#\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.LayoutControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.NavigationControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.ListControls\" TagPrefix=\"ig\" %>\n<html><body><form id=\"f\" runat=\"server\"><asp:ScriptManager ID=\"sm\" runat=\"server\" />" + markup + "</form></body></html>");
+			return AddFile(name + ".aspx", "<%@ Page Language=\"C#\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.LayoutControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.NavigationControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.ListControls\" TagPrefix=\"ig\" %>\n<%@ Register Assembly=\"WebUI\" Namespace=\"Infragistics.Web.UI.DataSourceControls\" TagPrefix=\"ig\" %>\n<html><body><form id=\"f\" runat=\"server\"><asp:ScriptManager ID=\"sm\" runat=\"server\" />" + markup + "</form></body></html>");
 		}
 
 		/// <summary>

@@ -218,6 +218,28 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// A page in the host: a tree over a WebHierarchicalDataSource of shelves and their books (two
+		/// object data sources related by ShelfId) binds each node's text and value from its row.
+		/// </summary>
+		[Fact]
+		public void DataTreeBindsTheRowsOfAWebHierarchicalDataSource()
+		{
+			string path = _host.AddPage("TreeShelves", "<script runat=\"server\">"
+				+ "public static System.Data.DataTable Shelves() { System.Data.DataTable t = new System.Data.DataTable(); t.Columns.Add(\"ShelfId\", typeof(int)); t.Columns.Add(\"Name\"); t.Rows.Add(1, \"Poetry\"); t.Rows.Add(2, \"History\"); return t; }"
+				+ "public static System.Data.DataTable Books() { System.Data.DataTable t = new System.Data.DataTable(); t.Columns.Add(\"BookId\", typeof(int)); t.Columns.Add(\"ShelfId\", typeof(int)); t.Columns.Add(\"Title\"); t.Rows.Add(10, 1, \"Odes\"); t.Rows.Add(11, 2, \"Annals\"); t.Rows.Add(12, 1, \"Sonnets\"); return t; }"
+				+ "void Bound(object s, DataTreeNodeEventArgs e) { l1.Text += e.Node.Text + \"=\" + e.Node.Value + \";\"; }</script>"
+				+ "<asp:ObjectDataSource ID=\"o1\" runat=\"server\" TypeName=\"ASP.treeshelves_aspx\" SelectMethod=\"Shelves\" /><asp:ObjectDataSource ID=\"o2\" runat=\"server\" TypeName=\"ASP.treeshelves_aspx\" SelectMethod=\"Books\" />"
+				+ "<ig:WebHierarchicalDataSource ID=\"h1\" runat=\"server\"><DataViews><ig:DataView ID=\"shelf\" DataSourceID=\"o1\" /><ig:DataView ID=\"book\" DataSourceID=\"o2\" /></DataViews>"
+				+ "<DataRelations><ig:DataRelation ParentDataViewID=\"shelf\" ParentColumns=\"ShelfId\" ChildDataViewID=\"book\" ChildColumns=\"ShelfId\" /></DataRelations></ig:WebHierarchicalDataSource>"
+				+ "<asp:Label ID=\"l1\" runat=\"server\" /><ig:WebDataTree ID=\"t1\" runat=\"server\" DataSourceID=\"h1\" OnNodeBound=\"Bound\"><DataBindings>"
+				+ "<ig:DataTreeNodeBinding DataMember=\"shelf\" TextField=\"Name\" ValueField=\"ShelfId\" /><ig:DataTreeNodeBinding DataMember=\"book\" TextField=\"Title\" ValueField=\"BookId\" /></DataBindings></ig:WebDataTree>");
+			string html = _host.Get(path, new CookieContainer());
+			Assert.Contains("<span id=\"l1\">Poetry=1;Odes=10;Sonnets=12;History=2;Annals=11;</span>", html);
+			Assert.Contains("<li adr=\"0.1\"><a href=\"#\">Sonnets</a></li>", html);
+			Assert.Contains("<li adr=\"1.0\"><a href=\"#\">Annals</a></li>", html);
+		}
+
+		/// <summary>
 		/// A page in the host: the tree's AutoPostBackFlags in markup compile and make a node's
 		/// click post back.
 		/// </summary>

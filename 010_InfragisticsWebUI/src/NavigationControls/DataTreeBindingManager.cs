@@ -152,7 +152,7 @@ namespace Infragistics.Web.UI.NavigationControls
 				string[] fields = nodeBinding.NavigateUrlFields.Split(',');
 				object[] values = new object[fields.Length];
 				for (int i = 0; i < fields.Length; i++)
-					values[i] = DataBinder.GetPropertyValue(record, fields[i].Trim());
+					values[i] = DataBinder.GetPropertyValue(FieldHolder(record, fields[i].Trim()), fields[i].Trim());
 				node.NavigateUrl = nodeBinding.NavigateUrlFormatString.Length > 0 ? string.Format(CultureInfo.InvariantCulture, nodeBinding.NavigateUrlFormatString, values) : Convert.ToString(values[0], CultureInfo.InvariantCulture);
 			}
 		}

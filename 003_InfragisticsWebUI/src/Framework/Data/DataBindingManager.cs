@@ -88,6 +88,18 @@ namespace Infragistics.Web.UI.Framework.Data
 		}
 
 		/// <summary>
+		/// What holds a record's field: a hierarchy item where it describes the field (an
+		/// XmlDataSource's attributes, a site map node), else its Item (a WebHierarchicalDataSource's row).
+		/// </summary>
+		internal static object FieldHolder(object record, string field)
+		{
+			IHierarchyData data = record as IHierarchyData;
+			if (data == null || data.Item == null || TypeDescriptor.GetProperties(data).Find(field, true) != null)
+				return record;
+			return data.Item;
+		}
+
+		/// <summary>
 		/// Sets each property X of the object from the field that the binding's XField names.
 		/// </summary>
 		internal static void ApplyBinding(DataBinding binding, object item, object record)
@@ -103,7 +115,7 @@ namespace Infragistics.Web.UI.Framework.Data
 				PropertyDescriptor target = itemProperties[bindingProperty.Name.Substring(0, bindingProperty.Name.Length - 5)];
 				if (string.IsNullOrEmpty(field) || target == null || target.IsReadOnly)
 					continue;
-				object value = DataBinder.GetPropertyValue(record, field);
+				object value = DataBinder.GetPropertyValue(FieldHolder(record, field), field);
 				if (value == null || value == DBNull.Value)
 					continue;
 				target.SetValue(item, target.PropertyType == typeof(string) ? Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture) : ObjectBase.ConvertValue(value, target.PropertyType));
