@@ -35,7 +35,7 @@ namespace Tests
 		/// Posts the behaviors' state (and actions) to a page with a grid bound to four users,
 		/// and gives back the rendered page.
 		/// </summary>
-		private static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions, string viewState = "")
+		internal static string PostBack(Action<WebDataGrid> setUp, string behaviorsState, string actions, string viewState = "")
 		{
 			string state = "[[[],null,[]]," + (actions ?? "[]") + "," + behaviorsState + "]";
 			return PostBack(delegate(HtmlForm form)

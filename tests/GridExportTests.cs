@@ -24,6 +24,27 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// The text of the exporter's document, saved as a .docx.
+		/// </summary>
+		private static string WordText(WebWordExporter exporter)
+		{
+			MemoryStream docx = new MemoryStream();
+			exporter.Document.Save(docx);
+			using (WordprocessingDocument document = WordprocessingDocument.Open(new MemoryStream(docx.ToArray()), false))
+				return document.MainDocumentPart.Document.Body.InnerText;
+		}
+
+		/// <summary>
+		/// The text of the exporter's published report.
+		/// </summary>
+		private static string ReportText(WebDocumentExporter exporter)
+		{
+			MemoryStream published = new MemoryStream();
+			exporter.Report.Publish(published, Infragistics.Documents.Reports.Report.FileFormat.PDF);
+			return System.Text.Encoding.UTF8.GetString(published.ToArray());
+		}
+
+		/// <summary>
 		/// The document exporter has the report renderer write the grid's header and rows into a
 		/// grid of the report; a cancelled row stays out.
 		/// </summary>
@@ -38,9 +59,7 @@ namespace Tests
 			grid.DataBind();
 			exporter.Export(grid);
 
-			MemoryStream published = new MemoryStream();
-			exporter.Report.Publish(published, Infragistics.Documents.Reports.Report.FileFormat.PDF);
-			string text = System.Text.Encoding.UTF8.GetString(published.ToArray());
+			string text = ReportText(exporter);
 			Assert.Contains("Id\tName", text);
 			Assert.Contains("101\tUser1", text);
 			Assert.DoesNotContain("User2", text);
@@ -64,14 +83,9 @@ namespace Tests
 			Table exported = (Table)exporter.Document.ContentBlocks[0];
 			Assert.Equal(3, exported.Rows.Count);
 			Assert.Equal(3, rowsExported);
-			MemoryStream docx = new MemoryStream();
-			exporter.Document.Save(docx);
-			using (WordprocessingDocument document = WordprocessingDocument.Open(new MemoryStream(docx.ToArray()), false))
-			{
-				string text = document.MainDocumentPart.Document.Body.InnerText;
-				Assert.Contains("Name", text);
-				Assert.Contains("102User2", text);
-			}
+			string text = WordText(exporter);
+			Assert.Contains("Name", text);
+			Assert.Contains("102User2", text);
 		}
 
 		/// <summary>
@@ -89,14 +103,9 @@ namespace Tests
 				grid.Page.PreRender += delegate { exporter.Export(grid); };
 			}, "{\"EditingCore\":[[\"Update\",[\"2\"],{\"Name\":\"East\"}]]}");
 
-			MemoryStream docx = new MemoryStream();
-			exporter.Document.Save(docx);
-			using (WordprocessingDocument document = WordprocessingDocument.Open(new MemoryStream(docx.ToArray()), false))
-			{
-				string text = document.MainDocumentPart.Document.Body.InnerText;
-				Assert.Contains("East", text);
-				Assert.DoesNotContain("South", text);
-			}
+			string text = WordText(exporter);
+			Assert.Contains("East", text);
+			Assert.DoesNotContain("South", text);
 		}
 
 		/// <summary>
@@ -118,11 +127,36 @@ namespace Tests
 			}, "{}");
 
 			Assert.True(collapsed);
-			MemoryStream published = new MemoryStream();
-			exporter.Report.Publish(published, Infragistics.Documents.Reports.Report.FileFormat.PDF);
-			string text = System.Text.Encoding.UTF8.GetString(published.ToArray());
+			string text = ReportText(exporter);
 			Assert.Contains("21\t2\tCup", text);
 			Assert.Contains("12\t1\tInk", text);
+		}
+
+		/// <summary>
+		/// On a postback to the second page of a paged grid, an AllDataInDataSource export holds
+		/// all four rows numbered from 1, a DataInGridOnly export the page's rows numbered on from
+		/// 3, and the page still shows the second page.
+		/// </summary>
+		[Fact]
+		public void ExportOfAPagedGridHoldsAllRowsOrTheShownPage()
+		{
+			WebWordExporter all = new WebWordExporter { ExportMode = ExportMode.Generate };
+			WebDocumentExporter shown = new WebDocumentExporter { ExportMode = ExportMode.Generate, DataExportMode = DataExportMode.DataInGridOnly };
+			string html = GridBehaviorTests.PostBack(delegate(WebDataGrid grid)
+			{
+				grid.Behaviors.Add(new RowSelectors { RowNumbering = true });
+				grid.Behaviors.Add(new Paging { PageSize = 2 });
+				grid.Page.PreRender += delegate { all.Export(grid); shown.Export(grid); };
+			}, "{\"Paging\":1}", null);
+
+			string text = WordText(all);
+			Assert.Contains("1101YUser1", text);
+			Assert.Contains("4104NUser4", text);
+			string report = ReportText(shown);
+			Assert.Contains("3\t103\tY\tUser3", report);
+			Assert.DoesNotContain("User2", report);
+			Assert.Contains("<td>User4</td>", html);
+			Assert.DoesNotContain("<td>User2</td>", html);
 		}
 	}
 }

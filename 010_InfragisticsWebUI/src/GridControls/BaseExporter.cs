@@ -140,8 +140,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// Notes whether the grid shows a part of its rows at a time, and rebinds the grid where
 		/// edits posted with the export wait for it, so the export holds them. With
-		/// AllDataInDataSource a hierarchical grid's rows are all expanded, so every row island
-		/// is exported.
+		/// AllDataInDataSource paging and virtual scrolling are switched off, so the grid binds all
+		/// its rows, and a hierarchical grid's rows are all expanded, so every row island is exported.
 		/// </summary>
 		protected void RebindToAllData(WebControl grid, ref bool virtualScrolling, ref bool virtualPaging, VirtualScrolling scroller, Paging pager)
 		{
@@ -149,14 +149,36 @@ namespace Infragistics.Web.UI.GridControls
 			virtualPaging = pager != null && pager.Enabled;
 			WebHierarchicalDataGrid hierarchicalGrid = grid as WebHierarchicalDataGrid;
 			WebDataGrid flatGrid = hierarchicalGrid == null ? grid as WebDataGrid : hierarchicalGrid.GridView;
+			if (this.DataExportMode == DataExportMode.AllDataInDataSource && (virtualScrolling || virtualPaging))
+			{
+				if (virtualScrolling)
+					scroller.Enabled = false;
+				if (virtualPaging)
+					pager.Enabled = false;
+				if (flatGrid != null)
+					flatGrid.RequiresDataBindingInternal = true;
+			}
 			if (flatGrid != null)
 				flatGrid.EnsureDataBoundInternal();
 			if (hierarchicalGrid != null && this.DataExportMode == DataExportMode.AllDataInDataSource)
 				hierarchicalGrid.ExpandAll();
 		}
 
+		/// <summary>
+		/// Switches back on the paging and virtual scrolling that RebindToAllData switched off, and
+		/// has the grid bind again, so the page shows the rows it showed before the export.
+		/// </summary>
 		protected void RestoreBinding(bool virtualScrolling, bool virtualPaging, VirtualScrolling scroller, Paging pager)
 		{
+			if (this.DataExportMode != DataExportMode.AllDataInDataSource || !(virtualScrolling || virtualPaging))
+				return;
+			if (virtualScrolling)
+				scroller.Enabled = true;
+			if (virtualPaging)
+				pager.Enabled = true;
+			WebDataGrid grid = virtualPaging ? pager.Grid : scroller.Grid;
+			if (grid != null)
+				grid.RequiresDataBindingInternal = true;
 		}
 	}
 

@@ -1049,7 +1049,7 @@ namespace Infragistics.Web.UI.GridControls
             if (row != null && behaviors != null && behaviors.RowSelectors != null && behaviors.RowSelectors.RowNumbering)
             {
                 int startIndex = 0;
-                if (behaviors.Paging != null)
+                if (behaviors.Paging != null && behaviors.Paging.Enabled)
                 {
                     startIndex = behaviors.Paging.PageIndex * behaviors.Paging.PageSize;
                 }

@@ -82,7 +82,10 @@ namespace Infragistics.Web.UI.GridControls
 					continue;
 				bool virtualScrolling = false;
 				bool virtualPaging = false;
-				this.RebindToAllData(grid, ref virtualScrolling, ref virtualPaging, null, null);
+				Behaviors behaviors = grid is WebDataGrid ? ((WebDataGrid)grid).Behaviors : ((WebHierarchicalDataGrid)grid).Behaviors;
+				VirtualScrolling scroller = behaviors.GetBehavior<VirtualScrolling>();
+				Paging pager = behaviors.GetBehavior<Paging>();
+				this.RebindToAllData(grid, ref virtualScrolling, ref virtualPaging, scroller, pager);
 				StyleSheet styleSheet = null;
 				if (this.EnableStylesExport)
 				{
@@ -91,6 +94,7 @@ namespace Infragistics.Web.UI.GridControls
 					styleSheet.PageClasses.AddStyles(this.LoadPageStyles());
 				}
 				new ReportRenderer(this, grid, _report.AddSection(), styleSheet).Render();
+				this.RestoreBinding(virtualScrolling, virtualPaging, scroller, pager);
 			}
 			if (this.ExportMode == ExportMode.Generate)
 				return;

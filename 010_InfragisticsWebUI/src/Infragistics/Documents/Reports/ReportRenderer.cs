@@ -742,7 +742,7 @@ namespace Infragistics.Documents.Reports
 				// plus one, plus the rows on earlier pages. For example, page index 2 with a page
 				// size of 20 gives the first row the number 41. Without paging the offset stays 0.
 				int indexOffset = 0;
-				if (behaviors.Paging != null)
+				if (behaviors.Paging != null && behaviors.Paging.Enabled)
 				{
 					indexOffset = behaviors.Paging.PageIndex * behaviors.Paging.PageSize;
 				}
