@@ -1039,7 +1039,7 @@ namespace Infragistics.WebUI.CalcEngine
 					relativePos--;
 				// The ends are swapped when from's index is greater than to's, so normalizedFrom
 				// always holds the lower index. For example, rows 5 and 2 become 2 then 5.
-				if ( fromRP[relativePos].IsNumericScopeLTE( toRP[relativePos] ) )
+				if ( normalizedFromRP[relativePos].IsNumericScopeLTE( normalizedToRP[relativePos] ) )
 				{
 					this.normalizedFrom = (RefBase)localRefFrom;
 					this.normalizedTo = (RefBase)localRefTo;
