@@ -49,14 +49,15 @@ namespace Infragistics.WebUI.Shared {
         /// entries are matched to requests by their Page object.
         /// </summary>
         static CallBackManager[] managers;
+        static readonly object managersLock = new object();
         string customScripts;
         bool isDummyRendering;
 
         CallBackManager(Page page) {
             this.page = page;
-            // A tick is 100 nanoseconds, so 50000 ticks is 5 milliseconds. After that, GetManager
-            // treats this manager as stale and destroys it when it scans the array.
-            autoDestroyTime = DateTime.Now.Ticks + 50000; // autometic destruction if SetRenderPageCallBack was not called within the next five milliseconds
+            // Once the request execution timeout has passed, GetManager treats this manager as
+            // stale and destroys it when it scans the array.
+            autoDestroyTime = DateTime.Now.Ticks + TimeSpan.FromSeconds(page.Server.ScriptTimeout).Ticks; // autometic destruction once the request can no longer be running
         }
 
         /// <summary>
@@ -78,6 +79,7 @@ namespace Infragistics.WebUI.Shared {
             // removed earlier still stops listening.
             ResetErrorListeners();
 
+            lock (managersLock) {
             if (managers == null)
                 return false;
 
@@ -112,6 +114,7 @@ namespace Infragistics.WebUI.Shared {
             managers = tmp;
 
             return true;
+            }
         }
 
         /// <summary>
@@ -371,6 +374,8 @@ namespace Infragistics.WebUI.Shared {
         static CallBackManager GetManager(Page page, bool create) {
             CallBackManager manager;
 
+            lock (managersLock) {
+
             // With no array and create false, a manager that Destroy has already removed can still
             // be found through the Items cache for the rest of the request.
             if (managers == null) {
@@ -421,6 +426,7 @@ namespace Infragistics.WebUI.Shared {
                     tmp[i] = managers[i];
 
                 managers = tmp;
+            }
             }
 
             HttpContext ctx = HttpContext.Current;
