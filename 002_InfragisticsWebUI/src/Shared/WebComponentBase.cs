@@ -729,8 +729,8 @@ namespace Infragistics.WebUI.Shared
 		{
 			Object	result = this.ViewState[id];
 
-			// Colors are expected to be stored as ints. Any other stored form falls back to def.
-			if( ! (result is int ))
+			// Colors are expected to be stored as colors. Any other stored form falls back to def.
+			if( ! (result is System.Drawing.Color ))
 				return def;
 			else
 				return(System.Drawing.Color)result;
@@ -1340,14 +1340,13 @@ namespace Infragistics.WebUI.Shared
 				SetDirtyObject (webObject);
 			}
 			if (index == -1)
-				List.Add(webObject);
+				index = List.Add(webObject);
 			else
 				List.Insert(index, webObject);
 
 			webObject.OnAddedToCollection( this );
 			OnInsertComplete(index, webObject);
-			// Returns the index that was passed in, so an append returns -1 rather than the item's
-			// real position.
+			// Returns the item's position in the collection.
 			return index;
 		}
 
