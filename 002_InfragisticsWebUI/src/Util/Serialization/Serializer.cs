@@ -893,9 +893,9 @@ namespace Infragistics.WebUI.Util.Serialization
 					for (int i = 0; i < behaviorProps.Length; i = i + 1)
 					{
 						PropertyDescriptor propDesc = allProps[behaviorProps[i]];
-						// Names with no matching property add null entries here, unlike the
-						// appearance list.
-						behaviorBackup.Add(propDesc);
+						// Names with no matching property are skipped, as in the appearance list.
+						if ( propDesc != null )
+							behaviorBackup.Add(propDesc);
 					}
 				}
 				switch (this.PresetType)
