@@ -289,13 +289,15 @@ namespace Infragistics.WebUI.WebControls
                     IsSafari = userAgent.IndexOf("Safari") >= 0;
 
                     // "Windows NT " is 11 characters, so i+11 is the major digit and i+13 the
-                    // minor digit. "5.1" and any major 6–9 set IsXP, while "5.0" does not. A match
-                    // at position 0 is ignored.
+                    // minor digit. "5.1", any major 6–9 and a two-digit major such as "10.0" set
+                    // IsXP, while "5.0" does not. A match at position 0 is ignored.
                     i = otherPlatform ? 0 : userAgent.IndexOf("Windows NT");
                     if (i > 0 && userAgent.Length > i + 13)
                     {
                         mmi = userAgent[i + 11];
-                        if (mmi >= '5' && mmi <= '9')
+                        if (mmi >= '1' && mmi <= '9' && char.IsDigit(userAgent[i + 12]))
+                            IsXP = true;
+                        else if (mmi >= '5' && mmi <= '9')
                         {
                             if (mmi > '5')
                                 IsXP = true;
