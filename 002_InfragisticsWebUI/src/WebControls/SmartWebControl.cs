@@ -612,7 +612,7 @@ namespace Infragistics.WebUI.WebControls
 						}
 						break;
 					}
-					nextNode = nextNode.NextSibling;
+					nextNode = null;
 				} while (nextNode != null);
 			}
 		}
