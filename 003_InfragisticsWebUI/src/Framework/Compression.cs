@@ -85,7 +85,7 @@ namespace Infragistics.Web.UI.Framework
 			}
 			HttpRequest request = app.Request;
 			HttpResponse response = app.Response;
-			// ContentType is read later with StartsWith.
+			// ContentType of the request.
 			string contentType = request.ContentType;
 
 			if (HasDataForCompression (request)) {
@@ -105,16 +105,15 @@ namespace Infragistics.Web.UI.Framework
 						compression = COMPRESSION_GZIP;
 					}
 
-					// For JSON requests the filter is installed but no Content-Encoding header is
-					// added and IsCompressed stays false.
-					if (!contentType.StartsWith (CONTENT_TYPE_JSON) && !string.IsNullOrEmpty (compression)) {
+					// Whenever a filter is installed the Content-Encoding header is added and
+					// IsCompressed is set.
+					if (!string.IsNullOrEmpty (compression)) {
 						response.AddHeader (CONTENT_ENCODING, compression);
 						app.Context.Trace.Write (string.Format ("[{0}] Compression used: {1}", MODULE_NAME, compression));
                         IsCompressed = true;
 					}
 					else {
-						// Only the case where no encoding matched is logged; the JSON case passes
-						// silently.
+						// Only the case where no encoding matched is logged.
 						if (string.IsNullOrEmpty (compression))
 							app.Context.Trace.Warn (string.Format ("[{0}] Unsupported compression used.", MODULE_NAME));
 					}
