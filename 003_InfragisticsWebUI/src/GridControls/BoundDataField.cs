@@ -229,10 +229,13 @@ namespace Infragistics.Web.UI.GridControls
 					DataFieldCollection schema = Grid.GetDataView().DataAdapter.Schema;
 
 
-					// The local schema variable still holds null after InitSchema, so the lookup
-					// below is skipped on this call.
+					// The local schema variable is read again after InitSchema, so the lookup
+					// below runs on this call.
 					if (schema == null)
+					{
 						Grid.GetDataView().DataAdapter.InitSchema(new DataSourceSelectArguments());
+						schema = Grid.GetDataView().DataAdapter.Schema;
+					}
 
 
 
