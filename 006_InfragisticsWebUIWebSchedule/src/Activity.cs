@@ -441,7 +441,8 @@ namespace Infragistics.WebUI.WebSchedule
 				// changes instead of the end shifting.
 				if (internalEndDateUtc != null)
 				{
-					EndDateTimeUtc = internalEndDateUtc;
+					if (!(internalEndDateUtc < v))
+						EndDateTimeUtc = internalEndDateUtc;
 					internalEndDateUtc = null;
 				}
 				if (ScheduleInfo != null)
@@ -1123,14 +1124,14 @@ namespace Infragistics.WebUI.WebSchedule
 				if (!Visible)
 					return false;
 
+				if ( null == scheduleInfo )
+					return true;
+
 				Resource res = Resource;
 				// The resource's visibility overrides the activity once the activity itself is
 				// visible.
 				if (null != res)
 					return res.Visible;
-				
-				if ( null == scheduleInfo )
-					return true;
 
 				// An activity with no matching resource follows the visibility of the unassigned
 				// resource.
