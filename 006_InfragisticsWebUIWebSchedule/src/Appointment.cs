@@ -256,9 +256,9 @@ namespace Infragistics.WebUI.WebSchedule
 		#region CopyTo(System.Array array, int index)
 		public void CopyTo(System.Array array, int index)
 		{
-			// Copying happens only when index plus the array length is at most Count; otherwise
+			// Copying happens only when index plus Count is at most the array length; otherwise
 			// nothing is written.
-			if ((index + array.Length) <= Count)
+			if ((index + Count) <= array.Length)
 			{
 				int count = index;
 				AppointmentEnumerator appointmentSubsetEnumerator = (AppointmentEnumerator)GetEnumerator();
