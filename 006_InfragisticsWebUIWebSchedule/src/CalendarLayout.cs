@@ -2076,20 +2076,26 @@ namespace Infragistics.WebUI.WebSchedule{
 				if ((reg = registers[i]) != null)
 					((IStateManager)this.OtherMonthDayStyle).LoadViewState(reg);
 			}
+
+			i++;
+			if (registers.Length > i)
+			{
+				if ((reg = registers[i]) != null)
+					((IStateManager)this.WeekNumberStyle).LoadViewState(reg);
+			}
 		}
 		/// <summary>
-		/// Packs the layout's own state bag and eleven style states into one array, so that
+		/// Packs the layout's own state bag and twelve style states into one array, so that
 		/// LoadViewState can restore them by position. Slot 0 is the bag, then CalendarStyle,
 		/// DayHeaderStyle, DayStyle, NextPrevStyle, SelectedDayStyle, TitleStyle, TodayDayStyle,
-		/// WeekendDayStyle, FooterStyle, DropDownStyle and OtherMonthDayStyle. Adding or reordering
+		/// WeekendDayStyle, FooterStyle, DropDownStyle, OtherMonthDayStyle and WeekNumberStyle. Adding or reordering
 		/// a slot here requires the same change in LoadViewState.
 		/// </summary>
 		object IStateManager.SaveViewState()
 		{
 			int i = 0;
-			// Twelve slots, one for the bag and one for each style written below. WeekNumberStyle
-			// has no slot.
-			object[] registers = new object[12];
+			// Thirteen slots, one for the bag and one for each style written below.
+			object[] registers = new object[13];
 
 			// A style or bag never created contributes null instead of being created just to be
 			// saved.
@@ -2106,6 +2112,7 @@ namespace Infragistics.WebUI.WebSchedule{
 			registers[i++] = this.footerStyle == null ? null : ((IStateManager)this.footerStyle).SaveViewState();
 			registers[i++] = this.dropDownStyle == null ? null : ((IStateManager)this.dropDownStyle).SaveViewState();
 			registers[i++] = this.otherMonthDayStyle == null ? null : ((IStateManager)this.otherMonthDayStyle).SaveViewState();
+			registers[i++] = this.weekNumberStyle == null ? null : ((IStateManager)this.weekNumberStyle).SaveViewState();
 
 			// Walks back from the end to the last non-null slot, so trailing nulls are not
 			// written. With only slots 0 and 3 filled, the loop stops at i = 3 and a 4-element
@@ -2138,13 +2145,11 @@ namespace Infragistics.WebUI.WebSchedule{
 		{
 			this.isTrackingViewState = true;
 
-			// With no state bag yet, the method returns before reaching the styles. The bag
+			// With no state bag yet, only the existing styles start tracking here. The bag
 			// created later by ViewState starts tracking on its own because isTrackingViewState is
 			// already true.
-			if (this.viewState == null)
-				return;
-
-			((IStateManager)this.viewState).TrackViewState();
+			if (this.viewState != null)
+				((IStateManager)this.viewState).TrackViewState();
 
 			if (this.calendarStyle != null)
 				((IStateManager)this.calendarStyle).TrackViewState();
@@ -2178,6 +2183,9 @@ namespace Infragistics.WebUI.WebSchedule{
 
 			if (this.dropDownStyle != null)
 				((IStateManager)this.dropDownStyle).TrackViewState();
+
+			if (this.weekNumberStyle != null)
+				((IStateManager)this.weekNumberStyle).TrackViewState();
 		}
 	}
 }
