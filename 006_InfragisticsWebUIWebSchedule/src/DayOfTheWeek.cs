@@ -497,9 +497,11 @@ namespace Infragistics.WebUI.WebSchedule
 
 		public void CopyTo(DayOfWeek[] array, int index)
 		{
-			// The call forwards to the untyped Array overload. The elements copied must be
-			// convertible to DayOfWeek for the typed array to accept them.
-			this.CopyTo((Array)array, index);
+			// Each item's DayOfWeek value is copied into the typed array, starting at index.
+			for (int i = 0; i < this.Count; i++)
+			{
+				array[index + i] = ((DayOfTheWeek)this.GetItem(i)).DayOfWeek;
+			}
 		}
 
 		#endregion CopyTo
@@ -520,9 +522,9 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				// The base enumerator's untyped item is cast to DayOfWeek. This cast only succeeds
-				// if the base yields DayOfWeek values.
-				return (DayOfWeek)((IEnumerator)this).Current;
+				// The base enumerator's untyped item is a DayOfTheWeek; its DayOfWeek value is
+				// returned.
+				return ((DayOfTheWeek)((IEnumerator)this).Current).DayOfWeek;
 			}
 		}
 	}
