@@ -191,7 +191,7 @@ internal class AppointmentUie : DayViewUieBase
 					appointmentStyle = AppendStyle(appointmentStyle, resource.LoopedStyle);
 
 				// do not allow resource to overrite it
-				if (!String.IsNullOrEmpty(appointment.ResourceKey) && resource.Style.IsEmpty())
+				if (!String.IsNullOrEmpty(appointment.ResourceKey) && !resource.Style.IsEmpty())
 						appointmentStyle = AppendStyle(appointmentStyle, resource.Style);
 			}
 		}
