@@ -152,11 +152,11 @@ namespace Infragistics.WebUI.WebSchedule
                     // selected it is put back as Saturday, the UTC day before Sunday.
                     if ((value & RecurrenceDayOfWeekMask.Sunday) != 0)
                         maskValue |= RecurrenceDayOfWeekMask.Saturday;
-                    else if ((value & RecurrenceDayOfWeekMask.Saturday) != 0)//If the mask only contains Sat
+                    else if ((value & RecurrenceDayOfWeekMask.Saturday) != 0 && this.rootActivity.StartDateTimeUtc.DayOfWeek == DayOfWeek.Sunday)//If the mask only contains Sat
                     {
-                        // This branch runs only when Sunday is not set, so a mask holding only
-                        // Saturday becomes Saturday shifted left, 128, minus 127, which leaves 1
-                        // (Sunday).
+                        // This branch runs only when Sunday is not set and the UTC start falls on
+                        // Sunday, so a mask holding only Saturday becomes Saturday shifted left,
+                        // 128, minus 127, which leaves 1 (Sunday).
                         maskValue = (RecurrenceDayOfWeekMask)((int)value << 1); //left shift one, back into range
                         maskValue = (RecurrenceDayOfWeekMask)((int)maskValue - 127); //subtract all enums except Sunday, this will leave us with only Sun and nothing else
                     }
@@ -526,9 +526,9 @@ namespace Infragistics.WebUI.WebSchedule
                         {
                             // specific algorithm for weekly recurrence w/o selected days
                             difference = (endDate - startDate);
-                            // There is no +1 here, unlike the daily case. For example, 21 days
-                            // apart every week gives 21/7 = 3.
-                            count = difference.Days / (this.PeriodMultiple * 7);
+                            // As in the daily case, one more is added for the first occurrence.
+                            // For example, 21 days apart every week gives 21/7 + 1 = 4.
+                            count = (difference.Days / (this.PeriodMultiple * 7)) + 1;
                         }
                         else
                         {
