@@ -281,7 +281,7 @@ namespace Infragistics.WebUI.WebSchedule
 					// Moves forward from the frame start to a day whose distance from the root
 					// start is a multiple of the period. Example: every 3 days and frame start 10
 					// days after the root: 10 % 3 = 1, add 3 - 1 = 2, giving day 12.
-					returnDate = dtActStart.AddDays(multiplier - daysDif.Days%(multiplier));
+					returnDate = dtActStart.AddDays((multiplier - daysDif.Days%(multiplier)) % multiplier);
 					break;
 				case RecurrencePeriod.Weekly:
 					daysDif = this.frameInterval.StartDateUTC -
@@ -289,7 +289,7 @@ namespace Infragistics.WebUI.WebSchedule
 					// A weekly multiple is turned into days, so every 2 weeks is handled as every
 					// 14 days.
 					multiplier = multiplier*7;
-					returnDate = dtActStart.AddDays(multiplier - daysDif.Days%(multiplier));
+					returnDate = dtActStart.AddDays((multiplier - daysDif.Days%(multiplier)) % multiplier);
 					break;
 				case RecurrencePeriod.Monthly:
 					int dif = this.frameInterval.StartDateUTC.Year - 
@@ -1088,19 +1088,23 @@ namespace Infragistics.WebUI.WebSchedule
 		/// </summary>
 		private bool MoveFirst()
 		{
-			// The year comes from the frame start, and only MonthOfYear and the day rule select
-			// the day.
+			// The year comes from the frame start, or the root's local start date when that is
+			// later, and only MonthOfYear and the day rule select the day.
+			SmartDate dtFrom = frameInterval.StartDateUTC.Date;
+			SmartDate dtRoot = recurrence.RootActivity.StartDateTimeUtc.Add(recurrence.UtcOffset).Date;
+			if (dtRoot > dtFrom)
+				dtFrom = dtRoot;
 			SmartDate dtOccurInMonth = IdoToDate(recurrence.RecurrenceDayOfMonth, 
 				recurrence.DayOfWeekMask, 
 				this.recurrence.MonthOfYear,
-				frameInterval.StartDateUTC.Year);
+				dtFrom.Year);
 			// check before - if before than advance a year.
 			if (dtOccurInMonth > frameInterval.EndDateUTC)
 			{
 				dateIter = SmartDate.MinValue;
 				return false;
 			}
-			if (dtOccurInMonth >= frameInterval.StartDateUTC.Date)
+			if (dtOccurInMonth >= dtFrom)
 			{
 				dateIter = dtOccurInMonth;
 			}
@@ -1138,7 +1142,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if (bReset)
 				return MoveFirst();
 			dateIter = dateIter.AddYears(1);
-			dateIter.Add(this.recurrence.UtcOffset);
+			dateIter = dateIter.Add(this.recurrence.UtcOffset);
 			SmartDate dtOccurInMonth = IdoToDate(recurrence.RecurrenceDayOfMonth, 
 				recurrence.DayOfWeekMask, 
 				recurrence.MonthOfYear,
