@@ -62,11 +62,11 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					if (name.ToLower(CultureInfo.InvariantCulture) == "height")
 					{
-						// int.Parse throws when the height value carries a unit such as "px".
+						// The height is read from the CSS style and may carry a unit such as "px".
 						// Heights under 22 are raised to "22px", which changes the control's
 						// attributes and not just the output.
-						int height = int.Parse(dateChooser.Attributes[name]);
-						if (height < 22)
+						Unit height = Unit.Parse(dateChooser.Attributes.CssStyle[name], CultureInfo.InvariantCulture);
+						if (height.Type == UnitType.Pixel && height.Value < 22)
 							{ dateChooser.Attributes[name]="22px"; }
 					}
 					if (name.ToLower(CultureInfo.InvariantCulture) == "width")
