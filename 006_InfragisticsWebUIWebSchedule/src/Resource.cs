@@ -358,7 +358,7 @@ namespace Infragistics.WebUI.WebSchedule
 		]
         internal bool Visible
         {
-            get { return this.GetValue(VisibleId, false); }
+            get { return this.GetValue(VisibleId, true); }
             set { this.SetValue(VisibleId, value); }
         }
 
@@ -859,6 +859,7 @@ namespace Infragistics.WebUI.WebSchedule
                 throw new ArgumentException("Can't remove special 'UnAssigned' resource");
 
             base.RemoveAt(index);
+            this.BumpVersion();
         }
 
         // Retrieves a resource based on a particular key.
