@@ -90,7 +90,7 @@ namespace Infragistics.WebUI.WebSchedule {
 		    }
             // The selected style is looked up after the base and custom styles have been combined.
             if( this.IsSelected ) {
-                style = sc.GetStyle( typeof( AppointmentUIElement ), "SelectedAppointment" );
+                style = AppendStyle( style, sc.GetStyle( typeof( AppointmentUIElement ), "SelectedAppointment" ) );
             }
             // Appointments that belong to a resource other than the active one get the faded style
             // added on top.
@@ -478,6 +478,7 @@ namespace Infragistics.WebUI.WebSchedule {
             inActiveMonth = true;
             this.isActiveDay = rc.IsActiveDay;
             this.dateFormat = rc.DayNumber;
+            this.dayNumberText = rc.DayNumber;
         }
         public DayHeadingUIElement(MonthDayRenderContext rc, DateTime day, out IUIHierarchyNode node): base( day, out node ) {
             // Only the day numbered 1 is marked as the first visible day of the month. The leading
