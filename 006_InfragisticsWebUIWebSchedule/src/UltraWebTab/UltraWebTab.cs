@@ -1424,7 +1424,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebTab
 				foreach (XmlAttribute attr in node.Attributes)
 				{
 					PropertyDescriptor pd = TypeDescriptor.GetProperties(obj).Find(attr.Name, false);
-					if (pd == null)
+					if (pd == null || pd.IsReadOnly || !(pd.PropertyType.IsValueType || pd.PropertyType == typeof(object)))
 						continue;
 					object val = HttpUtility.UrlDecode(attr.Value);
 					if (pd.Converter.CanConvertFrom(typeof(string)))
