@@ -145,9 +145,12 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
         /// <param name="btn"></param>
         public void Remove(object btn)
         {
-            // InnerList.Remove skips OnRemoveComplete, so this removal is not recorded in
-            // sm.Removals and will not replay on postback.
-            this.InnerList.Remove(btn);
+            // Removal goes through List so OnRemoveComplete records it in sm.Removals and it
+            // replays on postback.
+            if(this.sm != null && this.List.Contains(btn))
+                this.List.Remove(btn);
+            else
+                this.InnerList.Remove(btn);
             try
             {
                 if(btn != null)
@@ -430,6 +433,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
             // no change.
             if(this.List.Count == 0 && this.sm.Removals.Length==0)
                 return null;
+            sm.StaticRehydrates.Clear();
             // A null reorder list means no state was loaded, so the mapping is built here from the
             // static items in their current order.
             bool gen3 = this.pdsReorderList == null;

@@ -836,6 +836,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
 			// and nothing has been removed.
 			if (this.List.Count == 0 && sm.Removals.Length == 0)
 			{return null;}
+			sm.StaticRehydrates.Clear();
             
 			bool isTrulyNew = (pdsReorderList == null);
 			ArrayList ordering = new ArrayList(Count);
