@@ -49,7 +49,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
             bool rv = cssDecl != null && cssDefn != null;
             if(rv)
             {
-                css.Add(cssDecl, cssDefn);
+                css[cssDecl] = cssDefn;
                 cssDefn = null;
             }
             return rv;
@@ -94,7 +94,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
                 if(rv.StartsWith(".") && rv.IndexOf(' ')==-1)
                 {
                     // The previous rule is stored before the new selector is taken; a repeated
-                    // selector makes Hashtable.Add throw ArgumentException.
+                    // selector replaces the earlier rule.
                     this.SaveStyleDefinition();
                     cssDecl = rv.Substring(1, rv.Length-1).TrimEnd(null);
                     state &= ~ParseState.WAITING_CSS_DECLARATION;
@@ -134,7 +134,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
                         // on one line.
                         rv = rv.Insert(end, String.Format("{1} style={0}{2}", CLASS_END_ATTRIBUTE,CLASS_END_ATTRIBUTE, sb.Replace('\r', ' ').Replace('\n', ' ').ToString()));
                     }
-                    if(rv.Length>end+CLASS_START_ATTRIBUTE.Length)
+                    if(end >= 0 && rv.Length>end+CLASS_START_ATTRIBUTE.Length)
                         pos = rv.IndexOf(CLASS_START_ATTRIBUTE, end) + CLASS_START_ATTRIBUTE.Length;
                     else pos = -1;
                 }
@@ -152,6 +152,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
                 if(rv.IndexOf("</style>") != -1)
                 {
                     this.SaveStyleDefinition();
+                    this.IncorporateParsedStyles(this.parsedStyles);
                     state &= ~ParseState.WAITING_CLOSE_STYLE_TAG;
                     state |= ParseState.DONE;
                     rv = string.Empty;
@@ -168,9 +169,10 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
         private string Normalize(string rawText)
         {
             // Trims the line and adds a space so that concatenated declarations stay apart.
-            StringBuilder sb = new StringBuilder(rawText.Trim(null)).Append(' ');
+            rawText = rawText.Trim(null);
+            StringBuilder sb = new StringBuilder(rawText).Append(' ');
             // Scans from the end so removing a character doesn't shift the indexes still to be
-            // checked; the scan uses the untrimmed text, so the indexes may not match sb.
+            // checked; the scan uses the trimmed text, so the indexes match sb.
             for(int i = rawText.Length-1; i>1;i--)
             {
                 if(char.IsWhiteSpace(rawText[i])
