@@ -25,7 +25,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
             CursorEditorListBox listBox = new CursorEditorListBox(this);
             listBox.Click += new EventHandler(this.OnListClick);
             // The list box is not pre-selected with the current value, so closing without a choice
-            // returns null.
+            // leaves no item selected.
             this.FillValues(listBox, context, (string)value);
             return listBox;
         }
@@ -45,9 +45,12 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
                     // OnClick.
                     this.edSvc.DropDownControl(listBox);
 
-                    // Dismissing the drop-down without picking an item gives null here, and that
-                    // null replaces the old value.
-                    value = listBox.SelectedItem;
+                    // Dismissing the drop-down without picking an item gives null here, and then
+                    // the old value is kept.
+                    if (listBox.SelectedItem != null)
+                    {
+                        value = listBox.SelectedItem;
+                    }
 
                 }
             }
