@@ -149,9 +149,9 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
                 }
                 return (bool)o;
             }
-            // A selected button in a group clears the "C" entry of its sibling buttons instead of
-            // writing false to them. The Selected getter reads a missing entry as false, so at
-            // most one button in the group stays selected.
+            // A selected button in a group writes false to the "C" entry of its sibling buttons,
+            // so the change is kept in view state and at most one button in the group stays
+            // selected.
             set {
                 // True when the value is not changing. Setting the same value still writes view
                 // state but skips the group and post-change work below.
@@ -166,7 +166,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
                         if (value) {
                             foreach (TBarButton button in parentGroup.Buttons) {
                                 if (button != this) {
-                                    button.ViewState.Remove("C");
+                                    button.ViewState["C"] = false;
                                 }
                             }
                         }
