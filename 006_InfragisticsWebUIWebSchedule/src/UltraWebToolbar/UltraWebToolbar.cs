@@ -1700,7 +1700,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
 				foreach (XmlAttribute at in node.Attributes)
 				{
 					PropertyDescriptor pd = TypeDescriptor.GetProperties(obj).Find(at.Name, false);
-					if (pd != null)
+					if (pd != null && IsPostSettable(pd))
 					{
                         string s = at.Value;
                         s = s.Replace("+", addP);
@@ -1724,12 +1724,19 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar {
 				foreach (XmlNode child in node.ChildNodes)
 				{
 					PropertyDescriptor pd = TypeDescriptor.GetProperties(obj).Find(child.Name, false);
-					if (pd != null)
+					if (pd != null && IsPostSettable(pd))
 					{
 						ProcessXmlData(child, pd.GetValue(obj));
 					}
 				}
 			}
+		}
+
+		private static bool IsPostSettable(PropertyDescriptor pd)
+		{
+			return pd.Attributes[typeof(UrlPropertyAttribute)] == null
+				&& pd.Attributes[typeof(EditorAttribute)] == null
+				&& !typeof(ClientSideEvents).IsAssignableFrom(pd.PropertyType);
 		}
 		#endregion IPostBackDataHandler Members
 
