@@ -342,9 +342,10 @@ namespace Infragistics.WebUI.WebSchedule
                 // again, the id is case insensitive
                 // the id here is ID not UniqueID, so need to convert it here
                 string ccID = cc.ID;
-                // A control with a null ID ends the search of its whole subtree here, so its
-                // children are never searched.
-                if ( ccID == null ) return null; // may happen when it's a panel with id=""
+                // A control with a null ID is not tested itself, but its children are still
+                // searched below.
+                if ( ccID != null ) // may be null when it's a panel with id=""
+                {
                 ccID = ccID.ToLower();
 				// The ":" suffix match lets a name qualified with ":" separators find the child by
 				// its own ID.
@@ -352,6 +353,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					return cc;
 				}
+                }
 			}
 
 			// Now check each child control
