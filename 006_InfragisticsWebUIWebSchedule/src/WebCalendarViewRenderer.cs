@@ -945,7 +945,7 @@ namespace Infragistics.WebUI.WebSchedule
 				if (min > pos)
 					pos = min;
 				if (max < pos+num)
-					pos = max - num;
+					pos = max - num + 1;
 			}
 
 			for (int i = pos; i < pos+num; i++)
