@@ -1937,7 +1937,7 @@ namespace Infragistics.WebUI.WebSchedule
 				else if ( requestType == "json" )
 				{
 
-
+					EnsureRenderer();
 					output.Write(((WebCalendarViewRenderer)renderer).GetControlProps());
 				}
 			}

@@ -2094,6 +2094,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					// A JSON request returns only the control properties from the renderer, with
 					// no markup.
+					this.EnsureRenderer();
 					sw.Write(((WebDayViewRenderer)renderer).GetControlProps());
 				}
 

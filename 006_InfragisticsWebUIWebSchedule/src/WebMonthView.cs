@@ -1153,6 +1153,7 @@ namespace Infragistics.WebUI.WebSchedule
 			    else if (requestType == "json")			
 			    {
 				    // A JSON request returns only the control's property data, with no markup.
+				    this.EnsureRenderer();
 				    sw.Write( ((WebMonthViewRenderer)this.renderer).GetControlProps() );
 			    }
             }
