@@ -557,7 +557,7 @@ namespace Infragistics.WebUI.WebSchedule
         {
             get
             {
-                return this.GetValue(MultiDayEventFromArrowCaptionId, string.Empty);
+                return (string)this.GetValue(MultiDayEventFromArrowCaptionId, string.Empty);
             }
             set
             {
@@ -576,7 +576,7 @@ namespace Infragistics.WebUI.WebSchedule
         {
             get 
             {
-                return this.GetValue(MultiDayEventToArrowCaptionId,string.Empty);
+                return (string)this.GetValue(MultiDayEventToArrowCaptionId,string.Empty);
             }
             set
             {
@@ -1023,8 +1023,8 @@ namespace Infragistics.WebUI.WebSchedule
             // Views in callback mode must not disturb the viewstate value of _currentMonth,
             // but they can go ahead when that value is not yet initialized.
             if (!this.WebScheduleInfo._webScheduleInitialized &&
-                this.Page.IsPostBack &&  this.Page.IsPostBack && 
-                !this._currentMonthInitialized )
+                this.Page.IsPostBack && 
+                this._currentMonthInitialized )
             {
                 return;
             }
