@@ -82,8 +82,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			get
 			{
-				// Index 2 is also the index IsAutoPostBack checks, so moving this property to
-				// another slot changes which event posts back.
+				// Index 2 maps to "ActivityAdding".
 				return base.GetValue(clientNames[2], string.Empty);
 			}
 			set
@@ -247,10 +246,10 @@ namespace Infragistics.WebUI.WebSchedule
 		/// <returns>Flag indicating if the control should perform an automatic post-back for the specified event.</returns>
 		protected override bool IsAutoPostBack(int indexOfClientEventName)
 		{
-			// Index 2 is "ActivityAdding" in clientNames; only that event can post back, and only
+			// Index 1 is "ActiveDayChanged" in clientNames; only that event can post back, and only
 			// while the owner reports registered active-day events. Every other index, including
 			// any out-of-range value, returns false.
-			if (indexOfClientEventName == 2)
+			if (indexOfClientEventName == 1)
 				return ((WebScheduleInfo)this.Owner).ActiveDayEventsRegistered();
 			else
 				return false;
@@ -258,7 +257,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 		/// <summary>
 		/// The order of these names is a contract: each property reads and writes by index, and
-		/// IsAutoPostBack tests index 2, so inserting or reordering entries silently rebinds
+		/// IsAutoPostBack tests index 1, so inserting or reordering entries silently rebinds
 		/// handlers and moves the post-back trigger to another event.
 		/// </summary>
 		static private readonly string[] clientNames = new string[] {
