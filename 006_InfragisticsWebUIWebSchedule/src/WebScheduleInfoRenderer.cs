@@ -519,7 +519,7 @@ namespace Infragistics.WebUI.WebSchedule
 			for ( int i = snoozeList.Count - 1; i >= 0; i-- )
 			{
 				Snooze snooze = (Snooze) snoozeList[ i ];
-				if ( snooze.ActivityKey == (string) dataKey )
+				if ( snooze.ActivityKey == ( dataKey == null ? null : dataKey.ToString() ) )
 				{
 					return snooze;
 				}
