@@ -115,7 +115,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			internal TitleBarRenderHelper(Style navButtonStyle)
 			{
-				this.areNavigationButtonsVisible = true;
+				this.areNavigationButtonsVisible = navButtonStyle != null;
 				this.isCaptionHeaderVisible = true;
 				this.navigationButtonsStyle = navButtonStyle;
 			}
