@@ -120,7 +120,8 @@ namespace Infragistics.Web.UI.EditorControls
 		Hover = 5,
 		Button = 7,
 		InnerFocus = 13,
-		InnerHover = 14
+		InnerHover = 14,
+		NullText = 16
 	}
 
 	/// <summary>

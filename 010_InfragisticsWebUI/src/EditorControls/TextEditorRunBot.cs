@@ -226,8 +226,8 @@ namespace Infragistics.Web.UI.EditorControls
             sb.Append( ',' ); // 16
 			sb.Append( StyleBot.GetCssClassAttribute( e.FocusCssClass, AppRole.Focus ) ).Append(',');
 			sb.Append( StyleBot.GetCssClassAttribute( e.HoverCssClass, AppRole.Hover ) ).Append(',');
-			// Adds the null text class under the hover-inner role.
-			sb.Append( StyleBot.GetCssClassAttribute(e.NullTextCssClass, (AppRole)AppRoleCombos.HoverInner) ).Append(',');
+			// Adds the null text class under the null text role.
+			sb.Append( StyleBot.GetCssClassAttribute(e.NullTextCssClass, AppRole.NullText) ).Append(',');
 
 			// --------------------------------buttons.InnerFocusCssClass / Hover
 			if ( e.HasButtons )
