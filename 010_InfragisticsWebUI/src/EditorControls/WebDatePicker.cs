@@ -503,10 +503,11 @@ namespace Infragistics.Web.UI.EditorControls
 
             // During an async postback, posted keys that name the shared calendar without the
             // async prefix show it already exists on the client, so none is created.
-            if (page.IsPostBack && ScriptManager.GetCurrent(page).IsInAsyncPostBack && page.Request != null && page.Request.Form != null)
+            if (page.IsPostBack && ScriptManager.GetCurrent(page) != null && ScriptManager.GetCurrent(page).IsInAsyncPostBack && page.Request != null && page.Request.Form != null)
             {
                 string[] keys = page.Request.Form.AllKeys;
-                int count = controlCount = (keys == null ? 0 : keys.Length);
+                int count = (keys == null ? 0 : keys.Length);
+                controlCount = owner == null ? 0 : count;
                 while (count-- > 0)
                 {
                     string key = keys[count];
