@@ -1944,9 +1944,8 @@ namespace Infragistics.Web.UI.EditorControls
 					}
 				}
 			}
-			// In Text mode the culture's separator counts as the decimal point, but only when it
-			// is longer than one character, in which case its first character is used. A
-			// one-character separator leaves dot as the invariant dot.
+			// In Text mode the culture's separator counts as the decimal point, and its first
+			// character is used. It is stored as the invariant dot.
 			if (this.DataMode == NumericDataMode.Text)
 			{
 				string sep = nfi.NumberDecimalSeparator;
@@ -1955,7 +1954,7 @@ namespace Infragistics.Web.UI.EditorControls
 					sep = (int)this._editType == (int)WebTextEditType.Currency ?
 						nfi.CurrencyDecimalSeparator : nfi.PercentDecimalSeparator;
 				}
-				if (sep != null && sep.Length > 1)
+				if (sep != null && sep.Length > 0)
 				{
 					dot = sep[0];
 				}
@@ -2013,7 +2012,7 @@ namespace Infragistics.Web.UI.EditorControls
 				// "1.23".
 				if (!hasDot && c == dot)
 				{
-					str.Append(c);
+					str.Append(dotChar);
 					hasDot = true;
 				}
 				else
