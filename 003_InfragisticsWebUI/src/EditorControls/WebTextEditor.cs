@@ -901,11 +901,11 @@ namespace Infragistics.Web.UI.EditorControls
         
         internal string ToElementValue(string s)
         {
-            // Only plain multi-line text is entity-encoded, and only ampersand and double quote;
-            // other modes return the string unchanged.
+            // Only plain multi-line text is entity-encoded, and only ampersand, double quote and
+            // less-than; other modes return the string unchanged.
             if (_editType == 0 && TextMode == TextBoxMode.MultiLine)
             {
-                s = s.Replace("&", "&amp;").Replace("\"", "&quot;");
+                s = s.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;");
             }
             return s;
         }

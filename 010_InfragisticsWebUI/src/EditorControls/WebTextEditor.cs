@@ -955,7 +955,7 @@ namespace Infragistics.Web.UI.EditorControls
 			// Only plain multi-line text is entity-encoded, because it is written as element
 			// content rather than as an attribute value.
 			if (_editType == 0 && TextMode == TextBoxMode.MultiLine)
-				s = s.Replace("&", "&amp;").Replace("\"", "&quot;");
+				s = s.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;");
 			return s;
 		}
 
