@@ -23,6 +23,7 @@ namespace Infragistics.Web.UI.Framework.Persistence
         private static List<Type> _controlTypesToIgnore = GetControlTypesToIgnore();
         private static List<Type> _propertyTypesToIgnore = GetPropertyTypesToIgnore();
         private static Hashtable _propertyNamesToIgnore = GetPropertyNamesToIgnore();
+        [ThreadStatic]
         private static PersistenceManager s_persistenceManager = null;
         private Stack<object> persistenceStack = new Stack<object>();
 
@@ -144,6 +145,20 @@ namespace Infragistics.Web.UI.Framework.Persistence
                 return collection.GetType().GetMethod("Add", new Type[] { itemType }) != null;
             PropertyInfo indexer = collection.GetType().GetProperty("Item", new Type[] { typeof(int) });
             return indexer == null || indexer.PropertyType.IsAssignableFrom(itemType);
+        }
+
+        private static Type ResolveType(string typeName)
+        {
+            Type type = Type.GetType(typeName);
+            if (type != null)
+                return type;
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                type = assembly.GetType(typeName);
+                if (type != null)
+                    return type;
+            }
+            return null;
         }
 
         private Control FindControlRecursive(Control root, string id)
@@ -315,7 +330,7 @@ namespace Infragistics.Web.UI.Framework.Persistence
             {
                 try
                 {
-                    Type type = Type.GetType(controlData.ControlTypeName);
+                    Type type = ResolveType(controlData.ControlTypeName);
                     if (type == null || !propDesc.PropertyType.IsAssignableFrom(type))
                         return;
                     propValue = Activator.CreateInstance(type);
@@ -413,7 +428,7 @@ namespace Infragistics.Web.UI.Framework.Persistence
                     object childInstance = null;
                     try
                     {
-                        Type childType = Type.GetType(typeFullname);
+                        Type childType = ResolveType(typeFullname);
                         if (childType != null && CanAddToCollection(collection, childType))
                             childInstance = Activator.CreateInstance(childType);
                     }
