@@ -145,12 +145,12 @@ namespace Infragistics.Web.UI.Framework.Persistence
             for (int xmlTypeIndex = 0; xmlTypeIndex < persistenceDataXml.Types.Count; xmlTypeIndex++)
             {
                 Type type = Type.GetType(persistenceDataXml.Types[xmlTypeIndex]);
-                if (type == null || IsValueDataType(type))
+                if (type != null && IsValueDataType(type))
                     types.Add(type);
             }
 
             StringReader reader = new StringReader(persistenceDataXml.Xml);
-            XmlSerializer xmlSerializer = new XmlSerializer(typeof(T), types.ToArray());
+            XmlSerializer xmlSerializer = GetCachedSerializer(typeof(T), types.ToArray());
             return xmlSerializer.Deserialize(reader) as T;
 
         }
@@ -160,6 +160,26 @@ namespace Infragistics.Web.UI.Framework.Persistence
             while (type.IsArray)
                 type = type.GetElementType();
             return type.IsValueType || type == typeof(string);
+        }
+
+        private static readonly Dictionary<string, XmlSerializer> SerializerCache = new Dictionary<string, XmlSerializer>();
+
+        private static XmlSerializer GetCachedSerializer(Type type, Type[] extraTypes)
+        {
+            StringBuilder keyBuilder = new StringBuilder(type.AssemblyQualifiedName);
+            foreach (Type t in extraTypes)
+                keyBuilder.Append('|').Append(t.AssemblyQualifiedName);
+            string key = keyBuilder.ToString();
+            lock (SerializerCache)
+            {
+                XmlSerializer serializer;
+                if (!SerializerCache.TryGetValue(key, out serializer))
+                {
+                    serializer = new XmlSerializer(type, extraTypes);
+                    SerializerCache.Add(key, serializer);
+                }
+                return serializer;
+            }
         }
 
         #endregion
@@ -175,7 +195,7 @@ namespace Infragistics.Web.UI.Framework.Persistence
         {
             PersistenceDataXml data = new PersistenceDataXml();
             Type[] extraTypes = GetExtraTypes();
-            XmlSerializer xmlSerializer = new XmlSerializer(this.GetType(), extraTypes);
+            XmlSerializer xmlSerializer = GetCachedSerializer(this.GetType(), extraTypes);
             StringBuilder sb = new StringBuilder();
             StringWriter writer = new StringWriter(sb, System.Globalization.CultureInfo.InvariantCulture);
             xmlSerializer.Serialize(writer, this);
