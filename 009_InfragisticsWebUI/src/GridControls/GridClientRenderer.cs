@@ -215,7 +215,7 @@ namespace Infragistics.Web.UI.GridControls {
 
         protected override void FieldMatch() {
             if (DesignMode)
-                base.FieldsMatch();
+                base.FieldMatch();
         }
     }
 #pragma warning restore 0618

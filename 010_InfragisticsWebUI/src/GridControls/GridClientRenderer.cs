@@ -341,7 +341,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             if ( DesignMode )
             {
-                base.FieldsMatch();
+                base.FieldMatch();
             }
         }
 
