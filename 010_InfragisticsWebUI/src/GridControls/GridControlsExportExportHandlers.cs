@@ -78,8 +78,8 @@ public class DocumentSummaryCellExportingEventArgs : DocumentSummaryCellExported
 	private object _exportValue;
 
 	/// <summary>
-	/// Stays null until a handler assigns a different value. HasExportValueChanged reads this null
-	/// state as "unchanged".
+	/// Holds the value passed to the constructor. HasExportValueChanged compares the current value
+	/// against it.
 	/// </summary>
 	private object _oldExportValue;
 
@@ -97,9 +97,10 @@ public class DocumentSummaryCellExportingEventArgs : DocumentSummaryCellExported
     public DocumentSummaryCellExportingEventArgs(ControlDataField column, Summary summary, object exportValue, Infragistics.Documents.Reports.Report.Grid.IGridCell cellElement)
 		: base(column, summary, cellElement)
 	{
-		// The starting value of the change tracking. The previous-value field stays null here, so
+		// The starting value of the change tracking. The original value is kept as well, so
 		// a new instance reports no change.
 		this._exportValue = exportValue;
+		this._oldExportValue = exportValue;
 	}
 	
     #endregion //CONSTRUCTOR
@@ -134,13 +135,10 @@ public class DocumentSummaryCellExportingEventArgs : DocumentSummaryCellExported
 			}
 			set
 			{
-				// if a new value is assigned then track the old and 
-				// store the new value so we can determine if it has changed
+				// if a new value is assigned then store it; the original value
+				// is kept separately so we can determine if it has changed
 				if (this._exportValue != value)
 				{
-					// This keeps only the value just before this assignment, not the one passed to
-					// the constructor. So after two changes it holds the first replacement.
-					this._oldExportValue = this._exportValue;
 					// The check above compares object references, so a newly boxed number equal to
 					// the current one still counts as a change. Assigning the same reference is
 					// ignored.
@@ -155,10 +153,9 @@ public class DocumentSummaryCellExportingEventArgs : DocumentSummaryCellExported
 		{
 			get
 			{
-				// True once any assignment has stored a non-null previous value. If the exporter
-				// supplied null, the first new value leaves this false, and setting the value back
-				// to the original still reports true.
-				return this._oldExportValue != null;
+				// True when the current value is not the same reference as the value originally
+				// supplied by the exporter.
+				return this._oldExportValue != this._exportValue;
 			}
 		}
 
