@@ -500,7 +500,7 @@ namespace Infragistics.Web.UI.GridControls
 
                 // Example: removing visible index 2 from 0,1,2,3 leaves 0,1,2 for the remaining
                 // fields, because 3 becomes 2.
-                if (visibleIndex > rmIdx)
+                if (rmIdx != -1 && visibleIndex > rmIdx)
                     visibleIndex--;
 
                 visibleTemp.Add(visibleIndex);
