@@ -291,6 +291,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				IEmptyRowIslands behavior = null;
 				bool emptyIslands, childless;
+				bool bandChildlessPopulation = childlessPopulation;
 				emptyIslands = childless = false;
 
 				// A child band with no behaviors collection takes the inherited value. A band that
@@ -305,16 +306,16 @@ namespace Infragistics.Web.UI.GridControls
 					if (behavior != null)
 					{
 						emptyIslands = behavior.EnablesEmptyRowIslands;
-						childlessPopulation = behavior.EnableChildlessRowsPopulation;
+						bandChildlessPopulation = behavior.EnableChildlessRowsPopulation;
 						childless = behavior is IInheritableBehavior && ((IInheritableBehavior)behavior).EnableInheritance;
 					}
 				}
 
 				band.EnableEmptyRowIslands = emptyIslands;
-				band.EnableChildlessRowsPopulation = childlessPopulation;
+				band.EnableChildlessRowsPopulation = bandChildlessPopulation;
 
 				if (band.HasBands && childless)
-					SetBandsEmptyRowIslands(band.Bands, emptyIslands, childlessPopulation);
+					SetBandsEmptyRowIslands(band.Bands, emptyIslands, bandChildlessPopulation);
 			}
 		}
 
@@ -3632,6 +3633,8 @@ namespace Infragistics.Web.UI.GridControls
 			}
 			if (viewStateArray[4] != null)
 				((IStateManager)this.GridView).LoadViewState(viewStateArray[4]);
+			if (viewStateArray[5] != null)
+				((IStateManager)this.AutoPostBackFlags).LoadViewState(viewStateArray[5]);
 			
 			if (viewStateArray[6] != null)
 			{
