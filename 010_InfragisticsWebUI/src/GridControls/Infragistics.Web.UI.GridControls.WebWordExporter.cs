@@ -519,7 +519,7 @@ namespace Infragistics.Web.UI.GridControls
             }
             else if (font.SizeUnit.Type == UnitType.Mm)
             {
-                return result * 10;
+                return result / 10;
             }
             else if (font.SizeUnit.Type == UnitType.Percentage)
             {
@@ -597,11 +597,11 @@ namespace Infragistics.Web.UI.GridControls
 
             if (font.SizeUnit.Type == UnitType.Cm)
             {
-                return Utils.Converter.PointsToTwips(Utils.Converter.MillimetersToPoints(result / 10));
+                return Utils.Converter.PointsToTwips(Utils.Converter.MillimetersToPoints(result * 10));
             }
             else if (font.SizeUnit.Type == UnitType.Em)
             {
-                return Utils.Converter.PointsToTwips(Utils.Converter.MillimetersToPoints(result * 12));
+                return Utils.Converter.PointsToTwips(result * 12);
             }
             else if (font.SizeUnit.Type == UnitType.Ex)
             {
@@ -1680,8 +1680,11 @@ namespace Infragistics.Web.UI.GridControls
                     // TryExportImage clears txt when it finds an image. The text paragraph added
                     // after this one then carries an empty string.
                     Image img = this.TryExportImage(ref txt);
-                    Paragraph paragraph = this.CreateImageParagraph(img, style);
-                    cell.ContentBlocks.Add(paragraph);
+                    if (img != null)
+                    {
+                        Paragraph paragraph = this.CreateImageParagraph(img, style);
+                        cell.ContentBlocks.Add(paragraph);
+                    }
                 }
                 else if (gridCell.Column is FormattedGridField && !String.IsNullOrEmpty(((FormattedGridField)gridCell.Column).DataFormatString))
                 {
@@ -2266,11 +2269,11 @@ namespace Infragistics.Web.UI.GridControls
                     Paragraph paragraph = null;
                     // An expanded record shows the collapse image and a collapsed one shows the
                     // expand image, matching the button the grid would draw.
-                    if (record.Expanded && expandImg != null)
+                    if (record.Expanded && collapseImg != null)
                     {
                         paragraph = CreateImageParagraph(collapseImg, null);
                     }
-                    else if (!record.Expanded && collapseImg != null)
+                    else if (!record.Expanded && expandImg != null)
                     {
                         paragraph = CreateImageParagraph(expandImg, null);
                     }
