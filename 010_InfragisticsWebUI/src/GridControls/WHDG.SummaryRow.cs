@@ -1152,8 +1152,8 @@ namespace Infragistics.Web.UI.GridControls
                 // are read in PreRender. The data field name is used when the column is bound, and
                 // the column key otherwise.
                 this.Grid.GetDataView().DataAdapter.AddSummaryField(fieldName);
-				// field is not checked for null here, so a ColumnSummaryInfo whose key matches no
-				// field reaches this call with a null field.
+				// A ColumnSummaryInfo whose key matches no field is not calculated further.
+				if (field == null) continue;
 				string columnType = jsResolver.ResolveTypeId(field.Type);
 
 				foreach (Summary summary in columnSummaryInfo.Summaries)
@@ -1728,8 +1728,8 @@ namespace Infragistics.Web.UI.GridControls
 
 
             // The record count is sent only when summaries exist. FirstEnabledColSumInfo returns
-            // null if every summarized column is disabled.
-            if (this.ColumnSummaries.GetMaxSummaryCount() > 0 && this.Grid != null && !this.Grid.IsDesignMode && this.Grid.Fields != null && this.Grid.Fields.Count > 0)
+            // null if every summarized column is disabled or matches no field.
+            if (this.ColumnSummaries.GetMaxSummaryCount() > 0 && this.Grid != null && !this.Grid.IsDesignMode && this.Grid.Fields != null && this.Grid.Fields.Count > 0 && this.FirstEnabledColSumInfo() != null)
             {
                 this.WriteClientOnlyProperty("srrecnum", this.Grid.CustomBinding ? this.Grid.Rows.Count : this.Grid.GetDataView().DataAdapter.Records.GetCount(GetFieldName(this.Grid.Fields.FromKey( this.FirstEnabledColSumInfo().ColumnKey) as GridField)));
             }
@@ -1741,7 +1741,7 @@ namespace Infragistics.Web.UI.GridControls
 			foreach (ColumnSummaryInfo info in this.ColumnSummaries)
 			{
 				SummaryRowSetting setting = this.ColumnSettings[info.ColumnKey];
-				if (setting == null || setting.Enabled)
+				if ((setting == null || setting.Enabled) && this.Grid.Fields.FromKey(info.ColumnKey) != null)
 				{
 					return info;
 				}
