@@ -157,7 +157,7 @@ namespace Infragistics.Documents.Reports
 				this.collapseImg = this.wrapper.StyleSheet.GraphicsCache.GetImage(this.GetImageButtonName(hGrid.CollapseButton));
 
 				// Images are Flate-compressed in the output. Either image may be missing, in which
-				// case expander cells are not written.
+				// case expander cells are written without an image.
 				if (this.expandImg != null)
 				{
 					this.expandImg.Preferences.Compressor = new Infragistics.Documents.Reports.Graphics.FlateCompressor();
@@ -239,8 +239,9 @@ namespace Infragistics.Documents.Reports
 
 			SummaryRow sr = grid.Behaviors.GetBehavior<SummaryRow>();
 			if (sr != null && sr.Enabled)
-				this.ExportSummaries(grid, showSelector, false);
+				this.ExportSummaries(grid, showSelector, false, false);
 
+			this.wrapper.EndCurrentElement();
 			this.wrapper.EndCurrentElement();
 		}
 
@@ -1009,7 +1010,7 @@ namespace Infragistics.Documents.Reports
 			// Summary rows follow the footer at every level, using the same leading columns.
 			SummaryRow sr = container.Behaviors.GetBehavior<SummaryRow>();
 			if (sr != null && sr.Enabled)
-				this.ExportSummaries(container, showSelector, showGroups);
+				this.ExportSummaries(container, showSelector, showGroups, showExpanders);
 
 			this.wrapper.EndCurrentElement();
 		}
@@ -1027,14 +1028,14 @@ namespace Infragistics.Documents.Reports
 				this.wrapper.EndCurrentElement();
 			}
 
-			// The expander cell is written only when both images loaded. Otherwise no cell is
-			// added here, even though the column exists.
-			if (showExpanders && collapseImg != null && expandImg != null)
+			// The expander cell fills the expander column; its image is drawn only when both
+			// images loaded.
+			if (showExpanders)
 			{
 				string expansionColumnCss = record.OwnerControl.MainGrid.ExpansionColumnCss;
 				ReportCell expanderCell = this.wrapper.AddCell(expansionColumnCss, cellClass + " " + this.expansionStyle, this.expansionColumnStyle.ToString(), null);
 
-				if (record.IsEmptyParent || (record.HasRowIslands && record.RowIslands.Count > 0))
+				if ((record.IsEmptyParent || (record.HasRowIslands && record.RowIslands.Count > 0)) && collapseImg != null && expandImg != null)
 				{
 					if (record.Expanded)
 						expanderCell.CellElement.AddImage(collapseImg).TransparentColor = this.GetTransparentColor(collapseImg);
@@ -1113,10 +1114,10 @@ namespace Infragistics.Documents.Reports
 			{
 				Infragistics.Documents.Reports.Report.Grid.IGrid gridElement = (this.wrapper.currentElement is ReportTable) ? (this.wrapper.currentElement as ReportTable).TableElement : null;
 
-				// The child row's spanning cell covers the visible fields, plus the expander and
-				// selector columns when shown. The group indent and expansion cells are added
-				// separately in front of it. For example, 4 visible fields with a selector give a
-				// span of 5.
+				// The child row's spanning cell covers the visible fields, plus the selector
+				// column when shown. The group indent and expansion cells are added separately in
+				// front of it; the expansion cell fills the expander column. For example, 4
+				// visible fields with a selector give a span of 5.
 				int spanCount = 0;
 				foreach (ControlDataField field in record.OwnerControl.Fields)
 				{
@@ -1126,10 +1127,6 @@ namespace Infragistics.Documents.Reports
 					}
 				}
 
-				if (showExpanders)
-				{
-					++spanCount;
-				}
 				if (showSelector)
 				{
 					++spanCount;
@@ -1445,7 +1442,7 @@ namespace Infragistics.Documents.Reports
 			this.exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(null, reportRow.RowElement, gridElement, false, true, false));
 		}
 
-        private void ExportSummaries(WebDataGrid grid, bool showSelector, bool showGroups)
+        private void ExportSummaries(WebDataGrid grid, bool showSelector, bool showGroups, bool showExpanders)
         {
 			Behaviors behaviors = grid.Behaviors;
 			SummaryRow sRow = behaviors.GetBehavior<SummaryRow>();
@@ -1490,6 +1487,12 @@ namespace Infragistics.Documents.Reports
 				{
 					this.wrapper.AddCell(null, this.itemClass + " " +
 						this.groupIndentCellStyle, null, "width:36px");
+					this.wrapper.EndCurrentElement();
+				}
+
+				if (showExpanders)
+				{
+					this.wrapper.AddCell(null, this.itemClass + " " + this.expansionStyle, this.expansionColumnStyle.ToString(), null);
 					this.wrapper.EndCurrentElement();
 				}
 
