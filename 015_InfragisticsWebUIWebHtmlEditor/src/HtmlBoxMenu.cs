@@ -525,7 +525,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
             // Only the first item is rendered in this box. In the default InsertTable set that
             // item is TableProperties with the InsertTable dialog.
-            RenderItems(writer, owner, 1);
+            RenderItems(writer, owner, Math.Min(1, _Items.Count));
         }
 
         /// <summary>
