@@ -63,6 +63,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		{
 			// Every public add or insert goes through the owning menu, which decides where the
 			// item lands and what index is reported.
+			if ( _ParentMenu == null )
+				return InsertItemInternal( index, item );
 			return ParentMenu.InsertItemAt( index, item as HtmlBoxMenuItem );
 		}
 
@@ -137,7 +139,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		public override void Clear()
 		{
 			// Clearing is delegated to the menu so it can do its own cleanup along with the list.
-			ParentMenu.ClearItems();
+			if ( _ParentMenu == null )
+				ClearInternal();
+			else
+				ParentMenu.ClearItems();
 		}
 
 		internal void RemoveAtInternal( int index )
@@ -151,7 +156,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		/// </summary>
 		public override void RemoveAt( int index )
 		{
-			ParentMenu.RemoveItemAt( index );
+			if ( _ParentMenu == null )
+				RemoveAtInternal( index );
+			else
+				ParentMenu.RemoveItemAt( index );
 		}
 
 		/// <summary>
