@@ -341,8 +341,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			if (edH < 50)
 				edH = 50;
 
-            // Use percentage height instead of fixed pixels
-            writer.AddStyleAttribute(HtmlTextWriterStyle.Height, ((edH - 30) * 100 / edH) + "%");
+            // Use the fixed pixel height computed above
+            writer.AddStyleAttribute(HtmlTextWriterStyle.Height, edH.ToString(CultureInfo.InvariantCulture) + "px");
             writer.AddStyleAttribute(HtmlTextWriterStyle.Width, "100%");
 			writer.AddStyleAttribute(HtmlTextWriterStyle.Position,"relative");
 
