@@ -46,6 +46,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
             XmlTextWriter writer = new XmlTextWriter(filepath, System.Text.Encoding.Default);
             //create the print formatting
             writer.Formatting = Formatting.Indented;
+            writer.WriteStartDocument();
             // The root must carry the "name", "ImageDirectory" and "previewimage" attributes.
             // LoadSkin reads all three without a null check, so a file missing any of them fails
             // to load.
@@ -670,10 +671,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 					return ColorTranslator.FromHtml(val);
 
 				case "System.Web.UI.WebControls.Unit":
-					return Unit.Parse(val);	
+					return Unit.Parse(val, CultureInfo.InvariantCulture);	
 
 				case "System.Web.UI.WebControls.FontUnit":
-					return FontUnit.Parse(val);
+					return FontUnit.Parse(val, CultureInfo.InvariantCulture);
 			 }
 
 			// For any type not listed here, null is returned and passed to the property setter as
