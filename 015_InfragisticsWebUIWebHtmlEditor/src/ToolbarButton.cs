@@ -226,13 +226,13 @@ namespace Infragistics.WebUI.WebHtmlEditor
         internal override string SaveItemViewState( string act, int index )
 		{
 			return string.Format( CultureInfo.InvariantCulture, "{0}{1}{2}{1}{3}{1}{4}{1}{5}",
-				act, '\u0004', index, (int)Act, Key, RaisePostback? string.Empty : "1" );
+				act, '\u0004', index, (int)Act, Key, RaisePostback? "1" : string.Empty );
 		}
 
 		internal override void LoadItemViewState( string[] flags )
 		{
 			// Index 3 holds the key and index 4 the flag written by SaveItemViewState. A non-empty
-			// flag turns RaisePostback on, which is the opposite of how the flag is written.
+			// flag turns RaisePostback on, matching how the flag is written.
 			Key = flags[3];
 			if( flags[4].Length > 0 )
 				RaisePostback = true;
