@@ -477,7 +477,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 					_Dialog.TitlebarBackColor.ToArgb().ToString( CultureInfo.InvariantCulture ),
 				_Dialog.TitlebarFontSize.IsEmpty?
 					string.Empty :
-					_Dialog.TitlebarFontSize.ToString() );		
+					_Dialog.TitlebarFontSize.ToString( CultureInfo.InvariantCulture ) );		
 		}
 
 		internal override void LoadItemViewState( string[] flags )
