@@ -93,7 +93,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			string Result="";
 			// This is an ordinal, case-sensitive test. For example, relativeTo "c:\web" and path
 			// "c:\web\img\a.gif" give "img\a.gif".
-			if (path.StartsWith(relativeTo)==true)
+			if (path.StartsWith(relativeTo)==true && (relativeTo.Length==0 || path.Length==relativeTo.Length || relativeTo.EndsWith(@"\") || path[relativeTo.Length]=='\\'))
 			{
 				Result = path.Substring(relativeTo.Length);
 				if (Result.StartsWith(@"\"))
@@ -179,16 +179,15 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				// go through the directory paths and check if it is a virtual directory
 				foreach(PathData pd in vDirs)
 				{
-					// This compares the physical path with pd.Name, the virtual name, and not with
-					// LocalPath.
-					if (path.ToLower(CultureInfo.InvariantCulture) == pd.Name.ToLower(CultureInfo.InvariantCulture))
+					// This compares the physical path with pd.LocalPath, the physical folder.
+					if (path.ToLower(CultureInfo.InvariantCulture) == pd.LocalPath.ToLower(CultureInfo.InvariantCulture))
 					{
-						// if it is return the path
-						return pd.Name + result;
+						// if it is return the path; the site root "/" adds no segment of its own
+						return (pd.Name=="/" && result.Length>0) ? result : pd.Name + result;
 					}
 				}
 				// if no virtual direcory append the folder and move up one
-				result+=path.Substring(path.LastIndexOf(@"\"), path.Length-path.LastIndexOf(@"\"));
+				result = path.Substring(path.LastIndexOf(@"\"), path.Length-path.LastIndexOf(@"\")) + result;
 				result = result.Replace(@"\", @"/");
 				path = path.Substring(0, path.LastIndexOf(@"\"));
 			}
@@ -232,6 +231,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 						return pd.LocalPath + remainPath.Replace(@"/", @"\");
 					}
 				}
+				path = @"/" + path;
 			}
 			// if no virtual match the return the root path and use the rest to create the file/folder path
 			return GetLocalPath(@"/")+path.Replace(@"/", @"\");
@@ -259,7 +259,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		{
 			// This is the result if both paths are on the same root
 			string Result="";
-			if (path.StartsWith(relativeTo)==true)
+			if (path.StartsWith(relativeTo)==true && (relativeTo.Length==0 || path.Length==relativeTo.Length || relativeTo.EndsWith(@"\") || path[relativeTo.Length]=='\\'))
 			{
 				Result = path.Substring(relativeTo.Length);
 				if (Result.StartsWith(@"\"))
@@ -383,6 +383,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 							return ExtractPathFromRegEntry(VDRegKey.GetValue(Virt).ToString()) + remainPath.Replace(@"/", @"\");
 						}
 					}
+					path = @"/" + path;
 				}
 				// if no virtual match the return the root path and use the rest to create the file/folder path
 				return ExtractPathFromRegEntry(VDRegKey.GetValue("/").ToString()) + path.Replace(@"/", @"\");
