@@ -284,10 +284,11 @@ namespace Infragistics.Web.UI.Design
 			{
 				if( c.ID == clientBindingDesigner.ControlID )
 				{
-					// Both scripts are regenerated on the working copy whatever the target is.
-					// Only the text box for the requested target is refreshed.
-					clientBindingDesigner.GetValueJavaScript	= RowEditingClientBindingCollection.JavaScriptGetter( c.GetType() );
-					clientBindingDesigner.SetValueJavaScript	= RowEditingClientBindingCollection.JavaScriptSetter( c.GetType() );
+					// Only the script and text box for the requested target are regenerated.
+					if( target == JavaScriptTarget.Get || target == JavaScriptTarget.Both )
+						clientBindingDesigner.GetValueJavaScript	= RowEditingClientBindingCollection.JavaScriptGetter( c.GetType() );
+					if( target == JavaScriptTarget.Set || target == JavaScriptTarget.Both )
+						clientBindingDesigner.SetValueJavaScript	= RowEditingClientBindingCollection.JavaScriptSetter( c.GetType() );
 
 					if( target == JavaScriptTarget.Get || target == JavaScriptTarget.Both )
 						jsGetControlValue.Text	= clientBindingDesigner.GetValueJavaScript;
@@ -415,7 +416,9 @@ namespace Infragistics.Web.UI.Design
 				// in-place editor.
 				this.cmbControlIds.Left = this.listOfControls.Left + item.Position.X + this.listOfControls.Columns[0].Width;
 				this.cmbControlIds.Top	= this.listOfControls.Top  + item.Position.Y;
+				this.cmbControlIds.SelectedIndexChanged -= new System.EventHandler(this.cmbColumnKey_SelectedIndexChanged);
 				this.cmbControlIds.SelectedItem = item.SubItems[1].Text;
+				this.cmbControlIds.SelectedIndexChanged += new System.EventHandler(this.cmbColumnKey_SelectedIndexChanged);
 				this.cmbControlIds.Visible = true;
 				this.cmbControlIds.Focus();
 			}
