@@ -250,9 +250,9 @@ namespace Infragistics.Web.UI.Design {
             if (me.X <= 10 || overX >= _sizeX || me.Y <= 10 || overY >= _sizeY) {
                 // find shadow
                 overY = ShadowFromMouse(me.X, me.Y);
-                // A negative overY means the point is not on a shade, so the preview area is
-                // checked next.
-                if (overY < 0) {
+                // A negative or out-of-range overY means the point is not on a shade, so the
+                // preview area is checked next.
+                if (overY < 0 || overY >= _shadows.Length) {
                     // test out of range : out
                     overX = me.X - _current.X;
                     overY = me.Y - _current.Y;
