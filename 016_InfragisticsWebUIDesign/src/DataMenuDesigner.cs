@@ -435,6 +435,19 @@ namespace Infragistics.Web.UI.Design
 		{
 			this._dataMenu = dataMenu;
 		}
+
+		private static bool IsTemplateNameTaken(ControlCollection col, string name)
+		{
+			foreach (Control c in col)
+			{
+				ItemTemplate t = c as ItemTemplate;
+				if (c.ID == name || (t != null && t.TemplateID == name))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
 		#region IProvideCollectionInfo Members
 		string IProvideCollectionInfo.GetItemText(object item)
 		{
@@ -445,11 +458,15 @@ namespace Infragistics.Web.UI.Design
 		{
 			ItemTemplate template = new ItemTemplate();
 			ControlCollection col = (ControlCollection)items;
-			// The name comes from the current count, so with two templates the new one is
-			// "Template2". Unlike the tree editor, nothing here checks whether that name is
-			// already taken.
-			template.TemplateID = "Template" + col.Count.ToString();
-			template.ID = "Template" + col.Count.ToString();
+			// The name starts from the current count, so with two templates the new one is
+			// "Template2", moving on to the next number while that name is already taken.
+			int index = col.Count;
+			while (IsTemplateNameTaken(col, "Template" + index.ToString()))
+			{
+				index++;
+			}
+			template.TemplateID = "Template" + index.ToString();
+			template.ID = "Template" + index.ToString();
 			col.Add(template);
 			return template;
 		}
