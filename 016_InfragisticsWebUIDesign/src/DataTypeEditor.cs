@@ -53,9 +53,10 @@ namespace Infragistics.Web.UI.Design
                     // dismisses it.
                     edSvc.DropDownControl( listBox );
 
-                    // If the user dismisses without choosing, SelectedItem is null and that null
-                    // becomes the returned value.
-                    value            = listBox.SelectedItem;
+                    // If the user dismisses without choosing, SelectedItem is null and the
+                    // incoming value is kept.
+                    if( listBox.SelectedItem != null )
+                        value            = listBox.SelectedItem;
                 }
             }
 
