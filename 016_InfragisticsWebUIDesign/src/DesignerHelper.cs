@@ -249,9 +249,11 @@ namespace Infragistics.Web.UI.Design
             LiteralControl literal = new LiteralControl(
                 "<link rel=\"Stylesheet\" type=\"text/css\" href=\"" + href + "\" />");
 
-            // Inserted just before the page's form. This needs the root component to be a Page
-            // with a Form, or it throws NullReferenceException.
-            webFormsRootDesigner.AddControlToDocument(literal, (webFormsRootDesigner.Component as System.Web.UI.Page).Form, ControlLocation.Before);
+            // Inserted just before the page's form. Nothing is added when the root component is
+            // not a Page with a Form.
+            System.Web.UI.Page page = webFormsRootDesigner.Component as System.Web.UI.Page;
+            if (page == null || page.Form == null) return;
+            webFormsRootDesigner.AddControlToDocument(literal, page.Form, ControlLocation.Before);
         } 
         #endregion //AddLinkToDocument
 
@@ -310,6 +312,12 @@ namespace Infragistics.Web.UI.Design
                 // A call that asks for no plain ID always bumps the counter again, even after a
                 // match above.
                 if (scriptNodeWithoutID == true)
+                {
+                    infragisticsScriptBlocks++;
+                    ID = infragisticsScriptBlocks.ToString();
+                }
+
+                while (ContainsScriptId(scriptsInDocument, CLIENT_SCRIPT_ID + ID))
                 {
                     infragisticsScriptBlocks++;
                     ID = infragisticsScriptBlocks.ToString();
@@ -392,6 +400,11 @@ namespace Infragistics.Web.UI.Design
                     // and any existing block stays.
                     infragisticsScriptBlocks++;
                     ID = infragisticsScriptBlocks.ToString();
+                    while (ContainsScriptId(scriptsInDocument, CLIENT_SCRIPT_ID + ID))
+                    {
+                        infragisticsScriptBlocks++;
+                        ID = infragisticsScriptBlocks.ToString();
+                    }
                 }
 
                 try
@@ -402,6 +415,17 @@ namespace Infragistics.Web.UI.Design
                 }
                 catch (Exception)
                 {
+                    // The original block is put back when the merged one cannot be added.
+                    if (scriptNodeWithoutID == false && infragisticsCSI != null)
+                    {
+                        try
+                        {
+                            webFormsRootDesigner.AddClientScriptToDocument(infragisticsCSI);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
                     // we had the complex logic for re-sync'ing the document and speeding 
                     // things up. However the dlcient feedback is that they would prefer
                     // to tell the user that adding the SCRIPT node failed and that they
@@ -473,6 +497,16 @@ namespace Infragistics.Web.UI.Design
             return this.manager;
         }
         #endregion //getManager
+
+        private static bool ContainsScriptId(ClientScriptItemCollection scripts, string id)
+        {
+            if (scripts == null) return false;
+            foreach (ClientScriptItem item in scripts)
+            {
+                if (item.Id == id) return true;
+            }
+            return false;
+        }
 
         #region GetRootDesigner
         /// <summary>

@@ -128,9 +128,8 @@ namespace Infragistics.Web.UI.jQuery.Design
 						for (int i = 0; i <= infragisticsScriptBlocks; i++) {
 							string iStr = i == 0 ? string.Empty : i.ToString();
 							if (script.Id == string.Format("{0}{1}", CLIENT_SCRIPT_ID, iStr)) {
-								// Only the first match bumps the counter. Later collisions are not
-								// rechecked, so the chosen id may still exist if the counter fell
-								// behind the document.
+								// Only the first match bumps the counter here; an id that is still
+								// taken is skipped below.
 								infragisticsScriptBlocks++;
 								id = infragisticsScriptBlocks.ToString();
 								found = true;
@@ -146,6 +145,11 @@ namespace Infragistics.Web.UI.jQuery.Design
 				// When scriptNodeWithoutID is set, the counter advances again even if a collision
 				// already advanced it. Both steps together move it by 2.
 				if (scriptNodeWithoutID) {
+					infragisticsScriptBlocks++;
+					id = infragisticsScriptBlocks.ToString();
+				}
+
+				while (ContainsScriptId(scriptItems, CLIENT_SCRIPT_ID + id)) {
 					infragisticsScriptBlocks++;
 					id = infragisticsScriptBlocks.ToString();
 				}
@@ -201,6 +205,10 @@ namespace Infragistics.Web.UI.jQuery.Design
 					// example "igClientScript4".
 					infragisticsScriptBlocks++;
 					id = infragisticsScriptBlocks.ToString();
+					while (ContainsScriptId(scriptItems, CLIENT_SCRIPT_ID + id)) {
+						infragisticsScriptBlocks++;
+						id = infragisticsScriptBlocks.ToString();
+					}
 				}
 
 				try {
@@ -210,6 +218,13 @@ namespace Infragistics.Web.UI.jQuery.Design
 												  SCRIPT_BLOCK_START + newScript.Replace("<!--", string.Empty).Replace("// -->", string.Empty) + SCRIPT_BLOCK_END,
 												  string.Empty, string.Empty, "text/javascript", CLIENT_SCRIPT_ID + id));
 				} catch (Exception) {
+					// The original block is put back when the merged one cannot be added.
+					if (!scriptNodeWithoutID && scriptItem != null) {
+						try {
+							wrd.AddClientScriptToDocument(scriptItem);
+						} catch (Exception) {
+						}
+					}
 					string message = SR.GetString("LS_Designer_ScriptBlockException");
 					if (message == null || message.Length == 0)
 						message = "\t\t\tFailure to add SCRIPT block to page.\n\r\n\rPlease, before using \"Add new handler...\" option, try to select control differently. For example, click on the border of control.\n\rIf it fails as well, then you should type-in the name of a function and add SCRIPT block manually. The javascript block with the implementation of that function should appear within the HEADER of page or at another appropriate location.";
@@ -218,6 +233,15 @@ namespace Infragistics.Web.UI.jQuery.Design
 				}
 			}
 
+		}
+
+		private static bool ContainsScriptId(ClientScriptItemCollection scripts, string id) {
+			if (scripts == null)
+				return false;
+			foreach (ClientScriptItem script in scripts)
+				if (script.Id == id)
+					return true;
+			return false;
 		}
 
 		#endregion // AddScriptBlockToDocument
