@@ -481,6 +481,8 @@ namespace Infragistics.Web.UI.Design
         /// </summary>
         protected override void OnValueChanged(int oldSelectedIndex)
         {
+            if (List.SelectedIndex < 0)
+                return;
 
             object val = List.Items[List.SelectedIndex];
 

@@ -110,6 +110,8 @@ namespace Infragistics.Web.UI.Design
         /// </summary>
         protected virtual void OnValueChanged(int oldSelectedIndex)
         {
+            if (this._list.SelectedIndex < 0)
+                return;
             object newValue = this._list.Items[this._list.SelectedIndex];
 
             // close the dropdown
