@@ -195,15 +195,16 @@ namespace Infragistics.Web.UI.Design
 
 		/// <summary>
 		/// Types whose ParentObjectTypeAttribute names a type not yet in the tree are left in the
-		/// list and retried on the next pass. The loop ends only when every type has been placed;
-		/// if a parent type is never among the compatible types, the loop never ends.
+		/// list and retried on the next pass. The loop ends when every type has been placed or
+		/// when a pass places none; types whose parent never appears are left out of the tree.
 		/// </summary>
 		private void FillAvailableObjects(List<Type> compatibleTypes)
 		{	
 			// we may not be able to add an item because its parent has not been
-			// created yet, so we keep doing reps until we have added all nodes
+			// created yet, so we keep doing reps until we have added all nodes we can
 			while ( compatibleTypes.Count > 0 )
 			{
+				int countBefore = compatibleTypes.Count;
 				// i advances only when the type at i stays in the list, because RemoveAt shifts
 				// the next type into slot i.
 				for(int i =0; i < compatibleTypes.Count;)
@@ -231,6 +232,9 @@ namespace Infragistics.Web.UI.Design
 							i++;
 					}
 				}
+				// a pass that places no type means the remaining parents are not in the tree
+				if(compatibleTypes.Count == countBefore)
+					break;
 			}
 			this.tvAvailObjects.ExpandAll();
 		}
