@@ -348,18 +348,24 @@ namespace Infragistics.Web.UI.Design
 
 		/// <summary>
 		/// Points this designer at another data source for a moment to read its schema, then
-		/// restores the old DataSourceID. If the refresh or the schema read throws, the restore
-		/// never runs and DataSourceID keeps the borrowed value.
+		/// restores the old DataSourceID, even if the refresh or the schema read throws.
 		/// </summary>
 		public IDataSourceViewSchema GetDataSourceSchema(string dataSourceID)
 		{
 			string oldDataSourceID = DataSourceID;
-			DataSourceID = dataSourceID;
-			IDataSourceDesigner designer = DataSourceDesigner;
-			if (designer.CanRefreshSchema)
-				designer.RefreshSchema(true);
-			IDataSourceViewSchema schema = DesignerView.Schema;
-			DataSourceID = oldDataSourceID;
+			IDataSourceViewSchema schema;
+			try
+			{
+				DataSourceID = dataSourceID;
+				IDataSourceDesigner designer = DataSourceDesigner;
+				if (designer != null && designer.CanRefreshSchema)
+					designer.RefreshSchema(true);
+				schema = DesignerView.Schema;
+			}
+			finally
+			{
+				DataSourceID = oldDataSourceID;
+			}
 
 			return schema;
 		}
@@ -480,6 +486,8 @@ namespace Infragistics.Web.UI.Design
 					view.ID = GenerateDataViewID(newDataSourceID, "DefaultView");
 					view.DataSourceID = newDataSourceID;
 					_dataSource.DataViews.Add(view);
+
+					((IDesignerBase)this).ApplyChanges();
 				}
 
 				return newDataSourceID;
