@@ -332,9 +332,8 @@ namespace Infragistics.Web.UI.Design.Resources
 			_paintImage = _hotTrackImage;
 			this.Invalidate();
 
-			// This calls OnMouseHover, not OnMouseEnter, so MouseEnter handlers do not fire and
-			// MouseHover fires on entry.
-			base.OnMouseHover(e);
+			// Let the base class raise MouseEnter.
+			base.OnMouseEnter(e);
 		}
 
 		protected override void OnMouseLeave(EventArgs e)
