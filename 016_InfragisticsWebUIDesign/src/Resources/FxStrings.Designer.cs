@@ -26,7 +26,7 @@ namespace Infragistics.Web.UI.Design.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infragistics.Web.UI.Resources.FxStrings", typeof(FxStrings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infragistics.Web.UI.Design.Resources.FxStrings", typeof(FxStrings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

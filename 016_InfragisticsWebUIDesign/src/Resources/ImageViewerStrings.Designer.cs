@@ -17,7 +17,7 @@ namespace Infragistics.Web.UI.Design.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infragistics.Web.UI.Resources.ImageViewerStrings", typeof(ImageViewerStrings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infragistics.Web.UI.Design.Resources.ImageViewerStrings", typeof(ImageViewerStrings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

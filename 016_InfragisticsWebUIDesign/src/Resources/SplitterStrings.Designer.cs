@@ -17,7 +17,7 @@ namespace Infragistics.Web.UI.Design.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infragistics.Web.UI.Resources.SplitterStrings", typeof(SplitterStrings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Infragistics.Web.UI.Design.Resources.SplitterStrings", typeof(SplitterStrings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
