@@ -71,10 +71,9 @@ namespace Infragistics.Web.UI.Design
 			string sConfigPath = projitem.ConfigPath;
 
 			// Load the config file
-			LoadConfig (sConfigPath);
+			if ( !LoadConfig (sConfigPath) )
+				return;
 
-            // xmlDoc keeps its previous contents when loading fails after a successful earlier
-            // load, so this check only catches a first failed load.
             if ( this.xmlDoc == null )
             {
                 return;
@@ -93,6 +92,8 @@ namespace Infragistics.Web.UI.Design
 			{
                     // Update Config file
                     XmlNode xmlnSystem = this.xmlDoc.SelectSingleNode("//configuration");
+                    if ( xmlnSystem == null )
+                        return;
                     XmlNode xmlnConfigSections = this.xmlDoc.SelectSingleNode("//configSections");
 				
 					XmlNode xmlnGlobalIG = this.xmlDoc.CreateElement ("","infragistics.web","");
