@@ -639,13 +639,14 @@ namespace Infragistics.Web.UI.Design
 				}
 
 				// move to next pane & define 2nd button visibility
-				pane = _splitter.Panes[++i];
-				// i is advanced inside the loop, so each pass covers a pair of panes. Example:
-				// with 4 panes, the passes handle (0,1) and then (2,3).
+				int next = i + 1;
+				pane = _splitter.Panes[next];
+				// Each pass looks ahead to the following pane for its 2nd button; the next pass
+				// still visits that pane for its own region and buttons.
 				artificialCollapse = pane.CollapsedDirection == CollapseDirection.PreviousPane;
 
 				// 2nd button...if this is the last pane & it has any collapse direction...
-				if ((i + 1) == count && pane.CollapsedDirection != CollapseDirection.None)
+				if ((next + 1) == count && pane.CollapsedDirection != CollapseDirection.None)
 				{
 					// The last pane gets a button for any collapse direction, not only
 					// PreviousPane.
@@ -655,7 +656,7 @@ namespace Infragistics.Web.UI.Design
 				if (artificialCollapse)
 				{
 					DesignerRegion region = new DesignerRegion(this,
-																ButtonPrefix + i.ToString(CultureInfo.InvariantCulture));
+																ButtonPrefix + next.ToString(CultureInfo.InvariantCulture));
 					regions.Add(region);
 				}
 
