@@ -66,8 +66,8 @@ namespace Infragistics.Web.UI.Design
                     host = (IDesignerHost)surfaceComponent.Site.Container;
                 }
                 WebHierarchicalDataGridDesigner designer = surfaceComponent == null ? null : host.GetDesigner(surfaceComponent) as WebHierarchicalDataGridDesigner;
-                // A null band is passed here, unlike the summaries editor, which passes the band.
-                SummarySettingDesignerInfo columnsDesignerInfo = new SummarySettingDesignerInfo((IBand)null, rowSetting.SummarySettings, designer);
+                // The band is passed here, as the summaries editor does.
+                SummarySettingDesignerInfo columnsDesignerInfo = new SummarySettingDesignerInfo(band, rowSetting.SummarySettings, designer);
 
                 if (designer != null)
                 {
