@@ -493,7 +493,8 @@ namespace Infragistics.Web.UI.Design
 		private void FillBands()
 		{
 			IHierarchicalSchemaView rootSchemaView = GetHierarchicalSchemaView(_hierarchicalGrid.DataMember);
-			FillBand(_hierarchicalGrid, rootSchemaView);
+			if (rootSchemaView != null)
+				FillBand(_hierarchicalGrid, rootSchemaView);
 		}
 
 		private void FillBand(IBand band, IHierarchicalSchemaView schemaView)
@@ -930,7 +931,7 @@ namespace Infragistics.Web.UI.Design
 		{
 			IBand band = item as IBand;
 
-			if (band != null)
+			if (band != null && band.OwnerCollection != null)
 			{
 				// The design surface is redrawn only after the band has left its owner collection.
 				band.OwnerCollection.Remove(band);
