@@ -89,7 +89,7 @@ namespace Infragistics.Web.UI.jQuery.Design
 			LiteralControl lit = new LiteralControl("<link rel=\"Stylesheet\" type=\"text/css\" href=\"" + href + "\" />");
 			// The link goes before the page's form. This assumes the root component is a Page with
 			// a Form, and a null Form or a non-Page root is passed through as null.
-			wrd.AddControlToDocument(lit, (wrd.Component as Page).Form, ControlLocation.Before);
+			wrd.AddControlToDocument(lit, (wrd.Component is Page) ? ((Page)wrd.Component).Form : null, ControlLocation.Before);
 		}
 
 		#endregion // AddLinkToDocument
