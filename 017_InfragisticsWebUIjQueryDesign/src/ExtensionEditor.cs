@@ -59,8 +59,11 @@ namespace Infragistics.Web.UI.jQuery.Design
 					ListBox lb = this.CreateListBox(context, value);
 					this.edSvc.DropDownControl(lb);
 					// The selected item is null when the drop-down closes without a choice, so
-					// null is returned.
-					value = lb.SelectedItem;
+					// the existing value is kept.
+					if (lb.SelectedItem != null)
+					{
+						value = lb.SelectedItem;
+					}
 				}
 			}
 			return value;
