@@ -29,7 +29,8 @@ namespace Infragistics.Web.UI.jQuery.Design
             IDesignerBase designer = (host.GetDesigner(component) as IDesignerBase);
             if (designer != null)
             {
-                return designer.InvokeDesignerEditor(ComponentEditorCommand.EditHierarchicalItemCollection, null);
+                designer.InvokeDesignerEditor(ComponentEditorCommand.EditHierarchicalItemCollection, null);
+                return value;
             }
             return null;
         }
