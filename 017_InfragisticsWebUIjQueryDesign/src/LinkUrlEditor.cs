@@ -34,8 +34,8 @@ namespace Infragistics.Web.UI.jQuery.Design
             if (gridItem.Parent.Parent.Value is VideoPlayerBanner)
             {
                 WebVideoPlayer lc = (WebVideoPlayer)((VideoPlayerBanner)gridItem.Parent.Parent.Value).Control;
-                // Each branch opens the URL picker on the player's site; a missing player gives
-                // null rather than the original value.
+                // Each branch opens the URL picker on the player's site; here a missing player or
+                // a cancelled dialog keeps the original value.
                 if (lc != null)
                     return UrlBuilder.BuildUrl(lc.Site,
                         //do not set it as the following controls the dialog modal option!
@@ -44,8 +44,8 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
-                else return null;
+                          this.Options) ?? value;
+                else return value;
 
             }
             else if (gridItem.Parent.Parent.Value is VideoPlayerLinkedSource)
@@ -59,7 +59,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
             }
             else if (gridItem.Parent.Parent.Value is VideoPlayerEmbeddedCommercial)
@@ -73,7 +73,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
             }
             else if (gridItem.Parent.Parent.Value is VideoPlayerRelatedVideo)
@@ -87,7 +87,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
             }
 
