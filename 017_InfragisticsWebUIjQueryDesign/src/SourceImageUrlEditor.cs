@@ -44,7 +44,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
             }
 

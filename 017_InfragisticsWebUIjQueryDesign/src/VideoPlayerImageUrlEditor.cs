@@ -50,7 +50,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
 
             }
@@ -65,7 +65,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
 
             }
@@ -80,7 +80,7 @@ namespace Infragistics.Web.UI.jQuery.Design
                           (string)value,
                           this.Caption,
                           this.Filter,
-                          this.Options);
+                          this.Options) ?? value;
                 else return null;
 
             }
