@@ -3608,6 +3608,8 @@ namespace Infragistics.Web.UI.GridControls
 				((IStateManager)this.Behaviors).TrackViewState();
 			if (_groupingSettings != null)
 				((IStateManager)this.GroupingSettings).TrackViewState();
+			if (_autoPostBackFlags != null)
+				((IStateManager)this.AutoPostBackFlags).TrackViewState();
 		}
 
 		/// <summary>

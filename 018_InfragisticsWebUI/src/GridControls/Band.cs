@@ -1423,6 +1423,10 @@ namespace Infragistics.Web.UI.GridControls
 				{
 					((IStateManager)this._groupingSettings).TrackViewState();
 				}
+				if (this._autoPostBackFlags != null)
+				{
+					((IStateManager)this._autoPostBackFlags).TrackViewState();
+				}
 			}
 		}
 
