@@ -349,10 +349,10 @@ namespace Infragistics.WebUI.Design
         {
             // The element designer types are looked up by name and called through
             // reflection, so no direct reference to them is needed.
-            Type elementDesignerInterface = System.Type.GetType("Microsoft.Web.Design.Interop.IWebElementDesigner");
+            Type elementDesignerInterface = FindLoadedType("Microsoft.Web.Design.Interop.IWebElementDesigner");
             // Both types are looked up by name at runtime. If either cannot be loaded, nothing
             // happens and no error is raised.
-            Type elementDesignerType = System.Type.GetType("Microsoft.Web.Design.ElementDesigner");
+            Type elementDesignerType = FindLoadedType("Microsoft.Web.Design.ElementDesigner");
             if ( elementDesignerInterface != null && elementDesignerType != null)
             {
                 MethodInfo m = elementDesignerType.GetMethod("GetElementDesigner",
@@ -373,6 +373,16 @@ namespace Infragistics.WebUI.Design
                     }
                 }
             }
+        }
+        private static Type FindLoadedType(string typeName)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type type = assembly.GetType(typeName, false);
+                if (type != null)
+                    return type;
+            }
+            return null;
         }
 		#endregion // HACK: for MS bug with "Force Serialization" of ASP.Net
 
