@@ -85,9 +85,9 @@ namespace Infragistics.WebUI.Design
 						dlg.DefaultExt = WebUI.Shared.DesignerProxy.SR.GetString("FilePathEditor_Ext_Img");
 						dlg.Filter =  WebUI.Shared.DesignerProxy.SR.GetString("FilePathEditor_Filter_Img");
 					}
-					// Only null falls back to the current directory; an empty result from
-					// getActiveDocumentPath is used as the base unchanged.
-					string baseDir = activeDocumentPath == null ? Directory.GetCurrentDirectory() : activeDocumentPath;
+					// A null or empty result from getActiveDocumentPath falls back to the current directory,
+					// ended with a separator as the document path is.
+					string baseDir = (activeDocumentPath == null || activeDocumentPath.Length == 0) ? Directory.GetCurrentDirectory() + "\\" : activeDocumentPath;
 					string initialDir = baseDir;
 					dlg.InitialDirectory = initialDir;
 					if (dlg.ShowDialog() == DialogResult.OK) 
@@ -125,7 +125,7 @@ namespace Infragistics.WebUI.Design
 								path += Path.DirectorySeparatorChar;
 								path += Path.GetFileName(dlg.FileName);
 								// Declining the overwrite keeps the existing file and stores the
-								// picked path prefixed with ./ instead.
+								// absolute path of the picked file instead.
 								if(File.Exists(path))
 								{
 									res = MessageBox.Show(WebUI.Shared.DesignerProxy.SR.GetString("FilePathEditor_FileOverwrite"), dlg.Title, MessageBoxButtons.YesNo);
@@ -133,7 +133,7 @@ namespace Infragistics.WebUI.Design
 									{
 										s = dlg.FileName;
 										s.Replace("\\","/");
-										value =  "./" + s;
+										value =  s;
 										return value;
 										
 									}
