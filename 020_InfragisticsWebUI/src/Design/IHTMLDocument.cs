@@ -33,7 +33,7 @@ namespace Infragistics.WebUI.Design
 	}
 
 	/// <summary>
-	/// Declared as IDispatch, so GetScript is bound by name at call time rather than by slot in a
+	/// Declared as IDispatch, so Script is bound by name at call time rather than by slot in a
 	/// vtable.
 	/// </summary>
 	[ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
@@ -42,7 +42,6 @@ namespace Infragistics.WebUI.Design
         /// <summary>
         /// Retrieves the Iscript.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.Interface)]
-        object GetScript();
+        object Script { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 }
