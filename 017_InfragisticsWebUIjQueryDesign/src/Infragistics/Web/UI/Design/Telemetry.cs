@@ -229,6 +229,8 @@ namespace Infragistics.Web.UI.Design
                     using (Stream reqStrm = httpRequest.GetRequestStream()) {
                         reqStrm.Write(bytes, 0, bytes.Length);
                     }
+                    using (WebResponse response = httpRequest.GetResponse()) {
+                    }
                 }
 
                 if (Logging)
@@ -238,9 +240,13 @@ namespace Infragistics.Web.UI.Design
             }
             catch (Exception ex)
             {
-                if (Logging)
-                {
-                    Log(ex.ToString());
+                // Logging reads the same registry values and writes a file, so it may throw too.
+                try {
+                    if (Logging)
+                    {
+                        Log(ex.ToString());
+                    }
+                } catch (Exception) {
                 }
             }
         }

@@ -219,6 +219,11 @@ namespace Infragistics.Web.UI.Design
 					{
 						newStream.Write(byteData, 0, byteData.Length);
 					}
+
+					// complete the request and release the connection
+					using (WebResponse webResponse = webRequest.GetResponse())
+					{
+					}
 				}
 
 				//If Logging is true we will create a log of the end of the sent
@@ -231,9 +236,15 @@ namespace Infragistics.Web.UI.Design
 			catch (Exception error)
 			{
 				//If there is any error that is caught then we will create a log
-				if (Logging)
+				try
 				{
-					Log(error.ToString());
+					if (Logging)
+					{
+						Log(error.ToString());
+					}
+				}
+				catch (Exception)
+				{
 				}
 			}
 		}
