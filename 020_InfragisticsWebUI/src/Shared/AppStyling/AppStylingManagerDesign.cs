@@ -170,7 +170,7 @@ namespace Infragistics.WebUI.Shared.AppStyling
 
 				// GetSettings registers the path on a miss and returns false, so only the first
 				// manager for a folder reads web.config unless a reload is forced.
-				if ( bForceLoadConfig || !configFileManager.GetSettings(this, globalConfigPath) )
+				if ( !configFileManager.GetSettings(this, globalConfigPath) || bForceLoadConfig )
 				{
 					// if no values retrieved, load the global web.config
 					LoadConfig(appBasePath + "/web.config");
@@ -349,7 +349,7 @@ namespace Infragistics.WebUI.Shared.AppStyling
 				if ( attribute != null )
 					this.StyleSetPath = attribute.Value; // not checking for trailing '/'
 				else
-					this.StyleSetPath = "~/ig_res";
+					this.StyleSetPath = "~/ig_res/";
 
 				attribute = node.Attributes["imageDirectory"];
 
@@ -377,7 +377,7 @@ namespace Infragistics.WebUI.Shared.AppStyling
             Guid serviceId = new Guid("04a72314-32e9-48e2-9b87-a63603454f3e");
             envType = System.Type.GetTypeFromCLSID(serviceId, false);
 
-            if (envType != null)
+            if (envType != null && provider != null)
             {
                 envDte = provider.GetService(envType);
                 if (null != envDte)
