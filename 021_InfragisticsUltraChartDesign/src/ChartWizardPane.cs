@@ -474,7 +474,9 @@ namespace Infragistics.UltraChart.Design
 					ichart.GetProperty("BubbleChart.ChartText") as ChartTextCollection,
 					ichart.GetProperty("ScatterChart.ChartText") as ChartTextCollection,
 					ichart.GetProperty("HeatMapChart.ChartText") as ChartTextCollection,
-					ichart.GetProperty("ProbabilityChart.ChartText") as ChartTextCollection
+					ichart.GetProperty("ProbabilityChart.ChartText") as ChartTextCollection,
+					ichart.GetProperty("FunnelChart.ChartText") as ChartTextCollection,
+					ichart.GetProperty("PyramidChart.ChartText") as ChartTextCollection
 				};
 			for( int i=0;i<ctc.Length;i++)
 			{
