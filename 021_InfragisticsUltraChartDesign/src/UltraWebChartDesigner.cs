@@ -273,10 +273,10 @@ namespace Infragistics.UltraChart.Design
 				FileInfo[] fis = di.GetFiles("*.jpg");
 				foreach (FileInfo fi in fis)
 				{
-					// Replace changes every occurrence of the old ID in the name, not only the
-					// prefix; for example oldId "C1" and newId "C2" turn "C1_SB1_C1x.jpg" into
-					// "C2_SB1_C2x.jpg".
-					string newName = fi.Name.Replace(oldId, newId);
+					// Only the leading chart ID of a scrollbar image name is replaced; for example
+					// oldId "C1" and newId "C2" turn "C1_SB1_C1x.jpg" into "C2_SB1_C1x.jpg".
+					string newName = (fi.Name.StartsWith(oldId + "_SB1_", StringComparison.Ordinal) || fi.Name.StartsWith(oldId + "_SB2_", StringComparison.Ordinal))
+						? newId + fi.Name.Substring(oldId.Length) : fi.Name;
 					if (newName != fi.Name)
 						fi.MoveTo( System.IO.Path.Combine(fi.DirectoryName, newName) );
 				}
