@@ -238,6 +238,7 @@ namespace Infragistics.UltraGauge.Resources.Editor
 			{
 				ColorStops.Remove(stop);
 			}
+			e.Cancel = true;
 			UpdateAll(true);
 		}
 
@@ -414,7 +415,7 @@ namespace Infragistics.UltraGauge.Resources.Editor
 				default:
 					// Black and White only satisfy the constructor; InterpolationColors below
 					// replaces them.
-					using (LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle, Color.Black, Color.White, 0.0F))
+					using (LinearGradientBrush brush = new LinearGradientBrush(this.previewPanel.ClientRectangle, Color.Black, Color.White, 0.0F))
 					{
 						// ColorBlend positions must rise in order, so the stops are sorted before
 						// the colour and position arrays are taken, which keeps the two arrays
@@ -454,8 +455,9 @@ namespace Infragistics.UltraGauge.Resources.Editor
 				if (Math.Abs(stop - colorStop.Stop) <= margin)
 				{
 					// DoDragDrop blocks until the drag ends.
-					DoDragDrop(colorStop, DragDropEffects.Move);
 					this.DraggingColorStop = colorStop;
+					DoDragDrop(colorStop, DragDropEffects.Move);
+					this.DraggingColorStop = null;
 					break;
 				}
 			}
