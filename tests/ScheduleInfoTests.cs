@@ -48,9 +48,9 @@ namespace Tests
 			return row;
 		}
 
-		private static string Post(string items)
+		private static string Post(string items, string state = "")
 		{
-			string xml = "<Data><StateItems>" + items + "</StateItems></Data>";
+			string xml = "<Data>" + state + "<StateItems>" + items + "</StateItems></Data>";
 			return "__EVENTTARGET=&si=1&si_Data=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode(xml));
 		}
 
@@ -101,6 +101,16 @@ namespace Tests
 				si => si.ActivityDeleting += (s, e) => e.Cancel = true);
 			Assert.Equal(2, info.Activities.Count);
 			Assert.Equal(2, store.Rows.Count);
+		}
+
+		[Fact]
+		public void AChangePostedBesideTheControlStateIsAppliedOnce()
+		{
+			ListDataSource store = new ListDataSource(); store.ID = "acts";
+			WebScheduleInfo info = RunPage(store, Post("<Add Key=\"2\" Subject=\"Review\" Start=\"2024-05-02T14:00:00Z\" Duration=\"60\"/>",
+				"<ControlState ActiveDayUtc=\"2024-05-02T00:00:00Z\"/>"), null);
+			Assert.Equal(1, info.Activities.Count);
+			Assert.Single(store.Rows);
 		}
 	}
 }
