@@ -18,6 +18,7 @@ namespace Tests
 		{
 			public MemoryStream Body = new MemoryStream();
 			public string Encoding;
+			public string ContentType;
 			public override string GetUriPath() { return "/Default.aspx"; }
 			public override string GetQueryString() { return string.Empty; }
 			public override string GetRawUrl() { return "/Default.aspx"; }
@@ -30,7 +31,7 @@ namespace Tests
 			public override string GetFilePath() { return "/Default.aspx"; }
 			public override string GetKnownRequestHeader(int index)
 			{
-				if (index == HeaderContentType) return "application/x-www-form-urlencoded";
+				if (index == HeaderContentType) return ContentType;
 				if (index == HeaderAcceptEncoding) return "gzip";
 				if (index == HeaderUserAgent) return "Mozilla/5.0";
 				return null;
@@ -47,10 +48,12 @@ namespace Tests
 			public override void EndOfRequest() { }
 		}
 
-		[Fact]
-		public void CompressesTheResponseOfAnAjaxRequest()
+		[Theory]
+		[InlineData("application/x-www-form-urlencoded")]
+		[InlineData("application/json; charset=utf-8")]
+		public void CompressesTheResponseOfAnAjaxRequest(string contentType)
 		{
-			AjaxRequest worker = new AjaxRequest();
+			AjaxRequest worker = new AjaxRequest { ContentType = contentType };
 			HttpContext context = new HttpContext(worker);
 			HttpContext.Current = context;
 			try
