@@ -82,5 +82,64 @@ namespace Tests
 			Assert.Equal(15, occurrences[1].StartDateTimeUtc.Hour);
 			Assert.Equal(9, occurrences[2].StartDateTimeUtc.Hour);
 		}
+
+		[Fact]
+		public void AFrameStartingOnAnOccurrenceOfAnEveryNDaysOrWeeksRuleShowsIt()
+		{
+			WebScheduleInfo info = new WebScheduleInfo();
+			info.TimeZoneOffset = TimeSpan.Zero;
+
+			Recurrence daily = Root(info, new DateTime(2024, 5, 1, 9, 0, 0)).Recurrence;
+			daily.Period = RecurrencePeriod.Daily;
+			daily.PeriodMultiple = 3;
+			Assert.Equal(new[] { new DateTime(2024, 5, 10), new DateTime(2024, 5, 13) },
+				Expand(daily, info, new DateTime(2024, 5, 10), new DateTime(2024, 5, 14)));
+
+			Recurrence weekly = Root(info, new DateTime(2024, 5, 6, 9, 0, 0)).Recurrence;
+			weekly.Period = RecurrencePeriod.Weekly;
+			weekly.PeriodMultiple = 2;
+			weekly.DayOfWeekMaskUtc = RecurrenceDayOfWeekMask.Monday;
+			Assert.Equal(new[] { new DateTime(2024, 5, 20), new DateTime(2024, 6, 3) },
+				Expand(weekly, info, new DateTime(2024, 5, 20), new DateTime(2024, 6, 5)));
+		}
+
+		[Fact]
+		public void AYearlyRuleBeginsAtItsRootAndKeepsItsTimeOfDay()
+		{
+			WebScheduleInfo info = new WebScheduleInfo();
+			info.TimeZoneOffset = TimeSpan.Zero;
+			// July 4 at 21:00, five hours behind UTC.
+			Recurrence yearly = Root(info, new DateTime(2024, 7, 5, 2, 0, 0)).Recurrence;
+			yearly.Period = RecurrencePeriod.Yearly;
+			yearly.PeriodMultiple = 1;
+			yearly.UtcOffset = TimeSpan.FromHours(-5);
+			yearly.MonthOfYear = 7;
+			yearly.DayOfMonth = 4;
+			List<DateTime> dates = new List<DateTime>();
+			foreach (SmartDate date in RecurrenceEngine.RecurrenceEngineFactory(yearly, new FrameInterval(info, new SmartDate(new DateTime(2023, 1, 1)), new SmartDate(new DateTime(2025, 12, 31)))))
+				dates.Add(date.Value);
+			Assert.Equal(new[] { new DateTime(2024, 7, 5, 2, 0, 0), new DateTime(2025, 7, 5, 2, 0, 0) }, dates);
+		}
+
+		[Fact]
+		public void AWeeklyRuleKeepsItsDayAheadOfUtcAndItsNumberOfOccurrences()
+		{
+			WebScheduleInfo info = new WebScheduleInfo();
+			info.TimeZoneOffset = TimeSpan.FromHours(5);
+			// Tuesday 03:00 in the schedule's zone; Saturday 03:00 there is Friday 22:00 in UTC.
+			Recurrence weekly = Root(info, new DateTime(2024, 5, 6, 22, 0, 0)).Recurrence;
+			weekly.Period = RecurrencePeriod.Weekly;
+			weekly.PeriodMultiple = 1;
+			weekly.DayOfWeekMask = RecurrenceDayOfWeekMask.Saturday;
+			Assert.Equal(new[] { new DateTime(2024, 5, 10), new DateTime(2024, 5, 17) },
+				Expand(weekly, info, new DateTime(2024, 5, 7), new DateTime(2024, 5, 20)));
+
+			info.TimeZoneOffset = TimeSpan.Zero;
+			Recurrence counted = Root(info, new DateTime(2024, 5, 6, 9, 0, 0)).Recurrence;
+			counted.Period = RecurrencePeriod.Weekly;
+			counted.PeriodMultiple = 1;
+			counted.MaxOccurrences = 4;
+			Assert.Equal(4, counted.MaxOccurrences);
+		}
 	}
 }
