@@ -112,5 +112,18 @@ namespace Tests
 			Assert.Equal(1, info.Activities.Count);
 			Assert.Single(store.Rows);
 		}
+
+		[Fact]
+		public void AnActivityMovedPastItsEndKeepsItsNewStartAndLength()
+		{
+			WebScheduleInfo info = new WebScheduleInfo();
+			info.TimeZoneOffset = TimeSpan.Zero;
+			Appointment appointment = new Appointment(info);
+			appointment.StartDateTimeUtc = new SmartDate(new DateTime(2024, 5, 1, 9, 0, 0));
+			appointment.EndDateTimeUtc = new SmartDate(new DateTime(2024, 5, 1, 10, 0, 0));
+			appointment.StartDateTimeUtc = new SmartDate(new DateTime(2024, 5, 2, 9, 0, 0));
+			Assert.Equal(new DateTime(2024, 5, 2, 9, 0, 0), appointment.StartDateTimeUtc.Value);
+			Assert.Equal(new DateTime(2024, 5, 2, 10, 0, 0), appointment.EndDateTimeUtc.Value);
+		}
 	}
 }
