@@ -236,5 +236,19 @@ namespace Tests
 			Assert.Equal(new DateTime(2024, 5, 10), dc.Value);
 			Assert.Equal(new object[] { WebDateChooser.InvalidDate.DateOutOfRange, WebDateChooser.InvalidDate.ImproperDateFormat }, events.ToArray());
 		}
+
+		[Fact]
+		public void ADownLevelDateChooserWithAHeightInItsStyleRenders()
+		{
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				WebDateChooser dc = new WebDateChooser(); dc.ID = "dc"; dc.BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget.DownLevel;
+				dc.Style["height"] = "30px";
+				f.Controls.Add(dc);
+			};
+			Assert.Contains("height:30px;", page.Run(UserAgent, null));
+		}
 	}
 }
