@@ -93,5 +93,20 @@ namespace Tests
 			Assert.False(toolbar.Items.FromKeyButton("italic").Selected);
 			Assert.Equal(6, toolbar.Items.Count);
 		}
+
+		[Fact]
+		public void AGroupButtonRemovedInCodeStaysRemovedOnPostBack()
+		{
+			string html = null;
+			Run(BrowserTarget.DownLevel, ref html, null, t =>
+			{
+				CheckItems buttons = t.Items.FromKeyButtonGroup("align").Buttons;
+				buttons.Remove(buttons.FromKeyButton("left"));
+			});
+			UltraWebToolbar toolbar = Run(BrowserTarget.DownLevel, ref html, "__EVENTTARGET=", t => { });
+			CheckItems kept = toolbar.Items.FromKeyButtonGroup("align").Buttons;
+			Assert.Equal(1, kept.Count);
+			Assert.Equal("right", kept[0].Key);
+		}
 	}
 }
