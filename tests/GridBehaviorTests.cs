@@ -377,6 +377,18 @@ namespace Tests
 			Assert.True(html.IndexOf("User4") > 0 && html.IndexOf("User4") < html.IndexOf("User1"));
 		}
 
+		/// <summary>
+		/// A summary of a column key that no field holds (a removed column) is left out, and
+		/// the grid still renders its rows.
+		/// </summary>
+		[Fact]
+		public void SummaryOfAKeyThatNoFieldHoldsIsLeftOut()
+		{
+			string html = PostBack(delegate(WebDataGrid grid) { grid.Behaviors.Add(new SummaryRow()); },
+				"{}", "[[\"SummaryRow\",\"AddSum\",null,\"Gone\",[{\"val\":0,\"name\":\"\"}]]]");
+			Assert.Contains("<td>User4</td>", html);
+		}
+
 		[Fact]
 		public void SummaryRefusesASumOfATextColumnWithItsMessage()
 		{
