@@ -133,6 +133,32 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// In the document export of a hierarchical grid, the rows and the summary row fill the
+		/// expander column as the header does, so their values line up under their headers.
+		/// </summary>
+		[Fact]
+		public void DocumentExportOfHierarchicalGridLinesRowsAndSummariesUpWithTheHeader()
+		{
+			WebDocumentExporter exporter = new WebDocumentExporter();
+			exporter.ExportMode = ExportMode.Generate;
+			GridBehaviorTests.PostBackHierarchical(delegate(WebHierarchicalDataGrid grid)
+			{
+				SummaryRow summaryRow = new SummaryRow();
+				grid.Behaviors.Add(summaryRow);
+				ColumnSummaryInfo info = new ColumnSummaryInfo();
+				info.ColumnKey = "Name";
+				info.Summaries.Add(new Summary { SummaryType = SummaryType.Count });
+				summaryRow.ColumnSummaries.Add(info);
+				grid.Page.PreRender += delegate { exporter.Export(grid); };
+			}, "{}");
+
+			string text = ReportText(exporter);
+			Assert.Contains("\n\tId\tName", "\n" + text);
+			Assert.Contains("\n\t1\tNorth", text);
+			Assert.Contains("\n\t--\tCount = 2", text);
+		}
+
+		/// <summary>
 		/// On a postback to the second page of a paged grid, an AllDataInDataSource export holds
 		/// all four rows numbered from 1, a DataInGridOnly export the page's rows numbered on from
 		/// 3, and the page still shows the second page.
