@@ -103,6 +103,31 @@ namespace Tests
 			Assert.Contains("the toolbar formats the selected text", html);
 		}
 
+		/// <summary>
+		/// Toolbar buttons added at run time keep their RaisePostback settings over a postback.
+		/// </summary>
+		[Fact]
+		public void RunTimeToolbarButtonsKeepTheirPostbackSettingsOverAPostback()
+		{
+			TestPage page = new TestPage();
+			WebHtmlEditor editor = null;
+			page.Build = p => editor = AddEditor(p);
+			page.PreRendered = p =>
+			{
+				editor.Toolbar.Items.Add(new ToolbarButton(ToolbarButtonType.Bold));
+				editor.Toolbar.Items.Add(new ToolbarButton(ToolbarButtonType.Italic) { RaisePostback = true });
+			};
+			string html = page.Run(Firefox, null);
+			string viewState = HttpUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value);
+
+			page = new TestPage();
+			page.Build = p => editor = AddEditor(p);
+			page.Run(Firefox, "__EVENTTARGET=&__VIEWSTATE=" + HttpUtility.UrlEncode(viewState));
+			int count = editor.Toolbar.Items.Count;
+			Assert.False(((ToolbarButton)editor.Toolbar.Items[count - 2]).RaisePostback);
+			Assert.True(((ToolbarButton)editor.Toolbar.Items[count - 1]).RaisePostback);
+		}
+
 		private static string Upload(string folder, string fileName)
 		{
 			const string boundary = "XyZ10";
