@@ -88,6 +88,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void InsertTableButtonWhoseMenuItemsWereClearedRenders()
+		{
+			string html = Render(editor =>
+			{
+				foreach (object item in editor.Toolbar.Items)
+					if (item is ToolbarMenuButton && ((ToolbarMenuButton)item).Type == ToolbarMenuButtonType.InsertTable)
+						((ToolbarMenuButton)item).Menu.Items.Clear();
+			});
+			Assert.Contains("name=\"ed\"", html);
+		}
+
+		[Fact]
 		public void FindReplaceInsertRuleAndTextDialogsRenderWithTheirFields()
 		{
 			TestPage page = new TestPage();
