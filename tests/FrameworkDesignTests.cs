@@ -67,6 +67,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SplitterDesignerGivesEveryPaneWithControlsAnEditableRegion()
+		{
+			using (var host = new DesignHost.DesignHost())
+			{
+				WebSplitter splitter = host.Add<WebSplitter>("WebSplitter1");
+				for (int i = 0; i < 3; i++)
+				{
+					splitter.Panes.Add(new SplitterPane());
+					splitter.Panes[i].Controls.Add(new Label());
+				}
+
+				var regions = new DesignerRegionCollection();
+				host.Designer(splitter).GetDesignTimeHtml(regions);
+
+				Assert.Equal(new[] { "Pane_0", "Pane_1", "Pane_2" }, regions.Select(r => r.Name).Where(n => n.StartsWith("Pane_")));
+			}
+		}
+
+		[Fact]
 		public void DialogWindowDesignerSetsTheWindowState()
 		{
 			using (var host = new DesignHost.DesignHost())
