@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using Infragistics.Web.UI.Design;
 using Infragistics.Web.UI.GridControls;
 using Xunit;
@@ -219,6 +220,26 @@ namespace Tests
 				Assert.Equal(70, Assert.IsType<UnboundField>(grid.Columns[1]).Width.Value);
 				Assert.Equal(70, Assert.IsType<UnboundField>(band.Columns[1]).Width.Value);
 			}
+		}
+
+		[Fact]
+		public void DataTypeDropDownClosedWithoutAPickKeepsTheType()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			BoundDataField column = new BoundDataField { Key = "Price", DataType = "System.Decimal" };
+
+			object value = new DataTypeEditor().EditValue(new EditorContext(column), new ClosingEditorService(), column.DataType);
+
+			Assert.Equal("System.Decimal", value);
+		}
+
+		/// <summary>The property grid's drop-down, closed without a pick.</summary>
+		private class ClosingEditorService : IWindowsFormsEditorService, System.IServiceProvider
+		{
+			public object GetService(System.Type serviceType) { return serviceType == typeof(IWindowsFormsEditorService) ? this : null; }
+			public void DropDownControl(Control control) { }
+			public void CloseDropDown() { }
+			public DialogResult ShowDialog(Form dialog) { return DialogResult.None; }
 		}
 	}
 }
