@@ -320,6 +320,25 @@ namespace Tests
 			Assert.Equal("Default", ((XmlElement)doc.SelectSingleNode("/configuration/infragistics.web")).GetAttribute("styleSetName"));
 		}
 
+		/// <summary>
+		/// A designer's activity report runs on a pool thread, where an exception ends the host: a
+		/// feedback flag stored as a number is no Boolean, and the report then gives up quietly.
+		/// </summary>
+		[Fact]
+		public void ActivityReportWithANumericFeedbackFlagThrowsNothing()
+		{
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Infragistics\Feedback"))
+				key.SetValue("AnonymousFeedback", "1");
+			try
+			{
+				TelemetryLog.ThreadSendWebRequest(new RequestData(typeof(WebTab).Assembly, "Created WebTab"));
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Infragistics\Feedback");
+			}
+		}
+
 		internal static int CountOf(string text, string part)
 		{
 			return (text.Length - text.Replace(part, "").Length) / part.Length;
