@@ -1,3 +1,7 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Design;
@@ -64,6 +68,31 @@ namespace Tests
 				Assert.True(chart.Legend.Visible);
 				Assert.Equal(320, chart.Width.Value);
 			}
+		}
+
+		/// <summary>
+		/// A chart renamed from C1 renames its own scrollbar images, not those of a chart C10 kept
+		/// in the same images folder.
+		/// </summary>
+		[Fact]
+		public void RenamingAChartLeavesTheScrollbarImagesOfAChartWhoseIdItBegins()
+		{
+			DesignHost.DesignHost.EnsureDisplay();
+			string site = Path.Combine(Path.GetTempPath(), "site" + Guid.NewGuid().ToString("N"));
+			string images = Path.Combine(site, "ChartImages");
+			Directory.CreateDirectory(images);
+			File.WriteAllText(Path.Combine(site, "Default.aspx"), "");
+			VisualStudio.VsEnvironment.Instance.Open(Path.Combine(site, "Default.aspx"));
+			File.WriteAllText(Path.Combine(images, "C1_SB1_Thumb.jpg"), "");
+			File.WriteAllText(Path.Combine(images, "C10_SB1_Thumb.jpg"), "");
+			using (var host = new DesignHost.DesignHost())
+			{
+				UltraChart chart = host.Add<UltraChart>("C1");
+				chart.ID = "C2";
+				host.Designer(chart).OnComponentChanged(host.Host, new ComponentChangedEventArgs(chart, TypeDescriptor.GetProperties(chart)["ID"], "C1", "C2"));
+			}
+
+			Assert.Equal(new[] { "C10_SB1_Thumb.jpg", "C2_SB1_Thumb.jpg" }, Directory.GetFiles(images).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal));
 		}
 	}
 }
