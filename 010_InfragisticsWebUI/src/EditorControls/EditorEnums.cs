@@ -132,8 +132,7 @@ namespace Infragistics.Web.UI.EditorControls
 		HoverButton = 8,
 		PressedButton = 9,
 		DisabledButton = 10,
-		FocusButton = 11,
-		HoverInner = 14
+		FocusButton = 11
 	}
 
 	public delegate void TextEditorValueChangedEventHandler(object sender, TextEditorValueChangedEventArgs e);
