@@ -581,7 +581,6 @@ namespace Infragistics.WebUI.WebControls
 			if (isValid) 
 			{
 				Object oValue = null;
-				XmlNode nextNode;
 				foreach (XmlAttribute attr in xmlNode.Attributes) 
 				{
 					PropertyDescriptor pd = TypeDescriptor.GetProperties(targetObject).Find(attr.Name, true);
@@ -601,19 +600,13 @@ namespace Infragistics.WebUI.WebControls
 					}
 				}
 
-				nextNode = xmlNode;
-				do 
+				if (xmlNode.Name == "StateItems") 
 				{
-					if (nextNode.Name == "StateItems") 
+					foreach (XmlNode ln in xmlNode.ChildNodes) 
 					{
-						foreach (XmlNode ln in nextNode.ChildNodes) 
-						{
-							OnLoadPostStateItem(ln, eventList);
-						}
-						break;
+						OnLoadPostStateItem(ln, eventList);
 					}
-					nextNode = null;
-				} while (nextNode != null);
+				}
 			}
 		}
 
