@@ -229,8 +229,7 @@ namespace Infragistics.Web.UI.GridControls
 					DataFieldCollection schema = Grid.GetDataView().DataAdapter.Schema;
 
 
-					// The local schema variable is read again after InitSchema, so the lookup
-					// below runs on this call.
+					// With no schema yet, the data adapter builds it for the lookup below.
 					if (schema == null)
 					{
 						Grid.GetDataView().DataAdapter.InitSchema(new DataSourceSelectArguments());
