@@ -99,8 +99,8 @@ namespace Infragistics.WebUI.Design
 				
 				FileInfo fi = new FileInfo(file);
                 
-				fi.Attributes = (FileAttributes)(fi.Attributes  & ~FileAttributes.ReadOnly) ;
-				fi.Attributes = (FileAttributes)(fi.Attributes  & ~FileAttributes.Archive) ;
+				fi.Attributes = fi.Attributes & ~FileAttributes.ReadOnly;
+				fi.Attributes = fi.Attributes & ~FileAttributes.Archive;
 				// Normal replaces every attribute, so the file ends with no read-only, hidden or
 				// system flags.
 				fi.Attributes = FileAttributes.Normal;
