@@ -235,11 +235,9 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
 
         object IStateManager.SaveViewState()
         {
-            object obj2 = null;
             if(this._viewState != null)
             {
-                obj2 = ((IStateManager)this._viewState).SaveViewState();
-                return obj2;
+                return ((IStateManager)this._viewState).SaveViewState();
             }
 
             return null;

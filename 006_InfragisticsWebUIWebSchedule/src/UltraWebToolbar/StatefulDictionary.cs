@@ -152,9 +152,9 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
             if (!((IStatefulDictionary)this).IsTracking)
             {
                 this._viewState = new StateBag();
-                foreach (object obj2 in this._preCollectionState.Keys)
+                foreach (object key in this._preCollectionState.Keys)
                 {
-                    string str = obj2.ToString();
+                    string str = key.ToString();
                     this._viewState[str] = this._preCollectionState[str];
                     // Every entry gathered before tracking is marked dirty so it is saved to view
                     // state even though it was set before TrackViewState.

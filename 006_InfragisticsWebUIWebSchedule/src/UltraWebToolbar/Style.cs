@@ -288,10 +288,10 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
         {
             get
             {
-                object obj2 = base.ViewState["TextAlign"];
-                if (obj2 != null)
+                object value = base.ViewState["TextAlign"];
+                if (value != null)
                 {
-                    return (TextAlign) obj2;
+                    return (TextAlign) value;
                 }
                 return this.defaultTextAlign;
             }
