@@ -153,7 +153,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void UploadSavesThePostedFileInTheUploadFolderAndRefusesOtherTypes()
+		public void UploadSavesThePostedFileInTheUploadFolderAndRefusesOtherTypesAndWhatTheDialogDisables()
 		{
 			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uploads10");
 			if (Directory.Exists(folder))
@@ -169,6 +169,11 @@ namespace Tests
 			html = Upload("/uploads10", "page.aspx");
 			Assert.Contains("Files of this type may not be uploaded.", html);
 			Assert.False(File.Exists(Path.Combine(folder, "page.aspx")));
+
+			TestPage page = new TestPage();
+			page.Build = p => AddEditor(p).UploadedFilesDirectory = "/uploads10";
+			page.Run(Firefox, "iged_upload_field=InsertImage&iged_upload_dir_field=" + HttpUtility.UrlEncode("/uploads10/pic.gif#DELETE#"));
+			Assert.True(File.Exists(Path.Combine(folder, "pic.gif")));
 		}
 
 		[Fact]

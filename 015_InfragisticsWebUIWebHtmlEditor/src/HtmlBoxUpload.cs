@@ -961,7 +961,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				}
 				_ResolvedLocalPath = ResolveRequestedLocalPath(RequestedPath);
 				string filePath = _ResolvedLocalPath + fileName;
-				if (_ResolvedLocalPath.Length > 0
+				if (AllowDelete && _ResolvedLocalPath.Length > 0
 					&& fileName.IndexOfAny(Path.GetInvalidFileNameChars()) == -1
 					&& System.IO.File.Exists(filePath))
 				{
