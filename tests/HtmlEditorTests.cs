@@ -140,7 +140,7 @@ namespace Tests
 			Assert.True(((ToolbarButton)editor.Toolbar.Items[count - 1]).RaisePostback);
 		}
 
-		private static string Upload(string folder, string fileName)
+		private static string Upload(string folder, string fileName, bool enabled = true)
 		{
 			const string boundary = "XyZ10";
 			string body = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"iged_upload_field\"\r\n\r\nInsertImage\r\n"
@@ -148,7 +148,14 @@ namespace Tests
 				+ "--" + boundary + "\r\nContent-Disposition: form-data; name=\"UploadedFile\"; filename=\"" + fileName + "\"\r\nContent-Type: image/gif\r\n\r\nGIF89a\r\n"
 				+ "--" + boundary + "--\r\n";
 			TestPage page = new TestPage();
-			page.Build = p => AddEditor(p).UploadedFilesDirectory = folder;
+			page.Build = p =>
+			{
+				WebHtmlEditor editor = AddEditor(p);
+				editor.UploadedFilesDirectory = folder;
+				foreach (object item in editor.Toolbar.Items)
+					if (item is ToolbarUploadButton)
+						((ToolbarUploadButton)item).Upload.UploadEnabled = enabled;
+			};
 			return page.Run(Firefox, body, "multipart/form-data; boundary=" + boundary);
 		}
 
@@ -169,6 +176,10 @@ namespace Tests
 			html = Upload("/uploads10", "page.aspx");
 			Assert.Contains("Files of this type may not be uploaded.", html);
 			Assert.False(File.Exists(Path.Combine(folder, "page.aspx")));
+
+			html = Upload("/uploads10", "off.gif", false);
+			Assert.Contains("Uploading is disabled.", html);
+			Assert.False(File.Exists(Path.Combine(folder, "off.gif")));
 
 			TestPage page = new TestPage();
 			page.Build = p => AddEditor(p).UploadedFilesDirectory = "/uploads10";

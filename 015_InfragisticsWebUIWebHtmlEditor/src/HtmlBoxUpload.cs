@@ -1029,6 +1029,11 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				&& this.Page.Request.Files.Count > 0)
 			{
 				RenderPageStart(writer);
+				if (!UploadEnabled)
+				{
+					_UserMessage = GetStr("DialogUploadDisabledMessage");
+					return;
+				}
 				string tempLocal = this.Page.Request.Form[ "iged_upload_localdir_field" ];
 				if (tempLocal == "" || tempLocal == null)
 				{
