@@ -208,6 +208,9 @@ namespace Tests
 			Assert.True(File.Exists(Path.Combine(folder, "pic(1).gif")));
 			Assert.Contains("File pic(1).gif successfully uploaded.", html);
 			Assert.Contains("iged_loadImg('/uploads21/pic(1).gif');", html);
+
+			Upload("/uploads21", "pic(01).gif");
+			Assert.Contains("File pic(2).gif successfully uploaded.", Upload("/uploads21", "pic(01).gif"));
 		}
 	}
 }

@@ -1111,7 +1111,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
                             int attachedNumber = Convert.ToInt32(attachedNumPrefix, 10);
                             // search for and then replace the number suffix with the re-dup'd number
-                            pathParts[pathParts.Length - nameIndex] = pathParts[pathParts.Length - nameIndex].Replace("(" + attachedNumber + ")", "(" + ++attachedNumber + ")");
+                            pathParts[pathParts.Length - nameIndex] = pathParts[pathParts.Length - nameIndex].Replace("(" + attachedNumPrefix + ")", "(" + ++attachedNumber + ")");
 
                         }
                         catch (Exception)
