@@ -196,7 +196,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SecondUploadOfOneNameReportsAndLoadsTheNewFile()
+		public void UploadReportsAndLoadsTheFileUnderItsSavedName()
 		{
 			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uploads21");
 			if (Directory.Exists(folder))
@@ -209,6 +209,7 @@ namespace Tests
 			Assert.Contains("File pic(1).gif successfully uploaded.", html);
 			Assert.Contains("iged_loadImg('/uploads21/pic(1).gif');", html);
 
+			Assert.Contains("iged_loadImg('/uploads21/it\\u0027s.gif');", Upload("/uploads21", "it's.gif"));
 			Upload("/uploads21", "pic(01).gif");
 			Assert.Contains("File pic(2).gif successfully uploaded.", Upload("/uploads21", "pic(01).gif"));
 		}

@@ -819,7 +819,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			if (_UploadedFileName != null && _UploadedFileName.Length > 0 && Mode == UploadMode.Image)
 			{
 				string url = ConvertUrl(RequestedPath, _UploadedFileName);
-				WriteScript(writer, "iged_loadImg('" + url + "');");
+				WriteScript(writer, "iged_loadImg('" + HttpUtility.JavaScriptStringEncode(url) + "');");
 			}
 			else
 			{
