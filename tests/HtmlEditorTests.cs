@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Web;
+using System.Web.SessionState;
 using System.Web.UI.HtmlControls;
 using Infragistics.WebUI.WebHtmlEditor;
 using Xunit;
@@ -191,8 +192,14 @@ namespace Tests
 		public void WindowsMediaUploadDialogShowsItsTitle()
 		{
 			TestPage page = new TestPage();
-			page.Build = p => AddEditor(p);
-			Assert.Contains("<b>Upload Windows Media</b>", page.Run(Firefox, "iged_upload_field=InsertWindowsMedia"));
+			page.Build = p =>
+			{
+				AddEditor(p);
+				SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s1", null, null, 20, true, HttpCookieMode.UseUri, SessionStateMode.InProc, false));
+			};
+			string html = page.Run(Firefox, "iged_upload_field=InsertWindowsMedia");
+			Assert.Contains("<b>Upload Windows Media</b>", html);
+			Assert.Contains("action=\"/(S(s1))/p.aspx\"", html);
 		}
 
 		[Fact]

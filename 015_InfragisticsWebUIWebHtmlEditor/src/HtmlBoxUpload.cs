@@ -720,7 +720,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
                     // Ignore exceptions from page.Session, the dialog must not fail because of it.
                     if (page.Session.IsCookieless)
                     {
-                        string virtualDir = request.ApplicationPath;
+                        string virtualDir = request.ApplicationPath.TrimEnd('/');
                         // insert specific session id
                         url = virtualDir + "/(S(" + page.Session.SessionID + "))" + 
                             url.Substring(virtualDir.Length);
