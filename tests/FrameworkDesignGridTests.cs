@@ -207,6 +207,9 @@ namespace Tests
 						listed.Add(selected.Items[0].Text);
 						available.SelectedNode = available.Nodes.Find("unboundField", false)[0];
 						((Button)form.Controls.Find("buttonAdd", true)[0]).PerformClick();
+						selected.Items[0].Selected = true;
+						LinkLabel convert = (LinkLabel)form.Controls.Find("linkLabelConvert", true)[0];
+						typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(convert, new object[] { new LinkLabelLinkClickedEventArgs(convert.Links[0]) });
 						selected.Items[1].Selected = true;
 						((GridField)((PropertyGrid)form.Controls.Find("propertyGrid", true)[0]).SelectedObject).Width = System.Web.UI.WebControls.Unit.Pixel(70);
 						((Button)form.Controls.Find("Ok", true)[0]).PerformClick();
@@ -219,6 +222,10 @@ namespace Tests
 				Assert.Equal(new[] { "Name", "Name" }, listed);
 				Assert.Equal(70, Assert.IsType<UnboundField>(grid.Columns[1]).Width.Value);
 				Assert.Equal(70, Assert.IsType<UnboundField>(band.Columns[1]).Width.Value);
+				// The bound column made a template shows its field through a C# cast in a C# project.
+				var container = new System.Web.UI.Control();
+				Assert.IsType<TemplateDataField>(grid.Columns[0]).ItemTemplate.InstantiateIn(container);
+				Assert.Contains("((Infragistics.Web.UI.TemplateContainer)Container).DataItem, \"Name\")", ((System.Web.UI.WebControls.Label)container.Controls[0]).Text);
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace Infragistics.Web.UI.Design
 		void ITemplate.InstantiateIn( Control container )
 		{
 			Label label = new Label( ) ;
-			if( EnvDTEReference.ProjectLanguage == Language.CSharp )
+			if( EnvDTEReference.ProjectLanguage == Language.VB )
 			{
                 label.Text = @"<%# DataBinder.Eval(CType(Container, Infragistics.Web.UI.TemplateContainer).DataItem, """ + _fieldName + @""") %>";
 			}
