@@ -318,6 +318,23 @@ namespace Tests
 			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Default", "~/styles/");
 			doc.Load(config);
 			Assert.Equal("Default", ((XmlElement)doc.SelectSingleNode("/configuration/infragistics.web")).GetAttribute("styleSetName"));
+
+			// A page in the site's subfolder, opened after another site, writes its own site's
+			// web.config; a page in no site writes none.
+			string other = Path.Combine(Site("<configuration />"), "web.config");
+			string page = Path.Combine(Path.GetDirectoryName(config), "sub", "Page.aspx");
+			Directory.CreateDirectory(Path.GetDirectoryName(page));
+			File.WriteAllText(page, "");
+			VisualStudio.VsEnvironment.Instance.Open(page);
+			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Office", "~/styles/");
+			doc.Load(config);
+			Assert.Equal("Office", ((XmlElement)doc.SelectSingleNode("/configuration/infragistics.web")).GetAttribute("styleSetName"));
+			page = Path.Combine(Path.GetTempPath(), "page" + Guid.NewGuid().ToString("N"), "Page.aspx");
+			Directory.CreateDirectory(Path.GetDirectoryName(page));
+			File.WriteAllText(page, "");
+			VisualStudio.VsEnvironment.Instance.Open(page);
+			new SaveConfigSettings().SaveConfig(VisualStudio.VsEnvironment.Instance, "Office", "~/styles/");
+			Assert.Equal("<configuration />", File.ReadAllText(other));
 		}
 
 		/// <summary>

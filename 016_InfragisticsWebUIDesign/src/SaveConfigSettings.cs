@@ -26,9 +26,9 @@ namespace Infragistics.Web.UI.Design
 		private _DTE applicationObject = null;
 		
 		/// <summary>
-		/// Returns silently when there is no DTE or no active document, when no project has a
-		/// web.config, or when loading or saving the config fails. The caller gets no signal of
-		/// failure.
+		/// Returns silently when there is no DTE or no active document, when no project with a
+		/// web.config holds the active document, or when loading or saving the config fails. The
+		/// caller gets no signal of failure.
 		/// </summary>
 		public void SaveConfig(object appObject, string styleSetName, string styleSetPath)
 		{
@@ -48,8 +48,7 @@ namespace Infragistics.Web.UI.Design
 			int i = 0;
 			ProjectItem projitem = null;
 
-			// If no entry is Active the loop runs out, projitem stays the last entry and that
-			// project's config is edited.
+			// If no entry is Active the loop runs out with projitem null and no config is edited.
 			if (ProjectList.Count > 0)
 			{
                 for (; i < ProjectList.Count; i++)
@@ -59,6 +58,7 @@ namespace Infragistics.Web.UI.Design
                     {
                         break;
                     }
+                    projitem = null;
                 }
 			}
 			else
@@ -263,8 +263,8 @@ namespace Infragistics.Web.UI.Design
 		private void getConfigFilePaths ( string activeDocument )
 		{
 			// Builds one ProjectItem per project that contains a web.config. Active marks the
-			// project whose items include the active document, compared by path
-			// case-insensitively.
+			// project whose items include the active document, or a folder that holds it, compared
+			// by path case-insensitively.
 			this.ProjectList.Clear();
 
 			ProjectItem projitem = new ProjectItem (null,null,null);
@@ -279,12 +279,13 @@ namespace Infragistics.Web.UI.Design
 						foreach (EnvDTE.ProjectItem item in projitems)
 						{
                             // get_FileNames can throw for some item kinds. Such items are then
-                            // ignored for the active-document check.
+                            // ignored for the active-document check. A document in a subfolder
+                            // starts with the path of its top-level folder item.
                             try
                             {
                                 if (item.Name != null
                                     &&
-                                    item.get_FileNames(1).ToLower() == activeDocument.ToLower()
+                                    activeDocument.ToLower().StartsWith(item.get_FileNames(1).ToLower())
                                     )
                                 {
                                     projitem.Active = true;
@@ -317,13 +318,15 @@ namespace Infragistics.Web.UI.Design
 					}
 
 					// The same object is reused until a web.config gives it a name. An Active flag
-					// set by a project without a web.config therefore carries over to the next
-					// project that has one.
+					// set by a project without a web.config is cleared, so it does not carry over to
+					// the next project that has one.
 					if ( projitem.ProjectName != null 
 						&& 
 						projitem.ProjectName.Length > 0
 						)
 						projitem = new ProjectItem (null, null, null);
+					else
+						projitem.Active = false;
 				}
 			}
 		}

@@ -65,7 +65,7 @@ namespace VisualStudio
 			public IEnumerator GetEnumerator() { return projects.GetEnumerator(); }
 		}
 
-		/// <summary>A web project: a folder whose files are its items.</summary>
+		/// <summary>A web project: a folder whose files and subfolders are its items.</summary>
 		private class FolderProject : EnvDTE.Project, EnvDTE.ProjectItems
 		{
 			internal readonly string Folder;
@@ -94,7 +94,7 @@ namespace VisualStudio
 
 			private List<EnvDTE.ProjectItem> Items()
 			{
-				return new List<string>(Directory.GetFiles(Folder)).ConvertAll(f => (EnvDTE.ProjectItem)new FileItem(f));
+				return new List<string>(Directory.GetFileSystemEntries(Folder)).ConvertAll(f => (EnvDTE.ProjectItem)new FileItem(f));
 			}
 		}
 
