@@ -68,9 +68,14 @@ namespace Tests
 			Assert.Contains("uie=\"LABL18\"", html);
 			Assert.DoesNotContain("key=\"2\"", html);
 
-			html = RunPage(new WebDayView(), PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")), null, Week);
+			view = new WebDayView();
+			html = RunPage(view, PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")
+				+ "&" + Data("v", "<ControlState ScrollPosition=\"4\" JavaScriptFileName=\"day.js\"/>")), null, Week);
 			Assert.Contains("key=\"2\"", html);
 			Assert.DoesNotContain("key=\"1\"", html);
+			// A posted number is taken; a posted script path is not.
+			Assert.Equal(4, view.ScrollPosition);
+			Assert.NotEqual("day.js", view.JavaScriptFileName);
 		}
 
 		[Fact]

@@ -584,7 +584,9 @@ namespace Infragistics.WebUI.WebControls
 				foreach (XmlAttribute attr in xmlNode.Attributes) 
 				{
 					PropertyDescriptor pd = TypeDescriptor.GetProperties(targetObject).Find(attr.Name, true);
-					if (pd != null) 
+					// Only value-type (or Object) properties are set from the post; text properties,
+					// such as script and style sheet paths, are not.
+					if (pd != null && (pd.PropertyType.IsValueType || pd.PropertyType == typeof(Object))) 
 					{
 						bool canConvert = pd.Converter.CanConvertFrom(typeof(String));
 						bool isObject = pd.PropertyType == typeof(Object);
