@@ -1345,10 +1345,10 @@ namespace Infragistics.WebUI.Shared
 				}
 
 				ArrayList links = new ArrayList(savedCss.Split('|'));
-				// The count is taken before CleanLinksForCDN runs. With CDN combining enabled the
-				// list is rebuilt, and its length can differ from that count.
-				i = links.Count;
+				// The count is taken after CleanLinksForCDN runs: with CDN combining enabled the
+				// list is rebuilt, and its length can differ from the saved links.
 				links = this.CleanLinksForCDN(links);
+				i = links.Count;
 				
 				StringBuilder result = new StringBuilder();
 				
