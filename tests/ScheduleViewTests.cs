@@ -215,6 +215,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ADropButtonStyleSetBeforeTrackingKeepsItsLaterChangesOverAPostBack()
+		{
+			Infragistics.WebUI.WebDropDown.DropButton button = new Infragistics.WebUI.WebDropDown.DropButton();
+			button.Style.CssClass = "declared";
+			((IStateManager)button).TrackViewState();
+			button.Style.CssClass = "changed";
+			Infragistics.WebUI.WebDropDown.DropButton loaded = new Infragistics.WebUI.WebDropDown.DropButton();
+			((IStateManager)loaded).LoadViewState(((IStateManager)button).SaveViewState());
+			Assert.Equal("changed", loaded.Style.CssClass);
+		}
+
+		[Fact]
 		public void DateChooserRaisesValueChangedForADayPickedInItsDownLevelCalendar()
 		{
 			ArrayList events = new ArrayList();

@@ -453,18 +453,16 @@ namespace Infragistics.WebUI.WebDropDown
 		{
 			this.IsTrackingViewState = true;
 
-			// Styles only start tracking here when the bag already exists; a style created later
-			// starts tracking from its own getter instead.
+			// Parts that exist start tracking here; a bag or style created later starts tracking
+			// from its own getter instead.
 			if ( this.viewState != null )
-			{
 				((IStateManager)this.viewState).TrackViewState();
 
-				if (this.style != null)
-					((IStateManager)this.Style).TrackViewState();
+			if (this.style != null)
+				((IStateManager)this.Style).TrackViewState();
 
-				if (this.hoverStyle != null)
-					((IStateManager)this.HoverStyle).TrackViewState();
-			}
+			if (this.hoverStyle != null)
+				((IStateManager)this.HoverStyle).TrackViewState();
 		}
 		#endregion IStateManager Interface Implementation
 	}
