@@ -95,6 +95,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ADownLevelTextBoxTakesTheWidthOfItsCell()
+		{
+			string html = null;
+			Run(BrowserTarget.DownLevel, ref html, null, t => t.Items.AddTextBox("find", "find"));
+			Assert.Contains("name=\"tb1_Item_4\"  style=\"width:100%;\"", html);
+		}
+
+		[Fact]
 		public void AGroupButtonRemovedInCodeStaysRemovedOnPostBack()
 		{
 			string html = null;

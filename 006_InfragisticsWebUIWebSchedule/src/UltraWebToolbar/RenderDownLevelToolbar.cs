@@ -224,7 +224,7 @@ namespace Infragistics.WebUI.WebSchedule.UltraWebToolbar
             w(" OnBlur=\"igtbar_textBoxChange(this)\"");
             w(" id=\"" + this.rp.tbar.ClientID + "_" + textbox.ID + "\" ");
             w(" name=\"" + this.rp.tbar.ClientID + "_" + textbox.ID + "\" ");
-            w(" style=\"" + width.ToString() +";\" " );
+            w(" style=\"width:" + width.ToString() +";\" " );
             if ( (String.Compare(styleCls, "NONE", true, System.Threading.Thread.CurrentThread.CurrentCulture) != 0))
                 w(" class=\""+ styleCls + "\" ");
             if (textbox.TabIndex != -1)
