@@ -255,6 +255,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnUpLevelDateChooserKeepsAnApostropheInItsDropButtonText()
+		{
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				WebDateChooser dc = new WebDateChooser(); dc.ID = "dc"; dc.BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget.UpLevel;
+				dc.DropButton.AlternateText = "Pick the day's date";
+				f.Controls.Add(dc);
+			};
+			Assert.Contains("alt=\"Pick the day's date\" id=\"dc_img\"", page.Run(UserAgent, null));
+		}
+
+		[Fact]
 		public void ADownLevelDateChooserWithAHeightInItsStyleRenders()
 		{
 			TestPage page = new TestPage();

@@ -551,7 +551,7 @@ namespace Infragistics.WebUI.WebSchedule
 				RenderCalendar();
 			
 			// Add the drop down image
-			w("<img vspace='0' hspace='0' alt='");
+			w("<img vspace='0' hspace='0' alt=\"");
 			
 			// Alt text of default allows for the localized string to be used.
 			string alt = rp.DropButton.AlternateText;
@@ -567,7 +567,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			w(alt.Replace("\"", "&quot;"));
 
-			w("' ");
+			w("\" ");
 			if (!IsDesign)
 			{
 				w("id=\"");
