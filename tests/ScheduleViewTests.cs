@@ -68,9 +68,14 @@ namespace Tests
 			Assert.Contains("uie=\"LABL18\"", html);
 			Assert.DoesNotContain("key=\"2\"", html);
 
-			html = RunPage(new WebDayView(), PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")), null, Week);
+			view = new WebDayView();
+			html = RunPage(view, PostBack(html, "__EVENTTARGET=&" + Data("si", "<ControlState ActiveDayUtc=\"2024-05-09T00:00:00Z\"/>")
+				+ "&" + Data("v", "<ControlState ScrollPosition=\"4\" JavaScriptFileName=\"day.js\"/>")), null, Week);
 			Assert.Contains("key=\"2\"", html);
 			Assert.DoesNotContain("key=\"1\"", html);
+			// A posted number is taken; a posted script path is not.
+			Assert.Equal(4, view.ScrollPosition);
+			Assert.NotEqual("day.js", view.JavaScriptFileName);
 		}
 
 		[Fact]
@@ -210,6 +215,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ADropButtonStyleSetBeforeTrackingKeepsItsLaterChangesOverAPostBack()
+		{
+			Infragistics.WebUI.WebDropDown.DropButton button = new Infragistics.WebUI.WebDropDown.DropButton();
+			button.Style.CssClass = "declared";
+			((IStateManager)button).TrackViewState();
+			button.Style.CssClass = "changed";
+			Infragistics.WebUI.WebDropDown.DropButton loaded = new Infragistics.WebUI.WebDropDown.DropButton();
+			((IStateManager)loaded).LoadViewState(((IStateManager)button).SaveViewState());
+			Assert.Equal("changed", loaded.Style.CssClass);
+		}
+
+		[Fact]
 		public void DateChooserRaisesValueChangedForADayPickedInItsDownLevelCalendar()
 		{
 			ArrayList events = new ArrayList();
@@ -235,6 +252,20 @@ namespace Tests
 			RunDateChooser(PostBack(html, "__EVENTTARGET=&dc_input=soon"), out dc, Infragistics.WebUI.WebControls.BrowserTarget.DownLevel, events);
 			Assert.Equal(new DateTime(2024, 5, 10), dc.Value);
 			Assert.Equal(new object[] { WebDateChooser.InvalidDate.DateOutOfRange, WebDateChooser.InvalidDate.ImproperDateFormat }, events.ToArray());
+		}
+
+		[Fact]
+		public void AnUpLevelDateChooserKeepsAnApostropheInItsDropButtonText()
+		{
+			TestPage page = new TestPage();
+			page.Build = p =>
+			{
+				HtmlForm f = new HtmlForm(); f.ID = "f"; p.Controls.Add(f);
+				WebDateChooser dc = new WebDateChooser(); dc.ID = "dc"; dc.BrowserTarget = Infragistics.WebUI.WebControls.BrowserTarget.UpLevel;
+				dc.DropButton.AlternateText = "Pick the day's date";
+				f.Controls.Add(dc);
+			};
+			Assert.Contains("alt=\"Pick the day's date\" id=\"dc_img\"", page.Run(UserAgent, null));
 		}
 
 		[Fact]
