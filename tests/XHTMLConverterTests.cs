@@ -15,5 +15,14 @@ namespace Tests
 		{
 			Assert.Equal("<html><p class=\"a\">x<br/>y</p></html>", Convert("<P CLASS=a>x<BR>y</P>"));
 		}
+
+		[Fact]
+		public void KeepsScriptTextUpToItsEndTag()
+		{
+			// 23 characters of wrapper and 10217 of script fill the 10240-character buffer just
+			// before the '<' of the end tag.
+			string text = new string('a', 10217);
+			Assert.Equal("<html><script><![CDATA[" + text + "]]></script></html>", Convert("<script>" + text + "</script>"));
+		}
 	}
 }

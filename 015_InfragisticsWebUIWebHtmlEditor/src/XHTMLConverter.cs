@@ -428,8 +428,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
             {
                 // Once the working buffer passes 10240 characters, it is moved into
                 // processedChars. This keeps later concatenations on a short string instead of
-                // copying the whole output for every character.
-                if (processed.Length > 10240)
+                // copying the whole output for every character. It is moved only in text, as the
+                // script states take back characters they have already written.
+                if (processed.Length > 10240 && element == Elements.Text)
                 {
                     processedChars += processed;
                     processed = string.Empty;
