@@ -23,6 +23,7 @@ namespace Tests
 			// before the '<' of the end tag.
 			string text = new string('a', 10217);
 			Assert.Equal("<html><script><![CDATA[" + text + "]]></script></html>", Convert("<script>" + text + "</script>"));
+			Assert.Equal("<html><script><![CDATA[s='</b>';]]></script></html>", Convert("<script>s='</b>';</script>"));
 		}
 	}
 }

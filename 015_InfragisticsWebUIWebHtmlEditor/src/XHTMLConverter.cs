@@ -537,10 +537,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
                             id = id + ch;
                             // Keeps waiting while the text after "</" can still become "script",
                             // compared without case. Any other tag name is sent back to the output
-                            // as script text.
+                            // as script text, with the '/' that the Script state held back.
                             if (script.StartsWith(id.ToLower())) break;
 
-                            processed += id;
+                            processed += "/" + id;
                             element = Elements.Script;
                         }
                         break;
