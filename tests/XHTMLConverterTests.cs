@@ -16,6 +16,13 @@ namespace Tests
 			Assert.Equal("<html><p class=\"a\">x<br/>y</p></html>", Convert("<P CLASS=a>x<BR>y</P>"));
 		}
 
+		[Theory]
+		[InlineData("<option selected value=1>", "<html><option selected=\"selected\" value=\"1\"></option></html>")]
+		public void WritesBareAttributesInMinimizedForm(string html, string xhtml)
+		{
+			Assert.Equal(xhtml, Convert(html));
+		}
+
 		[Fact]
 		public void KeepsScriptTextUpToItsEndTag()
 		{

@@ -1070,11 +1070,13 @@ namespace Infragistics.WebUI.WebHtmlEditor
             else
             {
                 // A new word after a bare attribute name means that attribute had no value. It is
-                // written in the minimized form name="name".
+                // written in the minimized form name="name", and the word's first character starts
+                // the next name.
                 if (attributeName != "")
                 {
                     attributes = attributes + " " + attributeName + "=\"" + attributeName + "\"";
                     attributeName = "";
+                    id += ch.ToString();
                 }
                 else
                 {
