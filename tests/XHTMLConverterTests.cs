@@ -18,6 +18,8 @@ namespace Tests
 
 		[Theory]
 		[InlineData("<option selected value=1>", "<html><option selected=\"selected\" value=\"1\"></option></html>")]
+		[InlineData("<INPUT type=checkbox CHECKED>", "<html><input type=\"checkbox\" checked=\"checked\"/></html>")]
+		[InlineData("<input readonly/>", "<html><input readonly=\"readonly\"/></html>")]
 		public void WritesBareAttributesInMinimizedForm(string html, string xhtml)
 		{
 			Assert.Equal(xhtml, Convert(html));

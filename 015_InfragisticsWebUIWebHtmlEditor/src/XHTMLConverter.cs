@@ -1012,17 +1012,22 @@ namespace Infragistics.WebUI.WebHtmlEditor
             else if (ch == '/' && (tagName != "" || id != ""))
             {
                 // "/" after the tag name marks a self-closing tag such as "<div/>". It is written
-                // self-closed even if it is not a void element.
+                // self-closed even if it is not a void element. A bare attribute name last in the
+                // tag is written in the minimized form name="name".
+                HandleEmptyStrings(ref id, ref tagName, ref attributeName);
+                if (attributeName != "") attributes = attributes + " " + attributeName + "=\"" + attributeName + "\"";
                 ParsingDocumentMainTag(id, ref tagName, attributes, ref processed, ref element, startTags);
             }
             else if (ch == '>')
             {
                 // A tag such as "<p>" with no whitespace still has its name in id when '>' is
-                // reached.
+                // reached. A bare attribute name last in the tag is written as above.
+                HandleEmptyStrings(ref id, ref tagName, ref attributeName);
                 if (tagName == "" && id != "")
                 {
                     tagName = id;
                 }
+                if (attributeName != "") attributes = attributes + " " + attributeName + "=\"" + attributeName + "\"";
 
                 // An empty "<>" writes nothing and leaves the state unchanged.
                 if (tagName != "")
