@@ -25,6 +25,13 @@ namespace Tests
 			Assert.Equal(xhtml, Convert(html));
 		}
 
+		[Theory]
+		[InlineData("<dl><dt>a<dd>b<dd>c<dt>d</dl>", "<html><dl><dt>a</dt><dd>b</dd><dd>c</dd><dt>d</dt></dl></html>")]
+		public void ClosesTheItemOrCellThatTheNextOneEnds(string html, string xhtml)
+		{
+			Assert.Equal(xhtml, Convert(html));
+		}
+
 		[Fact]
 		public void KeepsScriptTextUpToItsEndTag()
 		{

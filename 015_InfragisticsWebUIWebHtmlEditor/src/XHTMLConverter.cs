@@ -351,10 +351,12 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.singleTags["colgroup"].Add("colgroup");
 
             this.singleTags["dd"] = new List<string>();
-            this.singleTags["dd"].Add("colgroup");
+            this.singleTags["dd"].Add("dt");
+            this.singleTags["dd"].Add("dd");
 
             this.singleTags["dt"] = new List<string>();
             this.singleTags["dt"].Add("dt");
+            this.singleTags["dt"].Add("dd");
 
             this.singleTags["li"] = new List<string>();
             this.singleTags["li"].Add("li");
