@@ -27,6 +27,7 @@ namespace Tests
 
 		[Theory]
 		[InlineData("<dl><dt>a<dd>b<dd>c<dt>d</dl>", "<html><dl><dt>a</dt><dd>b</dd><dd>c</dd><dt>d</dt></dl></html>")]
+		[InlineData("<tr><th>a<th>b</tr>", "<html><tr><th>a</th><th>b</th></tr></html>")]
 		public void ClosesTheItemOrCellThatTheNextOneEnds(string html, string xhtml)
 		{
 			Assert.Equal(xhtml, Convert(html));

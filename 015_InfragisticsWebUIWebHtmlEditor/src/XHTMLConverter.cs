@@ -378,6 +378,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
             this.singleTags["th"] = new List<string>();
             this.singleTags["th"].Add("td");
+            this.singleTags["th"].Add("th");
 
             this.singleTags["td"] = new List<string>();
             this.singleTags["td"].Add("th");
