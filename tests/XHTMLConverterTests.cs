@@ -41,6 +41,7 @@ namespace Tests
 			string text = new string('a', 10217);
 			Assert.Equal("<html><script><![CDATA[" + text + "]]></script></html>", Convert("<script>" + text + "</script>"));
 			Assert.Equal("<html><script><![CDATA[s='</b>';]]></script></html>", Convert("<script>s='</b>';</script>"));
+			Assert.Equal("<html><script><![CDATA[[a]]]></script></html>", Convert("<script><![CDATA[[a]]]></script>"));
 		}
 	}
 }

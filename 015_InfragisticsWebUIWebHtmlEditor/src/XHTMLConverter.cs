@@ -498,8 +498,11 @@ namespace Infragistics.WebUI.WebHtmlEditor
                             element = Elements.SkipCDATA;
                             // Starts matching a literal "<![CDATA[" inside the script, so that its
                             // marker is not nested inside the CDATA section the converter adds
-                            // itself.
+                            // itself. The "<!" already written is taken back; on a mismatch it is
+                            // written again with the rest of the collected text.
                             id = "<![";
+                            processed = processed.Substring(0, processed.Length - 2);
+                            prev = ' ';
                         }
                         else
                         {
@@ -511,7 +514,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
                                 // Drops a "]]>" already present in the script text, so that the
                                 // only CDATA close in the output is the one added when "</script>"
                                 // is reached.
-                                processed = processed.Substring(0, processed.Length - 4);
+                                processed = processed.Substring(0, processed.Length - 3);
                             }
                             // Add the char
                             processed += ch.ToString();
@@ -593,6 +596,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
                         if (id == "<![CDATA[")
                         {
                             element = Elements.Script;
+                            // The character after the marker is script text: read it again there.
+                            --i;
                             break;
                         }
                         id += ch.ToString();
