@@ -351,10 +351,12 @@ namespace Infragistics.WebUI.WebHtmlEditor
             this.singleTags["colgroup"].Add("colgroup");
 
             this.singleTags["dd"] = new List<string>();
-            this.singleTags["dd"].Add("colgroup");
+            this.singleTags["dd"].Add("dt");
+            this.singleTags["dd"].Add("dd");
 
             this.singleTags["dt"] = new List<string>();
             this.singleTags["dt"].Add("dt");
+            this.singleTags["dt"].Add("dd");
 
             this.singleTags["li"] = new List<string>();
             this.singleTags["li"].Add("li");
@@ -376,6 +378,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
             this.singleTags["th"] = new List<string>();
             this.singleTags["th"].Add("td");
+            this.singleTags["th"].Add("th");
 
             this.singleTags["td"] = new List<string>();
             this.singleTags["td"].Add("th");
@@ -428,8 +431,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
             {
                 // Once the working buffer passes 10240 characters, it is moved into
                 // processedChars. This keeps later concatenations on a short string instead of
-                // copying the whole output for every character.
-                if (processed.Length > 10240)
+                // copying the whole output for every character. It is moved only in text, as the
+                // script states take back characters they have already written.
+                if (processed.Length > 10240 && element == Elements.Text)
                 {
                     processedChars += processed;
                     processed = string.Empty;
@@ -494,8 +498,11 @@ namespace Infragistics.WebUI.WebHtmlEditor
                             element = Elements.SkipCDATA;
                             // Starts matching a literal "<![CDATA[" inside the script, so that its
                             // marker is not nested inside the CDATA section the converter adds
-                            // itself.
+                            // itself. The "<!" already written is taken back; on a mismatch it is
+                            // written again with the rest of the collected text.
                             id = "<![";
+                            processed = processed.Substring(0, processed.Length - 2);
+                            prev = ' ';
                         }
                         else
                         {
@@ -507,7 +514,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
                                 // Drops a "]]>" already present in the script text, so that the
                                 // only CDATA close in the output is the one added when "</script>"
                                 // is reached.
-                                processed = processed.Substring(0, processed.Length - 4);
+                                processed = processed.Substring(0, processed.Length - 3);
                             }
                             // Add the char
                             processed += ch.ToString();
@@ -536,10 +543,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
                             id = id + ch;
                             // Keeps waiting while the text after "</" can still become "script",
                             // compared without case. Any other tag name is sent back to the output
-                            // as script text.
+                            // as script text, with the '/' that the Script state held back.
                             if (script.StartsWith(id.ToLower())) break;
 
-                            processed += id;
+                            processed += "/" + id;
                             element = Elements.Script;
                         }
                         break;
@@ -589,6 +596,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
                         if (id == "<![CDATA[")
                         {
                             element = Elements.Script;
+                            // The character after the marker is script text: read it again there.
+                            --i;
                             break;
                         }
                         id += ch.ToString();
@@ -1011,17 +1020,22 @@ namespace Infragistics.WebUI.WebHtmlEditor
             else if (ch == '/' && (tagName != "" || id != ""))
             {
                 // "/" after the tag name marks a self-closing tag such as "<div/>". It is written
-                // self-closed even if it is not a void element.
+                // self-closed even if it is not a void element. A bare attribute name last in the
+                // tag is written in the minimized form name="name".
+                HandleEmptyStrings(ref id, ref tagName, ref attributeName);
+                if (attributeName != "") attributes = attributes + " " + attributeName + "=\"" + attributeName + "\"";
                 ParsingDocumentMainTag(id, ref tagName, attributes, ref processed, ref element, startTags);
             }
             else if (ch == '>')
             {
                 // A tag such as "<p>" with no whitespace still has its name in id when '>' is
-                // reached.
+                // reached. A bare attribute name last in the tag is written as above.
+                HandleEmptyStrings(ref id, ref tagName, ref attributeName);
                 if (tagName == "" && id != "")
                 {
                     tagName = id;
                 }
+                if (attributeName != "") attributes = attributes + " " + attributeName + "=\"" + attributeName + "\"";
 
                 // An empty "<>" writes nothing and leaves the state unchanged.
                 if (tagName != "")
@@ -1069,11 +1083,13 @@ namespace Infragistics.WebUI.WebHtmlEditor
             else
             {
                 // A new word after a bare attribute name means that attribute had no value. It is
-                // written in the minimized form name="name".
+                // written in the minimized form name="name", and the word's first character starts
+                // the next name.
                 if (attributeName != "")
                 {
                     attributes = attributes + " " + attributeName + "=\"" + attributeName + "\"";
                     attributeName = "";
+                    id += ch.ToString();
                 }
                 else
                 {
